@@ -1,0 +1,11 @@
+namespace ZalroDex._temp.WizardSample
+{
+    /// <summary>
+    /// One instance of this is shared by every wizard page through the form's InputHandle.
+    /// </summary>
+    public class CSampleInputData
+    {
+        public string Text1 = null;
+        public string Text2 = null;
+    }
+}
