@@ -273,6 +273,30 @@ public static class DataGridViewExtender
 
 
     /// <summary>
+    /// 指定位置に空行を挿入する
+    /// 位置が末尾 (新規行を除く行数) 以上のときは末尾に追加する。
+    /// </summary>
+    /// <param name="RowIndex">挿入位置</param>
+    public static void SaftyInsertRow(this DataGridView dgv, int RowIndex)
+    {
+        // 新規行 (AllowUserToAddRows) の後ろには挿入できない
+        int cnt = dgv.Rows.Count - (dgv.AllowUserToAddRows ? 1 : 0);
+        if (RowIndex < 0)
+        {
+            RowIndex = 0;
+        }
+
+        if (RowIndex >= cnt)
+        {
+            dgv.Rows.Add();
+        }
+        else
+        {
+            dgv.Rows.Insert(RowIndex, 1);
+        }
+    }
+
+    /// <summary>
     /// マウスカーソルの形状を変化させる
     /// </summary>
     public static void SetMouseCursor(this DataGridView dgvbase, Cursor cur)
@@ -284,6 +308,15 @@ public static class DataGridViewExtender
         catch
         {
         }
+    }
+
+    /// <summary>
+    /// Sortキーの値が変わるごとに背景色を切り替える (非表示行も対象)
+    /// </summary>
+    /// <param name="strKey">グループキー</param>
+    public static void InitGridColorBySort(this DataGridView dgv, string strKey, Color FirstColor, Color SecondColor)
+    {
+        InitGridColorBySort(dgv, strKey, FirstColor, SecondColor, false);
     }
 
     /// <summary>
@@ -500,6 +533,14 @@ public static class DataGridViewExtender
         {
             dgv[ColIdx, i].Style.BackColor = bkColer;
         }
+    }
+
+    /// <summary>
+    /// グリッドの読み取り専用セルの選択色をセル自身の色にする (選択しても色が変わらない)
+    /// </summary>
+    public static void SetSelectionColorReadOnlyCell(this DataGridView dgv)
+    {
+        SetSelectionColorReadOnlyCell(dgv, Color.Empty, Color.Empty);
     }
 
     /// <summary>

@@ -585,7 +585,7 @@ namespace ZalroDex
                 cBTargetHvmIp.Items.Add(hvm.HvmIP);
                 VViewFnc.GetHvmDataFacility("", hvm.ID, out Hvm);
                 rtn = Hvm.isFacEnable(FacilityName.HvmZapAnalysis);
-                VirtLog.Trace(LogType.API, LogLevel.INFORMATION, "HvmIp: " + hvm.HvmIP + "rtn: " + rtn);
+                VirtLog.Trace(LogType.API, LogLevel.Info, "HvmIp: " + hvm.HvmIP + "rtn: " + rtn);
                 if (!dicFacility.ContainsKey(hvm.HvmIP))
                 {
                     dicFacility.Add(hvm.HvmIP, rtn);
@@ -638,7 +638,7 @@ namespace ZalroDex
                 // If the saved folder cannot be read, or no longer exists, the dialog starts at
                 // the desktop.
                 VirtResult rtn = VirtSaveOperation.ReadValue(out helpContents);
-                if (rtn != VirtResult.OK)
+                if (rtn != VirtResult.SUCCESS)
                 {
                     VirtErrInfo err = new VirtErrInfo((uint)0x10002001, eErrLevel.Warn);
                     FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", err);
@@ -670,13 +670,13 @@ namespace ZalroDex
                 // 指定したフォルダを記録
                 helpContents.TroublePath = fbDialog.SelectedPath;
                 rtn = VirtSaveOperation.WriteValue(helpContents);
-                if (rtn != VirtResult.OK)
+                if (rtn != VirtResult.SUCCESS)
                 {
                     VirtErrInfo err = new VirtErrInfo((uint)0x10002002, eErrLevel.Warn);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", err);
                 }
                 rtn = VirtSaveOperation.WriteToFile();
-                if (rtn != VirtResult.OK)
+                if (rtn != VirtResult.SUCCESS)
                 {
                     VirtErrInfo err = new VirtErrInfo((uint)0x10002004, eErrLevel.Warn);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", err);
@@ -756,7 +756,7 @@ namespace ZalroDex
                 VirtViewerFunction VViewFnc1 = new VirtViewerFunction();
                 CHvmData HvmData = null;
                 VViewFnc1.GetHvmDataAll("", TargetHvmIp, out HvmData);
-                VirtResult FncRslt = VirtResult.OK;
+                VirtResult FncRslt = VirtResult.SUCCESS;
                 // Each cycle runs these steps in order: request a dump and wait for it, fetch
                 // PerfMon with retries, fetch the dump data, total the folder size, then sleep
                 // until the next interval.
@@ -808,7 +808,7 @@ namespace ZalroDex
                         if (DumpFlg)
                         {
                             FncRslt = cAdp.OprHvmDumpToSystem(TargetHvmIp, SrcIp, out ResultXml, out ErrMsg, out AcceptNo);
-                            if (FncRslt != VirtResult.OK)
+                            if (FncRslt != VirtResult.SUCCESS)
                             {
                                 _DoStop = true;
                                 SetText(ErrMsg);
@@ -819,7 +819,7 @@ namespace ZalroDex
                                 break;
                             }
                             FncRslt = GetHvmResult(TargetHvmIp, AcceptNo, 1000, 1200, out ErrMsg, StopReq);
-                            if (FncRslt != VirtResult.OK)
+                            if (FncRslt != VirtResult.SUCCESS)
                             {
                                 _DoStop = true;
                                 SetText(ErrMsg);
@@ -852,7 +852,7 @@ namespace ZalroDex
                             // CountMax.
                             if (ReTryCnt > ReTryMax)
                             {
-                                VirtLog.Trace(LogType.API, LogLevel.ERROR, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + " Msg : " + ErrMsg);
+                                VirtLog.Trace(LogType.API, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + " Msg : " + ErrMsg);
                                 break;
                             }
 
@@ -865,7 +865,7 @@ namespace ZalroDex
                                 // case-sensitive. This group retries without touching any file.
                                 if (ErrMsg.Contains("0x101f0001") || ErrMsg.Contains("0x101f0002") || ErrMsg.Contains("0x101F0001") || ErrMsg.Contains("0x101F0002"))
                                 {
-                                    VirtLog.Trace(LogType.SRV, LogLevel.ERROR, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
+                                    VirtLog.Trace(LogType.SRV, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
 
                                     if (NextTime <= DateTime.Now)
                                     {
@@ -879,7 +879,7 @@ namespace ZalroDex
                                 }
                                 else if (ErrMsg.Contains("0x101F001") || ErrMsg.Contains("0x101f001") || ErrMsg.Contains("0x101F002") || ErrMsg.Contains("0x101f002"))
                                 {
-                                    VirtLog.Trace(LogType.SRV, LogLevel.ERROR, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
+                                    VirtLog.Trace(LogType.SRV, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
 
                                     if (System.IO.File.Exists(BinPath))
                                     {
@@ -943,11 +943,11 @@ namespace ZalroDex
                             // Unlike the earlier failures, this one does not break immediately.
                             // Size and count are still updated, the sleep is skipped, and the loop
                             // ends. FncRslt keeps the failure code for the final dialog.
-                            if (FncRslt != VirtResult.OK)
+                            if (FncRslt != VirtResult.SUCCESS)
                             {
                                 _DoStop = true;
                                 SetText(ErrMsg);
-                                VirtLog.SrvTrace(LogLevel.WARN, FncRslt.ToString());
+                                VirtLog.SrvTrace(LogLevel.Warning, FncRslt.ToString());
                             }
                             else
                             {
@@ -971,7 +971,7 @@ namespace ZalroDex
                     if (MaxTime < Span)
                     {
                         MaxTime = Span;
-                        VirtLog.Trace(LogType.API, LogLevel.INFORMATION, "MaxTime= " + MaxTime);
+                        VirtLog.Trace(LogType.API, LogLevel.Info, "MaxTime= " + MaxTime);
                     }
                     dgvGroupView1.Rows[MaxTimeRowIdx].Cells[1].Value = MaxTime.ToString("0.00");
                     dgvGroupView1.Rows[NowTimeRowIdx].Cells[1].Value = Span.ToString("0.0000");
@@ -1021,10 +1021,10 @@ namespace ZalroDex
                     continue;
                 }
                 VirtErrInfo Err = VirtErrInfo.Success;
-                if (FncRslt == VirtResult.OK)
+                if (FncRslt == VirtResult.SUCCESS)
                 {
                     Err = new VirtErrInfo((uint)0x10000034, eErrLevel.Info);
-                    VirtLog.OpeTrace(LogLevel.INFORMATION, GetLogsTitle + " Success.");
+                    VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Success.");
                 }
                 else if (FncRslt == VirtResult.NG_OTHER)
                 {
@@ -1341,7 +1341,7 @@ namespace ZalroDex
         private VirtResult GetHvmResult(string HVM_IP, int iAccept, int Interval, int Term, out string Err
                                                                                 , VirtStopReq StopReq)
         {
-            VirtResult rt = VirtResult.OK;
+            VirtResult rt = VirtResult.SUCCESS;
             Err = "";
             try
             {
@@ -1371,7 +1371,7 @@ namespace ZalroDex
                     rt = VirtResult.NG_SRV_TIMEOVER;
                     return rt;
                 }
-                if (rt != VirtResult.OK)
+                if (rt != VirtResult.SUCCESS)
                 {
                     return rt;
                 }
@@ -1383,7 +1383,7 @@ namespace ZalroDex
                 VirtLog.ExceptionTrace(e, Err);
                 return rt;
             }
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
         /// <summary>

@@ -211,13 +211,13 @@ namespace ZalroDex
 					dgvGroupView1.Rows[StatusRowIdx].Cells[1].Value = "Error";
 					dgvGroupView1.Rows[StatusRowIdx].Cells[1].Style.BackColor = Color.Pink;
 					SetText(DumpErrMsg);
-					VirtLog.SrvTrace(LogLevel.ERROR, res);
+					VirtLog.SrvTrace(LogLevel.Error, res);
 					return;
 				}
 				// FileNo, together with HvmIp, identifies this capture in every later stop,
 				// status, download and remove call.
 				this.FileNo = tMgr.GetFileNo(req);
-				VirtLog.OpeTrace(LogLevel.INFO, "FileNo=" + FileNo);
+				VirtLog.OpeTrace(LogLevel.Info, "FileNo=" + FileNo);
 				// The settings are locked while capturing so HvmIp and FileNo keep matching the
 				// running capture.
 				gBSetting.Enabled = false;
@@ -299,7 +299,7 @@ namespace ZalroDex
 					VirtResult res1 = tMgr.SetPacketDumpStop(HvmIp, FileNo, out req, out res);
 					if (res1 != VirtResult.SUCCESS)
 					{
-						VirtLog.SrvTrace(LogLevel.ERROR, res);
+						VirtLog.SrvTrace(LogLevel.Error, res);
 						return;
 					}
 					
@@ -307,7 +307,7 @@ namespace ZalroDex
 					res1 = tMgr.GetPacketDumpInfo(HvmIp, out req, out res);
 					if (res1 != VirtResult.SUCCESS)
 					{
-						VirtLog.SrvTrace(LogLevel.ERROR, res);
+						VirtLog.SrvTrace(LogLevel.Error, res);
 						return;
 					}
 					
@@ -341,7 +341,7 @@ namespace ZalroDex
 					timer1.Stop();
 					if (res1 != VirtResult.SUCCESS)
 					{
-						VirtLog.OpeTrace(LogLevel.INFO, GetLogsTitle + " Error.");
+						VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Error.");
 						FormMessage.ShowDialog(null, GetLogsTitle, errInfo_s);
 						SetText(DumpErrMsg);
 						return;
@@ -350,7 +350,7 @@ namespace ZalroDex
 					res1 = tMgr.GetPacketDumpInfo(HvmIp, out req, out res);
 					if (res1 != VirtResult.SUCCESS)
 					{
-						VirtLog.OpeTrace(LogLevel.INFO, GetLogsTitle + " Error.");
+						VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Error.");
 						FormMessage.ShowDialog(null, GetLogsTitle, errInfo_s);
 						SetText(DumpErrMsg);
 						return;
@@ -359,7 +359,7 @@ namespace ZalroDex
 					dumpInfo = tMgr.GetFileNoInfoData(FileNo, req);
 					if (dumpInfo.Count == 0)
 					{
-						VirtLog.OpeTrace(LogLevel.INFO, GetLogsTitle + " Error.");
+						VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Error.");
 						FormMessage.ShowDialog(null, GetLogsTitle, errInfo_s);
 						SetText(DumpErrMsg);
 						
@@ -373,7 +373,7 @@ namespace ZalroDex
 					
 					SetText("Success");
 					VirtErrInfo errInfo_e = new VirtErrInfo(268435508UL, eErrLevel.INFO, new object[0], new object[0]);
-					VirtLog.OpeTrace(LogLevel.INFO, GetLogsTitle + " Success.");
+					VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Success.");
 					FormMessage.ShowDialog(null, GetLogsTitle, errInfo_e);
 
 				} 
@@ -450,7 +450,7 @@ namespace ZalroDex
 			// Keys other than these four are only logged.
 			foreach (String key in data.Keys) 
 			{
-				VirtLog.OpeTrace(LogLevel.INFO, "key=" + key + " data=" + data[key]);
+				VirtLog.OpeTrace(LogLevel.Info, "key=" + key + " data=" + data[key]);
 				if (key.Equals("FILE_SIZE")) 
 				{
 					dgvGroupView1.Rows[FileSizeRowIdx].Cells[1].Value = data[key];

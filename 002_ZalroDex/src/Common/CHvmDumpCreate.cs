@@ -316,7 +316,7 @@ namespace ZalroDex.Common
         /// <item>TIMEOUT          - 結果取得待ちタイムアウト</item>
         /// </list></returns>
         private VirtResult GetHvmResult(string HVM_IP, int iAccept, int Interval, int Term,
-                                       out String Err, ZalroDex.TCPServer.VirtStopReq StopReq)
+                                       out String Err, VirtStopReq StopReq)
         {
             VirtResult ret = VirtResult.SUCCESS;
             Err = "";

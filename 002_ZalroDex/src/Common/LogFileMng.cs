@@ -5,7 +5,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using ZalroDex.ManagementModule;
 
 namespace ZalroDex.Common
 {
@@ -427,7 +426,7 @@ namespace ZalroDex.Common
             // If the shared settings cannot be read, nothing is stored and the in-memory number is
             // still used.
             VirtResult read_result = VirtSaveOperation.ReadValue(out original);
-            if (read_result != VirtResult.VIRT_RESULT_OK_)
+            if (read_result != VirtResult.SUCCESS)
             {
                 return;
             }

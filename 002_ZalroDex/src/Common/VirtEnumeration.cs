@@ -231,20 +231,4 @@ namespace ZalroDex.Common
     /// Parameterless notification callback with no return value.
     /// </summary>
     public delegate void VirtDele_Void_Void();
-
-    /// <summary>
-    /// Used only inside this assembly.
-    /// </summary>
-    internal enum eAutoMngAction
-    {
-        Add,
-        Remove,
-        None
-    }
-
-    internal enum eAutoMngState
-    {
-        Wait,
-        Watching
-    }
 }

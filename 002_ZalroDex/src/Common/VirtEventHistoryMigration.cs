@@ -299,7 +299,7 @@ namespace ZalroDex.Common
                     break;
             }
             //結果
-            if (this.Status == VirtResult.NORMAL)
+            if (this.Status == VirtResult.SUCCESS)
             {
                 sb.Append("Complete. ");
             }
@@ -473,7 +473,7 @@ namespace ZalroDex.Common
             }            
             // The error code, last stage and message are printed only for results that are not
             // NORMAL. An error code of 0 is left out even on failure.
-            if (this.Status != VirtResult.NORMAL)
+            if (this.Status != VirtResult.SUCCESS)
             {
                 //詳細コード
                 if (ErrorCode != 0)

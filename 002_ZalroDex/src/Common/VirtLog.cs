@@ -1,14 +1,12 @@
 using System;
 using System.Text;
 using System.IO;
-using ZalroDex.Data;
 using System.Resources;
 using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using System.ComponentModel;
 using System.Net;
-using VirtSaveOperation = ZalroDex.Data.VirtSaveOperation;
 
 namespace ZalroDex.Common
 {
@@ -1236,6 +1234,66 @@ namespace ZalroDex.Common
             }
 
             Trace(LogType.OpeCld, Level, _FncLine_Internal() + msg);
+        }
+
+        /// <summary>
+        /// 例外をログファイルへ出力する。
+        /// エラーログとトレースログに出力する。
+        /// </summary>
+        /// <param name="ex">例外</param>
+        public static void ExceptionTrace(Exception ex)
+        {
+            if (IsLogging == false)
+            {
+                return;
+            }
+
+            try
+            {
+                // 呼出し元の関数名・行番号を得るため、付加文字列ありの版を経由せずに出力する
+                string FncLine = _FncLine_Internal();
+
+                FncLine += GetExceptionMsg(ex, "");
+
+                string logMessage = Instance.makeDefaultFormat(LogLevel.Error, Instance.ErrLog.BaseFilename, FncLine);
+
+                Instance.ErrLog.Write(logMessage);
+                Instance.TrcLog.Write(logMessage);
+            }
+            catch (ThreadAbortException ex2)
+            {
+                throw (ex2);
+            }
+            catch (Exception)
+            {
+                // ログ機能から発生した例外は飲み込んでスルーする。
+            }
+        }
+
+        /// <summary>
+        /// 例外をログ種類で定められたログファイルへ出力する。
+        /// </summary>
+        /// <param name="Type">ログ種類</param>
+        /// <param name="ex">例外</param>
+        public static void ExceptionTrace(LogType Type, Exception ex)
+        {
+            try
+            {
+                // 呼出し元の関数名・行番号を得るため、付加文字列ありの版を経由せずに出力する
+                string FncLine = _FncLine_Internal();
+
+                FncLine += GetExceptionMsg(ex, "");
+
+                Trace(Type, LogLevel.Error, FncLine);
+            }
+            catch (ThreadAbortException ex2)
+            {
+                throw (ex2);
+            }
+            catch (Exception)
+            {
+                // ログ機能から発生した例外は飲み込んでスルーする。
+            }
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace ZalroDex.Common
 		{
 			switch (MLevel)
 			{
-				case eErrLevel.nomal:
+				case eErrLevel.info:
 				{
 					return LogLevel.Info;
 				}

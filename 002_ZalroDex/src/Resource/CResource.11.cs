@@ -12,13 +12,6 @@ namespace ZalroDex.Resource {
     /// </summary>
     internal partial class CResource {
 
-        private DsHvmConfig Conf_HVM;
-
-        /// <summary>
-        /// コンフィグデータ
-        /// </summary>
-        public static ResourceOption option = new ResourceOption();
-
         /// <summary>
         /// HVM現行情報取得(SaveReq=False)
         /// </summary>

@@ -81,7 +81,7 @@ namespace ZalroDex.Common
             try
             {
                 // スレッドスタートのログを出力する
-                VirtLog.OpeTrace(LogLevel.DEBUG, "Thread Start");
+                VirtLog.OpeTrace(LogLevel.Debug, "Thread Start");
 
                 // Each pass takes one module from the shared queue. Several of these workers can
                 // share one CSvpOperateMng, so the queue is drained between them.
@@ -120,7 +120,7 @@ namespace ZalroDex.Common
                     }
 
                     // 実行開始ログを出力する
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "Start Ip:{0} User:{1} ", SvpIp, User);
+                    VirtLog.OpeTrace(LogLevel.Debug, "Start Ip:{0} User:{1} ", SvpIp, User);
 
                     // 管理ブレード情報クラス初期化
                     this.cFnc = new ChassisConfFunction(SvpIp, User, Pass, VirtLib.GetSvpTO());
@@ -147,7 +147,7 @@ namespace ZalroDex.Common
                     finally { Monitor.Exit(LockObjLocal); }
 
 
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "Complete Ip:{0} User:{1} ", SvpIp, User);
+                    VirtLog.OpeTrace(LogLevel.Debug, "Complete Ip:{0} User:{1} ", SvpIp, User);
 
                 }//end of while
 
@@ -166,7 +166,7 @@ namespace ZalroDex.Common
                 // 中断要求がある場合終了ログを出力する
                 if (VirtStopReq.isNeedStop(this.StopReq))
                 {
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "Detect NeedStop");
+                    VirtLog.OpeTrace(LogLevel.Debug, "Detect NeedStop");
                 }
 
                 // 管理ブレード情報操作クラスを破棄する
@@ -187,7 +187,7 @@ namespace ZalroDex.Common
                 finally { Monitor.Exit(LockObjLocal); }
 
                 // スレッドの終了ログ
-                VirtLog.OpeTrace(LogLevel.DEBUG, "Thread Finish");
+                VirtLog.OpeTrace(LogLevel.Debug, "Thread Finish");
             }
 
         }//end of SvpUpdateRun()
@@ -197,7 +197,7 @@ namespace ZalroDex.Common
         /// </summary>
         public void DoStop()
         {
-            VirtLog.OpeTrace(LogLevel.DEBUG, "CSvpUpdateThread " + this.ThreadName);
+            VirtLog.OpeTrace(LogLevel.Debug, "CSvpUpdateThread " + this.ThreadName);
 
             // 中断要求を発行する
             if (this.StopReq != null) { this.StopReq.DoStop = true; }

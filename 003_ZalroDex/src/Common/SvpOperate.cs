@@ -85,7 +85,7 @@ namespace ZalroDex.Common
                 VirtResult ret = this.vFnc.GetChassisByHvmIp(hvmList, out chassisDatas);
                 if (ret.isError())
                 {
-                    VirtLog.OpeTrace(LogLevel.error, " Err GetChassisByHvmIp : " + ret);
+                    VirtLog.OpeTrace(LogLevel.Error, " Err GetChassisByHvmIp : " + ret);
                 }
 
                 foreach (ZalroDex.Viewer.Common.CChassisData ChassisData in chassisDatas)

@@ -6,6 +6,7 @@ using System.Linq.Expressions;
 using ZalroDex.Cloud.Function;
 using ZalroDex.Cloud.Common;
 using ZalroDex.Common;
+using ZalroDex.Properties;
 using System.Reflection;
 namespace ZalroDex.Debug {
 	public partial class FormDebug : Form {
@@ -210,7 +211,7 @@ namespace ZalroDex.Debug {
 				// are applied in the same call only when the checkbox is ticked.
 				ret = vef.TimeSetting(this.cmbHvmIp.Text, this.txtImport.Text, this.txtNTP.Text, this.txtSrv1.Text, this.txtSrv2.Text, ntp, out errInfo, sp,this.chkImport.Checked);
 				// The operation is logged after the call whether it succeeded or failed.
-				VirtLog.OpeTrace(LogLevel.Information, "SetHvmNTP Target : {0}, Time Import : {1}, NTP : {2}, NTP Server1 : {3}, NTP Server2 : {4}, Time Zone : {5}, is Import Config Setting : {6} "
+				VirtLog.OpeTrace(LogLevel.Info, "SetHvmNTP Target : {0}, Time Import : {1}, NTP : {2}, NTP Server1 : {3}, NTP Server2 : {4}, Time Zone : {5}, is Import Config Setting : {6} "
 					, this.cmbHvmIp.Text, this.txtImport.Text, this.txtNTP.Text, this.txtSrv1.Text, this.txtSrv2.Text,ntp, this.chkImport.Checked);
 				if (ret.isSuccess()) this.txtResult.Text = "Success";
 				else this.txtResult.Text = "Error : rtn=" + ret.ToString();
@@ -231,7 +232,7 @@ namespace ZalroDex.Debug {
 				VirtStopReq sp = new VirtStopReq();
 				// This applies only the time import setting, without the NTP or time zone values.
 				ret = vef.SetSystemTimeImportConfig(this.cmbHvmIp.Text, this.txtImport.Text, out errInfo, sp);
-				VirtLog.OpeTrace(LogLevel.Information, "SetHvmNTP Target : {0}, Time Import : {1}"
+				VirtLog.OpeTrace(LogLevel.Info, "SetHvmNTP Target : {0}, Time Import : {1}"
 					, this.cmbHvmIp.Text, this.txtImport.Text);
 				if (ret.isSuccess()) this.txtResult.Text = "Success";
 				else this.txtResult.Text = "Error : rtn=" + ret.ToString();

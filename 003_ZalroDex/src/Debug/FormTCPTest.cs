@@ -48,7 +48,7 @@ namespace ZalroDex.Debug
             var result = VirtLib.GetLocalIpList(out localIpList);
             // If the lookup fails the list stays empty, and a typed address in the combo box is
             // still used on connect.
-            if (result == VirtResult.Success) {
+            if (result == VirtResult.SUCCESS) {
                 foreach (string ip in localIpList) {
                     this.comboBoxSendIP.Items.Add(ip);
                 }

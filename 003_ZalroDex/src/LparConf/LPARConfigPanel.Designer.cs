@@ -253,7 +253,7 @@ namespace ZalroDex.LparConf
 
         private ZalroDex.Viewer.ViewerCommon vc = new ZalroDex.Viewer.ViewerCommon();
 
-        private ZalroDex.Viewer.CreateTreeFlags TreeFlags = ZalroDex.Viewer.CreateTreeFlags.CreateLpar | ZalroDex.Viewer.CreateTreeFlags.CreatePool;
+        private ZalroDex.Viewer.CreateTreeFlags TreeFlags = ZalroDex.Viewer.CreateTreeFlags.ShowLpar;
 
         private System.Windows.Forms.ImageList tvImgList = new System.Windows.Forms.ImageList();
 
@@ -348,7 +348,7 @@ namespace ZalroDex.LparConf
             { autopwrOn = true; }
             foreach (Control c in this.splitContainer1.Panel2.Controls)
             {
-                if (c.Name == "ctrl_OperationMenu2" && (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.Maintenance))
+                if (c.Name == "ctrl_OperationMenu2" && (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantNaviSetting))
                 {
                     c.Visible = true;
                     if (c as ZalroDex.LparOpe.Ctrl_OperationMenu != null)
@@ -374,7 +374,7 @@ namespace ZalroDex.LparConf
                         c.Enabled = false;
                     }
                     c.Visible = true;
-                    if (VirtGlobal.VNaviMode == VNaviOperationMode.OnlyConsole || VirtGlobal.VNaviMode == VNaviOperationMode.Monitor)
+                    if (VirtGlobal.VNaviMode == VNaviOperationMode.CantHVMSetting || VirtGlobal.VNaviMode == VNaviOperationMode.ReadOnly)
                     {
                         if ((c as ZalroDex.LparOpe.Ctrl_OperationMenu).Name == "ctrl_OperationMenu2" || (c as ZalroDex.LparOpe.Ctrl_OperationMenu).Name == "ctrl_OperationMenu1")
                         {
@@ -384,7 +384,7 @@ namespace ZalroDex.LparConf
                     }
                 }
             }
-            if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.Maintenance)
+            if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantNaviSetting)
             {
                 this.btnViewEdit.Visible = true;
             }
@@ -401,7 +401,7 @@ namespace ZalroDex.LparConf
         /// <param name="e"></param>
         private void ctrl_OperationMenu1_Selected(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INFO, "[IP:{0}]", HvmData != null ? HvmData.HvmIP : "***");
+            VirtLog.OpeTrace(LogLevel.Info, "[IP:{0}]", HvmData != null ? HvmData.HvmIP : "***");
             ZalroDex.Viewer.Common.CHvmData hvmdata;
             if (GetHvmDataAll(((ZalroDex.Viewer.Common.CHvmData)HvmData).ID, out hvmdata).isError())
             {
@@ -429,7 +429,7 @@ namespace ZalroDex.LparConf
                     frm_tmp.WindowState = FormWindowState.Normal;
                 }
                 frm_tmp.Activate();
-                VirtLog.OpeTrace(LogLevel.INFO, "Call ChangeMenu [IP:{0}]", hvmdata != null ? hvmdata.HvmIP : "***");
+                VirtLog.OpeTrace(LogLevel.Info, "Call ChangeMenu [IP:{0}]", hvmdata != null ? hvmdata.HvmIP : "***");
                 frm_tmp.ChangeMenu("Make LPAR");
             }
         }
@@ -441,7 +441,7 @@ namespace ZalroDex.LparConf
         /// <param name="e"></param>
         private void ctrl_OperationMenu5_Selected(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INFO, "[IP:{0}]", HvmData != null ? HvmData.HvmIP : "***");
+            VirtLog.OpeTrace(LogLevel.Info, "[IP:{0}]", HvmData != null ? HvmData.HvmIP : "***");
             ZalroDex.Viewer.Common.CHvmData hvmdata;
             if (GetHvmDataAll(((ZalroDex.Viewer.Common.CHvmData)HvmData).ID, out hvmdata).isError())
             {
@@ -469,7 +469,7 @@ namespace ZalroDex.LparConf
                     frm_tmp.WindowState = FormWindowState.Normal;
                 }
                 frm_tmp.Activate();
-                VirtLog.OpeTrace(LogLevel.INFO, "Call ChangeMenu [IP:{0}]", hvmdata != null ? hvmdata.HvmIP : "***");
+                VirtLog.OpeTrace(LogLevel.Info, "Call ChangeMenu [IP:{0}]", hvmdata != null ? hvmdata.HvmIP : "***");
                 frm_tmp.ChangeMenu("HVM Console");
             }
         }
@@ -520,7 +520,7 @@ namespace ZalroDex.LparConf
                 result = VFnc.GetHvmDataFacility(SelectedSystem, seiNodeName, out hvmdata);
                 if (result.isError())
                 {
-                    VirtLog.UimTrace(LogLevel.ERR, "GetHvmDataAll Error:" + result);
+                    VirtLog.UimTrace(LogLevel.Error, "GetHvmDataAll Error:" + result);
                     return ;
                 }
 
@@ -534,7 +534,7 @@ namespace ZalroDex.LparConf
 
         private ZalroDex.Common.VirtResult GetHvmDataAll(string HvmId, out ZalroDex.Viewer.Common.CHvmData HvmAll)
         {
-            ZalroDex.Common.VirtResult ret = ZalroDex.Common.VirtResult.FAILURE;
+            ZalroDex.Common.VirtResult ret = ZalroDex.Common.VirtResult.EXCEPTION;
             try
             {
                 HvmAll = null;
@@ -543,7 +543,7 @@ namespace ZalroDex.LparConf
                 ret = VFnc.GetHvmDataAll(SelectedSystem, HvmId, out hvmdata);
                 if (ret.isError())
                 {
-                    VirtLog.UimTrace(LogLevel.ERR, "GetHvmDataAll Error:" + ret);
+                    VirtLog.UimTrace(LogLevel.Error, "GetHvmDataAll Error:" + ret);
                     return ret;
                 }
                 HvmAll = hvmdata;
@@ -601,7 +601,7 @@ namespace ZalroDex.LparConf
 
         private void ctrl_OperationMenu3_Selected(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INFO, "[IP:{0}]", HvmData != null ? HvmData.HvmIP : "***");
+            VirtLog.OpeTrace(LogLevel.Info, "[IP:{0}]", HvmData != null ? HvmData.HvmIP : "***");
             ZalroDex.Viewer.Common.CHvmData hvmdata;
             if (GetHvmDataAll(((ZalroDex.Viewer.Common.CHvmData)HvmData).ID, out hvmdata).isError())
             {
@@ -629,7 +629,7 @@ namespace ZalroDex.LparConf
                     frm_tmp.WindowState = FormWindowState.Normal;
                 }
                 frm_tmp.Activate();
-                VirtLog.OpeTrace(LogLevel.INFO, "Call ChangeMenu [IP:{0}]", hvmdata != null ? hvmdata.HvmIP : "***");
+                VirtLog.OpeTrace(LogLevel.Info, "Call ChangeMenu [IP:{0}]", hvmdata != null ? hvmdata.HvmIP : "***");
                 frm_tmp.ChangeMenu("Related Console");
             }
         }
@@ -678,9 +678,9 @@ namespace ZalroDex.LparConf
         /// </summary>
         public void UpdateCancelHandler()
         {
-            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.INFO, "start");
+            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Info, "start");
             this.btnUpdate.Enabled = false;
-            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.INFO, "return");
+            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Info, "return");
         }
 
         /// <summary>
@@ -699,7 +699,7 @@ namespace ZalroDex.LparConf
             {
                 Button btn;
                 btn = sender as Button;
-                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.INFO, "start [" + btn.Text + "]");
+                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Info, "start [" + btn.Text + "]");
                 if (btn.Text == "Update")
                 {
                     fMain.StartUpdate(SelectedSystem, ZalroDex.Planning.UserForm.eUpdateType.LparConfig);
@@ -711,7 +711,7 @@ namespace ZalroDex.LparConf
             }
             finally
             {
-                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.INFO, "return");
+                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Info, "return");
             }
         }
     }

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Nevron.Diagram.WinForm;
 
 namespace ZalroDex.LparConf
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using VirtLibrary;
 using ZalroDex.Common;
 
 namespace ZalroDex.Adapter.HVM

@@ -11,27 +11,6 @@ namespace ZalroDex.Adapter.HVM
     /// </summary>
     public partial class HVMAdapter
     {
-        //--------------------------------------------------------------------------
-        //                      HVM Command  Mask
-        //----------------------------------------------------------------------------
-        private const string Cmd_SetAutoVnicMac = "set autoVnicMac lpar= vnicsysno= seedlpar=";
-        /// <summary>
-        /// Each Cmd_ constant lists the command and its argument keys with empty values; callers
-        /// fill a key by replacing its "key=" text, so every key must appear exactly once in the
-        /// mask and must not be a substring of another key in the same mask.
-        /// </summary>
-        private const string Cmd_SetVfcWwn = "set vfcWWN relslot= portno= vfcid= vfcWWN=";
-        private const string Cmd_OprFcBootFunction = "opr FcBootFunction";
-        private const string Cmd_OprLparActCheck = "opr LparActCheck lpar=";
-        private const string Cmd_SetiSCSIData = "set iSCSIData lpar= filename=";
-        private const string Cmd_OprSystemTimeCtrl = "opr SystemTimeCtrl";
-        private const string Cmd_GetLparTime = "get LparTime";
-        private const string Cmd_PciDeviceMapping = "get PciDeviceMapping lpar= opt=";
-       
-
-
-        // HVM Command TimeOut
-        public int ShTimeOut;
 
        /// <summary>
         /// Fiber Channel Boot Setting

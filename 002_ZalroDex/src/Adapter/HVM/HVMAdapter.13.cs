@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using ZalroDex.Adapter.Monitoring;
 using ZalroDex.Common;
 using C = ZalroDex.Common;
 

@@ -28,7 +28,7 @@ namespace ZalroDex.Adapter.HVM
 		///   timeout == Timeout
 		/// </remarks>
 		/// <returns>command Return value</returns>
-		private VirtResult _ExecuteHvmSh(string HvmIp, string Cmd, string SrcIp, int Timeout, List<VirtProcess.VirtProcess.InteractiveInputString> lstInp, out string StdOut, out string StdErr)
+		private VirtResult _ExecuteHvmSh(string HvmIp, string Cmd, string SrcIp, int Timeout, List<VirtProcess.InteractiveInputString> lstInp, out string StdOut, out string StdErr)
 		{
 			// Each optional argument piece starts as a single space, so an omitted option still
 			// leaves the concatenated command line separated by spaces.
@@ -122,7 +122,7 @@ namespace ZalroDex.Adapter.HVM
 					if( timeout < Timeout + ShTimeOut_SetLparPci ) {
 						timeout = Timeout + ShTimeOut_SetLparPci;
 					}
-					VirtProcess.VirtProcess vPro = new global::ZalroDex.Common.VirtProcess.VirtProcess(timeout, 0);
+					VirtProcess vPro = new global::ZalroDex.Common.VirtProcess.VirtProcess(timeout, 0);
 
 					// VirtProcess.fnExecuteProcessの呼び出して、スレッドの終了コードを判定
 					if (lstInp == null) {
@@ -324,7 +324,7 @@ namespace ZalroDex.Adapter.HVM
 					if( timeout < Timeout + ShTimeOut_SetLparPci ) {
 						timeout = Timeout + ShTimeOut_SetLparPci;
 					}
-					VirtProcess.VirtProcess vPro = new global::ZalroDex.Common.VirtProcess.VirtProcess(timeout, 0);
+					VirtProcess vPro = new global::ZalroDex.Common.VirtProcess.VirtProcess(timeout, 0);
 
 					// VirtProcess.fnExecuteProcessの呼び出して、スレッドの終了コードを判定
 				   	sts = vPro.ExecuteProcessSync(	exepath, 

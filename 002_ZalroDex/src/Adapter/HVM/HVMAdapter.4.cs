@@ -5,16 +5,6 @@ namespace ZalroDex.Adapter.HVM
 	using System.Linq;
 
 	using ZalroDex.Common;
-	using ZalroDex.Common.SData;
-	using VIRT_Exception;
-	using VirtLABELType;
-	using VirtLogFile;
-	using VirtCmdExec;
-	using VirtAsyncCmdExec;
-	using XcpAsyncCommand;
-	using VirtAssignment;
-	using NicSigmaCmd;
-	using VnicMac;
 
 	public partial class HVMAdapter
 	{

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Management;
 using System.Net.Sockets;
 using ZalroDex.Common;
-using ZalroDex.CNCConfigDiff;
-using ZalroDex.Sim;
 using System.Text.RegularExpressions;
 using ZalroDex.Viewer.Common;
 

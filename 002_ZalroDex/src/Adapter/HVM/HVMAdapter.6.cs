@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Text.RegularExpressions;
-using Tamir.SharpSsh;
 using ZalroDex.Common;
 
 namespace ZalroDex.Adapter.HVM

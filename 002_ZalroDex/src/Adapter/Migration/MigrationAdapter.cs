@@ -785,4 +785,13 @@ namespace ZalroDex.Adapter.Migration
 			return Virtage.EC_OK;
 		}
 	}
+
+	/// <summary>
+	/// 移行管理サービス呼出しの結果コード
+	/// </summary>
+	internal static class Virtage
+	{
+		/// <summary>正常</summary>
+		public const uint EC_OK = 0;
+	}
 }

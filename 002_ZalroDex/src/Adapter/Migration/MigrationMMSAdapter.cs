@@ -735,7 +735,7 @@ namespace ZalroDex.Adapter.Migration
 
             VirtProcess vp = new VirtProcess();
             string StdOut, StdErr;
-            VirtResult rstatus = vp.ExecuteProcessSync(FileName, Arguments, out StdOut, out StdErr);
+            VirtResult rstatus = vp.ExecuteProcessSync(FileName, Arguments, out StdOut, out StdErr, null);
             if (rstatus != VirtResult.SUCCESS)
             {
                 switch (rstatus)
@@ -963,7 +963,7 @@ namespace ZalroDex.Adapter.Migration
 
             VirtProcess vp = new VirtProcess();
             string StdOut, StdErr;
-            VirtResult rstatus = vp.ExecuteProcessSync(FileName, Arguments, out StdOut, out StdErr);
+            VirtResult rstatus = vp.ExecuteProcessSync(FileName, Arguments, out StdOut, out StdErr, null);
             if (rstatus != VirtResult.SUCCESS)
             {
                 uint Status;
@@ -1020,7 +1020,7 @@ namespace ZalroDex.Adapter.Migration
                 string StdOut, StdErr;
 
                 string fileName = System.Environment.GetEnvironmentVariable("ComSpec");
-                VirtResult Status = vp.ExecuteProcessSync(fileName, "/C java.exe -version", out StdOut, out StdErr);
+                VirtResult Status = vp.ExecuteProcessSync(fileName, "/C java.exe -version", out StdOut, out StdErr, null);
                 if (Status.isError())
                 {
                     VirtLog.SrvTrace(LogLevel.Error, "ExecuteProcessSync Err : Rtn={0}, Filename={1}, Args={2}",

@@ -8,6 +8,7 @@ using System.Text;
 using System.Configuration;
 using System.Diagnostics;
 using System.Threading;
+using ZalroDex.Common;
 namespace ZalroDex.Adapter.OS
 {
     class Linux

@@ -11,7 +11,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Management;
 using System.Runtime.InteropServices;
-using ZalroDex.Resource.VirtWmi;
 
 namespace ZalroDex.Adapter.OS
 {
@@ -927,7 +926,7 @@ namespace ZalroDex.Adapter.OS
 				List<string> RetList = new List<string>();
 				// 自身のIPアドレス一覧を取得
 				VirtResult bRet = VirtLib.GetLocalIpList(out RetList);
-				if ( bRet != VirtResult.NORMAL_TERMINATION ) {
+				if ( bRet != VirtResult.SUCCESS ) {
 					VirtLog.Trace(LogType.AdpOs, LogLevel.Error, VirtLog._FncLine() + "ErrorType:" + OsConnectResult.NetworkError);
 					if (Type != OsConnectType.OS_STATISTICS)
 					{

@@ -1,5 +1,4 @@
 using ZalroDex.Common;
-using ZalroDex.Common.NameValueListC;
 using ZalroDex.Common.XmlRpc;
 using ZalroDex.Cloud.Service;
 using ZalroDex.Viewer.Common;

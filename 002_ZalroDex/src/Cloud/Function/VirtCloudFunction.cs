@@ -765,7 +765,7 @@ namespace ZalroDex.Cloud.Function
             }
 
             //LPARが修正中の場合
-            if (OpeLpar.LparCheck != eLparCheck.Success)
+            if (OpeLpar.LparCheck != eLparCheckStatus.Nomal)
             {
                 VirtLog.OpeCldTrace(LogLevel.Error, "[LparName Condition Error] UserID={0} SessionID={1} OpeLparName={2} LparCondition={3}", SessionInfo.UserID, SessionInfo.SessionID, OpeLpar.LparName, OpeLpar.LparCheck.ToString());
                 vErr = new VirtErrInfo(1879048198, eErrLevel.err);

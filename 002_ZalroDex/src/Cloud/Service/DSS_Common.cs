@@ -1,5 +1,4 @@
 using ZalroDex.Common;
-using ZalroDex.Common.ConfigIO;
 
 namespace ZalroDex.Cloud.Service
 {

@@ -66,7 +66,7 @@ namespace ZalroDex.Cloud.Service
 
                 // Login has no session yet, so the user is taken from the login id in the request
                 // rather than from the session store.
-                if (req.commandId == CloudReqId.Login)
+                if (req.commandId == CloudRequest.COMMAND_LOGIN)
                 {
                     userID = req.loginId;
                 }
@@ -75,7 +75,7 @@ namespace ZalroDex.Cloud.Service
                     rtn = vcf.GetCloudSessionEnableInfo(req.sessionId, out sessionInfo);
                     // An invalid session rejects every command except Logout. Logout goes on to
                     // the branch below so it can still name the user and end the session.
-                    if (rtn != VirtResult.NORMAL && req.commandId != CloudReqId.Logout)
+                    if (rtn != VirtResult.SUCCESS && req.commandId != CloudRequest.COMMAND_LOGOUT)
                     {
                         VirtLog.OpeCldTrace(LogLevel.Info,
                             "[Session is Invalid] SessionID={0} RequestId={1} LparName={2} VirtResult={3}",
@@ -89,7 +89,7 @@ namespace ZalroDex.Cloud.Service
 
                         return;
                     }
-                    else if (rtn == VirtResult.NORMAL)
+                    else if (rtn == VirtResult.SUCCESS)
                     {
                         // The thread number is stored only for a valid session. The finally block
                         // resets it to zero, so the two calls must stay paired.
@@ -97,7 +97,7 @@ namespace ZalroDex.Cloud.Service
 
                         // 運用スレッドが接続管理対象の場合、接続管理情報に通番をセット
                         rtn = vcf.SetCleantThreadManageNo(sessionInfo.SessionID, MngNo);
-                        if (rtn != VirtResult.NORMAL)
+                        if (rtn != VirtResult.SUCCESS)
                         {
                             VirtLog.OpeCldTrace(LogLevel.Error,
                               "[Session Data Access Error] SessionID={0} RequestId={1} LparName={2} VirtResult={3}",
@@ -123,7 +123,7 @@ namespace ZalroDex.Cloud.Service
                         // in the audit record, and "User Unknown" is used when even that read
                         // fails.
                         rtn = vcf.GetCloudSessionInfo(req.sessionId, out sessionInfo);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                         {
                             userID = sessionInfo.UserID;
                         }
@@ -135,11 +135,11 @@ namespace ZalroDex.Cloud.Service
                 }
 
                 // ユーザ情報の取得
-                if (req.commandId != CloudReqId.Login && req.commandId != CloudReqId.Logout && req.commandId != CloudReqId.LparList)
+                if (req.commandId != CloudRequest.COMMAND_LOGIN && req.commandId != CloudRequest.COMMAND_LOGOUT && req.commandId != CloudRequest.COMMAND_LPAR_INFO_LIST)
                 {
                     CCloudUserData userData;
                     rtn = vcf.GetCloudUser(userID, out userData);
-                    if (rtn != VirtResult.NORMAL)
+                    if (rtn != VirtResult.SUCCESS)
                     {
                         VirtLog.OpeCldTrace(LogLevel.Info,
                             "[User information is not found] UserID={0} SessionID={1} RequestId={2} LparName={3}",
@@ -184,7 +184,7 @@ namespace ZalroDex.Cloud.Service
                     // The last check runs against the session and the stop request. Its error code
                     // and detail text are passed back unchanged to the caller in the response.
                     rtn = vcf.CheckLparInfo(sessionInfo, StopReq, lparData, out errInfo, out ErrorInfo);
-                    if (rtn != VirtResult.NORMAL)
+                    if (rtn != VirtResult.SUCCESS)
                     {
                         object[] objdata = { req.lparName, VirtCloudFunction.ChgCloudRequest_DtoG(req.commandId) };
                         OperationInfo(eServiceInfoPoint.Operation, userID, req.commandId, req.lparName,
@@ -208,9 +208,9 @@ namespace ZalroDex.Cloud.Service
                 // credentials or a conflicting operation.
                 switch (req.commandId)
                 {
-                    case CloudReqId.Login:              // ログイン要求電文
+                    case CloudRequest.COMMAND_LOGIN:              // ログイン要求電文
                         rtn = ReqLogin(req.loginId, req, out res);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                             errInfo = new VirtErrInfo(1895825420, eErrLevel.info);
                         else if (rtn == VirtResult.NOT_FOUND || rtn == VirtResult.LOGIN_ERROR)
                             errInfo = new VirtErrInfo(1895825442, eErrLevel.warn);
@@ -222,25 +222,25 @@ namespace ZalroDex.Cloud.Service
                             errInfo = new VirtErrInfo(1895825421, eErrLevel.err, "");
                         break;
 
-                    case CloudReqId.Logout:             // ログアウト要求電文
+                    case CloudRequest.COMMAND_LOGOUT:             // ログアウト要求電文
                         rtn = ReqLogout(req, out res);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                             errInfo = new VirtErrInfo(1895825422, eErrLevel.info);
                         else
                             errInfo = new VirtErrInfo(1895825423, eErrLevel.err, "");
                         break;
 
-                    case CloudReqId.LparList:           // LPAR情報取得要求電文
+                    case CloudRequest.COMMAND_LPAR_INFO_LIST:           // LPAR情報取得要求電文
                         rtn = GetLparInfo(sessionInfo, StopReq, req, out res);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                             errInfo = new VirtErrInfo(1895825425, eErrLevel.info);
                         else
                             errInfo = new VirtErrInfo(1895825426, eErrLevel.err, "");
                         break;
 
-                    case CloudReqId.Activate:           // 運用開始要求電文
+                    case CloudRequest.COMMAND_LPAR_POWER_ON:           // 運用開始要求電文
                         rtn = OpeLparAct(sessionInfo, StopReq, lparData, req, out res);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                             errInfo = new VirtErrInfo(1895825427, eErrLevel.info, req.lparName);
                         else if (rtn == VirtResult.ACCESS_CONFLICT)
                             errInfo = new VirtErrInfo(1895825445, eErrLevel.warn, req.lparName);
@@ -248,9 +248,9 @@ namespace ZalroDex.Cloud.Service
                             errInfo = new VirtErrInfo(1895825428, eErrLevel.err, req.lparName, "");
                         break;
 
-                    case CloudReqId.Deactivate:         // 運用終了要求電文
+                    case CloudRequest.COMMAND_LPAR_POWER_OFF:         // 運用終了要求電文
                         rtn = OpeLparDeact(sessionInfo, StopReq, lparData, req, out res);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                             errInfo = new VirtErrInfo(1895825429, eErrLevel.info, req.lparName);
                         else if (rtn == VirtResult.ACCESS_CONFLICT)
                             errInfo = new VirtErrInfo(1895825446, eErrLevel.warn, req.lparName);
@@ -258,17 +258,17 @@ namespace ZalroDex.Cloud.Service
                             errInfo = new VirtErrInfo(1895825430, eErrLevel.err, req.lparName, "");
                         break;
 
-                    case CloudReqId.FrontPnlDump:       // フロントパネルダンプ要求電文
+                    case CloudRequest.COMMAND_LPAR_NMI_ISSUE:       // フロントパネルダンプ要求電文
                         rtn = OpeLparFrontPnlDump(sessionInfo, StopReq, lparData, req, out res);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                             errInfo = new VirtErrInfo(1895825431, eErrLevel.info, req.lparName);
                         else
                             errInfo = new VirtErrInfo(1895825432, eErrLevel.err, req.lparName, "");
                         break;
 
-                    case CloudReqId.SnapShot:
+                    case CloudRequest.COMMAND_LOGICAL_VGA_SNAPSHOT:
                         rtn = GetLparSnapShot(sessionInfo, StopReq, lparData, req, out res);
-                        if (rtn == VirtResult.NORMAL)
+                        if (rtn == VirtResult.SUCCESS)
                             errInfo = new VirtErrInfo(1895825435, eErrLevel.info, req.lparName);
                         else if (rtn == VirtResult.LOGIN_ERROR)
                             errInfo = new VirtErrInfo(1895825444, eErrLevel.err, req.lparName);
@@ -306,7 +306,7 @@ namespace ZalroDex.Cloud.Service
                 if (sessionInfo.SessionID != null)
                 {
                     rtn = vcf.UpdateAccessTime(sessionInfo.SessionID);
-                    if (rtn != VirtResult.NORMAL)
+                    if (rtn != VirtResult.SUCCESS)
                     {
                         ServiceInfo(eServiceInfoPoint.Operation,
                             new VirtErrInfo(1895825439, eErrLevel.err, ""));
@@ -388,7 +388,7 @@ namespace ZalroDex.Cloud.Service
             setInfo.Info = vErr;
 
             rtn = vcf.SetCloudServiceInfo(setInfo);
-            if (rtn != VirtResult.NORMAL)
+            if (rtn != VirtResult.SUCCESS)
             {
                 VirtLog.OpeCldTrace(LogLevel.Error,
                     "[Set CloudServiceInfoe Error] InfoPoint={0} UserID={1} CommandId={2} LparName={3} VirtResult={4}",
@@ -396,7 +396,7 @@ namespace ZalroDex.Cloud.Service
             }
 
             rtn = vcf.SaveCloudServiceData();
-            if (rtn != VirtResult.NORMAL)
+            if (rtn != VirtResult.SUCCESS)
             {
                 VirtLog.OpeCldTrace(LogLevel.Error,
                     "[Save CloudServiceInfoe Error] InfoPoint={0} UserID={1} CommandId={2} LparName={3} VirtResult={4}",
@@ -419,7 +419,7 @@ namespace ZalroDex.Cloud.Service
 
             // 仮想サービスに対してのログイン処理
             rtn = vcf.Login(req.loginId, req.password, out sessionID);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.NOT_FOUND || rtn == VirtResult.LOGIN_ERROR)
                 errInfo = new VirtErrInfo(1879048196, eErrLevel.err);
@@ -453,7 +453,7 @@ namespace ZalroDex.Cloud.Service
 
             // 仮想サービスに対してのログアウト処理
             rtn = vcf.Logout(req.sessionId);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.LOCK_TIMEOUT)
                 errInfo = new VirtErrInfo(4294963458, eErrLevel.err);
@@ -487,7 +487,7 @@ namespace ZalroDex.Cloud.Service
             // lparinfos is sent back even when the call fails, so the client may get an empty or
             // partial list together with the error code.
             rtn = vcf.GetLparInfo(SessionInfo, StopReq, out lparinfos);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.LOCK_TIMEOUT)
                 errInfo = new VirtErrInfo(4294963458, eErrLevel.err);
@@ -521,7 +521,7 @@ namespace ZalroDex.Cloud.Service
 
             // 仮想サービスに対しての運用開始要求処理
             rtn = vcf.OpeLparAct(SessionInfo, StopReq, OpeLpar, out ErrorInfo);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.LOCK_TIMEOUT)
                 errInfo = new VirtErrInfo(4294963458, eErrLevel.err);
@@ -556,7 +556,7 @@ namespace ZalroDex.Cloud.Service
 
             // 仮想サービスに対しての運用停止要求処理
             rtn = vcf.OpeLparDeact(SessionInfo, StopReq, OpeLpar, out ErrorInfo);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.LOCK_TIMEOUT)
                 errInfo = new VirtErrInfo(4294963458, eErrLevel.err);
@@ -591,7 +591,7 @@ namespace ZalroDex.Cloud.Service
 
             // 仮想サービスに対してのFrontPannelダンプ要求処理
             rtn = vcf.OpeLparFrontPnlDump(SessionInfo, StopReq, OpeLpar, out ErrorInfo);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.LOCK_TIMEOUT)
                 errInfo = new VirtErrInfo(4294963458, eErrLevel.err);
@@ -624,7 +624,7 @@ namespace ZalroDex.Cloud.Service
 
             // 仮想サービスに対してのHVMダンプ要求処理
             rtn = vcf.OpeHvmDumpToSys(SessionInfo, StopReq, OpeLpar, out ErrorInfo);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.LOCK_TIMEOUT)
                 errInfo = new VirtErrInfo(4294963458, eErrLevel.err);
@@ -660,7 +660,7 @@ namespace ZalroDex.Cloud.Service
 
             // 仮想サービスに対してのSnapShot取得要求処理
             rtn = vcf.GetLparSnapShot(SessionInfo, StopReq, OpeLpar, out Snapshot, out ErrorInfo);
-            if (rtn == VirtResult.NORMAL)
+            if (rtn == VirtResult.SUCCESS)
                 errInfo = VirtErrInfo.Success;
             else if (rtn == VirtResult.LOCK_TIMEOUT)
                 errInfo = new VirtErrInfo(4294963458, eErrLevel.err);

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ZalroDex.Adapter.TCP;
 using ZalroDex.Cloud.Function;
+using ZalroDex.Cloud.Common;
 using ZalroDex.Common;
 
 namespace ZalroDex.Cloud.Service

@@ -448,7 +448,7 @@ namespace ZalroDex.Common.VirtProcess
                 // Only logs; a slow wait still completes normally.
                 if (_wf1s.TotalSeconds > 10)
                 {
-                    VirtLog.SrvTrace(LogLevel.Warn,
+                    VirtLog.SrvTrace(LogLevel.Warning,
                         "<<!!!Warning!!!>> Function response very late!!! - VirtProcess::WaitForExit() : time={0}[s], ID={1}",
                         _wf1s.TotalSeconds, myProcess == null ? "null" : myProcess.Id.ToString("X8"));
                 }
@@ -678,7 +678,7 @@ namespace ZalroDex.Common.VirtProcess
                     TimeSpan _wfs2 = DateTime.Now - _wf2;
                     if (_wfs2.TotalSeconds > 10)
                     {
-                        VirtLog.SrvTrace(LogLevel.Warn,
+                        VirtLog.SrvTrace(LogLevel.Warning,
                             "<<!!!Warning!!!>> Function response very late!!! - VirtProcess::WaitForExit() : time={0}[s], ID={1}",
                             _wfs2.TotalSeconds, myProcess == null ? "null" : myProcess.Id.ToString("X8"));
                     }

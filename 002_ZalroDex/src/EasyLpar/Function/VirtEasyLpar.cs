@@ -2,9 +2,6 @@ using System.Windows.Forms;
 
 using ZalroDex.EasyLpar;
 using ZalroDex.EasyLpar.Function;
-using ZalroDex.EasyLpar.Log;
-using ZalroDex.Manager;
-using ZalroDex.SanView;
 
 namespace ZalroDex.EasyLpar.Function
 {

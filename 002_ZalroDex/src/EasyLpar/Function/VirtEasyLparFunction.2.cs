@@ -52,7 +52,7 @@ namespace ZalroDex.EasyLpar.Function
 				// ConfLpar is updated step by step as each change succeeds. After an early error
 				// return it reflects exactly what was applied so far, and the remaining steps are
 				// not attempted.
-				if (ApplyLpar.ChangeFlg == ZalroDex.Viewer.Common.LparMake.None)
+				if (ApplyLpar.ChangeFlg == ZalroDex.Viewer.Common.LparMake.Non)
 				{
 					return ZalroDex.Common.VirtResult.SUCCESS;
 				}
@@ -394,7 +394,7 @@ namespace ZalroDex.EasyLpar.Function
 						continue;
 					}
 
-					if (applyLpar.ChangeFlg == ZalroDex.Viewer.Common.LparMake.None || applyLpar.ChangeFlg == ZalroDex.Viewer.Common.LparMake.Del)
+					if (applyLpar.ChangeFlg == ZalroDex.Viewer.Common.LparMake.Non || applyLpar.ChangeFlg == ZalroDex.Viewer.Common.LparMake.Del)
 					{
 						//次のLPAR
 						continue;

@@ -6,11 +6,7 @@ using ZalroDex.Resource;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
 using ZalroDex.HvmConf.Function;
-using ZalroDex.BoardConf.Function;
 using ZalroDex.Adapter.HVM;
-using ZalroDex.Adapter.BMC;
-using ZalroDex.Common.Info;
-using Tamir.SharpSsh;
 using System.Windows.Forms;
 namespace ZalroDex.EasyLpar.Function
 {
@@ -446,7 +442,7 @@ namespace ZalroDex.EasyLpar.Function
 
                     // Only LPARs whose ChangeFlg is neither Nml nor Del are processed; an LPAR
                     // with no matching current LPAR is skipped.
-                    if (tmpApplyLpar.ChangeFlg != LparMake.Nml && tmpApplyLpar.ChangeFlg != LparMake.Del)
+                    if (tmpApplyLpar.ChangeFlg != LparMake.Non && tmpApplyLpar.ChangeFlg != LparMake.Del)
                     {
                         CLparData tmpConfLpar = ConfHvm.ListLpar.Find(x => x.LparNo == tmpApplyLpar.LparNo);
                         //変更監視フラグが追加or編集ならばアロケート

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using ZalroDex.Resource;
 using ZalroDex.Common;
-using ZalroDex.Widget;
 using ZalroDex.Adapter;
 using ZalroDex.Adapter.HVM;
 using ZalroDex.Viewer.Common;

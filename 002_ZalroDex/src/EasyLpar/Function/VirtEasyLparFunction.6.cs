@@ -95,7 +95,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;
@@ -149,7 +149,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;
@@ -201,7 +201,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;
@@ -254,7 +254,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;
@@ -307,7 +307,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;
@@ -362,7 +362,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;
@@ -413,7 +413,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;
@@ -466,7 +466,7 @@ namespace ZalroDex.EasyLpar.Function
             }
             catch (Exception e)
             {
-                VirtLog.ExceptionTrace(e);
+                VirtLog.ExceptionTrace(e, "");
                 //エラー
                 vErrInfo = VirtErrInfo.InternalError;
                 return VirtResult.EXCEPTION;

@@ -41,9 +41,22 @@ namespace ZalroDex.EasyLpar.Function
 
         //---定数定義 ===========================================================
         #region 定数定義
+        /// <summary>
+        /// Number of 2-second polls for the result of "opr SaveConfig" (10 minutes).
+        /// </summary>
+        public int SaveCount = 300;
+        /// <summary>
+        /// Number of 2-second polls for the result of "opr ForceRecovery" (10 minutes).
+        /// </summary>
+        public int RecoveryCount = 300;
         #endregion
         //---メンバー ===========================================================
         #region メンバー
+        /// <summary>
+        /// 内部処理の停止要求: set by the caller to end a running wait; the waits return
+        /// USER_CANCEL when they see it.
+        /// </summary>
+        public bool DoStop = false;
         #endregion
         //---プロパティー =======================================================
         #region プロパティー
@@ -616,6 +629,101 @@ namespace ZalroDex.EasyLpar.Function
                 isStopped = true;
             }
             return VirtResult.SUCCESS;
+        }
+        #endregion
+
+        #region Boot設定の適用
+        /// <summary>
+        /// 機能 : LPARのBoot設定(FC Boot Function、iSCSI、EFI Boot Order)をHVMに適用する
+        ///     The FC boot settings are set (and committed), then the iSCSI data and the boot
+        ///     order; each step sends only what differs from ConfHvm and updates ConfHvm with what
+        ///     the HVM took.
+        /// </summary>
+        /// <param name="ApplyHvm">The HVM configuration data that you created on the screen.</param>
+        /// <param name="ConfHvm">HVM configuration data with the current settings.</param>
+        /// <param name="LparNo">The LPAR No. that you want to set.</param>
+        /// <param name="vErrInfo">Error information</param>
+        /// <param name="StopReq">Stop notification for the processing</param>
+        /// <returns>Judgment results</returns>
+        public VirtResult SetBootSetting(CHvmData ApplyHvm, CHvmData ConfHvm, int LparNo, out VirtErrInfo vErrInfo, VirtStopReq StopReq)
+        {
+            VirtResult result = VirtResult.SUCCESS;
+            string ErrMsg = "";
+            vErrInfo = VirtErrInfo.Success;
+            try
+            {
+                result = SetFcBootFunction(ApplyHvm, ConfHvm, LparNo, out vErrInfo, StopReq);
+                if (result != VirtResult.SUCCESS)
+                {
+                    return result;
+                }
+                if (DoStop)
+                {
+                    vErrInfo = new VirtErrInfo(0x2000FF01, eErrLevel.info, new object[] { ApplyHvm.HvmIP });
+                    return VirtResult.USER_CANCEL;
+                }
+
+                result = SetiSCSIData(ApplyHvm.HvmIP, ApplyHvm, ConfHvm, LparNo, out vErrInfo, StopReq);
+                if (result != VirtResult.SUCCESS)
+                {
+                    return result;
+                }
+                if (DoStop)
+                {
+                    vErrInfo = new VirtErrInfo(0x2000FF01, eErrLevel.info, new object[] { ApplyHvm.HvmIP });
+                    return VirtResult.USER_CANCEL;
+                }
+
+                CLparData ApplyLpar = ApplyHvm.ListLpar.Find(l => l.LparNo == LparNo);
+                CLparData ConfLpar = ConfHvm.ListLpar.Find(l => l.LparNo == LparNo);
+                if (ApplyLpar == null || ConfLpar == null)
+                {
+                    vErrInfo = VirtErrInfo.InternalError;
+                    return VirtResult.NOT_FOUND;
+                }
+                result = SetEfiBootOrder(ApplyHvm.HvmIP, ApplyLpar, ConfLpar, out ErrMsg, out vErrInfo, StopReq);
+                return result;
+            }
+            catch (Exception e)
+            {
+                VirtLog.ExceptionTrace(e, "The Boot Setting failed. LparNo:" + LparNo);
+                vErrInfo = VirtErrInfo.InternalError;
+                return VirtResult.EXCEPTION;
+            }
+            finally
+            {
+                isStopped = true;
+            }
+        }
+        #endregion
+
+        #region トレース
+        /// <summary>
+        /// エラーメッセージトレース
+        /// </summary>
+        /// <param name="msg1">VirtLog._FncLine()</param>
+        /// <param name="msg2">メッセージ</param>
+        private void ErrTrace(string msg1, string msg2)
+        {
+            VirtLog.Trace(LogType.Srv, LogLevel.Error, msg1 + msg2);
+        }
+
+        /// <summary>
+        /// HvmShの出力からエラーメッセージを取り出す
+        ///     HvmSh reports a failure as "Return: 0x######## Msg: text"; the text after "Msg:" is
+        ///     returned, otherwise the whole output without its line breaks.
+        /// </summary>
+        /// <param name="ShOutput">HvmShの出力</param>
+        /// <returns>エラーメッセージ</returns>
+        public static string GetShErrMsg(string ShOutput)
+        {
+            if (string.IsNullOrEmpty(ShOutput))
+            {
+                return "";
+            }
+            int idx = ShOutput.IndexOf("Msg:");
+            string msg = (idx >= 0) ? ShOutput.Substring(idx + "Msg:".Length) : ShOutput;
+            return msg.Replace("\r", "").Replace("\n", " ").Trim();
         }
         #endregion
 

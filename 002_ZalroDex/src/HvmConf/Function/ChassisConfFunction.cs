@@ -75,7 +75,7 @@ namespace ZalroDex.HvmConf.Function
                 }
                 catch (Exception ex)
                 {
-                    VirtLog.ExceptionTrace(LogType.Srv, ex);
+                    VirtLog.ExceptionTrace(LogType.Srv, ex, "");
                 }
 
             }
@@ -146,7 +146,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, Ex);
+                VirtLog.ExceptionTrace(LogType.Srv, Ex, "");
                 //Unknown Exception
                 ret = VirtErrInfo.InternalErrorOpe("Update SVP Information");
             }
@@ -296,7 +296,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -342,7 +342,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -510,7 +510,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -660,7 +660,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -885,7 +885,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -966,7 +966,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1048,7 +1048,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1123,7 +1123,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1179,7 +1179,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1261,7 +1261,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1333,7 +1333,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1402,7 +1402,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1430,7 +1430,7 @@ namespace ZalroDex.HvmConf.Function
                     return VirtErrInfo.UserCancel;
                 }
 
-                if ((SetFlg != eSetFlg.NotAvailable) && (SetFlg != eSetFlg.enable) && (SetFlg != eSetFlg.disable))
+                if ((SetFlg != eSetFlg.dontcare) && (SetFlg != eSetFlg.enable) && (SetFlg != eSetFlg.disable))
                 {
                     return VirtErrInfo.InvalidParam1("SetFlg", SetFlg.ToString());
                 }
@@ -1470,7 +1470,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
         }
@@ -1500,7 +1500,7 @@ namespace ZalroDex.HvmConf.Function
                     return VirtErrInfo.UserCancel;
                 }
 
-                if ((SetFlg != eSetFlg.NotAvailable) && (SetFlg != eSetFlg.enable) && (SetFlg != eSetFlg.disable))
+                if ((SetFlg != eSetFlg.dontcare) && (SetFlg != eSetFlg.enable) && (SetFlg != eSetFlg.disable))
                 {
                     return VirtErrInfo.InvalidParam1("SetFlg", SetFlg.ToString());
                 }
@@ -1539,7 +1539,7 @@ namespace ZalroDex.HvmConf.Function
                 {
                     return VirtErrInfo.UserCancel;
                 }
-                VirtLog.ExceptionTrace(LogType.Srv, e);
+                VirtLog.ExceptionTrace(LogType.Srv, e, "");
                 return VirtErrInfo.InternalError;
             }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Tamir.SharpSsh;
 
 using ZalroDex.Common;
 using ZalroDex.Common.Sequrity;

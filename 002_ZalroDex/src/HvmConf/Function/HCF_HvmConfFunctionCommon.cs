@@ -25,7 +25,12 @@ namespace ZalroDex.HvmConf.Function
         UsbSetReset,
         LparDump,
         LparTimeZone,
-        SystemDiffTime
+        SystemDiffTime,
+        PrivilegeFunc,
+        TimeFunc,
+        ResetFunc,
+        ReconfigFunc,
+        OptionFunc
     }
 
     /// <summary>PCIデバイス割当</summary>

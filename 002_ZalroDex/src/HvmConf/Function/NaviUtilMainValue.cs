@@ -3,7 +3,6 @@ using System.Text;
 
 using ZalroDex.Common;
 using ZalroDex.HvmConf.Function;
-using ZalroDex.Adapter.LAN.SVP;
 using ZalroDex.Adapter;
 
 namespace ZalroDex.HvmConf.Function

@@ -745,7 +745,7 @@ namespace ZalroDex.HvmConf.Function
                 // Before assigning, any defined LPAR whose logical USB is in state "R" on the same
                 // physical PCI number is detached, so only one LPAR holds the device. Other
                 // assignment states are not touched.
-                if (AssignMode == PciAssin.Assign)
+                if (AssignMode == PciAssin.Attach)
                 {
                     /// PCIデバイスの排他のため全LPARのUSB(論理デバイス)の状態を確認し割り当て中のLPARがあればDetachを行う ///
                     /// 一時的な対応につき、只今割り当てステータスが R となっている場合のみの対応
@@ -789,7 +789,7 @@ namespace ZalroDex.HvmConf.Function
 
                     // The message number depends on the mode: MsgNo_00000722 for a failed assign,
                     // MsgNo_00000721 for every other mode.
-                    if (AssignMode == PciAssin.Assign)
+                    if (AssignMode == PciAssin.Attach)
                     {
                         vErrInfo = new VirtErrInfo((uint)MsgNo.MsgNo_00000722, eErrLevel.err, new object[] { (LparNo) }, new string[] { ZalroDex.EasyLpar.Function.VirtEasyLparFunction.GetShErrMsg(strRetMsg) });
                     }

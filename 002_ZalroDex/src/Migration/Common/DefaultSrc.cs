@@ -19,6 +19,7 @@ namespace ZalroDex.Migration.Common
         Error,
         Stop,
         Unknown,
+        Processing,    // 停止/再起動の処理中 (画面表示用)
     }
 
     /// <summary>

@@ -182,7 +182,7 @@ namespace ZalroDex.Migration.Function
                     // get base+5 at warn level only, so callers that act only on errors let it
                     // through.
                     if( method == MigrationMethod.cmaintenance
-                     || method == MigrationMethod.onsite )
+                     || method == MigrationMethod.cmaintenance )
                     {
                         errcode = 0;
                     }
@@ -338,7 +338,7 @@ namespace ZalroDex.Migration.Function
                     LparMigrationStatus migraStatus = SrcLpar.MigraStatus;
                     // Outside cmaintenance, a stored state other than None is used as it is. Only
                     // None is worked out from the partition's run state and the management record.
-                    if (migraStatus == LparMigrationStatus.None)
+                    if (migraStatus == LparMigrationStatus.NotSet)
                     {
                         // 移行状態が未設定の場合はLPAR稼動状態とMMS情報から判定する
                         MmsManegedLpInfo lpInfo = Mms.SearchLparInfo(SrcLpar.LparNo);

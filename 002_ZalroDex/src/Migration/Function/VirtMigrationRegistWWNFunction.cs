@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using ZalroDex.Viewer.Dao;
 using ZalroDex.Adapter.SNM;
 using ZalroDex.Common;
 using System.Security.Principal;

@@ -13,7 +13,7 @@ namespace ZalroDex.Resource.Data {
         [Serializable]
         [XmlSchemaProvider("GetTypedTableSchema")]
         [GeneratedCode("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtAvailableListDataTable : TypedTableBase<DsHvmConfig.DtAvailableListRow> {
+        public partial class DtAvailableListDataTable : TypedTableBase<DsHvmConfig.DtAvailableListRow> {
 
             private DataColumn columnHvmIP;
             private DataColumn columnName;

@@ -576,7 +576,7 @@ namespace ZalroDex.Resource.Data {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtLogCpuConfigRow : global::System.Data.DataRow {
+        public partial class DtLogCpuConfigRow : global::System.Data.DataRow {
             private DtLogCpuConfigDataTable tableDtLogCpuConfig;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

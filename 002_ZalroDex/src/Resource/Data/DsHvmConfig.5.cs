@@ -6,13 +6,6 @@ namespace ZalroDex.Resource.Data {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("DsHvmConfig")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
     public partial class DsHvmConfig : global::System.Data.DataSet {
         /// <summary>
         ///Represents strongly named DataRow class.
@@ -319,7 +312,7 @@ namespace ZalroDex.Resource.Data {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtHvmOptionRow : global::System.Data.DataRow {
+        public partial class DtHvmOptionRow : global::System.Data.DataRow {
             private DtHvmOptionDataTable tableDtHvmOption;
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -280,7 +280,7 @@ namespace ZalroDex.Resource.Data {
     ///DtMigraPath の型指定されたテーブルを探します。
     ///</summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-    public class DtMigraPathRow : global::System.Data.DataRow {
+    public partial class DtMigraPathRow : global::System.Data.DataRow {
 
         /// <summary>
         /// Typed table that owns this row; every accessor reads its column objects from here.
@@ -616,7 +616,7 @@ namespace ZalroDex.Resource.Data {
     ///DtLogCpuID の型指定されたテーブルを探します。
     ///</summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-    public class DtLogCpuIDRow : global::System.Data.DataRow {
+    public partial class DtLogCpuIDRow : global::System.Data.DataRow {
         
         /// <summary>
         /// Typed table that owns this row; every accessor reads its column objects from here.

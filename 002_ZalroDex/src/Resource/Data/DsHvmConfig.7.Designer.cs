@@ -117,7 +117,7 @@ namespace ZalroDex.Resource.Data {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtVNicSegmentRow : global::System.Data.DataRow {
+        public partial class DtVNicSegmentRow : global::System.Data.DataRow {
             
             private DtVNicSegmentDataTable tableDtVNicSegment;
             
@@ -234,7 +234,7 @@ namespace ZalroDex.Resource.Data {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtPhyIoAssignRow : global::System.Data.DataRow {
+        public partial class DtPhyIoAssignRow : global::System.Data.DataRow {
             
             private DtPhyIoAssignDataTable tableDtPhyIoAssign;
             
@@ -381,7 +381,7 @@ namespace ZalroDex.Resource.Data {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtLparIpRow : global::System.Data.DataRow {
+        public partial class DtLparIpRow : global::System.Data.DataRow {
             
             private DtLparIpDataTable tableDtLparIp;
             
@@ -538,7 +538,7 @@ namespace ZalroDex.Resource.Data {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtFwVersionRow : global::System.Data.DataRow {
+        public partial class DtFwVersionRow : global::System.Data.DataRow {
             
             private DtFwVersionDataTable tableDtFwVersion;
             
@@ -605,7 +605,7 @@ namespace ZalroDex.Resource.Data {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtProcGroupRow : global::System.Data.DataRow {
+        public partial class DtProcGroupRow : global::System.Data.DataRow {
             
             private DtProcGroupDataTable tableDtProcGroup;
             
@@ -747,7 +747,7 @@ namespace ZalroDex.Resource.Data {
         }
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtMemAssignRow : global::System.Data.DataRow {
+        public partial class DtMemAssignRow : global::System.Data.DataRow {
             
             private DtMemAssignDataTable tableDtMemAssign;
             

@@ -2,13 +2,6 @@ namespace ZalroDex.Resource.Data {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("DsHvmConfig")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
     public partial class DsHvmConfig : global::System.Data.DataSet {
         
         public partial class DtLparMigrationStatusRow : global::System.Data.DataRow {
@@ -224,7 +217,7 @@ namespace ZalroDex.Resource.Data {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtMigrationFacilityMapRow : global::System.Data.DataRow {
+        public partial class DtMigrationFacilityMapRow : global::System.Data.DataRow {
             
             private global::ZalroDex.Resource.Data.DsHvmConfig.DtMigrationFacilityMapDataTable tableDtMigrationFacilityMap;
             
@@ -294,7 +287,7 @@ namespace ZalroDex.Resource.Data {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtLparWwnSwStatusRow : global::System.Data.DataRow {
+        public partial class DtLparWwnSwStatusRow : global::System.Data.DataRow {
             
             private global::ZalroDex.Resource.Data.DsHvmConfig.DtLparWwnSwStatusDataTable tableDtLparWwnSwStatus;
             
@@ -464,7 +457,7 @@ namespace ZalroDex.Resource.Data {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtAvailableListRow : global::System.Data.DataRow {
+        public partial class DtAvailableListRow : global::System.Data.DataRow {
             
             private global::ZalroDex.Resource.Data.DsHvmConfig.DtAvailableListDataTable tableDtAvailableList;
             
@@ -534,7 +527,7 @@ namespace ZalroDex.Resource.Data {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtVNicAllRow : global::System.Data.DataRow {
+        public partial class DtVNicAllRow : global::System.Data.DataRow {
             
             private global::ZalroDex.Resource.Data.DsHvmConfig.DtVNicAllDataTable tableDtVNicAll;
             
@@ -624,7 +617,7 @@ namespace ZalroDex.Resource.Data {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtLparNumaMemAssignRow : global::System.Data.DataRow {
+        public partial class DtLparNumaMemAssignRow : global::System.Data.DataRow {
             
             private global::ZalroDex.Resource.Data.DsHvmConfig.DtLparNumaMemAssignDataTable tableDtLparNumaMemAssign;
             
@@ -689,7 +682,7 @@ namespace ZalroDex.Resource.Data {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class DtSecureModeRow : global::System.Data.DataRow {
+        public partial class DtSecureModeRow : global::System.Data.DataRow {
             
             private global::ZalroDex.Resource.Data.DsHvmConfig.DtSecureModeDataTable tableDtSecureMode;
             

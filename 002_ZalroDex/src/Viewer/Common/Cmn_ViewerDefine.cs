@@ -92,7 +92,16 @@ namespace ZalroDex.Viewer.Common
         EfiBootSettingVer2,
         Ept1GB,
         License_HANA,
-        LowLatency
+        LowLatency,
+        // Facility names the LPAR configuration screens ask for
+        HvmCap,
+        NW_PWR,
+        PingDiag,
+        iSCSI,
+        Ins_Service_Disable_Lpar_FC_SET_UP,
+        Ins_Service_Disable_Lpar_ISCSI_SET_UP,
+        Ins_Service_Disable_Lpar_ISCSI_DHCP,
+        UEFINoBootDevAddDelete
     }
 
     /// <summary>
@@ -128,27 +137,6 @@ namespace ZalroDex.Viewer.Common
         Edit,
         Add,
         Del
-    }
-
-    /// <summary>LPAR移行状態</summary>
-    public enum LparMigrationStatus
-    {
-        /// <summary>
-        /// Unsupport is zero, so a default value reads as migration not supported.
-        /// </summary>
-        Unsupport = 0,
-        Unknown,
-        Activate,
-        Deactivate,
-        Failure,
-        Undefine,
-        MigraWWN,
-        UnknownWWN,
-        Rollback,
-        Rollforward,
-        Recovery,
-        MigraFailure,
-        Progress
     }
 
     /// <summary>移行機能名</summary>
@@ -221,17 +209,4 @@ namespace ZalroDex.Viewer.Common
         Share,
         ExShare,
         Unknown
-    }
-
-    /// <summary>WWNのLPAR割当状態</summary>
-    public enum WWNLparStatus
-    {
-        /// <summary>
-        /// NoAssign is zero, so a default reads as not assigned.
-        /// </summary>
-        NoAssign = 0,
-        OriginalAll,
-        OriginalAndMigration,
-        UnknownExist
-    }
-}
+    }}

@@ -19,8 +19,8 @@ namespace ZalroDex.Cloud.UserForm
         private ZalroDex.Migration.Function.VirtMigrationFunction MFnc = new Migration.Function.VirtMigrationFunction();
         private bool TcpCloudEnable;
         private int TcpPort;
-        private TcpClientType UserType = TcpClientType.L_COM;
-        private TcpClientType tmpUserType = TcpClientType.L_COM;
+        private TcpClientType UserType = TcpClientType.All;
+        private TcpClientType tmpUserType = TcpClientType.All;
         private List<string> lstSrvIP;
         private int TcpMaxUser = 1;
         private int TcpTimeOut = 5;
@@ -80,8 +80,8 @@ namespace ZalroDex.Cloud.UserForm
 
             // In these two operation modes the OK button is hidden, so nothing can be saved from
             // this dialog. Show and Cancel stay available.
-            if (VirtGlobal.VNaviMode == VNaviOperationMode.hBAシステム連携モード ||
-                VirtGlobal.VNaviMode == VNaviOperationMode.hBAVNaviモード)
+            if (VirtGlobal.VNaviMode == VNaviOperationMode.ReadOnly ||
+                VirtGlobal.VNaviMode == VNaviOperationMode.CantNaviSetting)
             {
                 btOK.Visible = false;
             }
@@ -430,7 +430,7 @@ namespace ZalroDex.Cloud.UserForm
             VirtCloudFunction fnc = new VirtCloudFunction();
             ZalroDex.Cloud.Service.eServiceStatus istatus = fnc.isCloudServiceStarted();
 
-            if (istatus == Cloud.Service.eServiceStatus.Running)
+            if (istatus == Cloud.Service.eServiceStatus.Started)
             {
                 txtTcpPort.ReadOnly = true;
             }
@@ -589,7 +589,7 @@ namespace ZalroDex.Cloud.UserForm
             {
                 if (txtTcpPort.Text != this.TcpPort.ToString())
                 {
-                    VirtLog.OpeTrace(LogLevel.INFO, "[" + this.Name + "]" + "Change TCP Port" + " [" + this.TcpPort.ToString() + "]->[" + txtTcpPort.Text + "]");
+                    VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change TCP Port" + " [" + this.TcpPort.ToString() + "]->[" + txtTcpPort.Text + "]");
                     int val = int.Parse(txtTcpPort.Text);
                     VirtLib.SetTcpPort(val);
                     // Updating the field after the write keeps isChanged and later comparisons in
@@ -598,7 +598,7 @@ namespace ZalroDex.Cloud.UserForm
                 }
                 if (tmpUserType != UserType)
                 {
-                    VirtLog.OpeTrace(LogLevel.INFO, "[" + this.Name + "]" + "Change User Type" + " [" + this.UserType.ToString() + "]->[" + tmpUserType + "]");
+                    VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change User Type" + " [" + this.UserType.ToString() + "]->[" + tmpUserType + "]");
                     VirtLib.SetTcpUserType(tmpUserType);
                     UserType = tmpUserType;
                 }
@@ -611,7 +611,7 @@ namespace ZalroDex.Cloud.UserForm
                     this.lstSrvIP[2] != this.txtTcpIpAddr3.Text ||
                     this.lstSrvIP[3] != this.txtTcpIpAddr4.Text)
                 {
-                    VirtLog.OpeTrace(LogLevel.INFO, "[" + this.Name + "]" + "Change IP Addr" + " [" + this.lstSrvIP[0] + "]->[" + this.txtTcpIpAddr1.Text + "] " +
+                    VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change IP Addr" + " [" + this.lstSrvIP[0] + "]->[" + this.txtTcpIpAddr1.Text + "] " +
                                                                          "[" + this.lstSrvIP[1] + "]->[" + this.txtTcpIpAddr2.Text + "] " +
                                                                          "[" + this.lstSrvIP[2] + "]->[" + this.txtTcpIpAddr3.Text + "] " +
                                                                          "[" + this.lstSrvIP[3] + "]->[" + this.txtTcpIpAddr4.Text + "]");
@@ -632,7 +632,7 @@ namespace ZalroDex.Cloud.UserForm
                 }
                 if (txtMaxUserCount.Text != this.TcpMaxUser.ToString())
                 {
-                    VirtLog.OpeTrace(LogLevel.INFO, "[" + this.Name + "]" + "Change TCP Max Value" + " [" + this.TcpMaxUser.ToString() + "]->[" + txtMaxUserCount.Text + "]");
+                    VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change TCP Max Value" + " [" + this.TcpMaxUser.ToString() + "]->[" + txtMaxUserCount.Text + "]");
                     int val = int.Parse(txtMaxUserCount.Text);
                     VirtLib.SetTcpMaxAccessCount(val);
                     this.TcpMaxUser = val;
@@ -640,7 +640,7 @@ namespace ZalroDex.Cloud.UserForm
                 if (txtTcpTimeout.Text != this.TcpTimeOut.ToString())
                 {
                     int val = int.Parse(txtTcpTimeout.Text);
-                    VirtLog.OpeTrace(LogLevel.INFO, "[" + this.Name + "]" + "Change TCP T.O" + " [" + this.TcpTimeOut.ToString() + "]->[" + txtTcpTimeout.Text + "]");
+                    VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change TCP T.O" + " [" + this.TcpTimeOut.ToString() + "]->[" + txtTcpTimeout.Text + "]");
                     VirtLib.SetTcpAccessTimeOut(val);
                     this.TcpTimeOut = val;
                 }

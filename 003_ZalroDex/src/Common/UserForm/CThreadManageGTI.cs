@@ -1,9 +1,6 @@
 using System;
 using System.Threading;
 using System.Collections.Generic;
-using VirtDll;
-using VirtDll.Common;
-using ZalroDex.Common.Resource;
 
 
 namespace ZalroDex.Common.UserForm
@@ -100,7 +97,7 @@ namespace ZalroDex.Common.UserForm
 			{
 				return false;
 			}
-			int exist = lstResult.FindIndex(x => x == VirtResult.IN_PROGRESS);
+			int exist = lstResult.FindIndex(x => x == VirtResult.PROCESSING);
 
 			return 0 <= exist;
 		}
@@ -116,7 +113,7 @@ namespace ZalroDex.Common.UserForm
 			}
 			// TIMEOUT counts here because it is also the not-started state set by the constructor
 			// and Clear.
-			int exist = lstResult.FindIndex(x => (x == VirtResult.IN_PROGRESS || x == VirtResult.TIMEOUT));
+			int exist = lstResult.FindIndex(x => (x == VirtResult.PROCESSING || x == VirtResult.TIMEOUT));
 
 			return 0 <= exist;
 		}
@@ -185,7 +182,7 @@ namespace ZalroDex.Common.UserForm
 			{
 				// Only pending entries are overwritten. Finished results, including errors, are
 				// left as they are.
-				if (lstResult[i] == VirtResult.IN_PROGRESS || lstResult[i] == VirtResult.TIMEOUT)
+				if (lstResult[i] == VirtResult.PROCESSING || lstResult[i] == VirtResult.TIMEOUT)
 				{
 					lstResult[i] = val;
 				}

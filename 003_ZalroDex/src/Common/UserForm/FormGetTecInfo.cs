@@ -500,7 +500,7 @@ namespace ZalroDex.Common.UserForm
             Button btn = sender as Button;
             if (btn == null) return;
 
-            VirtLog.OpeTrace(LogLevel.INFO, "{0} - Click {1} Button", this.Text, btn.Text);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, btn.Text);
 
             try
             {
@@ -638,7 +638,7 @@ namespace ZalroDex.Common.UserForm
                 // 並列処理
                 //------------------------------------------------------------------
                 VirtResult rtn = ProcGTIforMig(this.lstTM, ctmNavi, this.outputPath);
-                VirtLog.OpeTrace(LogLevel.INFO, "ProcGTIforMig() Result={0}", rtn);
+                VirtLog.OpeTrace(LogLevel.Info, "ProcGTIforMig() Result={0}", rtn);
 
                 //------------------------------------------------------------------
                 // 結果表示
@@ -714,7 +714,7 @@ namespace ZalroDex.Common.UserForm
                 btnClose.Enabled = true;
                 btnCancel.Visible = false;
 
-                VirtLog.OpeTrace(LogLevel.INFO, "{0} - {1} Button Proc : End", this.Text, btn.Text);
+                VirtLog.OpeTrace(LogLevel.Info, "{0} - {1} Button Proc : End", this.Text, btn.Text);
             }
         }
         #endregion 
@@ -730,7 +730,7 @@ namespace ZalroDex.Common.UserForm
             Button btn = sender as Button;
             if (btn == null) return;
 
-            VirtLog.OpeTrace(LogLevel.INFO, "{0} - Click {1} Button", this.Text, btn.Text);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, btn.Text);
 
             // This only raises the flag. The wait loops in ProcGTIforMig poll StopRequest and stop
             // the workers.
@@ -750,7 +750,7 @@ namespace ZalroDex.Common.UserForm
             Button btn = sender as Button;
             if (btn == null) return;
 
-            VirtLog.OpeTrace(LogLevel.INFO, "{0} - Click {1} Button", this.Text, btn.Text);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, btn.Text);
 
             this.StopRequest = true;
 
@@ -802,7 +802,7 @@ namespace ZalroDex.Common.UserForm
         /// <param name="e"></param>
         private void FormGetTecInfo_Shown(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INFO, this.title + " Shown");
+            VirtLog.OpeTrace(LogLevel.Info, this.title + " Shown");
 
             chkListBoxMenu.Refresh();
 
@@ -818,7 +818,7 @@ namespace ZalroDex.Common.UserForm
         /// <param name="e"></param>
         private void FormGetTecInfo_FormClosing(object sender, FormClosingEventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INFO, "{0} - Closing : CloseReason={1}", this.WindowTitel, e.CloseReason);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Closing : CloseReason={1}", this.WindowTitel, e.CloseReason);
             this.StopRequest = true;
             // A 1 ms interval keeps closing responsive while workers finish, up to the 10 s limit.
             StopThread(1);
@@ -864,7 +864,7 @@ namespace ZalroDex.Common.UserForm
         /// <returns>処理結果</returns>
         private VirtResult ProcGTIforMig(List<CThreadManageGTI> lstHvms, CThreadManageGTI ctmNavi, string Path)
         {
-            VirtLog.OpeTrace(LogLevel.INFO,
+            VirtLog.OpeTrace(LogLevel.Info,
                 "ProcGTIforMig() Start --->");
 
             VirtHvmConfFunction vhf = new VirtHvmConfFunction();
@@ -925,7 +925,7 @@ namespace ZalroDex.Common.UserForm
             lstLog.ForEach(x => { log += x + ", "; });
             if (log.Substring(log.Length - 2, 2).Equals(", ")) { log = log.Substring(0, log.Length - 2); }
             log += " [Path] \"" + Path + "\"";
-            VirtLog.OpeTrace(LogLevel.INFO, log);
+            VirtLog.OpeTrace(LogLevel.Info, log);
 
             //----------------------------------------
             // プログレスバー初期化
@@ -974,7 +974,7 @@ namespace ZalroDex.Common.UserForm
                                         ctm = lstHvms.Find(x => x.IsUse == false);
                                         if (null == ctm)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.ERROR, "ProcGTIforMig (in delegate) Error - Target not found");
+                                            VirtLog.OpeTrace(LogLevel.Error, "ProcGTIforMig (in delegate) Error - Target not found");
                                             // This is reached only if more threads run than
                                             // entries exist. ctm stays null, so nothing is
                                             // recorded.
@@ -996,7 +996,7 @@ namespace ZalroDex.Common.UserForm
                                     rtn = vvf.GetHvmDataAll("", trg, out hvmdata);
                                     if (VirtResultExtension.isError(rtn))
                                     {
-                                        VirtLog.OpeTrace(LogLevel.ERROR, "VirtViewerFunction.GetHvmDataAll() failed : rtn={0}, HvmIp={1}", rtn, trg);
+                                        VirtLog.OpeTrace(LogLevel.Error, "VirtViewerFunction.GetHvmDataAll() failed : rtn={0}, HvmIp={1}", rtn, trg);
                                         return;
                                     }
 
@@ -1063,7 +1063,7 @@ namespace ZalroDex.Common.UserForm
                                         // honouring StopReq.
                                         if (ctm.StopReq != null && ctm.StopReq.DoStop)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.WARNING,
+                                            VirtLog.OpeTrace(LogLevel.Warning,
                                                 "ProcGTIforMig (in delegate) Canceled : HvmIp={0}",
                                                 trg);
                                             rtn = VirtResult.E_NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED;
@@ -1121,7 +1121,7 @@ namespace ZalroDex.Common.UserForm
                             catch (Exception ex) // スレッドが起動できないときの処理
                             {
                                 VirtLog.ExceptionTrace(ex, "ProcGTIforMig  (in thread start)");
-                                VirtLog.OpeTrace(LogLevel.ERROR, "ProcGTIforMig (in thread start) Error : rtn={0}",
+                                VirtLog.OpeTrace(LogLevel.Error, "ProcGTIforMig (in thread start) Error : rtn={0}",
                                 		VirtResult.E_NAVI_UNDEFINED_ERROR );
                                 lock (this.LockTMAccess)
                                 {
@@ -1149,8 +1149,8 @@ namespace ZalroDex.Common.UserForm
                                         x.StopReq.DoStop = true;
                                     });
                                 }
-                                VirtLog.OpeTrace(LogLevel.WARNING, "<<< Abort ! >>>");
-                                VirtLog.OpeTrace(LogLevel.INFO,
+                                VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                                VirtLog.OpeTrace(LogLevel.Info,
                                                 "ProcGTIforMig (in Thread wait) Abort : rtn={0}",
                                                 VirtResult.NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED);
                                 // This returns without waiting. The finally at StopThread(100)
@@ -1171,7 +1171,7 @@ namespace ZalroDex.Common.UserForm
                                         x.StopReq.DoStop = true;
                                     });
                                 }
-                                VirtLog.OpeTrace(LogLevel.ERROR, 
+                                VirtLog.OpeTrace(LogLevel.Error, 
                                                 "ProcGTIforMig (in Thread wait) Error - Timeout : TimeoutTime={0}[ms], Elapsed={1}[ms]",
                                                 TimeoutOffset, etime);
                                 return VirtResult.E_NAVI_TIMEOUT;
@@ -1228,7 +1228,7 @@ namespace ZalroDex.Common.UserForm
                             }
                             if (VirtResultExtension.isError(rtnErr))
                             {
-                                VirtLog.OpeTrace(LogLevel.ERROR, "ProcGTIforMig (in Hvms proc) Error : rtn={0}", rtnErr);
+                                VirtLog.OpeTrace(LogLevel.Error, "ProcGTIforMig (in Hvms proc) Error : rtn={0}", rtnErr);
                                 return rtnErr;
                             }
                         }
@@ -1236,7 +1236,7 @@ namespace ZalroDex.Common.UserForm
                     catch (Exception ex)
                     {
                         VirtLog.ExceptionTrace(ex, "ProcGTIforMig (in HvmDump & SysLogs)");
-                        VirtLog.OpeTrace(LogLevel.ERROR, "ProcGTIforMig (in Hvms proc) Error : rtn={0}",
+                        VirtLog.OpeTrace(LogLevel.Error, "ProcGTIforMig (in Hvms proc) Error : rtn={0}",
                                         VirtResult.E_NAVI_UNDEFINED_ERROR);
                         return VirtResult.E_NAVI_UNDEFINED_ERROR;
                     }
@@ -1248,7 +1248,7 @@ namespace ZalroDex.Common.UserForm
                         // to 10 s, then aborts the threads still alive.
                         StopThread(100);
                     }
-                    VirtLog.OpeTrace(LogLevel.INFO,
+                    VirtLog.OpeTrace(LogLevel.Info,
                                     "ProcGTIforMig (in Hvms proc) Success");
                 }
 
@@ -1297,7 +1297,7 @@ namespace ZalroDex.Common.UserForm
                             // timeout is the TechInfoExitTime value passed unchanged.
                             ZalroDex.Common.VirtProcess.VirtProcess vp = new ZalroDex.Common.VirtProcess.VirtProcess(timeout); 
                             bool busy = true;
-                            VirtLog.OpeTrace(LogLevel.INFO, 
+                            VirtLog.OpeTrace(LogLevel.Info, 
                                             "Technical Information Execute.");
 
                             // The external process runs on its own thread so the loop below can
@@ -1320,7 +1320,7 @@ namespace ZalroDex.Common.UserForm
                                     index = Out.IndexOf(fined);
                                     if (index > 0)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.ERROR, Out);
+                                        VirtLog.OpeTrace(LogLevel.Error, Out);
                                         Out = Out.Substring(index + fined.Length);
                                         index = Out.IndexOf("\r\n");
                                         Out = Out.Substring(0, index);
@@ -1352,7 +1352,7 @@ namespace ZalroDex.Common.UserForm
                                 System.Threading.Thread.Sleep(1);
                                 if (this.StopRequest || VirtOpeStatus.FormClosed)
                                 {
-                                    VirtLog.OpeTrace(LogLevel.WARNING, "<<< Abort ! >>>");
+                                    VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
                                     if (null != ctmNavi.StopReq)
                                     {
                                         ctmNavi.StopReq.DoStop = true;
@@ -1362,13 +1362,13 @@ namespace ZalroDex.Common.UserForm
 
                                     if (th.IsAlive)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.WARNING, 
+                                        VirtLog.OpeTrace(LogLevel.Warning, 
                                             "Thread(Process) Abort! - in ProcGTIforMig() : ID={0:X8}[h], Name={1}",
                                             th.ManagedThreadId, th.Name);
                                         th.Abort();
                                     }
 
-                                    VirtLog.OpeTrace(LogLevel.INFO,
+                                    VirtLog.OpeTrace(LogLevel.Info,
                                                     "ProcGTIforMig (in Process wait) Abort : rtn={0}",
                                                     VirtResult.NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED);
                                     Sta = VirtResult.NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED;
@@ -1401,12 +1401,12 @@ namespace ZalroDex.Common.UserForm
                             ctmNavi.lstResult[i] = Sta;
                             if (VirtResultExtension.isSuccess(Sta))
                             {
-                                VirtLog.OpeTrace(LogLevel.INFO,
+                                VirtLog.OpeTrace(LogLevel.Info,
                                                 "ProcGTIforMig (in GetTechInfo) Success");
                             }
                             else
                             {
-                                VirtLog.OpeTrace(LogLevel.INFO,
+                                VirtLog.OpeTrace(LogLevel.Info,
                                                 "ProcGTIforMig (in GetTechInfo) Error : rtn={0}",
                                                 Sta.ToString());
                             }
@@ -1426,7 +1426,7 @@ namespace ZalroDex.Common.UserForm
                 this.toolStripStatusLabelGTI.Text = "end";
                 this.toolStripProgressBarGTI.Visible = false;
 
-                VirtLog.OpeTrace(LogLevel.INFO,
+                VirtLog.OpeTrace(LogLevel.Info,
                                 "ProcGTIforMig() End  <---");
             }
 
@@ -1443,7 +1443,7 @@ namespace ZalroDex.Common.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.INFO, "Call FormGetTecInfo.StopThread()");
+                VirtLog.OpeTrace(LogLevel.Info, "Call FormGetTecInfo.StopThread()");
                 // With no entries there is nothing to stop. This happens, for example, when the
                 // form closes before any run.
                 if (null == this.lstTM || this.lstTM.Count < 1)
@@ -1485,7 +1485,7 @@ namespace ZalroDex.Common.UserForm
                                 }
                                 else
                                 {
-                                    VirtLog.OpeTrace(LogLevel.WARNING, "Thread Abort! - in FormGetTecInfo.StopThread() : ID={0:X8}[h], Name={1}",
+                                    VirtLog.OpeTrace(LogLevel.Warning, "Thread Abort! - in FormGetTecInfo.StopThread() : ID={0:X8}[h], Name={1}",
                                         tm.th.ManagedThreadId, tm.th.Name);
                                     tm.th.Abort();
                                 }
@@ -1506,7 +1506,7 @@ namespace ZalroDex.Common.UserForm
             }
             finally
             {
-                VirtLog.OpeTrace(LogLevel.INFO, "Return FormGetTecInfo.StopThread()");
+                VirtLog.OpeTrace(LogLevel.Info, "Return FormGetTecInfo.StopThread()");
             }
         }
         #endregion

@@ -243,7 +243,7 @@ namespace ZalroDex.Configuration.EasyStart {
         {
             switch (e)
             {
-                case EasyStartState.Cant_Reboot:
+                case EasyStartState.ChangeOSMode:
                     return EasyStartWords.STR_OPST_ChangeOSMode;
 
                 case EasyStartState.CheckConfig:
@@ -261,13 +261,13 @@ namespace ZalroDex.Configuration.EasyStart {
                 case EasyStartState.DataSetting:
                     return EasyStartWords.STR_OPST_DataSetting;
 
-                case EasyStartState.HVM_BIOS_RUNNING:
+                case EasyStartState.HVMPowering:
                     return EasyStartWords.STR_OPST_HVMPowering;
 
                 case EasyStartState.None:
                     return EasyStartWords.STR_OPST_None;
 
-                case EasyStartState.Shutdown:
+                case EasyStartState.PoweringOff:
                     return EasyStartWords.STR_OPST_PoweringOff;
 
                 case EasyStartState.Reboot:
@@ -295,11 +295,11 @@ namespace ZalroDex.Configuration.EasyStart {
                 CVirtEventHistoryEasyStart Entry = new CVirtEventHistoryEasyStart();
                 CListData.Result lastOpe = getResult(ld);
 
-                HistoryLevel hl = HistoryLevel.Level_Info;
+                HistoryLevel hl = HistoryLevel.Information;
                 string status = "";
                 string info = EasyStartWords.VAL_INIT_ErrDetail;
 
-                VirtLog.OpeTrace(LogLevel.Level_INFO, "writeEventHistory - HVM IP:{0}, Operation Status:{1}",
+                VirtLog.OpeTrace(LogLevel.Info, "writeEventHistory - HVM IP:{0}, Operation Status:{1}",
                     new object[] { ld.ExtData.HvmConf.HvmIP, lastOpe.iLastOpeStatus });
 
                 switch (lastOpe.iLastOpeStatus)
@@ -307,23 +307,23 @@ namespace ZalroDex.Configuration.EasyStart {
                     case 3:
                         if (ld.isCanceled)
                         {
-                            hl = HistoryLevel.Level_Attention;
+                            hl = HistoryLevel.Warning;
                             status = IMGKEY_CANCELED;
                         }
                         else if (ld.Select == false)
                         {
                             status = IMGKEY_SKIP;
-                            hl = HistoryLevel.Level_Attention;
+                            hl = HistoryLevel.Warning;
                             status = IMGKEY_WARNING;
                         }
                         else
                         {
-                            hl = HistoryLevel.Level_Info;
+                            hl = HistoryLevel.Information;
                             status = IMGKEY_SUCCESS;
                         }
                         break;
                     case 5:
-                        hl = HistoryLevel.Level_Attention;
+                        hl = HistoryLevel.Warning;
                         status = IMGKEY_WARNING;
                         info = lastOpe.Msg.GetMsg();
                         if (1 > lastOpe.MsgWrn.Count)
@@ -332,7 +332,7 @@ namespace ZalroDex.Configuration.EasyStart {
                         }
                         break;
                     case 4:
-                        hl = HistoryLevel.Level_Warning;
+                        hl = HistoryLevel.Error;
                         status = IMGKEY_ERROR;
                         info = lastOpe.Msg.GetMsg();
                         if (1 > lastOpe.MsgErr.Count)
@@ -341,7 +341,7 @@ namespace ZalroDex.Configuration.EasyStart {
                         }
                         break;
                     case 0:
-                        hl = HistoryLevel.Level_Attention;
+                        hl = HistoryLevel.Warning;
                         if (ld.isCanceled)
                         {
                             status = IMGKEY_CANCELED;
@@ -353,7 +353,7 @@ namespace ZalroDex.Configuration.EasyStart {
                         else
                         {
                             status = IMGKEY_UNKNOWN;
-                            hl = HistoryLevel.Level_Info;
+                            hl = HistoryLevel.Information;
                             info = lastOpe.Msg.GetMsg();
                         }
                         break;
@@ -361,15 +361,15 @@ namespace ZalroDex.Configuration.EasyStart {
                     case 6:
                     case 7:
                         status = IMGKEY_CANCELED;
-                        hl = HistoryLevel.Level_Attention;
+                        hl = HistoryLevel.Warning;
                         break;
                     case 1:
-                        hl = HistoryLevel.Level_Info;
+                        hl = HistoryLevel.Information;
                         status = IMGKEY_WARNING;
                         break;
                     default:
                         status = IMGKEY_UNKNOWN;
-                        hl = HistoryLevel.Level_Info;
+                        hl = HistoryLevel.Information;
                         info = lastOpe.Msg.GetMsg();
                         break;
                 }
@@ -393,7 +393,7 @@ namespace ZalroDex.Configuration.EasyStart {
                 }
                 eData.Comment = ld.ExtData.FileInfo.Comment;
 
-                Entry.SetCommonData(lastOpe.execDate, FunctionType.FuncType_EasyStart, hl);
+                Entry.SetCommonData(lastOpe.execDate, FunctionType.EasyStart, hl);
 
                 CtrlHVMDataPlan HVMDataPlan = ld.HVMDataPlan;
 

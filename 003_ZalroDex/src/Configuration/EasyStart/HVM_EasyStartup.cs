@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using VirtualControl;
 using System.Drawing;
-using VirtualControlCommon;
 
 namespace ZalroDex.Configuration.EasyStart {
     /// <summary>

@@ -7,7 +7,6 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Viewer.Common;
-using ZalroDex.FWUpdate.FWUpdateViewer;
 
 namespace ZalroDex.FWUpdate.UserForm
 {
@@ -40,7 +39,7 @@ namespace ZalroDex.FWUpdate.UserForm
         public string BS2000MP_to = "";
         public string BS320_from = "";
         public string BS320_to = "";
-        public VirtResult Status = null;
+        public VirtResult Status = VirtResult.NOT_STARTED;
         public string ShowStatus = "";
         public List<string> SelectHVMList = new List<string>();
         public List<string> VerSetHVMList = new List<string>();
@@ -74,10 +73,10 @@ namespace ZalroDex.FWUpdate.UserForm
             String BUpVer = ""; ;
             switch (VirtLib.GetBleadTypeKind(BladeType))
             {
-                case VirtComConst.Bladetype.BS2000DP:
+                case VirtComConst.Bladetype.BS2000_DP:
                     BUpVer = this.BS2000DP_Update;
                     break;
-                case VirtComConst.Bladetype.BS2000MP:
+                case VirtComConst.Bladetype.BS2000_MP:
                     BUpVer = this.BS2000MP_Update;
                     break;
                 case VirtComConst.Bladetype.BS320:
@@ -112,10 +111,10 @@ namespace ZalroDex.FWUpdate.UserForm
             String Path;
             switch (VirtLib.GetBleadTypeKind(BladeType))
             {
-                case VirtComConst.Bladetype.BS2000DP:
+                case VirtComConst.Bladetype.BS2000_DP:
                     Path = this.ISOFilePathBS2000DP;
                     break;
-                case VirtComConst.Bladetype.BS2000MP:
+                case VirtComConst.Bladetype.BS2000_MP:
                     Path = this.ISOFilePathBS2000MP;
                     break;
                 case VirtComConst.Bladetype.BS320:

@@ -124,7 +124,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 				}
 				else
 				{
-					VirtLog.OpeTrace(LogLevel.WARN, "Failed VirtNsHvmSecurityFunction.GetAllNsSecuritySettings() - in FormHvmSecuritySettings.constructor() : rtn={0}", rtn);
+					VirtLog.OpeTrace(LogLevel.Warning, "Failed VirtNsHvmSecurityFunction.GetAllNsSecuritySettings() - in FormHvmSecuritySettings.constructor() : rtn={0}", rtn);
 					// A failed read still initialises lstOrgNss to an empty list. Later Find calls
 					// on it then have a list to search.
 					this.LoadNsSecuritySettings(null);
@@ -141,15 +141,15 @@ namespace ZalroDex.HvmSecurity.UserForm
 		}
 
 		/// <summary>
-		/// VIEW and SIMULATOR make every column read-only and hide Save. Other modes reopen every
+		/// ReadOnly and CantHVMSetting make every column read-only and hide Save. Other modes reopen every
 		/// column except HVM IP and the result image.
 		/// </summary>
 		public void ReflectVNaviOpeMode(VNaviOperationMode mode)
 		{
 			switch (mode)
 			{
-			case VNaviOperationMode.VIEW:
-			case VNaviOperationMode.SIMULATOR:
+			case VNaviOperationMode.ReadOnly:
+			case VNaviOperationMode.CantHVMSetting:
 				foreach (DataGridViewColumn dgvc in this.dgvNsSecSet.Columns)
 				{
 					dgvc.ReadOnly = true;
@@ -168,7 +168,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 				break;
 			}
 
-			VirtLog.OpeTrace(LogLevel.DEBUG, "FormHvmSecuritySettings - Reflect VNaviOperationMode : Mode={0}", mode.ToString());
+			VirtLog.OpeTrace(LogLevel.Debug, "FormHvmSecuritySettings - Reflect VNaviOperationMode : Mode={0}", mode.ToString());
 		}
 
 		private void FormHvmSecuritySettings_Load(object sender, EventArgs e)
@@ -177,7 +177,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 		}
 		private void FormHvmSecuritySettings_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			VirtLog.OpeTrace(LogLevel.DEBUG, "{0} : Form Close : reason={1}", this.Text, e.CloseReason.ToString());
+			VirtLog.OpeTrace(LogLevel.Debug, "{0} : Form Close : reason={1}", this.Text, e.CloseReason.ToString());
 
 			if (e.CloseReason == CloseReason.UserClosing)
 			{
@@ -187,9 +187,9 @@ namespace ZalroDex.HvmSecurity.UserForm
 				var rtn = this.ReadNsSecuritySettings(out lstNsSecSet);
 				if (rtn.isError())
 				{
-					Err = new VirtErrInfo(268447751UL, eErrLevel.ERROR, new object[] { rtn.ToString() }, new object[0]);
+					Err = new VirtErrInfo(268447751UL, eErrLevel.err, new object[] { rtn.ToString() }, new object[0]);
 					FormMessage.ShowDialog(this, "Error - Close " + this.Text, Err);
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} : Form Close -  Error ReadNsSecuritySettings() - Err={1}", this.Text, Err.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} : Form Close -  Error ReadNsSecuritySettings() - Err={1}", this.Text, Err.GetMsgWithEC());
 
 					// A close that happens while a connection test is looping sets IsReqClose, so
 					// ConnTestProc stops the test and returns.
@@ -208,16 +208,16 @@ namespace ZalroDex.HvmSecurity.UserForm
 				}
 				if (isEqual)
 				{
-					Err = new VirtErrInfo(268447754UL, eErrLevel.WARN, new object[0], new object[0]);
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} : Form Close - Confirm={1}", this.Text, Err.GetMsgWithEC());
+					Err = new VirtErrInfo(268447754UL, eErrLevel.warn, new object[0], new object[0]);
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} : Form Close - Confirm={1}", this.Text, Err.GetMsgWithEC());
 					var did = FormMessage.ShowDialog(this, "Confirm - Close", Err, 1, MsgButtonType.Cancel);
 					if (did != DialogResult.OK)
 					{
-						VirtLog.OpeTrace(LogLevel.DEBUG, "{0} : Form Close - Confirm Cancel", this.Text);
+						VirtLog.OpeTrace(LogLevel.Debug, "{0} : Form Close - Confirm Cancel", this.Text);
 						e.Cancel = true;
 						return;
 					}
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} : Form Close - Confirm OK", this.Text);
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} : Form Close - Confirm OK", this.Text);
 				}
 			}
 
@@ -228,7 +228,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 
 			this.Hide();
 
-			VirtLog.OpeTrace(LogLevel.DEBUG, "{0} : Form Close : Close OK", this.Text);
+			VirtLog.OpeTrace(LogLevel.Debug, "{0} : Form Close : Close OK", this.Text);
 		}
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
@@ -297,7 +297,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 					var rtn = this.vvf.GetHvmDataAll("", nss.HvmIP, out hvd);
 					if (rtn.isError())
 					{
-						VirtLog.OpeTrace(LogLevel.INFO, "Failed LoadNsSecuritySettings({0}) - Error VirtViewerFunction.GetHvmDataAll() : rtn={1}", nss.HvmIP, rtn);
+						VirtLog.OpeTrace(LogLevel.Info, "Failed LoadNsSecuritySettings({0}) - Error VirtViewerFunction.GetHvmDataAll() : rtn={1}", nss.HvmIP, rtn);
 						// Hosts whose HVM data cannot be fetched are left out of the grid
 						// entirely.
 						this.dgvNsSecSet.Rows.RemoveAt(crw);
@@ -383,7 +383,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 				var rtn = this.vvf.GetHvmDataAll("", HvmIp, out hvd);
 				if (rtn.isError())
 				{
-					VirtLog.OpeTrace(LogLevel.WARN, "Failed LoadHvmSecuritySettings({0}) - Error VirtViewerFunction.GetHvmDataAll() : rtn={1}", HvmIp, rtn);
+					VirtLog.OpeTrace(LogLevel.Warning, "Failed LoadHvmSecuritySettings({0}) - Error VirtViewerFunction.GetHvmDataAll() : rtn={1}", HvmIp, rtn);
 					return;
 				}
 
@@ -474,7 +474,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormHvmSecuritySettings::ReadNsSecuritySettings()");
-				return VirtResult.FAILED;
+				return VirtResult.EXCEPTION;
 			}
 
 			return VirtResult.SUCCESS;
@@ -488,13 +488,13 @@ namespace ZalroDex.HvmSecurity.UserForm
 			{
 				if (dgvr == null)
 				{
-					return VirtResult.ERR_PARAM_NG;
+					return VirtResult.INVALID_PARAM;
 				}
 
 				string HvmIp = dgvr.Cells[CLM_NAME_NS_HVMIP].Value as string;
 				if (HvmIp == null)
 				{
-					return VirtResult.ERR_NO_DATA;
+					return VirtResult.INVALID_DATA;
 				}
 
 				// 保持している情報を元に作成し、無ければ新規とする
@@ -537,7 +537,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormHvmSecuritySettings::ReadNsSecuritySettings()");
-				return VirtResult.FAILED;
+				return VirtResult.EXCEPTION;
 			}
 
 			return VirtResult.SUCCESS;
@@ -1148,11 +1148,11 @@ namespace ZalroDex.HvmSecurity.UserForm
 						VirtResult rrtn = this.ConnTestProc(clIdx, rwIdx);
 						if (rrtn.isSuccess())
 						{
-							VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - return OK", this.Text, CLM_BUTTON_TITLE_CONNTEST);
+							VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - return OK", this.Text, CLM_BUTTON_TITLE_CONNTEST);
 						}
 						else
 						{
-							VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - return Error - Err={2}", this.Text, CLM_BUTTON_TITLE_CONNTEST, rrtn);
+							VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - return Error - Err={2}", this.Text, CLM_BUTTON_TITLE_CONNTEST, rrtn);
 						}
 					}
 					break;
@@ -1488,7 +1488,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 					VirtErrInfo ci1 = this.CheckInputVal_LoginUser(OrgVal);
 					// Only ERROR level sets ErrorText. An empty user name or password is a WARN,
 					// so it shows no error mark here and is reported only when saving.
-					if ((ci1.Level == eErrLevel.ERROR))
+					if ((ci1.Level == eErrLevel.err))
 					{
 						errMsg = ci1.GetErrorMsg();
 					}
@@ -1508,7 +1508,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 					if (OrgVal == null) { OrgVal = ""; }
 
 					VirtErrInfo ci2 = this.CheckInputVal_LoginPassword(OrgVal);
-					if ((ci2.Level == eErrLevel.ERROR))
+					if ((ci2.Level == eErrLevel.err))
 					{
 						errMsg = ci2.GetErrorMsg();
 					}
@@ -1622,7 +1622,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 				// confirmation.
 				if (nss.ListUser == null || nss.ListUser.Count < 1)
 				{
-					ci = new VirtErrInfo(268447752UL, eErrLevel.WARN, new object[0], new object[0]);
+					ci = new VirtErrInfo(268447752UL, eErrLevel.warn, new object[0], new object[0]);
 					lstErr.Add(ci);
 				}
 				else
@@ -1670,7 +1670,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 			{
 				errMsg = STR_ERRMSG_INVALID_PROTOCOL;
 
-				rtn = new VirtErrInfo(268447755UL, eErrLevel.ERROR, new object[] { jpName, errMsg }, new object[] { jpName });
+				rtn = new VirtErrInfo(268447755UL, eErrLevel.err, new object[] { jpName, errMsg }, new object[] { jpName });
 			}
 
 			return rtn;
@@ -1692,7 +1692,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 			{
 				errMsg = STR_ERRMSG_INVALID_VERIFY;
 
-				rtn = new VirtErrInfo(268447759UL, eErrLevel.ERROR, new object[] { jpName, errMsg }, new object[] { jpName });
+				rtn = new VirtErrInfo(268447759UL, eErrLevel.err, new object[] { jpName, errMsg }, new object[] { jpName });
 			}
 
 			return rtn;
@@ -1709,14 +1709,14 @@ namespace ZalroDex.HvmSecurity.UserForm
 			// データ入力なしチェック
 			if (string.IsNullOrEmpty(usr))
 			{
-				rtn = new VirtErrInfo(268447756UL, eErrLevel.WARN, new object[] { jpName }, new object[0]);
+				rtn = new VirtErrInfo(268447756UL, eErrLevel.warn, new object[] { jpName }, new object[0]);
 				return rtn;
 			}
 
 			var NG_er = vsf.CheckHvmUserName(usr, out errMsg);
 			if (NG_er.isError())
 			{
-				rtn = new VirtErrInfo(268447746UL, eErrLevel.ERROR, new object[] { jpName, errMsg }, new object[] { jpName });
+				rtn = new VirtErrInfo(268447746UL, eErrLevel.err, new object[] { jpName, errMsg }, new object[] { jpName });
 			}
 
 			return rtn;
@@ -1732,14 +1732,14 @@ namespace ZalroDex.HvmSecurity.UserForm
 			// データ入力なしチェック
 			if (string.IsNullOrEmpty(pass))
 			{
-				rtn = new VirtErrInfo(268447757UL, eErrLevel.WARN, new object[] { jpName }, new object[0]);
+				rtn = new VirtErrInfo(268447757UL, eErrLevel.warn, new object[] { jpName }, new object[0]);
 				return rtn;
 			}
 
 			var NG_er = vsf.CheckHvmUserPassword(pass, out errMsg);
 			if (NG_er.isError())
 			{
-				rtn = new VirtErrInfo(268447747UL, eErrLevel.ERROR, new object[] { jpName, errMsg }, new object[] { jpName });
+				rtn = new VirtErrInfo(268447747UL, eErrLevel.err, new object[] { jpName, errMsg }, new object[] { jpName });
 			}
 
 			return rtn;
@@ -1761,7 +1761,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 
 			try
 			{
-				VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button", this.Text, btn.Text);
+				VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button", this.Text, btn.Text);
 
 				this.btnSave.Enabled = false;
 				this.btnClose.Enabled = false;
@@ -1774,9 +1774,9 @@ namespace ZalroDex.HvmSecurity.UserForm
 				var rrtn = this.ReadNsSecuritySettings(out tmpSecSet);
 				if (rrtn.isError())
 				{
-					tErr = new VirtErrInfo(268447751UL, eErrLevel.ERROR, new object[] { rrtn.ToString() }, new object[0]);
+					tErr = new VirtErrInfo(268447751UL, eErrLevel.err, new object[] { rrtn.ToString() }, new object[0]);
 					FormMessage.ShowDialog(this, "Error - " + btn.Text, tErr);
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - return Error - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - return Error - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
 					return;
 				}
 
@@ -1785,15 +1785,15 @@ namespace ZalroDex.HvmSecurity.UserForm
 				this.CheckInputValue_All(tmpSecSet, out tErrs);
 				// Any ERROR stops the save before confirmation. Warnings only change the
 				// confirmation text.
-				if (tErrs.Exists(x => x.Level == eErrLevel.ERROR))
+				if (tErrs.Exists(x => x.Level == eErrLevel.err))
 				{
 					// エラーがある場合は処理中断
-					tErr = new VirtErrInfo(268447749UL, eErrLevel.ERROR, new object[0], new object[0]);
+					tErr = new VirtErrInfo(268447749UL, eErrLevel.err, new object[0], new object[0]);
 					FormMessage.ShowDialog(this, "Error", tErr);
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - return Error - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - return Error - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
 					return;
 				}
-				else if (tErrs.Exists(x => x.Level == eErrLevel.WARN))
+				else if (tErrs.Exists(x => x.Level == eErrLevel.warn))
 				{
 					// Warningメッセージの作成
 					string WarnMsg = "";
@@ -1808,15 +1808,15 @@ namespace ZalroDex.HvmSecurity.UserForm
 							ECbuff.Add(x.ErrCode);
 						}
 					});
-					tErr = new VirtErrInfo(268447758UL, eErrLevel.WARN, new object[] { WarnMsg }, new object[0]);
+					tErr = new VirtErrInfo(268447758UL, eErrLevel.warn, new object[] { WarnMsg }, new object[0]);
 
 					// Confirmに飛ばすためのログ
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - Warning exist - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - Warning exist - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
 				}
 				else
 				{
 					// エラー/警告なしの情報
-					tErr = new VirtErrInfo(268447748UL, eErrLevel.INFO, new object[0], new object[0]);
+					tErr = new VirtErrInfo(268447748UL, eErrLevel.info, new object[0], new object[0]);
 				}
 
 				// 確認メッセージ
@@ -1825,7 +1825,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 				// 確認メッセージ(CANCEL)
 				if (dlgrslt != DialogResult.OK)
 				{
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - return Cancel", this.Text, this.btnSave.Text);
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - return Cancel", this.Text, this.btnSave.Text);
 					return;
 				}
 
@@ -1840,9 +1840,9 @@ namespace ZalroDex.HvmSecurity.UserForm
 				rrtn = this.vsf.SaveNsSecuritySettings(tmpSecSet);
 				if (rrtn.isError())
 				{
-					tErr = new VirtErrInfo(268447750UL, eErrLevel.WARN, new object[] { rrtn.ToString() }, new object[0]);
+					tErr = new VirtErrInfo(268447750UL, eErrLevel.warn, new object[] { rrtn.ToString() }, new object[0]);
 					FormMessage.ShowDialog(this, "Error - " + btn.Text, tErr);
-					VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - return Error - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - return Error - Err={2}", this.Text, btn.Text, tErr.GetMsgWithEC());
 					return;
 				}
 
@@ -1852,12 +1852,12 @@ namespace ZalroDex.HvmSecurity.UserForm
 
 				// 完了メッセージ
 				FormMessage.ShowDialog(this, btn.Text, VirtErrInfo.Success);
-				VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button - return OK", this.Text, (sender as Button).Text);
+				VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button - return OK", this.Text, (sender as Button).Text);
 			}
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormHvmSecuritySettings::btnSave_Click()");
-				VirtLog.OpeTrace(LogLevel.WARN, this.Text + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+				VirtLog.OpeTrace(LogLevel.Warning, this.Text + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 				MessageBox.Show(ex.Message, this.Text + " - " + btn.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
@@ -1879,7 +1879,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 			Button btn = sender as Button;
 			if (btn == null) { return; }
 
-			VirtLog.OpeTrace(LogLevel.DEBUG, "{0} - Click {1} Button", this.Text, btn.Text);
+			VirtLog.OpeTrace(LogLevel.Debug, "{0} - Click {1} Button", this.Text, btn.Text);
 
 			this.Close();
 		}
@@ -1903,7 +1903,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 				dgvbCell = dgv[idxCol, idxRow] as DataGridViewButtonDisableCell;
 				if (dgvbCell == null)
 				{
-					return VirtResult.ERR_PARAM_NG;
+					return VirtResult.INVALID_PARAM;
 				}
 
 				// ボタンを操作不可
@@ -1920,13 +1920,13 @@ namespace ZalroDex.HvmSecurity.UserForm
 				vrtn = this.ReadNsSecuritySettings(dgv.Rows[idxRow], out nss);
 				if (vrtn.isError())
 				{
-					vErr = new VirtErrInfo(268447751UL, eErrLevel.ERROR, new object[] { vrtn.ToString() }, new object[0]);
+					vErr = new VirtErrInfo(268447751UL, eErrLevel.err, new object[] { vrtn.ToString() }, new object[0]);
 					FormMessage.ShowDialog(this, "Error - " + CLM_BUTTON_TITLE_CONNTEST, vErr);
 
 					dgv[CLM_NAME_NS_CONNTESTIMG, idxRow].Value = this.imgLstConnTest.Images[IMG_KEY_CONNTEST_NG];
 					dgv[CLM_NAME_NS_CONNTESTIMG, idxRow].ToolTipText = vErr.GetMsgWithEC();
 
-					VirtLog.OpeTrace(LogLevel.WARN, "Faild FormHvmSecuritySettings.ReadNsSecuritySettings() - Err={0}", vErr.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Warning, "Faild FormHvmSecuritySettings.ReadNsSecuritySettings() - Err={0}", vErr.GetMsgWithEC());
 					return vrtn;
 				}
 
@@ -1945,7 +1945,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 				VirtStopReq StopReq = new VirtStopReq();
 
 
-				VirtLog.OpeTrace(LogLevel.DEBUG, "Start HVM Connection Test : HVM IP Address={0}, Protocol={1}, Verify={2}, UserName={3}, Password={4}", nss.HvmIP, nss.ProtocolSh, nss.VerifySh, UsrDat.UserName, (string.IsNullOrEmpty(UsrDat.Password) ? "" : "*"));
+				VirtLog.OpeTrace(LogLevel.Debug, "Start HVM Connection Test : HVM IP Address={0}, Protocol={1}, Verify={2}, UserName={3}, Password={4}", nss.HvmIP, nss.ProtocolSh, nss.VerifySh, UsrDat.UserName, (string.IsNullOrEmpty(UsrDat.Password) ? "" : "*"));
 
 				string PassRemain = "";
 
@@ -1979,13 +1979,13 @@ namespace ZalroDex.HvmSecurity.UserForm
 						this.vvf.TerminateProcess(StopReq);
 
 						// 上位設計に合わせる為にエラーを上げている
-						vrtn = VirtResult.ERR_APL_OPERATION;
+						vrtn = VirtResult.ABORTED;
 
 						// 完了
 						dgv[CLM_NAME_NS_CONNTESTIMG, idxRow].Value = this.imgLstConnTest.Images[IMG_KEY_CONNTEST_NG];
 						dgv[CLM_NAME_NS_CONNTESTIMG, idxRow].ToolTipText = "User Cancel";
 
-						VirtLog.OpeTrace(LogLevel.INFO, "End   HVM Connection Test : Error=User Cancel(Form Closed)");
+						VirtLog.OpeTrace(LogLevel.Info, "End   HVM Connection Test : Error=User Cancel(Form Closed)");
 						return vrtn;
 					}
 				}
@@ -1998,7 +1998,7 @@ namespace ZalroDex.HvmSecurity.UserForm
 					dgv[CLM_NAME_NS_CONNTESTIMG, idxRow].Value = this.imgLstConnTest.Images[IMG_KEY_CONNTEST_NG];
 					dgv[CLM_NAME_NS_CONNTESTIMG, idxRow].ToolTipText = vErr.GetMsgWithEC();
 
-					VirtLog.OpeTrace(LogLevel.INFO, "End   HVM Connection Test : Error={0}", vErr.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Info, "End   HVM Connection Test : Error={0}", vErr.GetMsgWithEC());
 					return vrtn;
 				}
 
@@ -2010,16 +2010,16 @@ namespace ZalroDex.HvmSecurity.UserForm
 				// : 30[day]". An empty value shows "-".
 				dgv[CLM_NAME_NS_CONNTESTIMG, idxRow].ToolTipText = STR_IMG_TOOLTIP_OK + "\r\nPassword Remain : " + ((string.IsNullOrEmpty(PassRemain) ? "-" : PassRemain + "[day]"));
 
-				VirtLog.OpeTrace(LogLevel.DEBUG, "End   HVM Connection Test : Success");
+				VirtLog.OpeTrace(LogLevel.Debug, "End   HVM Connection Test : Success");
 			}
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormHvmSecuritySettings.ConnTestProc(Column=" + idxCol + ", Row=" + idxRow + ")");
 
 				VirtErrInfo ErrDat = VirtErrInfo.InternalErrorOpe(CLM_BUTTON_TITLE_CONNTEST);
-				vrtn = VirtResult.FAILED;
+				vrtn = VirtResult.EXCEPTION;
 				FormMessage.ShowDialog(this, "Error - " + CLM_BUTTON_TITLE_CONNTEST, ErrDat);
-				VirtLog.OpeTrace(LogLevel.WARN, "End   HVM Connection Test : Error={0}", ErrDat.GetMsgWithEC());
+				VirtLog.OpeTrace(LogLevel.Warning, "End   HVM Connection Test : Error={0}", ErrDat.GetMsgWithEC());
 			}
 			finally
 			{

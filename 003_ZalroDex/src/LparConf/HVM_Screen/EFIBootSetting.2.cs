@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ZalroDex.Common;
-using ZalroDex.Utils;
 using ZalroDex.Viewer.Function;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Common.Controls;
 using System.Text.RegularExpressions;
 using System.Drawing;
-using ZalroDex.Viewer.Design;
 using ZalroDex.Configuration;
-using ZalroDex.Viewer.Utils;
 
 namespace ZalroDex.LparConf.HVM_Screen
 {
@@ -289,7 +286,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                             String devMac = iscsiData.MacAddress.ToLower();
                             if (!dctPhyPort.ContainsKey(devMac))
                             {
-                                VirtLog.Trace(LogType.APP_DEBUG, LogLevel.Debug, "Key Not Found. Name: " + devMac);
+                                VirtLog.Trace(LogType.Ope, LogLevel.Debug, "Key Not Found. Name: " + devMac);
                                 continue;
                             }
                             int rowNums = dgvdiSCSIEnable.Rows.Add();
@@ -586,19 +583,19 @@ namespace ZalroDex.LparConf.HVM_Screen
                 if (ResultHvm == null)
                 {
                     // Missing data is returned as a result code rather than thrown.
-                    return VirtResult.NG_NotFound_HvmData;
+                    return VirtResult.NOT_FOUND;
                 }
 
                 if ((ResultHvm.ListLpar == null))
                 {
-                    return VirtResult.NG_NotFound_HvmData;
+                    return VirtResult.NOT_FOUND;
                 }
                 Dictionary<String, CFcBootFuncData> LparData = new Dictionary<string, CFcBootFuncData>();
                 if (cbLparSelect.Items.Count == 0)
                 {
                     // An empty partition list returns its own code before the combo text is
                     // parsed.
-                    return VirtResult.NG_NoItem_LPARListView;
+                    return VirtResult.NOT_FOUND;
                 }
                 LparStr = cbLparSelect.Text;
                 String[] tmpIdxNo = LparStr.Replace(" ", "").Split(new char[] { ':' });
@@ -692,10 +689,10 @@ namespace ZalroDex.LparConf.HVM_Screen
                 // Any failure is logged and returned as NG_System without showing a dialog, so the
                 // caller decides how to report it.
                 VirtLog.ExceptionTrace(ex, "ReflectResultHVM");
-                return VirtResult.NG_System;
+                return VirtResult.EXCEPTION;
             }
             // OK is returned even when no partition or port matched.
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
     }
 }

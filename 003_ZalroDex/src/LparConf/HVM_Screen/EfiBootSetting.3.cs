@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Common.Controls;
 using ZalroDex.Configuration;
-using ZalroDex.Data;
-using ZalroDex.Utility;
 using ZalroDex.Viewer.Common;
 
 namespace ZalroDex.LparConf.HVM_Screen

@@ -374,12 +374,12 @@ namespace ZalroDex.LparConf.HVM_Screen
 			try
 			{
 				//リストボックスが空の場合はCommit出来ない
-				if(cbLparSelect.Text == "") { return VirtResult.NG; }
+				if(cbLparSelect.Text == "") { return VirtResult.INVALID_DATA; }
 
 				if(radioButton2.Checked == true)
 				{
 					//必須チェック
-					if(textBox1.Text == "") { return VirtResult.NG; }
+					if(textBox1.Text == "") { return VirtResult.INVALID_DATA; }
 
 					foreach(DataGridViewRow dr in dgvdiSCSIEnable.Rows)
 					{
@@ -468,7 +468,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 						CEfiBootOrderData boot = new CEfiBootOrderData();
 						// BootNo keeps the number shown in the grid, while BootIndex is renumbered
 						// below; int.Parse throws on a non-numeric cell, and the catch turns that
-						// into NG.
+						// into INVALID_DATA.
 						string num = dr.Cells[ClmId_BootNo].Value.ToString(); //インデックス保管
 						int intnum = 0;
 						intnum = int.Parse(num);
@@ -540,21 +540,21 @@ namespace ZalroDex.LparConf.HVM_Screen
 					if(LPAR.Defined == true && LPAR.LparNo == lparnum)
 					{
 						LPAR.ListEfiBootOrder = boots;
-						LPAR.ChangeFlg = LparMake.update;
+						LPAR.ChangeFlg = LparMake.Edit;
 					}
 				}
 			}
 			catch(Exception ex)
 			{
-				// Any failure while reading the grids is logged and reported once, and NG is
+				// Any failure while reading the grids is logged and reported once, and INVALID_DATA is
 				// returned so the caller does not commit partly built data.
 				VirtLog.ExceptionTrace(ex, "MakeCommitDataSchd");
 				VirtErrInfo vl = VirtErrInfo.InternalError;
 				FormMessage.ShowDialog(this, MsgTitle, vl);
-				return VirtResult.NG;
+				return VirtResult.INVALID_DATA;
 			}
 
-			return VirtResult.ALL_OK;
+			return VirtResult.SUCCESS;
 		}
 	}
 }

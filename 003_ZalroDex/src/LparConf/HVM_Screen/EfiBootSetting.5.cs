@@ -8,10 +8,7 @@ using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Viewer.VnaviPropertyGrid;
 using ZalroDex.Configuration;
-using ZalroDex.Performance;
-using ZalroDex.Performance.Common;
 
 
 namespace ZalroDex.LparConf.HVM_Screen
@@ -187,7 +184,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }
@@ -210,7 +207,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
 	        catch(Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }
@@ -239,10 +236,10 @@ namespace ZalroDex.LparConf.HVM_Screen
                 {
                     // The OK/Cancel confirmation is shown only in these two modes. In any other
                     // mode the pending edits are dropped without asking.
-                    if (VirtGlobal.VNaviMode == VNaviOperationMode.WritableNormalMenu
+                    if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal
                         || VirtGlobal.VNaviMode == VNaviOperationMode.ReadOnly)
                     {
-                        VirtErrInfo vErr = new VirtErrInfo(0x30021200ul, eErrLevel.Info);
+                        VirtErrInfo vErr = new VirtErrInfo(0x30021200ul, eErrLevel.info);
                         DialogResult dlgRst = FormMessage.ShowDialog(this, MsgTitle, vErr, MessageBoxButtons.OKCancel);
                         if (dlgRst != DialogResult.OK)
                         {
@@ -301,7 +298,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }
@@ -322,7 +319,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }
@@ -399,7 +396,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }
@@ -492,7 +489,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }
@@ -520,7 +517,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     {
                         string bootmac = bootdgvr.Cells[ClmId_BootWwn].Value.ToString();
                         bootmac = bootmac.ToUpper();
-                        VirtLog.SrvTrace(LogLevel.DEBUG, "MAC: " + mac + " bootMAC: " + bootmac);
+                        VirtLog.SrvTrace(LogLevel.Debug, "MAC: " + mac + " bootMAC: " + bootmac);
                         if (bootmac != mac)
                             continue;           // MAC不一致
 
@@ -589,7 +586,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }
@@ -679,7 +676,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
                 VirtErrInfo vErr = VirtErrInfo.InternalError;
                 FormMessage.ShowDialog(this, MsgTitle, vErr);
             }

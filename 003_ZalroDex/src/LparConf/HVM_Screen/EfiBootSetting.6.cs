@@ -42,7 +42,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     // type requires a name and a secret of 12 to 16 characters.
                     if (CHAPType != "None" && iSCSIEnable == "Enable" && string.IsNullOrEmpty(CHAPName))   //iSCSI Enable有効、CHAPTypeがNone以外で必須項目がNULLの場合以下のメッセージを表示
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "CHAP Name" }, new object[] { "CHAP Name" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "CHAP Name" }, new object[] { "CHAP Name" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
 
                         // ErrDataFlg is set on the first failure, and the method returns straight
@@ -59,7 +59,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                         //文字数チェック
                         if (CHAPSecret.Length < 12 || CHAPSecret.Length > 16)
                         {
-                            dstErr = new VirtErrInfo(805442564UL, eErrLevel.Error, new object[] { "CHAP Secret" }, new object[] { "CHAP Secret" });
+                            dstErr = new VirtErrInfo(805442564UL, eErrLevel.err, new object[] { "CHAP Secret" }, new object[] { "CHAP Secret" });
                             FormMessage.ShowDialog(this, MsgTitle, dstErr);
                             ErrDataFlg = true;
                             return;
@@ -72,7 +72,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     // requirements.
                     if (CHAPType == "Mutual" && iSCSIEnable == "Enable" && string.IsNullOrEmpty(ReverseName))    //iSCSI Enable有効、CHAPTypeがMutual、Reverse Nameが未入力の場合以下のメッセージを表示  
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Reverse CHAP Name" }, new object[] { "Reverse CHAP Name" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Reverse CHAP Name" }, new object[] { "Reverse CHAP Name" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -85,7 +85,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                         //CHAP Reverse Secretの文字数チェック
                         if (ReverseSecret.Length < 12 || ReverseSecret.Length > 16)
                         {
-                            dstErr = new VirtErrInfo(805442564UL, eErrLevel.Error, new object[] { "Reverse CHAP Secret" }, new object[] { "Reverse CHAP Secret" });
+                            dstErr = new VirtErrInfo(805442564UL, eErrLevel.err, new object[] { "Reverse CHAP Secret" }, new object[] { "Reverse CHAP Secret" });
                             FormMessage.ShowDialog(this, MsgTitle, dstErr);
                             ErrDataFlg = true;
                             return;
@@ -94,7 +94,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                         // runs only after the reverse secret has passed its length check.
                         if (CHAPSecret == ReverseSecret)    //「CHAP SecretとCHAP Reverse Secretが同一」の場合以下のメッセージを表示
                         {
-                            dstErr = new VirtErrInfo(805442566UL, eErrLevel.Error, new object[] { "CHAP Secret , Reverse CHAP Secret" }, new object[] { "CHAP Secret , Reverse CHAP Secret" });
+                            dstErr = new VirtErrInfo(805442566UL, eErrLevel.err, new object[] { "CHAP Secret , Reverse CHAP Secret" }, new object[] { "CHAP Secret , Reverse CHAP Secret" });
                             FormMessage.ShowDialog(this, MsgTitle, dstErr);
                             ErrDataFlg = true;
                             return;
@@ -228,7 +228,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             // per-row Target Name.
             if (!targetName.IsMatch(initiatorName))
             {
-                VirtErrInfo dstErr = new VirtErrInfo(805442562UL, eErrLevel.Error, new object[] { "Initiator Name" }, new object[] { "Initiator Name" });
+                VirtErrInfo dstErr = new VirtErrInfo(805442562UL, eErrLevel.err, new object[] { "Initiator Name" }, new object[] { "Initiator Name" });
                 FormMessage.ShowDialog(this, MsgTitle, dstErr);
                     
                 ErrDataFlg = true;
@@ -239,7 +239,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             string str = initiatorName.Substring(4);
             if (str.Length < 4)
             {
-                VirtErrInfo dstErr = new VirtErrInfo(805442562UL, eErrLevel.Error, new object[] { "Initiator Name" }, new object[] { "Initiator Name" });
+                VirtErrInfo dstErr = new VirtErrInfo(805442562UL, eErrLevel.err, new object[] { "Initiator Name" }, new object[] { "Initiator Name" });
                 FormMessage.ShowDialog(this, MsgTitle, dstErr);
                 ErrDataFlg = true;
                 return;
@@ -370,7 +370,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 // the DHCP settings, which are checked at the end of the loop.
                 if (!rTargetName.IsMatch(targetName) && !string.IsNullOrEmpty(targetName))
                 {
-                    dstErr = new VirtErrInfo(805442562UL, eErrLevel.Error, new object[] { "Target Name" }, new object[] { "Target Name" });
+                    dstErr = new VirtErrInfo(805442562UL, eErrLevel.err, new object[] { "Target Name" }, new object[] { "Target Name" });
                     FormMessage.ShowDialog(this, MsgTitle, dstErr);
                     ErrDataFlg = true;
                     return;
@@ -383,7 +383,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     string strtmp = targetName.Substring(4);
                     if (strtmp.Length < 4)
                     {
-                        dstErr = new VirtErrInfo(805442562UL, eErrLevel.Error, new object[] { "Target Name" }, new object[] { "Target Name" });
+                        dstErr = new VirtErrInfo(805442562UL, eErrLevel.err, new object[] { "Target Name" }, new object[] { "Target Name" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -397,7 +397,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 {
                     if (!VirtLib.isValidIP(IPAddr))
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Initiator IP Address" }, new object[] { "Initiator IP Address" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Initiator IP Address" }, new object[] { "Initiator IP Address" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -412,7 +412,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     if (!VirtLib.isValidSubnetMask(SubnetMask))
                     {
 
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Initiator Subnet Mask" }, new object[] { "Initiator Subnet Mask" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Initiator Subnet Mask" }, new object[] { "Initiator Subnet Mask" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -426,7 +426,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 {
                     if (!VirtLib.isValidIP(Gateway))
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Gateway" }, new object[] { "Gateway" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Gateway" }, new object[] { "Gateway" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -441,7 +441,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                         {
                             if (SubnetMask == "0.0.0.0")
                             {
-                                dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Initiator Subnet Mask" }, new object[] { "Initiator Subnet Mask" });
+                                dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Initiator Subnet Mask" }, new object[] { "Initiator Subnet Mask" });
                                 FormMessage.ShowDialog(this, MsgTitle, dstErr);
                                 ErrDataFlg = true;
                                 return;
@@ -455,7 +455,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 {
                     if (checkNgIpAddress(IPAddr))
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Initiator IP Address" }, new object[] { "Initiator IP Address" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Initiator IP Address" }, new object[] { "Initiator IP Address" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -463,7 +463,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                     if (checkNgIpAddress(Gateway))
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Gateway" }, new object[] { "Gateway" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Gateway" }, new object[] { "Gateway" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -513,7 +513,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                     if (ip != gw)
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Initiator IP Address , Gateway" }, new object[] { "Initiator IP Address , Gateway" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Initiator IP Address , Gateway" }, new object[] { "Initiator IP Address , Gateway" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -527,7 +527,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 {
                     if (!VirtLib.isValidIP(TargetIPAddr))
                     {
-                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
+                        dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
                         FormMessage.ShowDialog(this, MsgTitle, dstErr);
                         ErrDataFlg = true;
                         return;
@@ -536,7 +536,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                 if(DHCPEnable == "Disable" && checkNgIpAddress(TargetIPAddr))
                 {
-                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
+                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
                     FormMessage.ShowDialog(this, MsgTitle, dstErr);
                     ErrDataFlg = true;
                     return;
@@ -549,7 +549,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 if (!int.TryParse(dstiSCSIDetail.TargetPort, out TargetPort))
                 {
                     //ポートが数字でないときエラー
-                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target Port" }, new object[] { "Target Port" });
+                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target Port" }, new object[] { "Target Port" });
                     FormMessage.ShowDialog(this, MsgTitle, dstErr);
                     ErrDataFlg = true;
                     return;
@@ -557,7 +557,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 if (TargetPort > 65535)
                 {
                     //ポートが65535より大きいときエラー
-                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target Port" }, new object[] { "Target Port" });
+                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target Port" }, new object[] { "Target Port" });
                     FormMessage.ShowDialog(this, MsgTitle, dstErr);
                     ErrDataFlg = true;
                     return;
@@ -574,7 +574,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 Regex regBootLUN = new Regex(strBootLUNRegex);
                 if (!regBootLUN.IsMatch(BootLUN))
                 {
-                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Boot LUN" }, new object[] { "Boot LUN" });
+                    dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Boot LUN" }, new object[] { "Boot LUN" });
                     FormMessage.ShowDialog(this, MsgTitle, dstErr);
                     ErrDataFlg = true;
                     return;
@@ -589,7 +589,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     {
                         if (IPAddr == "0.0.0.0")
                         {
-                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Initiator IP Address" }, new object[] { "Initiator IP Address" });
+                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Initiator IP Address" }, new object[] { "Initiator IP Address" });
                             FormMessage.ShowDialog(this, MsgTitle, dstErr);
                             ErrDataFlg = true;
                             return;
@@ -597,7 +597,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                         if (SubnetMask == "0.0.0.0")
                         {
-                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Initiator Subnet Mask" }, new object[] { "Initiator Subnet Mask" });
+                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Initiator Subnet Mask" }, new object[] { "Initiator Subnet Mask" });
                             FormMessage.ShowDialog(this, MsgTitle, dstErr);
                             ErrDataFlg = true;
                             return;
@@ -605,7 +605,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                         if (string.IsNullOrEmpty(targetName))
                         {
-                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target Name" }, new object[] { "Target Name" });
+                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target Name" }, new object[] { "Target Name" });
                             FormMessage.ShowDialog(this, MsgTitle, dstErr);
                             ErrDataFlg = true;
                             return;
@@ -613,7 +613,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                         if (TargetIPAddr == "0.0.0.0")
                         {
-                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
+                            dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
                             FormMessage.ShowDialog(this, MsgTitle, dstErr);
                             ErrDataFlg = true;
                             return;
@@ -625,7 +625,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                         {
                             if (string.IsNullOrEmpty(targetName))
                             {
-                                dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target Name" }, new object[] { "Target Name" });
+                                dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target Name" }, new object[] { "Target Name" });
                                 FormMessage.ShowDialog(this, MsgTitle, dstErr);
                                 ErrDataFlg = true;
                                 return;
@@ -633,7 +633,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                             if (TargetIPAddr == "0.0.0.0")
                             {
-                                dstErr = new VirtErrInfo(805442563UL, eErrLevel.Error, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
+                                dstErr = new VirtErrInfo(805442563UL, eErrLevel.err, new object[] { "Target IP Address" }, new object[] { "Target IP Address" });
                                 FormMessage.ShowDialog(this, MsgTitle, dstErr);
                                 ErrDataFlg = true;
                                 return;

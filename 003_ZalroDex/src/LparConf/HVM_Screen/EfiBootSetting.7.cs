@@ -7,7 +7,6 @@ using ZalroDex.Configuration;
 using ZalroDex.Common;
 using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Viewer.Content;
 
 
 namespace ZalroDex.LparConf.HVM_Screen
@@ -468,7 +467,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     if (string.IsNullOrEmpty(value))
                     {
                         // 何も入力されていなかったらメッセージ表示
-                        VirtErrInfo vei = new VirtErrInfo(0x30021400);
+                        VirtErrInfo vei = new VirtErrInfo(0x30021400, eErrLevel.err);
                         FormMessage.ShowDialog(this, MsgTitle, vei);
                         e.Cancel = true;
                         return;
@@ -479,7 +478,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                     if (value.Length != 16)
                     {
                         // 16文字入力されていなかったらメッセージ表示
-                        VirtErrInfo vei = new VirtErrInfo(0x30021400);
+                        VirtErrInfo vei = new VirtErrInfo(0x30021400, eErrLevel.err);
                         FormMessage.ShowDialog(this, MsgTitle, vei);
                         e.Cancel = true;
                         return;

@@ -7,7 +7,6 @@ using System.Drawing;
 using ZalroDex.Common;
 using ZalroDex.Common.Controls;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Viewer.Common.Hvm;
 using ZalroDex.Configuration;
 
 namespace ZalroDex.LparConf.HVM_Screen
@@ -48,7 +47,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
 
                 // 続行不可のエラーメッセージを表示
                 VirtErrInfo errInfo =
@@ -72,8 +71,8 @@ namespace ZalroDex.LparConf.HVM_Screen
             if (CheckCommitState())
             {
                 // 運用中LPAR編集モードの場合はここでメッセージを出す
-                if (VirtGlobal.VNaviMode == VNaviOperationMode.VMODE_LPAR_ADVANCED
-                    || VirtGlobal.VNaviMode == VNaviOperationMode.VMODE_VPARIII)
+                if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal
+                    || VirtGlobal.VNaviMode == VNaviOperationMode.ReadOnly)
                 {
                     VirtErrInfo errInfo = new VirtErrInfo(0x30021200, default(eErrLevel), new object[0], new object[0]);
                     short buttons = (short)FormMessage.MsgButtons.OKCancel;
@@ -100,7 +99,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 hvm = CommitResultHvm.Clone();
 
                 // Applyを無効化
-                ahj(eConfigState.Clean);
+                ConfigStateChanged(eConfigState.Clean);
             }
             // 上部ボックス
             label2.Visible = false;
@@ -162,8 +161,8 @@ namespace ZalroDex.LparConf.HVM_Screen
             if (CheckCommitState())
             {
                 // 運用中LPAR編集モードの場合はここでメッセージを出す
-                if (VirtGlobal.VNaviMode == VNaviOperationMode.VMODE_LPAR_ADVANCED
-                    || VirtGlobal.VNaviMode == VNaviOperationMode.VMODE_VPARIII)
+                if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal
+                    || VirtGlobal.VNaviMode == VNaviOperationMode.ReadOnly)
                 {
                     VirtErrInfo errInfo = new VirtErrInfo(0x30021200, default(eErrLevel), new object[0], new object[0]);
                     short buttons = (short)FormMessage.MsgButtons.OKCancel;
@@ -186,7 +185,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                 hvm = CommitResultHvm.Clone();
                 // Applyを無効化
-                ahj(eConfigState.Clean);
+                ConfigStateChanged(eConfigState.Clean);
             }
             label2.Visible = true;
             textBox1.BackColor = SystemColors.Window;
@@ -300,7 +299,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
 
                 // 続行不可のエラーメッセージを表示
                 VirtErrInfo errInfo =

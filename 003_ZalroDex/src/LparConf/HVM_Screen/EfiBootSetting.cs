@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Configuration;
 using ZalroDex.HvmConf.Function;
-using ZalroDex.LparConf.HVM_Screen.PCI_Screen;
 using ZalroDex.Properties;
-using ZalroDex.UserMng;
 using ZalroDex.Viewer.Common;
 namespace ZalroDex.LparConf.HVM_Screen
 {
@@ -399,7 +397,7 @@ namespace ZalroDex.LparConf.HVM_Screen
             try
             {
                 // The boot order update button is shown only in UserMode and User2Mode.
-                if( VirtGlobal.VNaviMode == VNaviOperationMode.UserMode || VirtGlobal.VNaviMode == VNaviOperationMode.User2Mode )
+                if( VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantNaviSetting )
                 {
                     btBootOrderUpdate.Visible = true;
                 }
@@ -551,7 +549,7 @@ namespace ZalroDex.LparConf.HVM_Screen
         /// </summary>
         public override void NoticeKeyDown(KeyEventArgs eKey)
         {
-            VirtResult result = VirtResult.NORMAL;
+            VirtResult result = VirtResult.SUCCESS;
             LparStr = cbLparSelect.Text;
             // The combo text has the form "No : Name", so removing spaces and splitting on ':'
             // leaves the LPAR number first. For example, "3 : web" becomes "3:web", which yields
@@ -618,10 +616,10 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                     // Any non-NORMAL result from building the commit data stops the commit and
                     // shows a single error dialog.
-                    if (result != VirtResult.NORMAL)
+                    if (result != VirtResult.SUCCESS)
                     {
                         /// エラー情報セット
-                        var errInfo = new VirtErrInfo(0x30021401, eErrLevel.Error);
+                        var errInfo = new VirtErrInfo(0x30021401, eErrLevel.err);
                         FormMessage.ShowDialog(this, MsgTitle, errInfo);
                         break;
                     }
@@ -629,16 +627,16 @@ namespace ZalroDex.LparConf.HVM_Screen
                     CommitFlg = true;
                     result = ahk(this.hvm, CommitResultHvm, HvmCommitUnit.BootSetting);         //コミット命令
                     CommitFlg = false;
-                    if (result == VirtResult.NORMAL)
+                    if (result == VirtResult.SUCCESS)
                     {
-                        VirtLog.OpeTrace(LogLevel.Middle, "Commit[Boot Setting] Success.");         // //Operetionログ
+                        VirtLog.OpeTrace(LogLevel.Info, "Commit[Boot Setting] Success.");         // //Operetionログ
                         // The configuration is marked as saved and clean only after a successful
                         // commit. Cancel and failure leave the state unchanged.
-                        ahj(eConfigState.SaveClean);                                                //スナップ命令
+                        ConfigStateChanged(eConfigState.SaveClean);                                                //スナップ命令
                     }
-                    else if (result == VirtResult.CANCEL)
+                    else if (result == VirtResult.USER_CANCEL)
                     {
-                        VirtLog.OpeTrace(LogLevel.Middle, "Commit[Boot Setting] Cancel.");
+                        VirtLog.OpeTrace(LogLevel.Info, "Commit[Boot Setting] Cancel.");
                     }
                     else
                     {

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Viewer.FormExtender;
 
 namespace ZalroDex.LparConf.HVM_Screen
 {
@@ -200,14 +199,14 @@ namespace ZalroDex.LparConf.HVM_Screen
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.MSG, "{0} - Click {1} Button", this.Text, btnOK.Text);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, btnOK.Text);
             this.DialogResult = DialogResult.OK;
             Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.MSG, "{0} - Click {1} Button", this.Text, btnCancel.Text);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, btnCancel.Text);
             this.DialogResult = DialogResult.Cancel;
             Close();
         }
@@ -538,7 +537,7 @@ namespace ZalroDex.LparConf.HVM_Screen
                 MemSize = FormLparMemSet.MemSize;
                 dgvMemAssign[ClmIdx, RowIdx].Value = MemSize.ToString();
                 FormLparMemSet.Dispose();
-                VirtLog.OpeTrace(LogLevel.MSG, "Change NUMA Node Assigned Memory Size [MB]: {0} -> {1} : LparNo={2}, NodeNo={3}", prevMemSize, MemSize, LparNo, NodeNo);
+                VirtLog.OpeTrace(LogLevel.Info, "Change NUMA Node Assigned Memory Size [MB]: {0} -> {1} : LparNo={2}, NodeNo={3}", prevMemSize, MemSize, LparNo, NodeNo);
                 // Colours and totals are refreshed after the edit, so the change highlight and
                 // sums reflect the new value at once.
                 SetGridColors();

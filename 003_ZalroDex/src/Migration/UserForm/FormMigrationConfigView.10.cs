@@ -13,8 +13,6 @@ namespace ZalroDex.Migration.UserForm
         private const string MSG_CELL_NONE = "- [None]";
         private const string MSG_CELL_NOTAVAIL = "- [N/A]";
 
-        public Migration.Common.MigrationMethod MethodType { get; set; }
-        public bool IsCMainteSupported { get; set; }
 
         // 移行情報パラメータ管理領域
         private Migration.Common.MmsManegedInfo MmsManInfo;
@@ -80,7 +78,6 @@ namespace ZalroDex.Migration.UserForm
 
         #endregion
 
-        private string SrcLparName;
 
         /// <summary>
         /// Fills column 3 of the grid with the source partition's details. LparID is never read;
@@ -290,7 +287,7 @@ namespace ZalroDex.Migration.UserForm
             // as it is.
             lpVCom = l.VCom == "OFF" ? MSG_CELL_NONE : l.VCom;
             // 移行状態
-            bool isMethod_VM = (MethodType == Migration.Common.MigrationMethod.VM);
+            bool isMethod_VM = (MethodType == Migration.Common.MigrationMethod.cmaintenance);
             FormMigrationMain.MigrationLPARStatus MigStatus =
                 ZalroDex.Common.VirtGuiLib.GetMigrationLPARStatus("",/* 移行元のファーム情報を取得する場合、空で OK だった */ h, l, MmsManInfo, isMethod_VM);
             string dmyMigLparStat =

@@ -163,7 +163,7 @@ namespace ZalroDex.Migration.UserForm
 
 				// Destination-side checks are requested only when this form was opened for
 				// MigrationBegin.
-				bool confirmDestination = this.MethodType == MigrationMethod.MigrationBegin;
+				bool confirmDestination = this.MethodType == MigrationMethod.cmaintenance;
 				FormMigrationMain.MigrationLPARStatus migraLparStatus = VirtGuiLib.GetMigrationLPARStatus("", h, l, MmsManInfo, confirmDestination);
 				String migraStatus = VirtGuiLib.GetMigrationLPARStatusDiplayMessage(migraLparStatus, l.Status);
 				#endregion

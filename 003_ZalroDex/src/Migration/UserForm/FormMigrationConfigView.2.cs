@@ -3,16 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Linq;
 
-using Commons;
 
-using ZalroDex.Messenge;
 
 using ZalroDex.Common;
-using ZalroDex.VM;
-using ZalroDex.DBOperation;
-using ZalroDex.OperationLog;
 using ZalroDex.Migration.Common;
-using ZalroDex.Migration.Util;
 
 
 namespace ZalroDex.Migration.UserForm
@@ -467,7 +461,7 @@ namespace ZalroDex.Migration.UserForm
             // finish.
             try
             {
-                VirtLog.OpeTrace(LogLevel.TRACE, "------ Update ---> Src=" + SLparID + ", Dst=" + DLparID);
+                VirtLog.OpeTrace(LogLevel.Debug, "------ Update ---> Src=" + SLparID + ", Dst=" + DLparID);
                 // When both IDs are null or empty, the first such call clears the tables and sets
                 // bIsNotSelect. Later empty calls return here without touching the view, until a
                 // non-empty ID resets the flag.
@@ -607,7 +601,7 @@ namespace ZalroDex.Migration.UserForm
                     }
                 }
 
-                VirtLog.OpeTrace(LogLevel.TRACE, "------ Update <---");
+                VirtLog.OpeTrace(LogLevel.Debug, "------ Update <---");
             }
             catch (Exception ex)
             {

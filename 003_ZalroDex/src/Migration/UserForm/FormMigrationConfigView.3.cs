@@ -27,11 +27,11 @@ namespace ZalroDex.Migration.UserForm
                 // without touching the grids, so the previous contents stay on screen.
                 switch (MPara.MigraType)
                 {
-                    case "Concurrent Maintenance"   : MType = MigrationMethod.LiveMigrationWithConcurrentMtn;break;
-                    case "connectivity test"        : MType = MigrationMethod.Test;break;
-                    case "shutdown and migration"   : MType = MigrationMethod.ShutdownMigration;break;
-                    case "shutdown and reboot"      : MType = MigrationMethod.StandbyReboot;break;
-                    case "standby and resume"       : MType = MigrationMethod.StandbyResume;break;
+                    case "Concurrent Maintenance"   : MType = MigrationMethod.cmaintenance;break;
+                    case "connectivity test"        : MType = MigrationMethod.pathtest;break;
+                    case "shutdown and migration"   : MType = MigrationMethod.shutdown;break;
+                    case "shutdown and reboot"      : MType = MigrationMethod.shutdown;break;
+                    case "standby and resume"       : MType = MigrationMethod.standby;break;
                     default                         : return;
                 }
 
@@ -47,7 +47,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace( LogLevel.DEBUG, "------ Update ---> Src={0}, Dst={1}", new Object[]{ SrcL != null? SrcL.ID: "null", DstL != null? DstL.ID: "null" } );
+                VirtLog.OpeTrace( LogLevel.Debug, "------ Update ---> Src={0}, Dst={1}", new Object[]{ SrcL != null? SrcL.ID: "null", DstL != null? DstL.ID: "null" } );
 
                 Boolean bSrcFlag = ( SrcC != null && SrcH != null && SrcL != null );
                 // The destination also needs a processor group number. Without one, the
@@ -229,7 +229,7 @@ namespace ZalroDex.Migration.UserForm
                     RedrawGridTitle();
                 }
 
-                VirtLog.OpeTrace( LogLevel.DEBUG, "------ Update <---" );
+                VirtLog.OpeTrace( LogLevel.Debug, "------ Update <---" );
             }
             catch (Exception Ex)
             {
@@ -301,7 +301,7 @@ namespace ZalroDex.Migration.UserForm
 
             if( String.IsNullOrEmpty( LparID ) )
             {
-                return VirtResult.FAIL_INVALID_PARAM;
+                return VirtResult.INVALID_PARAM;
             }
 
             VirtResult r;
@@ -313,13 +313,13 @@ namespace ZalroDex.Migration.UserForm
             }
             if( c == null )
             {
-                return VirtResult.FAIL_NODATA;
+                return VirtResult.NOT_FOUND;
             }
 
             r = VFnc.GetHvmDataAll( "", LparID, out h );
             if( h == null )
             {
-                return VirtResult.FAIL_NODATA;
+                return VirtResult.NOT_FOUND;
             }
             if( r.isError() )
             {
@@ -338,10 +338,10 @@ namespace ZalroDex.Migration.UserForm
             // No matching LPAR on the host means FAIL_NODATA, even though c and h were found.
             if( l == null )
             {
-                return VirtResult.FAIL_NODATA;
+                return VirtResult.NOT_FOUND;
             }
 
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
 

@@ -4,10 +4,9 @@ using System.Net;
 using System.IO;
 using System.Net.NetworkInformation;
 
-using ZalroDex.Common.Log;
+using ZalroDex.Common;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Migration.Common;
-using ZalroDex.Common.lib;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -352,10 +351,10 @@ namespace ZalroDex.Migration.UserForm
             getVal(cellSrcVal, cellDstVal, out strSrcVal, out strDstVal);
             VirtErrInfo err;
             MChkFnc.CheckLparVNicType(SrcDst.sl, SrcDst.sh, SrcDst.dh,
-                                    MigrationMethod.LiveMigration, out err);
+                                    MigrationMethod.cmaintenance, out err);
             // Only a Forbidden result shows a message. Any lower level clears the cells, so
             // warnings never appear in this grid.
-            if (err.Level != eErrLevel.Forbidden)
+            if (err.Level != eErrLevel.err)
             {
                 SetErroeText(cellSrcVal, cellDstVal, "");
             }
@@ -372,8 +371,8 @@ namespace ZalroDex.Migration.UserForm
             // Each CPUID leaf is checked separately so that a mismatch marks only the row for that
             // leaf.
             MChkFnc.CheckLparLogCpuID_part(SrcDst.sl, SrcDst.sh, SrcDst.dh, SrcDst.dl, 0x00000000,
-                                            MigrationMethod.LiveMigration, out err);
-            if (err.Level != eErrLevel.Forbidden)
+                                            MigrationMethod.cmaintenance, out err);
+            if (err.Level != eErrLevel.err)
             {
                 SetErroeText(cellSrcVal, cellDstVal, "");
             }
@@ -387,8 +386,8 @@ namespace ZalroDex.Migration.UserForm
             cellDstVal = dgv[4, RowIdx_LPAR_LogCPUID_00000001];
             getVal(cellSrcVal, cellDstVal, out strSrcVal, out strDstVal);
             MChkFnc.CheckLparLogCpuID_part(SrcDst.sl, SrcDst.sh, SrcDst.dh, SrcDst.dl, 0x00000001,
-                                            MigrationMethod.LiveMigration, out err);
-            if (err.Level != eErrLevel.Forbidden)
+                                            MigrationMethod.cmaintenance, out err);
+            if (err.Level != eErrLevel.err)
             {
                 SetErroeText(cellSrcVal, cellDstVal, "");
             }
@@ -402,8 +401,8 @@ namespace ZalroDex.Migration.UserForm
             cellDstVal = dgv[4, RowIdx_LPAR_LogCPUID_80000000];
             getVal(cellSrcVal, cellDstVal, out strSrcVal, out strDstVal);
             MChkFnc.CheckLparLogCpuID_part(SrcDst.sl, SrcDst.sh, SrcDst.dh, SrcDst.dl, 0x80000000,
-                                            MigrationMethod.LiveMigration, out err);
-            if (err.Level != eErrLevel.Forbidden)
+                                            MigrationMethod.cmaintenance, out err);
+            if (err.Level != eErrLevel.err)
             {
                 SetErroeText(cellSrcVal, cellDstVal, "");
             }
@@ -417,8 +416,8 @@ namespace ZalroDex.Migration.UserForm
             cellDstVal = dgv[4, RowIdx_LPAR_LogCPUID_80000001];
             getVal(cellSrcVal, cellDstVal, out strSrcVal, out strDstVal);
             MChkFnc.CheckLparLogCpuID_part(SrcDst.sl, SrcDst.sh, SrcDst.dh, SrcDst.dl, 0x80000001,
-                                            MigrationMethod.LiveMigration, out err);
-            if (err.Level != eErrLevel.Forbidden)
+                                            MigrationMethod.cmaintenance, out err);
+            if (err.Level != eErrLevel.err)
             {
                 SetErroeText(cellSrcVal, cellDstVal, "");
                 return;

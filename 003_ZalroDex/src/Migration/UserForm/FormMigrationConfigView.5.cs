@@ -9,16 +9,6 @@ namespace ZalroDex.Migration.UserForm
 	public partial class FormMigrationConfigView:Form 
 	{
 		/// <summary>
-		/// PRIVATE class(for GetPhyHbaPair())
-		/// </summary>
-		private class SrcDstCHL 
-		{
-			public string _DLparID = "";
-			public CSrvHWData Src = null;
-			public CSrvHWData Dst = null;
-			public CDstHWData dh = null;
-		}
-		/// <summary>
 		/// Get Physical HBA Port of Dst
 		/// </summary>
 		private CPhyHBAPortData GetPhyHbaPair(CPhyHBAPortData src, string DLparID , SrcDstCHL SrcDst)
@@ -27,7 +17,7 @@ namespace ZalroDex.Migration.UserForm
 			// all equal the source port's, or null when there is no destination data or no such
 			// port.
 			CPhyHBAPortData ret = null;
-			CDstHWData dh = SrcDst.dh;
+			CHvmData dh = SrcDst.dh;
 			if (dh == null)
 			{
 				return ret;
@@ -60,7 +50,7 @@ namespace ZalroDex.Migration.UserForm
 			// Same lookup as GetPhyHbaPair, over destination NIC ports: the first port at the same
 			// PCI segment, bus, device and function wins, and null means no pair.
 			CPhyNicPortData ret = null;
-			CDstHWData dh = SrcDst.dh;
+			CHvmData dh = SrcDst.dh;
 			if (dh == null)
 			{
 				return ret;
@@ -92,7 +82,7 @@ namespace ZalroDex.Migration.UserForm
 			// Pairs virtual NIC ports by SegId alone, not by PCI address; the first destination
 			// port with an equal SegId is returned, or null when there is none.
 			CPhyNicPortData ret = null;
-			CDstHWData dh = SrcDst.dh;
+			CHvmData dh = SrcDst.dh;
 			if (dh == null)
 			{
 				return ret;
@@ -589,13 +579,13 @@ namespace ZalroDex.Migration.UserForm
 					// status. SrcIoStatusError and DstIoStatusError are only ever set to true
 					// here.
 					SetErroeText(c1, c2, "");
-					if (v1Str != "-" && v1Str != DevStatus.AVAILABLE.ToString())
+					if (v1Str != "-" && v1Str != DevStatus.Normal.ToString())
 					{
 						SetErroeText(c1, null, MSG_ERR_TXT_PCISTAT_ERR);
 						bErr = true;
 						SrcIoStatusError = true;
 					}
-					if (v2Str != "-" && v2Str != DevStatus.AVAILABLE.ToString())
+					if (v2Str != "-" && v2Str != DevStatus.Normal.ToString())
 					{
 						SetErroeText(null, c2, MSG_ERR_TXT_PCISTAT_ERR);
 						bErr = true;
@@ -700,13 +690,13 @@ namespace ZalroDex.Migration.UserForm
 					c2 = dgv[idx, RowIdx_NIC_DevStat + 1];
 					getVal(c1, c2, out v1Str, out v2Str);
 					SetErroeText(c1, c2, "");
-					if (v1Str != "-" && v1Str != DevStatus.AVAILABLE.ToString())
+					if (v1Str != "-" && v1Str != DevStatus.Normal.ToString())
 					{
 						SetErroeText(c1, null, MSG_ERR_TXT_PCISTAT_ERR);
 						bErr = true;
 						SrcIoStatusError = true;
 					}
-					if (v2Str != "-" && v2Str != DevStatus.AVAILABLE.ToString())
+					if (v2Str != "-" && v2Str != DevStatus.Normal.ToString())
 					{
 						SetErroeText(null, c2, MSG_ERR_TXT_PCISTAT_ERR);
 						bErr = true;

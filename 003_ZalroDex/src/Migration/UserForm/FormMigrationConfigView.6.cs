@@ -6,9 +6,7 @@ using ZalroDex.Common;
 using ZalroDex.Migration;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer;
-using ZalroDex.Migration.PackageCreate;
 using System.Data.OleDb;
-using ZalroDex.Common.Layout;
 using System.IO;
 
 namespace ZalroDex.Migration.UserForm
@@ -421,8 +419,8 @@ namespace ZalroDex.Migration.UserForm
                 // If reading the saved settings fails, the dialog falls back to the Desktop. mrc
                 // is still written back after the export.
                 VirtResult vRes = VirtSaveOperation.ReadValue(out mrc);
-                if (vRes != VirtResult.NORMAL) { //2015/11/17
-                    VirtErrInfo ei = new VirtErrInfo(0x10002001UL, eErrLevel.ERR, new object[0], new object[0]);
+                if (vRes != VirtResult.SUCCESS) { //2015/11/17
+                    VirtErrInfo ei = new VirtErrInfo(0x10002001UL, eErrLevel.err, new object[0], new object[0]);
                     FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", ei);
                     this.saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 }
@@ -473,15 +471,15 @@ namespace ZalroDex.Migration.UserForm
                 // WriteValue only stores the value. WriteToFile then persists it, so the folder is
                 // still known after a restart.
                 vRes = VirtSaveOperation.WriteValue(mrc);
-                if (vRes != VirtResult.NORMAL) {
-                    VirtErrInfo ei = new VirtErrInfo(0x10002002UL, eErrLevel.ERR, new object[0]);
+                if (vRes != VirtResult.SUCCESS) {
+                    VirtErrInfo ei = new VirtErrInfo(0x10002002UL, eErrLevel.err, new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", ei);
                 }
 
                 //2016/02/08 エクスポート完了時に値を保存しておき、再起動時に参照するように処理を追加
                 vRes = VirtSaveOperation.WriteToFile();
-                if (vRes != VirtResult.NORMAL) {
-                    VirtErrInfo ei = new VirtErrInfo(0x10002004UL, eErrLevel.ERR, new object[0]);
+                if (vRes != VirtResult.SUCCESS) {
+                    VirtErrInfo ei = new VirtErrInfo(0x10002004UL, eErrLevel.err, new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", ei);
                 }
 

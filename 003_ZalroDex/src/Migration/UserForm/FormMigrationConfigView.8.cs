@@ -59,7 +59,7 @@ namespace ZalroDex.Migration.UserForm
                     }
                     // A Condition entry with a fail-to-retrieve or undefined-value code counts as
                     // unknown, not as a warning; its text is still added to the tooltip.
-                    if (v.Level == eErrLevel.Condition)
+                    if (v.Level == eErrLevel.warn)
                     {
                         // Messages are joined with CRLF only between entries, so the tooltip never
                         // starts with a blank line.
@@ -75,7 +75,7 @@ namespace ZalroDex.Migration.UserForm
                         { cntW++; }
                         continue;
                     }
-                    if (v.Level == eErrLevel.Error)
+                    if (v.Level == eErrLevel.err)
                     {
                         if (string.IsNullOrEmpty(msg) == false)
                         { msg += "\r\n"; }

@@ -732,5 +732,39 @@ namespace ZalroDex.Migration.UserForm {
         }
         #endregion
 
+        private System.Windows.Forms.DataGridView dgvConfig;
+        private System.Windows.Forms.SplitContainer Splitter;
+        private System.Windows.Forms.PictureBox picBoxConfig;
+        private System.Windows.Forms.PictureBox pbSrv;
+        private System.Windows.Forms.Label labelSrvConfig;
+        private System.Windows.Forms.DataGridView dgvConfig2;
+        private System.Windows.Forms.SplitContainer Splitter2;
+        private System.Windows.Forms.PictureBox picBoxHba;
+        private System.Windows.Forms.DataGridView dgvHBA2;
+        private System.Windows.Forms.CheckBox cbHbaShowValue;
+        private System.Windows.Forms.PictureBox pbHBA;
+        private System.Windows.Forms.DataGridView dgvHBA;
+        private System.Windows.Forms.Label labelHBAConfig;
+        private System.Windows.Forms.PictureBox picBoxNic;
+        private System.Windows.Forms.DataGridView dgvNIC2;
+        private System.Windows.Forms.CheckBox cbNicShowValue;
+        private System.Windows.Forms.PictureBox pbNIC;
+        private System.Windows.Forms.Label labelNICConfig;
+        private System.Windows.Forms.DataGridView dgvNic;
+        private System.Windows.Forms.CheckBox chkUnknown;
+        private System.Windows.Forms.CheckBox chkNone;
+        private System.Windows.Forms.CheckBox chkOK;
+        private System.Windows.Forms.CheckBox chkWarning;
+        private System.Windows.Forms.CheckBox chkError;
+        private System.Windows.Forms.Button btExportCsv;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.Button btClose;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripProgressBar prgStatusBar;
+        private System.Windows.Forms.ToolStripStatusLabel lblStatus;
+        private System.Windows.Forms.ImageList imglstResult;
+        private System.Windows.Forms.ToolTip toolTipCheckIcon;
+        private System.Windows.Forms.CheckBox chkAll;
+
     }
 }

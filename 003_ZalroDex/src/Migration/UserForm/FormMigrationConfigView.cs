@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Migration.Common;
-using ZalroDex.Migration.Dialog;
 using ZalroDex.Migration.Function;
 using ZalroDex.Viewer.Function;
 using ZalroDex.Viewer.UserForm;

@@ -2,16 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Resources;
-using Nevron;
-using Nevron.System;
-using Nevron.Drawing;
-using Nevron.GraphicsCore;
-using Nevron.Diagram;
-using Nevron.Diagram.WinForm;
-using Nevron.Diagram.Layout;
-using Nevron.Diagram.Shapes;
-using Nevron.Diagram.Serialization;
-using Nevron.Diagram.Tools;
 using System.Threading;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Diagnostics;
@@ -48,7 +38,7 @@ namespace ZalroDex.Migration.UserForm
                 //パラメータのチェック
                 if (mplst.Count <= lstIndex)
                 {
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_ERROR,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error,
                         ZalroDex.Common.VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() +
                         " <= ListIndex=" + lstIndex);
 
@@ -65,7 +55,7 @@ namespace ZalroDex.Migration.UserForm
                 // of a 5-step list is logged as "seq=3/5".
                 int nextIndex = lstIndex + 1;
 
-                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_INFO,
+                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Info,
                     ZalroDex.Common.VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + nextIndex.ToString() +
                      "/" + mplst.Count.ToString() + ") : Target(Source) HVM ID=" + srcHVMID.ToString() + ", Target(Destination) HVM ID=" + dstHVMID.ToString() +
                     ", MaxRetryCount=" + cntRetry.ToString());
@@ -109,11 +99,11 @@ namespace ZalroDex.Migration.UserForm
 
                     // This failure is separate from the asynchronous -1 result further down, but
                     // it uses the same retry budget.
-                    if (vrRetHvmRefresh != ZalroDex.Common.VirtResult.NORMAL_TERMINATION)
+                    if (vrRetHvmRefresh != ZalroDex.Common.VirtResult.SUCCESS)
                     {
                         if (cntLoop < cntRetry)
                         {
-                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                 "Retry execute - Hvm Refresh : MaxRetryCount={0}, RetryCount - Now={1} -> Next={2} : HVM ID(src)={3}, VirtResult={4}",
                                 cntRetry, cntLoop, cntLoop + 1, srcHVMID, vrRetHvmRefresh.ToString());
                             // Waits one second before the next attempt so the host is not asked
@@ -128,7 +118,7 @@ namespace ZalroDex.Migration.UserForm
                         }
                         else //最大リトライ回数まで到達
                         {
-                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                 "Retry Over! - Hvm Refresh : MaxRetryCount={0}, RetryCount={1}, VirtResult={2}",
                                 cntRetry, cntLoop, vrRetHvmRefresh.ToString());
 
@@ -138,7 +128,7 @@ namespace ZalroDex.Migration.UserForm
                             mplst[lstIndex].dtEndTime = System.DateTime.Now;
                             frmPD.SetMigrationList(mplst);
 
-                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                 ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                             return false;
@@ -161,7 +151,7 @@ namespace ZalroDex.Migration.UserForm
                                 case -1:
                                     if (cntLoop < cntRetry)
                                     {
-                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                             "Retry execute - Hvm Refresh : MaxRetryCount={0}, RetryCount - Now={1} -> Next={2} : HVM ID(src)={3}, ErrCode={4}, ErrMsg={5}",
                                             cntRetry, cntLoop, cntLoop + 1, srcHVMID, m_uiErrorCode.ToString(), m_ehErrorMsg.ToString());
                                         ZalroDex.Common.VirtGuiLib.Sleep(1000, PROCID_MIGRATION_MIGRATIONREAL_FM25);
@@ -175,7 +165,7 @@ namespace ZalroDex.Migration.UserForm
                                     }
                                     else //最大リトライ回数まで到達
                                     {
-                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                             "Retry Over! - Hvm Refresh : MaxRetryCount={0}, RetryCount={1}, ErrCode={2}, ErrMsg={3}",
                                             cntRetry, cntLoop, m_uiErrorCode.ToString(), m_ehErrorMsg.ToString());
 
@@ -203,7 +193,7 @@ namespace ZalroDex.Migration.UserForm
 
                                         loop = false;
 
-                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                                ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                         return false;
@@ -232,10 +222,10 @@ namespace ZalroDex.Migration.UserForm
                             {
                                 // The abort code lets the caller tell a user abort apart from a
                                 // refresh failure, since both return false.
-                                m_MigraStatus.Status = ZalroDex.Common.VirtResult.ERR_MP_COMMON_USERABORT;
-                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN, "<<< Abort ! >>>");
+                                m_MigraStatus.Status = ZalroDex.Common.VirtResult.USER_CANCEL;
+                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, "<<< Abort ! >>>");
 
-                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                     ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                 return false;
@@ -258,11 +248,11 @@ namespace ZalroDex.Migration.UserForm
                         }
                         vrRetHvmRefreshDst = VViewFnc.HvmRefresh(dstHVMID, iRate, new ZalroDex.Viewer.Function.HvmUpdateStatusHandler(ehHvmUpdateStatus), out objParam);
 
-                        if (vrRetHvmRefreshDst != ZalroDex.Common.VirtResult.NORMAL_TERMINATION)
+                        if (vrRetHvmRefreshDst != ZalroDex.Common.VirtResult.SUCCESS)
                         {
                             if (cntLoop < cntRetry)
                             {
-                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                      "Retry execute - Hvm Refresh : MaxRetryCount={0}, RetryCount - Now={1} -> Next={2} : HVM ID(dst)={3}, VirtResult={4}",
                                      cntRetry, cntLoop, cntLoop + 1, dstHVMID, vrRetHvmRefreshDst.ToString());
                                 ZalroDex.Common.VirtGuiLib.Sleep(1000, PROCID_MIGRATION_MIGRATIONREAL_FM25);
@@ -275,7 +265,7 @@ namespace ZalroDex.Migration.UserForm
                             }
                             else //最大リトライ回数まで到達
                             {
-                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                     "Retry Over! - Hvm Refresh : MaxRetryCount={0}, RetryCount={1}, VirtResult={2}",
                                     cntRetry, cntLoop, vrRetHvmRefreshDst.ToString());
 
@@ -285,7 +275,7 @@ namespace ZalroDex.Migration.UserForm
                                 mplst[lstIndex].dtEndTime = System.DateTime.Now;
                                 frmPD.SetMigrationList(mplst);
 
-                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                     ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                 return false;
@@ -304,7 +294,7 @@ namespace ZalroDex.Migration.UserForm
                                     case -1:
                                         if (cntLoop < cntRetry)
                                         {
-                                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                                 "Retry execute - Hvm Refresh : MaxRetryCount={0}, RetryCount - Now={1} -> Next={2} : HVM ID(dst)={3}, ErrCode={4}, ErrMsg={5}",
                                                 cntRetry, cntLoop, cntLoop + 1, dstHVMID, m_uiErrorCode.ToString(), m_ehErrorMsg.ToString());
                                             ZalroDex.Common.VirtGuiLib.Sleep(1000, PROCID_MIGRATION_MIGRATIONREAL_FM25);
@@ -318,7 +308,7 @@ namespace ZalroDex.Migration.UserForm
                                         }
                                         else //最大リトライ回数まで到達
                                         {
-                                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN,
+                                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning,
                                                 "Retry Over! - Hvm Refresh : MaxRetryCount={0}, RetryCount={1}, ErrCode={2}, ErrMsg={3}",
                                                 cntRetry, cntLoop, m_uiErrorCode.ToString(), m_ehErrorMsg.ToString());
 
@@ -342,7 +332,7 @@ namespace ZalroDex.Migration.UserForm
 
                                             loopDst = false;
 
-                                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                              ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                             return false;
@@ -368,10 +358,10 @@ namespace ZalroDex.Migration.UserForm
                                 // only while the destination result is still pending.
                                 if ((loopDst == true) && (frmPD.IsDiscontinue))
                                 {
-                                    m_MigraStatus.Status = ZalroDex.Common.VirtResult.ERR_MP_COMMON_USERABORT;
-                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN, "<<< Abort ! >>>");
+                                    m_MigraStatus.Status = ZalroDex.Common.VirtResult.USER_CANCEL;
+                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, "<<< Abort ! >>>");
 
-                                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                         ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                     return false;
@@ -385,7 +375,7 @@ namespace ZalroDex.Migration.UserForm
             catch (System.Exception ex)
             {
                 ZalroDex.Common.VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessRefresh()");
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_ERROR,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error,
                    ZalroDex.Common.VirtLog._FncLine() + "Refresh HVM Information process failed : Exception Occurred ! : Msg=" + ex.Message +
                    ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
@@ -412,7 +402,7 @@ namespace ZalroDex.Migration.UserForm
                     m_MigraStatus.Message = "Refresh HVM information process failed :" + strMsg;
                 }
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                     ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                 return false;
@@ -430,7 +420,7 @@ namespace ZalroDex.Migration.UserForm
                 frmPD.SetMigrationList(mplst);
             }
 
-            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                 ZalroDex.Common.VirtLog._FncLine() + "return true");
 
             return true;
@@ -453,7 +443,7 @@ namespace ZalroDex.Migration.UserForm
                 //パラメータのチェック
                 if (mplst.Count <= lstIndex)
                 {
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_ERROR,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error,
                         ZalroDex.Common.VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() +
                         " <= ListIndex=" + lstIndex);
 
@@ -462,7 +452,7 @@ namespace ZalroDex.Migration.UserForm
 
                 int nextIndex = lstIndex + 1;
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                     ZalroDex.Common.VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + nextIndex.ToString() +
                          "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString() +
                         ", My IP=" + MyIP.ToString());
@@ -493,14 +483,14 @@ namespace ZalroDex.Migration.UserForm
 
                 // Returns false with no message in the progress window; only the row state changes
                 // to Error.
-                if (vrRetGetLPARStatus != ZalroDex.Common.VirtResult.NORMAL_TERMINATION)
+                if (vrRetGetLPARStatus != ZalroDex.Common.VirtResult.SUCCESS)
                 {
                     mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = System.DateTime.Now;
                     frmPD.SetMigrationList(mplst);
 
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                         ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                     return false;
@@ -522,7 +512,7 @@ namespace ZalroDex.Migration.UserForm
                                 mplst[lstIndex].dtEndTime = System.DateTime.Now;
                                 frmPD.SetMigrationList(mplst);
 
-                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                   ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                 return false;
@@ -533,7 +523,7 @@ namespace ZalroDex.Migration.UserForm
                                 ZalroDex.Common.ELparStatus enumLPARStatus = m_enumLparStatus;
 
                                 //正常に取れた
-                                if (enumLPARStatus == ZalroDex.Common.ELparStatus.ST_DEACTIVATE)
+                                if (enumLPARStatus == ZalroDex.Common.ELparStatus.Deactivated)
                                 {
                                     loop = false;
                                 }
@@ -546,7 +536,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].dtEndTime = System.DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
 
-                                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                          ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                     return false;
@@ -562,10 +552,10 @@ namespace ZalroDex.Migration.UserForm
                         // pass takes precedence.
                         if ((loop == true) && (frmPD.IsDiscontinue))
                         {
-                            m_MigraStatus.Status = ZalroDex.Common.VirtResult.ERR_MP_COMMON_USERABORT;
-                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN, "<<< Abort ! >>>");
+                            m_MigraStatus.Status = ZalroDex.Common.VirtResult.USER_CANCEL;
+                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, "<<< Abort ! >>>");
 
-                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                              ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                             return false;
@@ -590,7 +580,7 @@ namespace ZalroDex.Migration.UserForm
 
                 frmPD.SetMessage(strMsg);
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                     ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                 return false;
@@ -605,7 +595,7 @@ namespace ZalroDex.Migration.UserForm
             mplst[lstIndex].dtEndTime = System.DateTime.Now;
             frmPD.SetMigrationList(mplst);
 
-            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                 ZalroDex.Common.VirtLog._FncLine() + "return true");
 
             return true;
@@ -630,7 +620,7 @@ namespace ZalroDex.Migration.UserForm
                 //パラメータのチェック
                 if (mplst.Count <= lstIndex)
                 {
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_ERROR,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error,
                         ZalroDex.Common.VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() +
                         " <= ListIndex=" + lstIndex);
 
@@ -639,7 +629,7 @@ namespace ZalroDex.Migration.UserForm
 
                 int nextIndex = lstIndex + 1;
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                     ZalroDex.Common.VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + nextIndex.ToString() +
                          "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString() +
                         ", My IP=" + MyIP.ToString());
@@ -662,14 +652,14 @@ namespace ZalroDex.Migration.UserForm
                 // only shows whether the query was started.
                 ZalroDex.Common.VirtResult vrRetGetLPARStatus = VMigraFnc.CheckLparStatus(HVMIP, LPARNo, MyIP, new ZalroDex.Migration.Function.CheckLparStatusHandlerOld(ehCheckLparStatus));
 
-                if (vrRetGetLPARStatus != ZalroDex.Common.VirtResult.NORMAL_TERMINATION)
+                if (vrRetGetLPARStatus != ZalroDex.Common.VirtResult.SUCCESS)
                 {
                     mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = System.DateTime.Now;
                     frmPD.SetMigrationList(mplst);
 
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                         ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                     return false;
@@ -694,7 +684,7 @@ namespace ZalroDex.Migration.UserForm
                                 frmPD.SetMigrationList(mplst);
                                 loop = false;
 
-                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                                   ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                                 return false;
@@ -717,10 +707,10 @@ namespace ZalroDex.Migration.UserForm
                         // while the result is still pending and sets the user-abort status.
                         if ((loop == true) && (frmPD.IsDiscontinue))
                         {
-                            m_MigraStatus.Status = ZalroDex.Common.VirtResult.ERR_MP_COMMON_USERABORT;
-                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRCLV_WARN, "<<< Abort ! >>>");
+                            m_MigraStatus.Status = ZalroDex.Common.VirtResult.USER_CANCEL;
+                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, "<<< Abort ! >>>");
 
-                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                              ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                             return false;
@@ -742,7 +732,7 @@ namespace ZalroDex.Migration.UserForm
                     "  detail: " + ex.Message;
                 frmPD.SetMessage(strMsg);
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                     ZalroDex.Common.VirtLog._FncLine() + "return false");
 
                 return false;
@@ -755,7 +745,7 @@ namespace ZalroDex.Migration.UserForm
             mplst[lstIndex].dtEndTime = System.DateTime.Now;
             frmPD.SetMigrationList(mplst);
 
-            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.TRACE_WARNING, ZalroDex.Common.LogLevel.TRCLV_INFO,
+            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info,
                 ZalroDex.Common.VirtLog._FncLine() + "return true");
 
             return true;

@@ -37,12 +37,12 @@ namespace ZalroDex.Migration.UserForm
                 // The status starts as failed, so every early return below reports failure unless
                 // a cancel replaces it with E_PROCESS_CANCEL. No success path in this method sets
                 // the status back.
-                m_MigraStatus.Status = VirtResult.E_PROCESS_FAILED;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                 // Guards the indexing of mplst below. With an empty list any lstIndex of zero or
                 // more is rejected. A negative lstIndex passes this check.
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.Trace(LogType.DEBUG, LogLevel.ERROR, "" + VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Error, "" + VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
@@ -51,7 +51,7 @@ namespace ZalroDex.Migration.UserForm
                 // The sequence number is one-based for the log. For example, lstIndex 2 in a list
                 // of 5 is logged as seq=3/5.
                 iNum = lstIndex + 1;
-                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iNum + "/" + mplst.Count + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString() + ", My IP=" + MyIP.ToString());
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iNum + "/" + mplst.Count + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString() + ", My IP=" + MyIP.ToString());
                 if (frmPD != null && !frmPD.IsDisposed)
                 {
                     frmPD.SetDetaileMessage("start Check HVM AutoShutdown process");
@@ -63,7 +63,7 @@ namespace ZalroDex.Migration.UserForm
                 // This is cleared before any remote call, so every exit path reports false. Only
                 // the step 3 success branch sets it to true.
                 bChangeAutoShutdown = false;
-                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step1 : Get HVM AutoShutdown setting : HVM IP=" + HVMIP.ToString() + ", My IP=" + MyIP.ToString());
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step1 : Get HVM AutoShutdown setting : HVM IP=" + HVMIP.ToString() + ", My IP=" + MyIP.ToString());
                 lock (syncHandlert)
                 {
                     // The flag must be cleared before the request is issued. If it were not, a 2
@@ -83,7 +83,7 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
 
@@ -121,14 +121,14 @@ namespace ZalroDex.Migration.UserForm
                                 frmPD.SetMigrationList(mplst);
                                 frmPD.SetMessage(sDetailMsg);
                                 setRet = false;
-                                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;
                             // 処理が成功した場合
                             case 2:
                                 // m_bValue is a shared field filled in by the handler. It is read
                                 // only after the flag shows 2, so it belongs to this call's
                                 // result.
-                                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step1 : result HVM Auto Shutdown=" + (m_bValue ? "Yes" : "No"));
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step1 : result HVM Auto Shutdown=" + (m_bValue ? "Yes" : "No"));
 
                                 // 起動系の場合
                                 if (m_bValue)
@@ -149,7 +149,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].strState = MigraProcessState.Complete.ToString();
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
-                                    VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return true");
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
                                     return true;
                                 }
 
@@ -164,9 +164,9 @@ namespace ZalroDex.Migration.UserForm
                         // false.
                         if (setRet && frmPD.IsDiscontinue)
                         {
-                            m_MigraStatus.Status = VirtResult.E_PROCESS_CANCEL;
-                            VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-                            VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                            m_MigraStatus.Status = VirtResult.USER_CANCEL;
+                            VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                             return false;
                         }
                     }
@@ -174,7 +174,7 @@ namespace ZalroDex.Migration.UserForm
 
 
                 // Step2 : Get Last Active LPAR
-                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step2 : Get Last Active LPAR : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString() + ", My IP=" + MyIP.ToString());
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step2 : Get Last Active LPAR : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString() + ", My IP=" + MyIP.ToString());
                 lock (syncHandlert)
                 {
                     // Clears the leftover 2 from step 1 so that step 2 does not finish at once on
@@ -192,7 +192,7 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
 
@@ -222,11 +222,11 @@ namespace ZalroDex.Migration.UserForm
                                 frmPD.SetMigrationList(mplst);
                                 frmPD.SetMessage(sDetailMsg);
                                 setRet = false;
-                                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;
                             // 処理が成功した場合
                             case 2:
-                                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step2 : result Is Last Activate LPAR=" + (m_bValue ? "Yes" : "No"));
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step2 : result Is Last Activate LPAR=" + (m_bValue ? "Yes" : "No"));
                                 // m_bValue now holds the step 2 answer and overwrites the step 1
                                 // value. Only when the source LPAR is the last active one does the
                                 // method go on to switch AutoShutdown off.
@@ -245,7 +245,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].strState = MigraProcessState.Complete.ToString();
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
-                                    VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return true");
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
                                     return true;
                                 }
 
@@ -255,16 +255,16 @@ namespace ZalroDex.Migration.UserForm
 
                         if (setRet && frmPD.IsDiscontinue)
                         {
-                            m_MigraStatus.Status = VirtResult.E_PROCESS_CANCEL;
-                            VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-                            VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                            m_MigraStatus.Status = VirtResult.USER_CANCEL;
+                            VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                             return false;
                         }
                     }
                 }
 
                 // Step3 : OFF AutoShutdown
-                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step3 : Set HVM AutoShutdown setting : HVM IP=" + HVMIP.ToString() + ", My IP=" + MyIP.ToString() + ", HVM Auto Shutdown=No");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step3 : Set HVM AutoShutdown setting : HVM IP=" + HVMIP.ToString() + ", My IP=" + MyIP.ToString() + ", HVM Auto Shutdown=No");
                 lock (syncHandlert)
                 {
                     // Clears the step 2 result before the set request so that its 2 is not taken
@@ -282,7 +282,7 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
 
@@ -313,11 +313,11 @@ namespace ZalroDex.Migration.UserForm
                                 frmPD.SetMigrationList(mplst);
                                 frmPD.SetMessage(sDetailMsg);
                                 setRet = false;
-                                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;
                             // 処理が成功した場合
                             case 2:
-                                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step3 : result OK");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "      \"" + mplst[lstIndex].strProcess + "\"-Step3 : result OK");
                                 frmPD.SetDetaileMessage("Set HVM AutoShutdown setting success : set=false");
                                     // 自動シャットダウンを変更したのでTrue
                                 bChangeAutoShutdown = true;
@@ -327,9 +327,9 @@ namespace ZalroDex.Migration.UserForm
 
                         if (setRet && frmPD.IsDiscontinue)
                         {
-                            m_MigraStatus.Status = VirtResult.E_PROCESS_CANCEL;
-                            VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-                            VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                            m_MigraStatus.Status = VirtResult.USER_CANCEL;
+                            VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                             return false;
                         }
                     }
@@ -341,7 +341,7 @@ namespace ZalroDex.Migration.UserForm
                 // as failure. bChangeAutoShutdown keeps whatever value it had reached, so a throw
                 // after the step 3 success branch still reports the change.
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain");
-                VirtLog.Trace(LogType.DEBUG, LogLevel.ERROR,
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error,
                     VirtLog._FncLine() + "Check HVM AutoShutdown process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
                 // The dialog may already be closed or disposed at this point. Only the log is
@@ -361,7 +361,7 @@ namespace ZalroDex.Migration.UserForm
                     m_MigraStatus.Message = "Check HVM AutoShutdown process failed :" + sMsgEx;
                 }
 
-                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;
             }
 
@@ -375,7 +375,7 @@ namespace ZalroDex.Migration.UserForm
                 mplst[lstIndex].dtEndTime = DateTime.Now;
                 frmPD.SetMigrationList(mplst);
             }
-            VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
             return true;
         }
 
@@ -396,18 +396,18 @@ namespace ZalroDex.Migration.UserForm
             {
                 // As in the check method, the status starts as failed, and only a cancel replaces
                 // it. The success path does not change it.
-                m_MigraStatus.Status = VirtResult.E_PROCESS_FAILED;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                 // Guards the indexing of mplst below in the same way as the check method.
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.Trace(LogType.DEBUG, LogLevel.ERROR, "" + VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Error, "" + VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
                 sDetailMsg = "";
                 // This is the one-based position used in the log line.
                 iNum = lstIndex + 1;
-                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iNum + "/" + mplst.Count + ") : HVM IP=" + HVMIP.ToString() + ", My IP=" + MyIP.ToString() + ", HVM Auto Shutdown=Yes");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iNum + "/" + mplst.Count + ") : HVM IP=" + HVMIP.ToString() + ", My IP=" + MyIP.ToString() + ", HVM Auto Shutdown=Yes");
                 if (frmPD != null && !frmPD.IsDisposed)
                 {
                     frmPD.SetDetaileMessage("start Reverse HVM AutoShutdown process");
@@ -442,7 +442,7 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
 
@@ -475,7 +475,7 @@ namespace ZalroDex.Migration.UserForm
                                 frmPD.SetMigrationList(mplst);
                                 frmPD.SetMessage(sDetailMsg);
                                 setRet = false;
-                                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;
                             // 処理が成功した場合
                             case 2:
@@ -490,9 +490,9 @@ namespace ZalroDex.Migration.UserForm
                         // applies it is not waited for, and the status becomes cancel.
                         if (setRet && frmPD.IsDiscontinue)
                         {
-                            m_MigraStatus.Status = VirtResult.E_PROCESS_CANCEL;
-                            VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-                            VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                            m_MigraStatus.Status = VirtResult.USER_CANCEL;
+                            VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                             return false;
                         }
                     }
@@ -501,7 +501,7 @@ namespace ZalroDex.Migration.UserForm
             catch (System.Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain");
-                VirtLog.Trace(LogType.DEBUG, LogLevel.ERROR, VirtLog._FncLine() + "Reverse HVM AutoShutdown process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Reverse HVM AutoShutdown process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
                 // Only the log is written if the dialog has already gone away.
                 if (frmPD != null && !frmPD.IsDisposed)
@@ -517,7 +517,7 @@ namespace ZalroDex.Migration.UserForm
                     m_MigraStatus.Message = "Reverse HVM AutoShutdown process failed :" + sMsgEx;
                 }
 
-                VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;
             }
 
@@ -530,7 +530,7 @@ namespace ZalroDex.Migration.UserForm
                 mplst[lstIndex].dtEndTime = DateTime.Now;
                 frmPD.SetMigrationList(mplst);
             }
-            VirtLog.Trace(LogType.DEBUG, LogLevel.INFO, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
         #endregion

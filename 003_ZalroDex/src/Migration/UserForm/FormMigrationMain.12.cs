@@ -11,15 +11,6 @@ namespace ZalroDex.Migration.UserForm
 {
     public partial class FormMigrationMain : Form
     {
-        // Migration Process ID
-        public const int PROCID_MIGRATION_SETMIGRATIONTIMEOUT =  30;
-
-        //--------------------
-        // Private変数定義
-        //--------------------
-        private MigrationStatus m_MigraStatus;
-        public VirtMigrationFunction VMigraFnc;
-        private static readonly object syncHandlert = new object();
 
         /// <summary>
         /// [HVM側自動シャットダウン設定]解除
@@ -41,17 +32,17 @@ namespace ZalroDex.Migration.UserForm
                 // list. Negative indexes are not checked here.
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.Trace(LogType.Main, LogLevel.Error,
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Error,
                                 VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
                 //--------------------
                 // HVM側自動シャットダウンの解除
                 //--------------------
-                VirtLog.Trace(LogType.Main, LogLevel.Debug,
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug,
                             VirtLog._FncLine() + " Start \"Reverse HVM Auto Shutdown setting\" : HVM IP=" + HVMIP.ToString() + ", My IP=" + MyIP.ToString() + ", HVM Auto Shutdown=Yes");
                 int iProcFlag = 0;
-                VirtResult vrResult = VirtResult.Normal;
+                VirtResult vrResult = VirtResult.SUCCESS;
                 string strErrMsg = "";
                 {
                     // A Normal retCode only means the request was accepted. The host's answer
@@ -71,7 +62,7 @@ namespace ZalroDex.Migration.UserForm
                             strErrMsg = ((ErrMsg == null) ? "" : ErrMsg.ToString());
                             switch (Status)
                             {
-                                case VirtResult.Normal:
+                                case VirtResult.SUCCESS:
                                     iProcFlag = 2;
                                     break;
                                 default:
@@ -80,11 +71,11 @@ namespace ZalroDex.Migration.UserForm
                             }
                         }
                     }, out objStatus);
-                    if (retCode != VirtResult.Normal)
+                    if (retCode != VirtResult.SUCCESS)
                     {
                         // Reverse AutoShutdown setting failed.
                         frmPD.SetDetaileMessage("[Err] Set HVM AutoShutdown setting Error : set=true : ReturnCode=" + retCode.ToString());
-                        VirtLog.Trace(LogType.Main, LogLevel.Debug,
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Debug,
                                       VirtLog._FncLine() + "return false");
                         return false;
                     }
@@ -105,7 +96,7 @@ namespace ZalroDex.Migration.UserForm
                                     frmPD.SetDetaileMessage("[Err] Set HVM AutoShutdown setting : set=true : Code=" + vrResult.ToString() + ", Msg=" + strErrMsg.ToString());
                                     frmPD.SetMigrationList(mplst);
                                     IsLoop = false;
-                                    VirtLog.Trace(LogType.Main, LogLevel.Debug,
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Debug,
                                                   VirtLog._FncLine() + "return false");
                                     return false;
                                 case 2:
@@ -128,7 +119,7 @@ namespace ZalroDex.Migration.UserForm
                                 // failure.
                                 m_MigraStatus.Status = (VirtResult)FormMigrationMain.PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
                                 VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
-                                VirtLog.Trace(LogType.Main, LogLevel.Debug,
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Debug,
                                               VirtLog._FncLine() + "return false");
                                 return false;
                             } 
@@ -139,7 +130,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain");
-                VirtLog.Trace(LogType.Main, LogLevel.Error,
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error,
                             VirtLog._FncLine() + "Reverse HVM AutoShutdown process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 // The exception may come from the progress window itself, so it is written to only
                 // while it still exists.
@@ -148,11 +139,11 @@ namespace ZalroDex.Migration.UserForm
                 {
                     frmPD.SetDetaileMessage("[Err] Reverse HVM AutoShutdown process failed : Exception Occurred ! : Msg=" + ex.Message + ", StackTrace=" + ex.StackTrace);
                 }
-                VirtLog.Trace(LogType.Main, LogLevel.Debug,
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug,
                               VirtLog._FncLine() + "return false");
                 return false;
             }
-            VirtLog.Trace(LogType.Main, LogLevel.Debug,
+            VirtLog.Trace(LogType.MigChk, LogLevel.Debug,
                           VirtLog._FncLine() + "return true");
 
             return true;

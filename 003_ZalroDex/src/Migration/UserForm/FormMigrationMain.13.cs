@@ -16,7 +16,6 @@ using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
 using ZalroDex.Viewer.UserForm;
-using ZalroDex.Util;
 using IniVeriable = ZalroDex.Common.VirtInitialValue;
 
 namespace ZalroDex.Migration.UserForm
@@ -39,7 +38,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			// The status starts as an error so that every early return leaves an error; it becomes
 			// Okey only at the very end, after the dump files are compressed.
-			m_MigraStatus.Status = VirtResult.MIG_PROCESS_RESULT_Error;
+			m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
 
             long DumpRetryCount_HvmBusy = mretry_setting.DumpRetryCount_HvmBusy;
 			long DumpRetryCount_OtherDump = mretry_setting.DumpRetryCount_OtherDump;
@@ -58,7 +57,7 @@ namespace ZalroDex.Migration.UserForm
 			// before any state is written.
 			if ( mplst.Count <= lstIndex)
 			{
-				VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "return false : Invalid Parameter : MigraProgressList.Count="+mplst.Count.ToString()+" <= ListIndex="+lstIndex);
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "return false : Invalid Parameter : MigraProgressList.Count="+mplst.Count.ToString()+" <= ListIndex="+lstIndex);
 				frmPD.SetDetaileMessage("[Err] Internal error occurred");
 				frmPD.SetMigrationList(mplst);
 				return false;
@@ -138,7 +137,7 @@ namespace ZalroDex.Migration.UserForm
 			}
 
 			int iSeq = lstIndex+1;
-			VirtLog.Trace( LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ " Start \""+mplst[lstIndex].strProcess+"\" (seq="+iSeq+"/"+mplst.Count+") : HVM IP="+HVMIPS + " : srcdst="+srcdst+" : fileheader="+fileheader+" : fileheaderd="+fileheaderd
+			VirtLog.Trace( LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ " Start \""+mplst[lstIndex].strProcess+"\" (seq="+iSeq+"/"+mplst.Count+") : HVM IP="+HVMIPS + " : srcdst="+srcdst+" : fileheader="+fileheader+" : fileheaderd="+fileheaderd
 												+ " : dump_retry_count_busy="+DumpRetryCount_HvmBusy +" : dump_retry_interval_busy="+DumpRetryInterval_HvmBusy
 												+ " : dump_retry_count_otherdump="+DumpRetryCount_OtherDump +" : dump_retry_interval_otherdump="+DumpRetryInterval_OtherDump);
 			if (frmPD != null && frmPD.IsDisposed == false)
@@ -154,7 +153,7 @@ namespace ZalroDex.Migration.UserForm
 			string ErrMsg = "";
 			bool busy = true;
 
-			Status = VirtResult.RESULT_OK;
+			Status = VirtResult.SUCCESS;
 
 			// The folder date comes from the first list entry's start time, not this entry's, so
 			// every step of one migration run writes into the same dated folder.
@@ -173,7 +172,7 @@ namespace ZalroDex.Migration.UserForm
 			{
 				// These values are reset on every pass so that a status, message or busy flag left
 				// over from a failed pass cannot leak into the next one.
-				Status = VirtResult.RESULT_OK;
+				Status = VirtResult.SUCCESS;
 				ErrMsg = "";
 				busy = true;
 
@@ -194,11 +193,11 @@ namespace ZalroDex.Migration.UserForm
 
                 if (r.isError())
 				{
-					VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Refresh HVM Information failed :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status);
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Refresh HVM Information failed :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status);
 					if (iRetryCount < HVMRefleshRetryCount)
 					{
 						iRetryCount++;
-						VirtLog.OpeTrace( LogLevel.TRACE, "Retry back up HVM Configration process. RetryCount :("
+						VirtLog.OpeTrace( LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :("
 								+iRetryCount.ToString()+" / "+HVMRefleshRetryCount+")");
 						continue;
 					} else {
@@ -220,7 +219,7 @@ namespace ZalroDex.Migration.UserForm
 						mplst[lstIndex].dtEndTime = DateTime.Now;
 						frmPD.SetMigrationList(mplst);
 						frmPD.SetMessage(errmsg);
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 
 					}
@@ -233,8 +232,8 @@ namespace ZalroDex.Migration.UserForm
 					if ( busy && frmPD.IsDiscontinue)
 					{
 						m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-						VirtLog.OpeTrace( LogLevel.WARN, "<<< Abort ! >>>");
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.OpeTrace( LogLevel.Warning, "<<< Abort ! >>>");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 					Application.DoEvents();
@@ -243,11 +242,11 @@ namespace ZalroDex.Migration.UserForm
 
 				if ( Status.isError())
 				{
-					VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Refresh HVM Information failed :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status);
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Refresh HVM Information failed :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status);
 					if (iRetryCount < HVMRefleshRetryCount)
 					{
 						iRetryCount++;
-						VirtLog.OpeTrace( LogLevel.TRACE, "Retry back up HVM Configration process. RetryCount :("
+						VirtLog.OpeTrace( LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :("
 							+iRetryCount.ToString()+" / "+HVMRefleshRetryCount+")");
 						continue;
 					} else {
@@ -269,7 +268,7 @@ namespace ZalroDex.Migration.UserForm
 						mplst[lstIndex].dtEndTime = DateTime.Now;
 						frmPD.SetMigrationList(mplst);
 						frmPD.SetMessage(errmsg);
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 				}
@@ -278,16 +277,16 @@ namespace ZalroDex.Migration.UserForm
 				// The pause after each step keeps the step message on screen long enough to be
 				// read.
 				VirtGuiLib.Sleep(1500,100);
-				VirtLog.OpeTrace(LogLevel.TRACE, "succeeded HvmRefresh() - HVM IP={0}", HVMIPS);
+				VirtLog.OpeTrace(LogLevel.Debug, "succeeded HvmRefresh() - HVM IP={0}", HVMIPS);
 
 				Status = VViewFnc.GetHvmDataAll(MySystem, HVMIDS, out CHvmD);
 				if (Status.isError())
 				{
-					VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Get HVM Configration Data Error :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status);
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Get HVM Configration Data Error :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status);
 					if (iRetryCount < HVMRefleshRetryCount)
 					{
 						iRetryCount++;
-						VirtLog.OpeTrace( LogLevel.TRACE, "Retry back up HVM Configration process. RetryCount :("
+						VirtLog.OpeTrace( LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :("
 								+iRetryCount.ToString()+" / "+HVMRefleshRetryCount+")");
 						continue;
 					} else {
@@ -309,14 +308,14 @@ namespace ZalroDex.Migration.UserForm
 						mplst[lstIndex].dtEndTime = DateTime.Now;
 						frmPD.SetMigrationList(mplst);
 						frmPD.SetMessage(errmsg);
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 				}
 
 				frmPD.SetDetaileMessage("back up HVM .. load HVM data step 2/4 succeeded");
 				VirtGuiLib.Sleep(1500,100);
-				VirtLog.OpeTrace(LogLevel.TRACE, "succeeded GetHvmDataAll() - HVM IP={0}", HVMIPS);
+				VirtLog.OpeTrace(LogLevel.Debug, "succeeded GetHvmDataAll() - HVM IP={0}", HVMIPS);
 
 				// busy must be set again before the worker starts, or the wait loop below would
 				// exit at once with the previous step's status.
@@ -337,7 +336,7 @@ namespace ZalroDex.Migration.UserForm
 					catch (Exception e)
 					{
 						VirtLog.ExceptionTrace(e);
-						Status=VirtResult.RESULT_RUNNING;
+						Status=VirtResult.PROCESSING;
 					}
 					finally
 					{
@@ -359,8 +358,8 @@ namespace ZalroDex.Migration.UserForm
 					if ( busy && frmPD.IsDiscontinue)
 					{
 						m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-						VirtLog.OpeTrace( LogLevel.WARN, "<<< Abort ! >>>");
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.OpeTrace( LogLevel.Warning, "<<< Abort ! >>>");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 					Application.DoEvents();
@@ -369,11 +368,11 @@ namespace ZalroDex.Migration.UserForm
 
 				if ( Status.isError())
 				{
-					VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Get HVM option data error :  HvmIp="+HVMIPS+",  Msg="+ErrMsg+", Status="+Status);
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Get HVM option data error :  HvmIp="+HVMIPS+",  Msg="+ErrMsg+", Status="+Status);
 					if (iRetryCount < HVMRefleshRetryCount)
 					{
 						iRetryCount++;
-						VirtLog.OpeTrace( LogLevel.TRACE, "Retry back up HVM Configration process. RetryCount :("
+						VirtLog.OpeTrace( LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :("
 								+iRetryCount.ToString()+" / "+HVMRefleshRetryCount+")");
 						continue;
 					} else {
@@ -395,14 +394,14 @@ namespace ZalroDex.Migration.UserForm
 						mplst[lstIndex].dtEndTime = DateTime.Now;
 						frmPD.SetMigrationList(mplst);
 						frmPD.SetMessage(errmsg);
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 				}
 
 				frmPD.SetDetaileMessage("back up HVM .. load HVM data step 3/4 succeeded");
 				VirtGuiLib.Sleep(1500,100);
-				VirtLog.OpeTrace(LogLevel.TRACE, "succeeded GetHvmOption() - HVM IP={0}", HVMIPS);
+				VirtLog.OpeTrace(LogLevel.Debug, "succeeded GetHvmOption() - HVM IP={0}", HVMIPS);
 
 
 				// The clock data is read into the same CHvmD after the options, through the same
@@ -418,7 +417,7 @@ namespace ZalroDex.Migration.UserForm
 					catch (Exception e)
 					{
 						VirtLog.ExceptionTrace(e);
-						Status=VirtResult.RESULT_RUNNING;
+						Status=VirtResult.PROCESSING;
 					}
 					finally
 					{
@@ -438,8 +437,8 @@ namespace ZalroDex.Migration.UserForm
 					if ( busy && frmPD.IsDiscontinue)
 					{
 						m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-						VirtLog.OpeTrace( LogLevel.WARN, "<<< Abort ! >>>");
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.OpeTrace( LogLevel.Warning, "<<< Abort ! >>>");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 					Application.DoEvents();
@@ -448,11 +447,11 @@ namespace ZalroDex.Migration.UserForm
 
 				if ( Status.isError())
 				{
-					VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Get HVM DateAndTime information Error :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status	);
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Get HVM DateAndTime information Error :  HvmIp="+HVMIPS+",  Msg="+ErrMsg + ", Status="+Status	);
 					if (iRetryCount < HVMRefleshRetryCount)
 					{
 						iRetryCount++;
-						VirtLog.OpeTrace( LogLevel.TRACE, "Retry back up HVM Configration process. RetryCount :("
+						VirtLog.OpeTrace( LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :("
 								+iRetryCount.ToString()+" / "+HVMRefleshRetryCount+")");
 						continue;
 					} else {
@@ -474,14 +473,14 @@ namespace ZalroDex.Migration.UserForm
 						mplst[lstIndex].dtEndTime = DateTime.Now;
 						frmPD.SetMigrationList(mplst);
 						frmPD.SetMessage(errmsg);
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 				}
 
 				frmPD.SetDetaileMessage("back up HVM .. load HVM data step 4/4 succeeded");
 				VirtGuiLib.Sleep(1500,100);
-				VirtLog.OpeTrace(LogLevel.TRACE, "succeeded DateAndTimeRefresh() - HVM IP={0}", HVMIPS);
+				VirtLog.OpeTrace(LogLevel.Debug, "succeeded DateAndTimeRefresh() - HVM IP={0}", HVMIPS);
 
 				//// BootOrderConfFiの情報を取得する
 				string ErrLog =null;
@@ -509,7 +508,7 @@ namespace ZalroDex.Migration.UserForm
 							catch (Exception e)
 							{
 								VirtLog.ExceptionTrace(e);
-								Status=VirtResult.RESULT_RUNNING;
+								Status=VirtResult.PROCESSING;
 							}
 							finally
 							{
@@ -529,8 +528,8 @@ namespace ZalroDex.Migration.UserForm
 							if ( busy && frmPD.IsDiscontinue)
 							{
 								m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-								VirtLog.OpeTrace( LogLevel.WARN, "<<< Abort ! >>>");
-								VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+								VirtLog.OpeTrace( LogLevel.Warning, "<<< Abort ! >>>");
+								VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 								return false;
 							}
 							Application.DoEvents();
@@ -539,7 +538,7 @@ namespace ZalroDex.Migration.UserForm
 						// A missing boot order file does not fail the backup. The partition
 						// numbers are collected into one warning; for example, partitions 2 and 5
 						// give "...LparNo=2, 5".
-						if (Status == VirtResult.MIG_HVM_BCF_NO_EXIST)
+						if (Status == VirtResult.NOT_FOUND)
 						{
 							ErrLog += string.IsNullOrEmpty(ErrLog)? "BootOrderConf file is not exist - HVM IP=" + HVMIPS + " - LparNo=" + LPAR.LparNo :", " + LPAR.LparNo  ;
 						}else{
@@ -560,17 +559,17 @@ namespace ZalroDex.Migration.UserForm
 												+"  LparNo="+LPAR.LparNo;
 
 								frmPD.SetMessage(errmsg);
-								VirtLog.OpeTrace( LogLevel.WARN, "Get BootOrderConf file failed - HVM IP={0} - LparNo={1}", HVMIPS, LPAR.LparNo);
+								VirtLog.OpeTrace( LogLevel.Warning, "Get BootOrderConf file failed - HVM IP={0} - LparNo={1}", HVMIPS, LPAR.LparNo);
 								return false;
 							} else {
-								VirtLog.OpeTrace( LogLevel.TRACE, "BootOrderConf file load compleate - HVM IP={0} - LparNo={1}", HVMIPS, LPAR.LparNo);
+								VirtLog.OpeTrace( LogLevel.Debug, "BootOrderConf file load compleate - HVM IP={0} - LparNo={1}", HVMIPS, LPAR.LparNo);
 							}
 						}
 					}
 				}
 				if (!string.IsNullOrEmpty(ErrLog))
 				{
-					VirtLog.OpeTrace( LogLevel.WARN,ErrLog);
+					VirtLog.OpeTrace( LogLevel.Warning,ErrLog);
 				}
 
 				frmPD.SetDetaileMessage("back up HVM .. load BootOrderConf data end");
@@ -585,10 +584,10 @@ namespace ZalroDex.Migration.UserForm
 
 			// A single 0 is passed as the partition list for the export.
 			int [] LpNo = {0};
-			VirtResult ret = HSAC.MakeConfFileData(CHvmD, LpNo, ZalroDex.HvmConf.GeneratorProgram.ExportHVMInfo, oFileData, out oFileDate);
+			VirtResult ret = HSAC.MakeConfFileData(CHvmD, LpNo, ZalroDex.HvmConf.GeneratorProgram.Migration, oFileData, out oFileDate);
 			if( ret.isError())
 			{
-				VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Create export information Error :  HvmIp=" + HVMIPS);
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Create export information Error :  HvmIp=" + HVMIPS);
 				string errmsg = "Failed in backing up HVM configuration."
 										+ "\r\n"
 										+"  detail:   Msg="+ErrMsg.ToString();
@@ -601,7 +600,7 @@ namespace ZalroDex.Migration.UserForm
 				frmPD.SetMigrationList(mplst);
 
 				frmPD.SetMessage(errmsg);
-				VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+				VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 				return false;
 			}
 
@@ -663,7 +662,7 @@ namespace ZalroDex.Migration.UserForm
 			{
 				VirtLog.ExceptionTrace(e);
 				ErrMsg = e.Message;
-				VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Failed in removing a folder in which HVM configurations are saved :  HvmIp="+HVMIPS + ",  Folder="+fldlst[0]+",  Msg="+ErrMsg);
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Failed in removing a folder in which HVM configurations are saved :  HvmIp="+HVMIPS + ",  Folder="+fldlst[0]+",  Msg="+ErrMsg);
 				string errmsg = "Failed in removing a folder in which HVM configurations are saved."
 								+ "\r\n"
 								+ "Check the folder."
@@ -680,7 +679,7 @@ namespace ZalroDex.Migration.UserForm
 				frmPD.SetMigrationList(mplst);
 
 				frmPD.SetMessage(errmsg);
-				VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+				VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 				return false;
 			}
 
@@ -690,7 +689,7 @@ namespace ZalroDex.Migration.UserForm
 			ret = HSAC.OutPutXml( oFileDate, ref fn, false, ref exportmsg);
 			if( ret.isError())
 			{
-				VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "An error occurred when writing an HVM configuration in a file :  HvmIp="+HVMIPS + ",  Folder=" + exp_path + "  File Name:"+HVMXmlPath + ",  Msg="+exportmsg+ ", Status="+Status	);
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "An error occurred when writing an HVM configuration in a file :  HvmIp="+HVMIPS + ",  Folder=" + exp_path + "  File Name:"+HVMXmlPath + ",  Msg="+exportmsg+ ", Status="+Status	);
 				string errmsg = "An error occurred when writing an HVM configuration in a file."+ "\r\n"
 										+ "Check the state accessing to a disk and available size in the disk."+ "\r\n"
 										+ "Folder:" + exp_path+ "\r\n"
@@ -704,12 +703,12 @@ namespace ZalroDex.Migration.UserForm
 				mplst[lstIndex].dtEndTime = DateTime.Now;
 				frmPD.SetMigrationList(mplst);
 				frmPD.SetMessage(errmsg);
-				VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+				VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 				return false;
 			}
 			frmPD.SetDetaileMessage("back up HVM .. output XMLfile succeeded");
 			VirtGuiLib.Sleep(1500,100);
-			VirtLog.OpeTrace(LogLevel.TRACE, "succeeded OutPutXml() - HVM IP={0}", HVMIPS);
+			VirtLog.OpeTrace(LogLevel.Debug, "succeeded OutPutXml() - HVM IP={0}", HVMIPS);
 
 				// ダンプファイル出力 ここから
 
@@ -733,8 +732,8 @@ namespace ZalroDex.Migration.UserForm
 					if (frmPD.IsDiscontinue)
 					{
 						m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-						VirtLog.OpeTrace( LogLevel.WARN, "<<< Abort ! >>>");
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+						VirtLog.OpeTrace( LogLevel.Warning, "<<< Abort ! >>>");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 						return false;
 					}
 
@@ -751,14 +750,14 @@ namespace ZalroDex.Migration.UserForm
 						Application.DoEvents();
 					}
 				}
-				if ( Dmp.Result == VirtResult.RESULT_OK)
+				if ( Dmp.Result == VirtResult.SUCCESS)
 				{
 					frmPD.SetDetaileMessage("get HVM dump .. dump file output succeeded");
-					VirtLog.OpeTrace(LogLevel.TRACE, "succeeded Create Dump - HVM IP={0}", HVMIPS);
+					VirtLog.OpeTrace(LogLevel.Debug, "succeeded Create Dump - HVM IP={0}", HVMIPS);
 					break;
 				}
 				string errmsg = Dmp.GetErrorMsg();
-				VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Create dump file error :  HvmIp="+HVMIPS + ",  Folder=" + exp_path + "  File Name:"+HVMXmlPath + ",  Msg="+errmsg );
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Create dump file error :  HvmIp="+HVMIPS + ",  Folder=" + exp_path + "  File Name:"+HVMXmlPath + ",  Msg="+errmsg );
 				string Errcode = VirtLib.GetErrorCode_HVMSH(errmsg);
 				bool retry_flag = false;
 				int waittimes = 0;
@@ -772,7 +771,7 @@ namespace ZalroDex.Migration.UserForm
 						retry_flag = true;
 						i_busyretrycount++;
 						waittimes = (int)DumpRetryInterval_HvmBusy;
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "Retry get HVM dump (HVM is busy):  RetryCount :("+i_busyretrycount.ToString()+" / "+DumpRetryCount_HvmBusy+")");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "Retry get HVM dump (HVM is busy):  RetryCount :("+i_busyretrycount.ToString()+" / "+DumpRetryCount_HvmBusy+")");
 					}
 				}
 				if (lstDumpErrorCode_otherdump.Find( delegate( string x){ return x.Equals(Errcode);}) != null)
@@ -782,7 +781,7 @@ namespace ZalroDex.Migration.UserForm
 						retry_flag = true;
 						i_otherretrycount++;
 						waittimes = (int)DumpRetryInterval_OtherDump;
-						VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "Retry get HVM dump (Running Other Dump):  RetryCount :("+i_otherretrycount.ToString()+" / "+DumpRetryCount_OtherDump+")");
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "Retry get HVM dump (Running Other Dump):  RetryCount :("+i_otherretrycount.ToString()+" / "+DumpRetryCount_OtherDump+")");
 					}
 				}
 
@@ -804,7 +803,7 @@ namespace ZalroDex.Migration.UserForm
 					frmPD.SetMigrationList(mplst);
 
 					frmPD.SetMessage(errmsg2);
-					VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 					return false;
 				}
 
@@ -812,7 +811,7 @@ namespace ZalroDex.Migration.UserForm
 				// retries and 1 other-dump retry show "Retry(3)".
 				waitlimit = i_busyretrycount + i_otherretrycount;
 				frmPD.SetDetaileMessage("Retry(" + waitlimit.ToString() + ") get HVM dump .. HVM data loading");
-				VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "Retry get HVM dump :  Total RetryCount :(" + waitlimit.ToString()+")");
+				VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "Retry get HVM dump :  Total RetryCount :(" + waitlimit.ToString()+")");
 
 				// With an interval clamped to 0, the retry starts almost at once.
 				VirtGuiLib.Sleep(waittimes,10);
@@ -845,7 +844,7 @@ namespace ZalroDex.Migration.UserForm
 						+ "Filepath:" + srcpathname
 						+ "\r\n"
 						+"  detail:   Msg="+comp_path;
-					VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Compress dumpfile Error :  HvmIp="+HVMIPS + ", Filepath=" +srcpathname + ", Msg=" +comp_path );
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Compress dumpfile Error :  HvmIp="+HVMIPS + ", Filepath=" +srcpathname + ", Msg=" +comp_path );
 
 					frmPD.SetDetaileMessage("[Err] Saving an HVM dump");
 					mplst[lstIndex].iStateID = -1;
@@ -869,7 +868,7 @@ namespace ZalroDex.Migration.UserForm
 						+ "Filepath:" + srcpathname
 						+ "\r\n"
 						+"  detail:   Msg="+e.Message;
-					VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Failed in removing a file :  HvmIp="+HVMIPS + ", Filepath=" +srcpathname + ", Msg=" +e.Message );
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Failed in removing a file :  HvmIp="+HVMIPS + ", Filepath=" +srcpathname + ", Msg=" +e.Message );
 
 					frmPD.SetDetaileMessage("[Err] Saving an HVM dump");
 					mplst[lstIndex].iStateID = -1;
@@ -883,7 +882,7 @@ namespace ZalroDex.Migration.UserForm
 			}
 		} catch(Exception ex){
 			VirtLog.ExceptionTrace(ex,"FormMigrationMain::ProcessExportHVMInfo()");
-			VirtLog.Trace(LogType.INNERINF, LogLevel.ERROR, VirtLog._FncLine()+ "Export HVM Info failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+			VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()+ "Export HVM Info failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 			m_uiErrorCode = 0x9000020F;
 			if (frmPD != null && frmPD.IsDisposed == false)
 			{
@@ -900,7 +899,7 @@ namespace ZalroDex.Migration.UserForm
 										+"  detail: " + ex.Message;
 				frmPD.SetMessage(errmsg);
 			}
-			VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return false");
+			VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return false");
 			return false;
 
 		}
@@ -913,10 +912,10 @@ namespace ZalroDex.Migration.UserForm
 			mplst[lstIndex].strState=MigraProcessState.Complete.ToString();
 			mplst[lstIndex].dtEndTime=DateTime.Now;
 			frmPD.SetMigrationList(mplst);
-			VirtLog.OpeTrace(LogLevel.TRACE, "backup HVM Configration completed");
+			VirtLog.OpeTrace(LogLevel.Debug, "backup HVM Configration completed");
 		}
-		VirtLog.Trace(LogType.INNERINF, LogLevel.TRACE, VirtLog._FncLine()+ "return true");
-		m_MigraStatus.Status = VirtResult.MIG_PROCESS_RESULT_Okey;
+		VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()+ "return true");
+		m_MigraStatus.Status = VirtResult.SUCCESS;
 		return true;
 	}
     #endregion

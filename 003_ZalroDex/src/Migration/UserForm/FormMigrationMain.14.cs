@@ -27,13 +27,13 @@ namespace ZalroDex.Migration.UserForm {
                 // therefore stays failed if the method exits early through a return or an
                 // exception.
                 if (ErrMps == MigraProcessState.Error) {
-                    this.m_MigraStatus.Status = VirtResult.FAILED_NG;
+                    this.m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                 }
 
                 // lstIndex must be a valid row index, because every step below reads or writes
                 // mplst[lstIndex].
                 if (mplst.Count <= lstIndex) {
-                    VirtLog.Trace(LogType.FILE, LogLevel.Error, VirtLog._FncLine() + 
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + 
                         "return false : Invalid Parameter : MigraProgressList.Count=" +
                         mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     outErrorMsg = "[Err] Internal error occurred : Invalid Parameter : " +
@@ -69,7 +69,7 @@ namespace ZalroDex.Migration.UserForm {
                     frmPD.SetMigrationList(mplst);
                 }
 
-                VirtResult bRtnSrc = VirtResult.FAILED_NG;
+                VirtResult bRtnSrc = VirtResult.ERROR_RESPONSE;
                 ProgressInfo ProgInfoSrc = new ProgressInfo(0, 6);
                 VirtStopReq StopReqSrc = new VirtStopReq();
                 bool busySrc = true;
@@ -80,7 +80,7 @@ namespace ZalroDex.Migration.UserForm {
                         bRtnSrc = ExecuteHvmDataBackup(mlp.chdSrc, StartTime, FHeadCnfSrc, FHeadDmpSrc, mrs, ProgInfoSrc, StopReqSrc);
                     } catch (Exception ex) {
                         VirtLog.ExceptionTrace(ex, "ExecuteHvmDataBackup(Src) : delegate");
-                        bRtnSrc = VirtResult.FAILED_NG;
+                        bRtnSrc = VirtResult.ERROR_RESPONSE;
                         ProgInfoSrc.ErrMessage = "The unexpected error occurred while executing it." +
                         "\r\nReboot the program and retry.\r\n\r\n  detail: " + ex.Message;
                         // thread内での例外捕捉
@@ -95,7 +95,7 @@ namespace ZalroDex.Migration.UserForm {
                 threadSrc.IsBackground = true;
                 threadSrc.Name = "ExportHVMInfo(Src) : HvmIp=" + mlp.chdSrc.HvmIP;
 
-                VirtResult bRtnDst = VirtResult.FAILED_NG;
+                VirtResult bRtnDst = VirtResult.ERROR_RESPONSE;
                 ProgressInfo ProgInfoDst = new ProgressInfo(0, 6);
                 VirtStopReq StopReqDst = new VirtStopReq();
                 bool busyDst = true;
@@ -106,7 +106,7 @@ namespace ZalroDex.Migration.UserForm {
                         bRtnDst = ExecuteHvmDataBackup(mlp.chdDst, StartTime, FHeadCnfDst, FHeadDmpDst, mrs, ProgInfoDst, StopReqDst);
                     } catch (Exception ex) {
                         VirtLog.ExceptionTrace(ex, "ExecuteHvmDataBackup(Dst) : delegate");
-                        bRtnDst = VirtResult.FAILED_NG;
+                        bRtnDst = VirtResult.ERROR_RESPONSE;
                         ProgInfoDst.ErrMessage = "The unexpected error occurred while executing it." +
                         "\r\nReboot the program and retry.\r\n\r\n  detail: " + ex.Message;
                         // thread内での例外捕捉
@@ -132,12 +132,12 @@ namespace ZalroDex.Migration.UserForm {
                     if (frmPD.IsDiscontinue || VirtOpeStatus.FormClosed) {
                         StopReqSrc.DoStop = true;
                         StopReqDst.DoStop = true;
-                        this.m_MigraStatus.Status = VirtResult.CANCEL;
+                        this.m_MigraStatus.Status = VirtResult.USER_CANCEL;
 
                         outErrorMsg = mplst[lstIndex].strProcess + " : Abort";
                         VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
 
-                        VirtLog.Trace(LogType.FILE, LogLevel.Info, VirtLog._FncLine() + "return false");
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                         return false;
                     }
 
@@ -265,13 +265,13 @@ namespace ZalroDex.Migration.UserForm {
                     if (ErrMps == MigraProcessState.Error)
                         frmPD.SetMessage(str);
 
-                    VirtLog.Trace(LogType.FILE, LogLevel.Info, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
 
             } catch (Exception ex) {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessExportHVMInfo()");
-                VirtLog.Trace(LogType.FILE, LogLevel.Error, VirtLog._FncLine() + "Export HVM Info failed : Exception Occurred ! : " +
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Export HVM Info failed : Exception Occurred ! : " +
                     "Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 // An error code is recorded only when the caller asked for Error mode.
                 if (ErrMps == MigraProcessState.Error)
@@ -293,7 +293,7 @@ namespace ZalroDex.Migration.UserForm {
                         frmPD.SetMessage(outErrorMsg);
                 }
 
-                VirtLog.Trace(LogType.FILE, LogLevel.Info, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;
 
             } finally {

@@ -23,7 +23,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.DEBUG, "Call ProcessHVMRefreshForError()");
+                VirtLog.OpeTrace(LogLevel.Debug, "Call ProcessHVMRefreshForError()");
 
                 // 更新対象HVMを設定
                 List<CHvmData> HvmList = new List<CHvmData>();
@@ -45,13 +45,13 @@ namespace ZalroDex.Migration.UserForm
                 {
                     // The flags are reset for each HVM, so a completion from one host never ends
                     // the wait for the next.
-                    VirtResult Result = VirtResult.FAILURE;
-                    VirtResult StatusWk = VirtResult.FAILURE;      // 完了通知の処理結果
+                    VirtResult Result = VirtResult.ERROR_RESPONSE;
+                    VirtResult StatusWk = VirtResult.ERROR_RESPONSE;      // 完了通知の処理結果
                     string strErrMsg = "";                          // 完了通知のエラーメッセージ
                     bool bBusy = true;                              // 完了待ち用
                     object objHandle;
 
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "Refresh HVM Information (for Error) execute : target HVM IP={0}", chdWk.HvmIP);
+                    VirtLog.OpeTrace(LogLevel.Debug, "Refresh HVM Information (for Error) execute : target HVM IP={0}", chdWk.HvmIP);
 
                     // Only one refresh runs at a time: the callback clears bBusy, and the loop
                     // below pumps messages until it fires. Unlike the steps further down, this
@@ -66,7 +66,7 @@ namespace ZalroDex.Migration.UserForm
 
                     if (Result.isError())
                     {
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Refresh HVM Information failed :  HVM IP=" + chdWk.HvmIP + ",  VirtResult=" + Result);
+                        VirtLog.OpeTrace(LogLevel.Error, "Refresh HVM Information failed :  HVM IP=" + chdWk.HvmIP + ",  VirtResult=" + Result);
                         return false;
                     }
 
@@ -81,19 +81,19 @@ namespace ZalroDex.Migration.UserForm
 
                     if (StatusWk.isError())
                     {
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Refresh HVM Information failed :  HVM IP=" + chdWk.HvmIP + ",  Msg=" + strErrMsg + ", Status=" + StatusWk);
+                        VirtLog.OpeTrace(LogLevel.Error, "Refresh HVM Information failed :  HVM IP=" + chdWk.HvmIP + ",  Msg=" + strErrMsg + ", Status=" + StatusWk);
                         return false;
                     }
 
                     // 成功の場合
 
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded HvmRefresh() - HVM IP={0}", chdWk.HvmIP);
+                    VirtLog.OpeTrace(LogLevel.Debug, "succeeded HvmRefresh() - HVM IP={0}", chdWk.HvmIP);
                 }
             }
             catch (Exception e)
             {
                 VirtLog.ExceptionTrace(e, "FormMigrationMain::ProcessHVMRefreshForError()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "ProcessHVMRefreshForError() failed : Exception Occurred ! : Msg=" + e.Message + ", Source=" + e.Source + ", StackTrace=" + e.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Error, "ProcessHVMRefreshForError() failed : Exception Occurred ! : Msg=" + e.Message + ", Source=" + e.Source + ", StackTrace=" + e.StackTrace);
                 return false;
             }
             // This also returns true when both HVMs are null and nothing was refreshed.
@@ -115,12 +115,12 @@ namespace ZalroDex.Migration.UserForm
             {
                 // The status starts as FAILURE. Only a user abort overwrites it, with the process
                 // ID cast to VirtResult, so callers can tell a cancel apart from an error.
-                m_MigraStatus.Status = VirtResult.FAILURE;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
 
                 // 引数チェック
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.OpeTrace(LogLevel.WARN, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.OpeTrace(LogLevel.Warning, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
@@ -135,7 +135,7 @@ namespace ZalroDex.Migration.UserForm
                 // This is one-based for the log only. lstIndex 0 of 5 steps is logged as seq=1/5.
                 int nListIndex = lstIndex + 1;
 
-                VirtLog.OpeTrace(LogLevel.DEBUG, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + nListIndex.ToString()
+                VirtLog.OpeTrace(LogLevel.Debug, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + nListIndex.ToString()
                     + "/" + mplst.Count.ToString() + ") : HVM IP=" + mlp.chdSrc.HvmIP.ToString()
                     + ", LPAR No=" + mlp.cldSrc.LparNo.ToString()
                     + " : Navi Timeout[ms]="
@@ -145,7 +145,7 @@ namespace ZalroDex.Migration.UserForm
                 if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
                 {
                     frmPD.SetDetaileMessage("start Set Migration Timeout process");
-                    mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Processing;
+                    mplst[lstIndex].iStateID = (int)MigraProcessState.Processing;
                     mplst[lstIndex].strState = MigraProcessState.Processing.ToString();
                     mplst[lstIndex].dtStartTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
@@ -167,7 +167,7 @@ namespace ZalroDex.Migration.UserForm
                 while (bContinue)
                 {
                     // HVM状態取得処理をリトライ
-                    VirtResult ResultGet = VirtResult.OK;                              // HVM実行状態確認戻り値用
+                    VirtResult ResultGet = VirtResult.SUCCESS;                              // HVM実行状態確認戻り値用
 
                     // 最新情報を取得する為に、元データはCloneで複製したものを利用する
                     CHvmData chdWk = mlp.chdSrc.Clone();
@@ -186,7 +186,7 @@ namespace ZalroDex.Migration.UserForm
                             catch (Exception e)
                             {
                                 VirtLog.ExceptionTrace(e, "VirtViewerFunction::MigrationStatusRefreshNoSave() : delegate");
-                                ResultGet = VirtResult.FAILURE;
+                                ResultGet = VirtResult.ERROR_RESPONSE;
                             }
                             finally
                             {
@@ -202,16 +202,16 @@ namespace ZalroDex.Migration.UserForm
                     {
                         // 待合せ処理でエラー
                         string strErrWk = "Error Return : MigrationStatusRefreshNoSave() \r\n VirtResult : " + ResultRefresh.ToString();
-                        VirtErrInfo eiError = new VirtErrInfo(0x65000011ul, eErrLevel.ERROR, new object[] { strErrWk }, new object[0]);
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Set Migration Timeout Process : " + eiError.GetMsgWithEC());
+                        VirtErrInfo eiError = new VirtErrInfo(0x65000011ul, eErrLevel.err, new object[] { strErrWk }, new object[0]);
+                        VirtLog.OpeTrace(LogLevel.Error, "Set Migration Timeout Process : " + eiError.GetMsgWithEC());
 
                         frmPD.SetDetaileMessage("[Err] SetLparMigTimeOut() Error : ReturnCode=" + ResultRefresh.ToString());
-                        mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                        mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                         mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                         mplst[lstIndex].dtEndTime = DateTime.Now;
                         frmPD.SetMigrationList(mplst);
                         frmPD.SetMessage(eiError.GetMsgWithEC_LF());
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                        VirtLog.OpeTrace(LogLevel.Debug, "return false");
                         return false;
                     }
                     while (bLoop)
@@ -224,8 +224,8 @@ namespace ZalroDex.Migration.UserForm
                         {
                             m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
                             VViewFnc.TerminateProcess(objHandleRefresh);
-                            VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-                            VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                            VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                            VirtLog.OpeTrace(LogLevel.Debug, "return false");
                             return false;
                         }
 
@@ -233,7 +233,7 @@ namespace ZalroDex.Migration.UserForm
                     // A successful refresh ends the retry loop even when the LPAR is missing or
                     // its migration status is disabled. In that case nHvm_Timeout stays -1 and
                     // only a warning is logged.
-                    if (ResultGet == VirtResult.OK)
+                    if (ResultGet == VirtResult.SUCCESS)
                     {
                         // 成功の場合
 
@@ -250,25 +250,25 @@ namespace ZalroDex.Migration.UserForm
                                 // in the comparison below, where it makes the step skip.
                                 if (nHvm_Timeout > INT_MAX_MIGRATION_TIMEOUTms)
                                 {
-                                    VirtLog.OpeTrace(LogLevel.WARN,
+                                    VirtLog.OpeTrace(LogLevel.Warning,
                                             "Warning! MigrationStatusRefreshNoSave success but Now Timeout Max over : Now={0}[ms] : Max={1}[ms]",
                                             nHvm_Timeout, INT_MAX_MIGRATION_TIMEOUTms);
                                 }
                             }
                             else
                             {
-                                VirtLog.OpeTrace(LogLevel.WARN, "Warning! MigrationStatusRefreshNoSave success but {0}",
+                                VirtLog.OpeTrace(LogLevel.Warning, "Warning! MigrationStatusRefreshNoSave success but {0}",
                                     cdWkDstLpar == null ? "LPAR not Find" : "MigraStatusDetail.isEnabled=false");
                             }
                         }
                         else
                         {
-                            VirtLog.OpeTrace(LogLevel.WARN, "Warning! MigrationStatusRefreshNoSave success but {0}",
+                            VirtLog.OpeTrace(LogLevel.Warning, "Warning! MigrationStatusRefreshNoSave success but {0}",
                                 chdWk == null ? "CHvmData=Null" : "CHvmData.ListLpar=Null");
                         }
 
                         frmPD.SetDetaileMessage("Success Get Migration Timeout : Timeout=" + nHvm_Timeout.ToString() + "[ms]");
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "Success Get Migration Timeout : Now [HVM] Timeout={0}", nHvm_Timeout);
+                        VirtLog.OpeTrace(LogLevel.Debug, "Success Get Migration Timeout : Now [HVM] Timeout={0}", nHvm_Timeout);
                         bContinue = false;      // 続行フラグを落とす
 
                     }
@@ -276,8 +276,8 @@ namespace ZalroDex.Migration.UserForm
                     {
                         // 失敗時は、HVM状態確認処理を再実行
                         string strErrWk = "Result : " + ResultGet.ToString() + "\r\n Err Message : " + strErrMsg;
-                        VirtErrInfo ei = new VirtErrInfo(0x65000011ul, eErrLevel.ERROR, new object[] { strErrWk }, new object[0]);
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Set Migration Timeout Process : " + ei.GetMsgWithEC());
+                        VirtErrInfo ei = new VirtErrInfo(0x65000011ul, eErrLevel.err, new object[] { strErrWk }, new object[0]);
+                        VirtLog.OpeTrace(LogLevel.Error, "Set Migration Timeout Process : " + ei.GetMsgWithEC());
 
                         // Each failed read counts once, and the step gives up when iRetry reaches
                         // the configured count. There is no delay between attempts apart from the
@@ -285,19 +285,19 @@ namespace ZalroDex.Migration.UserForm
                         if (iRetry < nHvmRefreshRetryCount)
                         {
                             iRetry++;
-                            VirtLog.OpeTrace(LogLevel.DEBUG, "Retry Get Migration Timeout - Set Migration Timeout process : RetryCount={0}/{1}", iRetry, nHvmRefreshRetryCount);
+                            VirtLog.OpeTrace(LogLevel.Debug, "Retry Get Migration Timeout - Set Migration Timeout process : RetryCount={0}/{1}", iRetry, nHvmRefreshRetryCount);
                         }
                         else
                         {
                             // リトライしたがHVM状態取得失敗
                             frmPD.SetDetaileMessage("[Err] Get Migration Timeout Error : Code=" + ResultGet.ToString() + ", Msg=" + strErrMsg);
-                            mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                            mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                             mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                             mplst[lstIndex].dtEndTime = DateTime.Now;
                             frmPD.SetMigrationList(mplst);
                             frmPD.SetMessage(ei.GetMsgWithEC_LF());
 
-                            VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                            VirtLog.OpeTrace(LogLevel.Debug, "return false");
                             return false;
                         }
                     }
@@ -311,7 +311,7 @@ namespace ZalroDex.Migration.UserForm
                     if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
                     {
                         frmPD.SetDetaileMessage("skip");
-                        mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Complete;
+                        mplst[lstIndex].iStateID = (int)MigraProcessState.Complete;
                         mplst[lstIndex].strState = "skip";
                         // Start and end are set to the same time so a skipped step shows zero
                         // duration.
@@ -322,8 +322,8 @@ namespace ZalroDex.Migration.UserForm
                     // マイグレーションタイムアウト値の更新
                     mlp.MigraTimeout = nHvm_Timeout;
 
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "Skip - Set Migration Timeout process : Migration Timeout Navi={0} <= Hvm={1}", nNavi_Timeout, nHvm_Timeout);
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "return true - skip");
+                    VirtLog.OpeTrace(LogLevel.Debug, "Skip - Set Migration Timeout process : Migration Timeout Navi={0} <= Hvm={1}", nNavi_Timeout, nHvm_Timeout);
+                    VirtLog.OpeTrace(LogLevel.Debug, "return true - skip");
                     return true;
                 }
 
@@ -333,7 +333,7 @@ namespace ZalroDex.Migration.UserForm
                     frmPD.SetMigrationList(mplst);
                 }
 
-                VirtResult Result = VirtResult.OK;                      // 処理結果取得ワーク
+                VirtResult Result = VirtResult.SUCCESS;                      // 処理結果取得ワーク
                 bLoop = true;                                           // ループ続行用
 
                 // The same callback pattern is used as for the read. The returned Result is
@@ -349,7 +349,7 @@ namespace ZalroDex.Migration.UserForm
                         catch (Exception e)
                         {
                             VirtLog.ExceptionTrace(e, "SetLparMigTimeOut() : delegate");
-                            Result = VirtResult.FAILURE;
+                            Result = VirtResult.ERROR_RESPONSE;
                         }
                         finally
                         {
@@ -363,16 +363,16 @@ namespace ZalroDex.Migration.UserForm
                 {
                     // 待合せ処理でエラー
                     string strErrWk = "Error Return : SetLparMigTimeOut() \r\n VirtResult : " + Result.ToString();
-                    VirtErrInfo eiError = new VirtErrInfo(0x65000011ul, eErrLevel.ERROR, new object[] { strErrWk }, new object[0]);
-                    VirtLog.OpeTrace(LogLevel.ERROR, "Set Migration Timeout Process : " + eiError.GetMsgWithEC());
+                    VirtErrInfo eiError = new VirtErrInfo(0x65000011ul, eErrLevel.err, new object[] { strErrWk }, new object[0]);
+                    VirtLog.OpeTrace(LogLevel.Error, "Set Migration Timeout Process : " + eiError.GetMsgWithEC());
 
                     frmPD.SetDetaileMessage("[Err] SetLparMigTimeOut() Error : ReturnCode=" + Result.ToString());
-                    mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                    mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
                     frmPD.SetMessage(eiError.GetMsgWithEC_LF());
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                    VirtLog.OpeTrace(LogLevel.Debug, "return false");
                     return false;
                 }
 
@@ -386,8 +386,8 @@ namespace ZalroDex.Migration.UserForm
                     {
                         m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
                         VViewFnc.TerminateProcess(objHandle);
-                        VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                        VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                        VirtLog.OpeTrace(LogLevel.Debug, "return false");
                         return false;
                     }
 
@@ -396,9 +396,9 @@ namespace ZalroDex.Migration.UserForm
                 // 結果チェック
                 switch (Result)
                 {
-                    case VirtResult.OK:
+                    case VirtResult.SUCCESS:
                         // 成功の場合
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "Success Set Migration Timeout : Timeout[ms] Old={0} -> New={1}", nHvm_Timeout, nNavi_Timeout);
+                        VirtLog.OpeTrace(LogLevel.Debug, "Success Set Migration Timeout : Timeout[ms] Old={0} -> New={1}", nHvm_Timeout, nNavi_Timeout);
                         // マイグレーションタイムアウト値の更新
                         mlp.MigraTimeout = nNavi_Timeout;
                         // PolicyMigrationTimeout is updated only after the HVM has confirmed the
@@ -408,23 +408,23 @@ namespace ZalroDex.Migration.UserForm
                     default:
                         // 失敗時
                         string strErrWk = "Result : " + Result.ToString() + "\r\n Err Message : " + strErrMsg;
-                        VirtErrInfo ei = new VirtErrInfo(0x65000011ul, eErrLevel.ERROR, new object[] { strErrWk }, new object[0]);
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Set Migration Timeout Process : " + ei.GetMsgWithEC());
+                        VirtErrInfo ei = new VirtErrInfo(0x65000011ul, eErrLevel.err, new object[] { strErrWk }, new object[0]);
+                        VirtLog.OpeTrace(LogLevel.Error, "Set Migration Timeout Process : " + ei.GetMsgWithEC());
 
                         frmPD.SetDetaileMessage("[Err] Set Migration Timeout Error : Code=" + Result.ToString() + ", Msg=" + strErrMsg);
-                        mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                        mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                         mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                         mplst[lstIndex].dtEndTime = DateTime.Now;
                         frmPD.SetMigrationList(mplst);
                         frmPD.SetMessage(ei.GetMsgWithEC_LF());
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                        VirtLog.OpeTrace(LogLevel.Debug, "return false");
                         return false;
                 }
             }
             catch (Exception e)
             {
                 VirtLog.ExceptionTrace(e, "FormMigrationMain::ProcessSetMigrationTimeout()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "Set Migration Timeout failed : Exception Occurred ! : Msg=" + e.Message + ", Source=" + e.Source + ", StackTrace=" + e.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Error, "Set Migration Timeout failed : Exception Occurred ! : Msg=" + e.Message + ", Source=" + e.Source + ", StackTrace=" + e.StackTrace);
 
 
                 // frmPD may already be disposed here, for example after the form was closed, so
@@ -432,7 +432,7 @@ namespace ZalroDex.Migration.UserForm
                 if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
                 {
                     frmPD.SetDetaileMessage("[Err] Set Migration Timeout failed : Exception Occurred ! : Msg=" + e.Message + ", StackTrace=" + e.StackTrace);
-                    mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                    mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
@@ -440,20 +440,20 @@ namespace ZalroDex.Migration.UserForm
                     string strErrMsg = "The unexpected error occurred while executing it.\r\n" + "Reboot the program and retry.\r\n\r\n" + "  detail: " + e.Message;
                     frmPD.SetMessage(strErrMsg);
                 }
-                VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                VirtLog.OpeTrace(LogLevel.Debug, "return false");
                 return false;
             }
-            // This is reached only through the break on VirtResult.OK. Every other path returns
+            // This is reached only through the break on VirtResult.SUCCESS. Every other path returns
             // inside the try.
             if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
             {
                 frmPD.SetDetaileMessage("Set Migration Timeout success");
-                mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Complete;
+                mplst[lstIndex].iStateID = (int)MigraProcessState.Complete;
                 mplst[lstIndex].strState = MigraProcessState.Complete.ToString();
                 mplst[lstIndex].dtEndTime = DateTime.Now;
                 frmPD.SetMigrationList(mplst);
             }
-            VirtLog.OpeTrace(LogLevel.DEBUG, "return true");
+            VirtLog.OpeTrace(LogLevel.Debug, "return true");
             return true;    // 正常終了
         }
 
@@ -473,12 +473,12 @@ namespace ZalroDex.Migration.UserForm
                 // The status starts as FAILURE. A user abort below overwrites it with the
                 // migration-timeout process ID cast to VirtResult, the same value
                 // ProcessSetMigrationTimeout uses.
-                m_MigraStatus.Status = VirtResult.FAILURE;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
 
                 // 引数チェック
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.OpeTrace(LogLevel.WARN, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.OpeTrace(LogLevel.Warning, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
@@ -486,13 +486,13 @@ namespace ZalroDex.Migration.UserForm
 
                 int nListIndex = lstIndex + 1;
 
-                VirtLog.OpeTrace(LogLevel.DEBUG, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + nListIndex.ToString()
+                VirtLog.OpeTrace(LogLevel.Debug, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + nListIndex.ToString()
                     + "/" + mplst.Count.ToString() + ") : HVM IP=" + mlp.chdSrc.HvmIP.ToString() + ", LPAR No=" + mlp.cldSrc.LparNo.ToString());
 
                 if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
                 {
                     frmPD.SetDetaileMessage("start Disable HBA Support Check process");
-                    mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Processing;
+                    mplst[lstIndex].iStateID = (int)MigraProcessState.Processing;
                     mplst[lstIndex].strState = MigraProcessState.Processing.ToString();
                     mplst[lstIndex].dtStartTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
@@ -506,20 +506,20 @@ namespace ZalroDex.Migration.UserForm
                     if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
                     {
                         frmPD.SetDetaileMessage("skip");
-                        mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Complete;
+                        mplst[lstIndex].iStateID = (int)MigraProcessState.Complete;
                         mplst[lstIndex].strState = "skip";
                         mplst[lstIndex].dtStartTime = DateTime.Now;
                         mplst[lstIndex].dtEndTime = mplst[lstIndex].dtStartTime;
                         frmPD.SetMigrationList(mplst);
                     }
 
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "Skip - Disable HBA Support Check process : " +
+                    VirtLog.OpeTrace(LogLevel.Debug, "Skip - Disable HBA Support Check process : " +
                         "[LPAR_MIGRATION_FACILITY] HBA_SPT_CHK_INH=OFF");
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "return true - skip");
+                    VirtLog.OpeTrace(LogLevel.Debug, "return true - skip");
                     return true;
                 }
 
-                VirtResult Result = VirtResult.OK;                      // 処理結果取得ワーク
+                VirtResult Result = VirtResult.SUCCESS;                      // 処理結果取得ワーク
                 bLoop = true;                                           // ループ続行用
 
                 // The false argument turns the HBA support check off for the source HVM. The call
@@ -535,7 +535,7 @@ namespace ZalroDex.Migration.UserForm
                         catch (Exception e)
                         {
                             VirtLog.ExceptionTrace(e, "SetMigHbaSupporttCheck() : delegate");
-                            Result = VirtResult.FAILURE;
+                            Result = VirtResult.ERROR_RESPONSE;
                         }
                         finally
                         {
@@ -551,16 +551,16 @@ namespace ZalroDex.Migration.UserForm
                 {
                     // 待合せ処理でエラー
                     string strErrWk = "Error Return : SetMigHbaSupporttCheck() \r\n  VirtResult : " + Result.ToString();
-                    VirtErrInfo eiError = new VirtErrInfo(0x65000014ul, eErrLevel.ERROR, new object[] { strErrWk }, new object[0]);
-                    VirtLog.OpeTrace(LogLevel.ERROR, "Disable HBA Support Check Process : " + eiError.GetMsgWithEC());
+                    VirtErrInfo eiError = new VirtErrInfo(0x65000014ul, eErrLevel.err, new object[] { strErrWk }, new object[0]);
+                    VirtLog.OpeTrace(LogLevel.Error, "Disable HBA Support Check Process : " + eiError.GetMsgWithEC());
 
                     frmPD.SetDetaileMessage("[Err] SetMigHbaSupporttCheck() Error : ReturnCode=" + Result.ToString());
-                    mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                    mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
                     frmPD.SetMessage(eiError.GetMsgWithEC_LF());
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                    VirtLog.OpeTrace(LogLevel.Debug, "return false");
                     return false;
                 }
 
@@ -574,8 +574,8 @@ namespace ZalroDex.Migration.UserForm
                     {
                         m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
                         VViewFnc.TerminateProcess(objHandle);
-                        VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                        VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                        VirtLog.OpeTrace(LogLevel.Debug, "return false");
                         return false;
                     }
 
@@ -584,31 +584,31 @@ namespace ZalroDex.Migration.UserForm
                 // 結果チェック
                 switch (Result)
                 {
-                    case VirtResult.OK:
+                    case VirtResult.SUCCESS:
                         // 成功の場合
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "Success Disable HBA Support Check");
+                        VirtLog.OpeTrace(LogLevel.Debug, "Success Disable HBA Support Check");
 
                         break;
                     default:
                         // 失敗時
                         string strErrWk = "Result : " + Result.ToString() + "\r\n  Err Message : " + strErrMsg;
-                        VirtErrInfo ei = new VirtErrInfo(0x65000014ul, eErrLevel.ERROR, new object[] { strErrWk }, new object[0]);
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Disable HBA Support Check Process : " + ei.GetMsgWithEC());
+                        VirtErrInfo ei = new VirtErrInfo(0x65000014ul, eErrLevel.err, new object[] { strErrWk }, new object[0]);
+                        VirtLog.OpeTrace(LogLevel.Error, "Disable HBA Support Check Process : " + ei.GetMsgWithEC());
 
                         frmPD.SetDetaileMessage("[Err] Disable HBA Support Check Error : Code=" + Result.ToString() + ", Msg=" + strErrMsg);
-                        mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                        mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                         mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                         mplst[lstIndex].dtEndTime = DateTime.Now;
                         frmPD.SetMigrationList(mplst);
                         frmPD.SetMessage(ei.GetMsgWithEC_LF());
-                        VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                        VirtLog.OpeTrace(LogLevel.Debug, "return false");
                         return false;
                 }
             }
             catch (Exception e)
             {
                 VirtLog.ExceptionTrace(e, "FormMigrationMain::ProcessDisableHbaSupportCheck()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "Disable HBA Support Check failed : Exception Occurred ! : Msg=" + e.Message + ", Source=" + e.Source + ", StackTrace=" + e.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Error, "Disable HBA Support Check failed : Exception Occurred ! : Msg=" + e.Message + ", Source=" + e.Source + ", StackTrace=" + e.StackTrace);
 
 
                 // frmPD may already be disposed when the exception occurs, so the dialog is only
@@ -616,7 +616,7 @@ namespace ZalroDex.Migration.UserForm
                 if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
                 {
                     frmPD.SetDetaileMessage("[Err] Disable HBA Support Check failed : Exception Occurred ! : Msg=" + e.Message + ", StackTrace=" + e.StackTrace);
-                    mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Error;
+                    mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
@@ -624,18 +624,18 @@ namespace ZalroDex.Migration.UserForm
                     string strErrMsg = "The unexpected error occurred while executing it.\r\n" + "Reboot the program and retry.\r\n\r\n" + "  detail: " + e.Message;
                     frmPD.SetMessage(strErrMsg);
                 }
-                VirtLog.OpeTrace(LogLevel.DEBUG, "return false");
+                VirtLog.OpeTrace(LogLevel.Debug, "return false");
                 return false;
             }
             if (frmPD != (FormProgressDisplay)null && frmPD.IsDisposed == false)
             {
                 frmPD.SetDetaileMessage("Disable HBA Support Check success");
-                mplst[lstIndex].iStateID = (int)MigraProcessState.StateID.Complete;
+                mplst[lstIndex].iStateID = (int)MigraProcessState.Complete;
                 mplst[lstIndex].strState = MigraProcessState.Complete.ToString();
                 mplst[lstIndex].dtEndTime = DateTime.Now;
                 frmPD.SetMigrationList(mplst);
             }
-            VirtLog.OpeTrace(LogLevel.DEBUG, "return true");
+            VirtLog.OpeTrace(LogLevel.Debug, "return true");
             return true;    // 正常終了
         }
     }

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ZalroDex.Migration.Common;
 using ZalroDex.Viewer.Function;
-using ZalroDex.Migration.Log;
 using ZalroDex.Common;
-using ZalroDex.Viewer.LogFunction;
-using ZalroDex.Migration.MigraFunction;
 using ZalroDex.Migration.Function;
 using ZalroDex.Migration;
-using ZalroDex.VirtOperationManager;
 
 namespace ZalroDex.Migration.UserForm {
     public partial class FormMigrationMain : System.Windows.Forms.Form {
@@ -30,11 +26,11 @@ namespace ZalroDex.Migration.UserForm {
 
             try {
                 //移行状態格納 初期値：Error
-                m_MigraStatus.Status = VirtResult.ERROR_MIGRATION_STORAGE_TIMEOUT;
+                m_MigraStatus.Status = VirtResult.TIMEOUT;
 
                 //移行処理が移行予定リストに無い場合は、false(失敗)を返す
                 if (mplst.Count <= lstIndex) {
-                    VirtLog.OpeTrace(LogLevel.ERROR, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.OpeTrace(LogLevel.Error, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
@@ -50,7 +46,7 @@ namespace ZalroDex.Migration.UserForm {
                 // The sequence shown in the log is one-based; lstIndex=0 with 5 entries logs
                 // "seq=1/5".
                 int intSeqNow = lstIndex + 1; //シーケンス番号
-                VirtLog.OpeTrace(LogLevel.INFO, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + intSeqNow.ToString() + "/" + mplst.Count.ToString() + ") : [Source] HVM IP=" + mlp.chdSrc.HvmIP.ToString() + ", Timeout[s]=" + SourceTimeout.ToString() + " : [Destination] HVM IP=" + mlp.chdDst.HvmIP.ToString() + ", Timeout[s]=" + DestinationTimeout.ToString() + " : Setting HBA Login Timeout[s]=" + mlp.HbaLoginTimeout.ToString());
+                VirtLog.OpeTrace(LogLevel.Info, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + intSeqNow.ToString() + "/" + mplst.Count.ToString() + ") : [Source] HVM IP=" + mlp.chdSrc.HvmIP.ToString() + ", Timeout[s]=" + SourceTimeout.ToString() + " : [Destination] HVM IP=" + mlp.chdDst.HvmIP.ToString() + ", Timeout[s]=" + DestinationTimeout.ToString() + " : Setting HBA Login Timeout[s]=" + mlp.HbaLoginTimeout.ToString());
 
                 //進捗状況画面更新
                 if (frmPD != null && !frmPD.IsDisposed) {
@@ -65,7 +61,7 @@ namespace ZalroDex.Migration.UserForm {
                 int refresh_retry_cnt;
                 // The retry count is read with a default of 4 when nothing is configured; it is
                 // not used anywhere later in this method.
-                refresh_retry_cnt = VirtInitialValue.GetIntInitialValue("HVM Refresh Retry Count", 4);
+                refresh_retry_cnt = (int)VirtInitialValue.GetIntInitialValue("HVM Refresh Retry Count", 4);
 
                 //HBAログインタイムアウトが取得できなかった場合、処理Skipのため、移行完了
                 //移行設定情報上のHBAログインタイムアウト値と同じためスキップ
@@ -81,8 +77,8 @@ namespace ZalroDex.Migration.UserForm {
                             mplst[lstIndex].dtEndTime = mplst[lstIndex].dtStartTime;            //処理終了日時 ← 処理開始日時に合わせる
                             frmPD.SetMigrationList(mplst);
                         }
-                        VirtLog.OpeTrace(LogLevel.INFO, "Skip - Set HBA Login Timeout process : Login Timeout Setting={0} == Hvm={1} or Hvm(Source & Destination)=-1", mlp.HbaLoginTimeout, SourceTimeout);
-                        VirtLog.OpeTrace(LogLevel.INFO, "return true - skip");
+                        VirtLog.OpeTrace(LogLevel.Info, "Skip - Set HBA Login Timeout process : Login Timeout Setting={0} == Hvm={1} or Hvm(Source & Destination)=-1", mlp.HbaLoginTimeout, SourceTimeout);
+                        VirtLog.OpeTrace(LogLevel.Info, "return true - skip");
                         return true;    //成功
                     }
                 }
@@ -113,9 +109,9 @@ namespace ZalroDex.Migration.UserForm {
                                 strErrMsg = ErrMsg;
                             }
                             catch( Exception Ex ) {
-                                // 操作ログ（OpeTrace）種別 = LogLevel.ERROR
+                                // 操作ログ（OpeTrace）種別 = LogLevel.Error
                                 VirtLog.ExceptionTrace( Ex, "SetMigHbaLoginTimeOut() : delegate" );
-                                Result = VirtResult.ERROR_MIGRATION_STORAGE_TIMEOUT;
+                                Result = VirtResult.TIMEOUT;
                             }
                             finally {
                                 bLoop = false;
@@ -124,10 +120,10 @@ namespace ZalroDex.Migration.UserForm {
 
                     // メソッドの戻り値がエラーの場合
                     if (ret.isError()) {
-                        // 操作ログ（OpeTrace）種別 = LogLevel.ERROR
+                        // 操作ログ（OpeTrace）種別 = LogLevel.Error
                         string strMsgWk = "Error Return : SetMigHbaLoginTimeOut() - Source \r\n VirtResult : " + ret.ToString();
-                        VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.Error, new object[] { strMsgWk }, new object[0]);
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Set HBA Login Timeout Process - Source : " + vErrInfo.GetMsgWithEC());
+                        VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.err, new object[] { strMsgWk }, new object[0]);
+                        VirtLog.OpeTrace(LogLevel.Error, "Set HBA Login Timeout Process - Source : " + vErrInfo.GetMsgWithEC());
 
                         // From here on the error paths call frmPD without the null or disposed
                         // check used elsewhere; if frmPD is null these calls throw and end up in
@@ -139,7 +135,7 @@ namespace ZalroDex.Migration.UserForm {
                         mplst[lstIndex].dtEndTime = System.DateTime.Now;                        //処理終了日時
                         frmPD.SetMigrationList(mplst);
                         frmPD.SetMessage(vErrInfo.GetMsgWithEC_LF());
-                        VirtLog.OpeTrace(LogLevel.INFO, "return false");
+                        VirtLog.OpeTrace(LogLevel.Info, "return false");
                         return false;
                     }
 
@@ -156,10 +152,10 @@ namespace ZalroDex.Migration.UserForm {
                                 // timeout error set at the start, stops the running work through
                                 // objWork, and leaves the list entry without an end time or error
                                 // state.
-                                m_MigraStatus.Status = VirtResult.MIG_ABORT_MIGRATION;                  // 異常終了 中断
+                                m_MigraStatus.Status = VirtResult.ABORTED;                  // 異常終了 中断
                                 VViewFnc.TerminateProcess( objWork );
-                                VirtLog.OpeTrace( LogLevel.WARNING,"<<< Abort ! >>>" );
-                                VirtLog.OpeTrace(LogLevel.INFO, "return false");
+                                VirtLog.OpeTrace( LogLevel.Warning,"<<< Abort ! >>>" );
+                                VirtLog.OpeTrace(LogLevel.Info, "return false");
                                 return false;
                             }
                         }
@@ -169,13 +165,13 @@ namespace ZalroDex.Migration.UserForm {
                     // including the one set when the callback throws, ends the step with false.
                     switch (Result) {
                         case VirtResult.SUCCESS:					// 正常終了
-                            VirtLog.OpeTrace(LogLevel.INFO, "Success Set HBA Login Timeout - Source : Timeout[sec] Old={0} -> New={1}", SourceTimeout, mlp.HbaLoginTimeout);
+                            VirtLog.OpeTrace(LogLevel.Info, "Success Set HBA Login Timeout - Source : Timeout[sec] Old={0} -> New={1}", SourceTimeout, mlp.HbaLoginTimeout);
                             break;
                         default:								// エラー
                             // エラーログ（OpeTrace）
                             string strMsgWk = "Result : " + Result.ToString() + "\r\n Err Message : " + strErrMsg;
-                            VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.Error, new object[] { strMsgWk }, new object[0]);
-                            VirtLog.OpeTrace(LogLevel.ERROR, "Set HBA Login Timeout Process - Source: " + vErrInfo.GetMsgWithEC());
+                            VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.err, new object[] { strMsgWk }, new object[0]);
+                            VirtLog.OpeTrace(LogLevel.Error, "Set HBA Login Timeout Process - Source: " + vErrInfo.GetMsgWithEC());
 
                             frmPD.SetDetaileMessage("[Err] Set Storage Login Timeout Error - Source : Code=" + Result.ToString() + ", Msg=" + strErrMsg);
                             mplst[lstIndex].iStateID = -1;              // 処理状態ID
@@ -186,11 +182,11 @@ namespace ZalroDex.Migration.UserForm {
                             // 進捗状況画面 移行状態-
                             frmPD.SetMessage( vErrInfo.GetMsgWithEC_LF());
                             bLoop = false;
-                            VirtLog.OpeTrace(LogLevel.INFO, "return false");
+                            VirtLog.OpeTrace(LogLevel.Info, "return false");
                             return false;
                     }
                 } else {
-                    VirtLog.OpeTrace(LogLevel.INFO, "Skip - Set HBA Login Timeout process - Source : Login Timeout Setting={0} == Hvm={1} (or HVM == -1)", mlp.HbaLoginTimeout, SourceTimeout);
+                    VirtLog.OpeTrace(LogLevel.Info, "Skip - Set HBA Login Timeout process - Source : Login Timeout Setting={0} == Hvm={1} (or HVM == -1)", mlp.HbaLoginTimeout, SourceTimeout);
                 }
                 // A short pause is taken after the source is handled, skipped or not, before the
                 // destination is set.
@@ -225,9 +221,9 @@ namespace ZalroDex.Migration.UserForm {
                                 strErrMsg = ErrMsg;
                             }
                             catch( Exception Ex ) {
-                                // 操作ログ（OpeTrace）種別 = LogLevel.ERROR
+                                // 操作ログ（OpeTrace）種別 = LogLevel.Error
                                 VirtLog.ExceptionTrace( Ex, "SetMigHbaLoginTimeOut() : delegate" );
-                                Result = VirtResult.ERROR_MIGRATION_STORAGE_TIMEOUT;
+                                Result = VirtResult.TIMEOUT;
                             }
                             finally {
                                 bLoop = false;
@@ -236,10 +232,10 @@ namespace ZalroDex.Migration.UserForm {
 
                     // メソッドの戻り値がエラーの場合
                     if (ret.isError()) {
-                        // 操作ログ（OpeTrace）種別 = LogLevel.ERROR
+                        // 操作ログ（OpeTrace）種別 = LogLevel.Error
                         string strMsgWk = "Error Return : SetMigHbaLoginTimeOut() - Destination \r\n VirtResult : " + ret.ToString();
-                        VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.Error, new object[] { strMsgWk }, new object[0]);
-                        VirtLog.OpeTrace(LogLevel.ERROR, "Set HBA Login Timeout Process - Destination : " + vErrInfo.GetMsgWithEC());
+                        VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.err, new object[] { strMsgWk }, new object[0]);
+                        VirtLog.OpeTrace(LogLevel.Error, "Set HBA Login Timeout Process - Destination : " + vErrInfo.GetMsgWithEC());
 
                         frmPD.SetDetaileMessage("[Err] SetMigHbaLoginTimeOut() Error - Destination : ReturnCode=" + ret.ToString());
                         mplst[lstIndex].iStateID = -1;                             // 処理状態ID
@@ -248,7 +244,7 @@ namespace ZalroDex.Migration.UserForm {
                         mplst[lstIndex].dtEndTime = System.DateTime.Now;                        //処理終了日時
                         frmPD.SetMigrationList(mplst);
                         frmPD.SetMessage(vErrInfo.GetMsgWithEC_LF());
-                        VirtLog.OpeTrace(LogLevel.INFO, "return false");
+                        VirtLog.OpeTrace(LogLevel.Info, "return false");
                         return false;
                     }
 
@@ -259,10 +255,10 @@ namespace ZalroDex.Migration.UserForm {
                         if (bLoop) {
                             // 中断ボタンが押下された場合はログ出力
                             if (frmPD.IsDiscontinue || VirtOpeStatus.FormClosed) {
-                                m_MigraStatus.Status = VirtResult.MIG_ABORT_MIGRATION;                  // 異常終了 中断
+                                m_MigraStatus.Status = VirtResult.ABORTED;                  // 異常終了 中断
                                 VViewFnc.TerminateProcess( objWork );
-                                VirtLog.OpeTrace( LogLevel.WARNING, "<<< Abort ! >>>" );
-                                VirtLog.OpeTrace(LogLevel.INFO, "return false");
+                                VirtLog.OpeTrace( LogLevel.Warning, "<<< Abort ! >>>" );
+                                VirtLog.OpeTrace(LogLevel.Info, "return false");
                                 return false;
                             }
                         }
@@ -270,13 +266,13 @@ namespace ZalroDex.Migration.UserForm {
                 
                     switch (Result) {
                         case VirtResult.SUCCESS:					// 正常終了
-                            VirtLog.OpeTrace(LogLevel.INFO, "Success Set HBA Login Timeout - Destination : Timeout[sec] Old={0} -> New={1}", DestinationTimeout, mlp.HbaLoginTimeout);
+                            VirtLog.OpeTrace(LogLevel.Info, "Success Set HBA Login Timeout - Destination : Timeout[sec] Old={0} -> New={1}", DestinationTimeout, mlp.HbaLoginTimeout);
                             break;
                         default:								// エラー
                             // エラーログ（OpeTrace）
                             string strMsgWk = "Result : " + Result.ToString() + "\r\n Err Message : " + strErrMsg;
-                            VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.Error, new object[] { strMsgWk }, new object[0]);
-                            VirtLog.OpeTrace(LogLevel.ERROR, "Set HBA Login Timeout Process - Destination : " + vErrInfo.GetMsgWithEC());
+                            VirtErrInfo vErrInfo = new VirtErrInfo(1694498837ul, eErrLevel.err, new object[] { strMsgWk }, new object[0]);
+                            VirtLog.OpeTrace(LogLevel.Error, "Set HBA Login Timeout Process - Destination : " + vErrInfo.GetMsgWithEC());
 
                             frmPD.SetDetaileMessage("[Err] Set Storage Login Timeout Error - Destination : Code=" + Result.ToString() + ", Msg=" + strErrMsg);
                             mplst[lstIndex].iStateID = -1;              // 処理状態ID
@@ -287,12 +283,12 @@ namespace ZalroDex.Migration.UserForm {
                             // 進捗状況画面 移行状態-
                             frmPD.SetMessage( vErrInfo.GetMsgWithEC_LF());
                             bLoop = false;
-                            VirtLog.OpeTrace(LogLevel.INFO, "return false");
+                            VirtLog.OpeTrace(LogLevel.Info, "return false");
                             return false;
                     }
 
                 } else {
-                    VirtLog.OpeTrace(LogLevel.INFO, "Skip - Set HBA Login Timeout process - Destination : Login Timeout Setting={0} == Hvm={1} (or HVM == -1)", mlp.HbaLoginTimeout, DestinationTimeout);
+                    VirtLog.OpeTrace(LogLevel.Info, "Skip - Set HBA Login Timeout process - Destination : Login Timeout Setting={0} == Hvm={1} (or HVM == -1)", mlp.HbaLoginTimeout, DestinationTimeout);
                 }
             }
             catch (Exception ex) {
@@ -300,7 +296,7 @@ namespace ZalroDex.Migration.UserForm {
                 // it still exists, while the log is written either way.
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessSetHbaLoginTimeout()");
 
-                VirtLog.OpeTrace(LogLevel.ERROR, "Set HBA Login Timeout failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Error, "Set HBA Login Timeout failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 if (frmPD != null && !frmPD.IsDisposed) {
                     //進捗状況画面 移行状態-
                     frmPD.SetDetaileMessage("[Err] Set Storage Login Timeout failed : Exception Occurred ! : Msg=" + ex.Message + ", StackTrace=" + ex.StackTrace);
@@ -316,7 +312,7 @@ namespace ZalroDex.Migration.UserForm {
 
                     frmPD.SetMessage(strMessage);
                 }
-                VirtLog.OpeTrace(LogLevel.INFO, "return false");
+                VirtLog.OpeTrace(LogLevel.Info, "return false");
                 return false;
             }
             //進捗状況画面更新
@@ -328,7 +324,7 @@ namespace ZalroDex.Migration.UserForm {
                 frmPD.SetMigrationList(mplst);
             }
             // 正常終了
-            VirtLog.OpeTrace(LogLevel.INFO, "return true");
+            VirtLog.OpeTrace(LogLevel.Info, "return true");
             return true;
         }
     }

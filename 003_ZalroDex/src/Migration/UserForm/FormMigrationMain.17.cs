@@ -9,13 +9,8 @@ using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
 using ZalroDex.Migration.Common;
 using ZalroDex.Migration.Function;
-using ZalroDex.Viewer.Migration;
 
-using Nevron.Diagram;
-using Nevron.Diagram.WinForm;
 
-using Global;
-using ZalroDex.OsControl.Common;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -44,15 +39,6 @@ namespace ZalroDex.Migration.UserForm
         public const int PROCID_MIGRATION_SETMIGRATIONTIMEOUT = 30;         // マイグレーションのオプション設定のタイムアウト(Ver2.9.0追加)
         #endregion
 
-        #region Public Member
-        public VirtViewerFunction VViewFnc;             // 共通機能呼出しクラス
-        public VirtMigrationFunction VMigraFnc;         // カスタムトランザクション呼出しクラス
-        #endregion
-
-        #region Private Member
-        private MigrationStatus m_MigraStatus = null;   // マイグレーションの状態格納用
-        #endregion
-
         /// <summary>
         /// Brings the storage adapter login delay, logout delay, command retry count and retry
         /// interval on the source host, then the destination host, to the values in mlp. Each value
@@ -66,13 +52,13 @@ namespace ZalroDex.Migration.UserForm
             {
                 // The status is preset to the set-options error, so any exit before completion
                 // already carries this code. The abort path overwrites it with its own code.
-                m_MigraStatus.Status = VirtResult.AGNT_ERR47_MIGRATION_SETMIGOPTIONS;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
 
                 // lstIndex must point at an existing progress row, because every later step writes
                 // its state into mplst[lstIndex].
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.OpeTrace(LogLevel.LEVEL2, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count + " <= ListIndex=" + lstIndex);
+                    VirtLog.OpeTrace(LogLevel.Warning, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
@@ -99,7 +85,7 @@ namespace ZalroDex.Migration.UserForm
                 // 5 logs "seq=3/5".
                 int CurCount = lstIndex + 1;
 
-                VirtLog.OpeTrace(LogLevel.LEVEL4, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + CurCount + "/" + mplst.Count + ") : [Source] HVM IP=" + mlp.chdSrc.HvmIP + ", LoginDelayTime[s]=" + CurHba1LoginDelayTime + ", LogoutDelayTime[s]=" + CurHba1LogoutDelayTime + ", RetryCount=" + CurHba1RetryCount + ", RetryInterval=" + CurHba1RetryInterval + " : [Destination] HVM IP=" + mlp.chdDst.HvmIP + ", LoginDelayTime[s]=" + CurHba2LoginDelayTime + ", LogoutDelayTime[s]=" + CurHba2LogoutDelayTime + ", RetryCount=" + CurHba2RetryCount + ", RetryInterval=" + CurHba2RetryInterval);
+                VirtLog.OpeTrace(LogLevel.Debug, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + CurCount + "/" + mplst.Count + ") : [Source] HVM IP=" + mlp.chdSrc.HvmIP + ", LoginDelayTime[s]=" + CurHba1LoginDelayTime + ", LogoutDelayTime[s]=" + CurHba1LogoutDelayTime + ", RetryCount=" + CurHba1RetryCount + ", RetryInterval=" + CurHba1RetryInterval + " : [Destination] HVM IP=" + mlp.chdDst.HvmIP + ", LoginDelayTime[s]=" + CurHba2LoginDelayTime + ", LogoutDelayTime[s]=" + CurHba2LogoutDelayTime + ", RetryCount=" + CurHba2RetryCount + ", RetryInterval=" + CurHba2RetryInterval);
 
                 if (frmPD != null && !frmPD.IsDisposed)
                 {
@@ -137,8 +123,8 @@ namespace ZalroDex.Migration.UserForm
                         mplst[lstIndex].dtEndTime = mplst[lstIndex].dtStartTime;
                         frmPD.SetMigrationList(mplst);
                     }
-                    VirtLog.OpeTrace(LogLevel.LEVEL4, "Skip - Set Migration Options process : Login Delay=" + NewHbaLoginDelayTime + " == Logout Delay=" + NewHbaLogoutDelayTime + " == Retry Count=" + NewHbaRetryCount + " == Retry Interval=" + NewHbaRetryInterval + " == or Hvm(Source & Destination)=-1");
-                    VirtLog.OpeTrace(LogLevel.LEVEL4, "return true - skip");
+                    VirtLog.OpeTrace(LogLevel.Debug, "Skip - Set Migration Options process : Login Delay=" + NewHbaLoginDelayTime + " == Logout Delay=" + NewHbaLogoutDelayTime + " == Retry Count=" + NewHbaRetryCount + " == Retry Interval=" + NewHbaRetryInterval + " == or Hvm(Source & Destination)=-1");
+                    VirtLog.OpeTrace(LogLevel.Debug, "return true - skip");
                     return true;
                 }
 
@@ -246,7 +232,7 @@ namespace ZalroDex.Migration.UserForm
                                         catch (Exception exp)
                                         {
                                             VirtLog.ExceptionTrace(exp, "SetMigOptions() : delegate");
-                                            Result = VirtResult.AGNT_ERR47_MIGRATION_SETMIGOPTIONS;
+                                            Result = VirtResult.ERROR_RESPONSE;
                                         }
                                         finally
                                         {
@@ -260,8 +246,8 @@ namespace ZalroDex.Migration.UserForm
                                 if (vRt.isError())
                                 {
                                     string vMsg = "Error Return : SetMigOptions() - Source \r\n VirtResult : " + vRt.ToString();
-                                    VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.ERR_LEVEL_WARNING, new Object[]{vMsg});
-                                    VirtLog.OpeTrace(LogLevel.LEVEL2, "Set Migration Options Process - Source : " + Info.GetMsgWithEC());
+                                    VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.warn, new Object[]{vMsg});
+                                    VirtLog.OpeTrace(LogLevel.Warning, "Set Migration Options Process - Source : " + Info.GetMsgWithEC());
                                     frmPD.SetDetaileMessage("[Err] SetMigOptions() Error - Source : ReturnCode=" + vRt.ToString());
                                     //マイグレーション表示リストの状態を「失敗(Error)」を更新 
                                     mplst[lstIndex].iStateID = -1;
@@ -269,7 +255,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
                                     frmPD.SetMessage(Info.GetMsgWithEC_LF());
-                                    VirtLog.OpeTrace(LogLevel.LEVEL4, "return false");
+                                    VirtLog.OpeTrace(LogLevel.Debug, "return false");
                                     return false;
                                 }
 
@@ -292,10 +278,10 @@ namespace ZalroDex.Migration.UserForm
                                         {
                                             // An abort sets its own status code, which replaces
                                             // the set-options error code preset at the top.
-                                            m_MigraStatus.Status = VirtResult.AGNT_ERR48_MIGRATION_SETMIGRATIONTIMEOUT;
+                                            m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                                             VViewFnc.TerminateProcess(oSendObj);
-                                            VirtLog.OpeTrace(LogLevel.LEVEL3, "<<< Abort ! >>>");
-                                            VirtLog.OpeTrace(LogLevel.LEVEL4, "return false");
+                                            VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+                                            VirtLog.OpeTrace(LogLevel.Debug, "return false");
                                             return false;
                                         }
                                     }
@@ -306,13 +292,13 @@ namespace ZalroDex.Migration.UserForm
                                 switch (Result)
                                 {
                                     case VirtResult.SUCCESS:
-                                        VirtLog.OpeTrace(LogLevel.LEVEL4, "Success Set Migration Options - Source : LoginDelay[sec] Old=" + CurHba1LoginDelayTime + " -> New=" + NewHbaLoginDelayTime + " LogoutDelay[sec] Old=" + CurHba1LogoutDelayTime + " -> New=" + NewHbaLogoutDelayTime + " Retry Count Old=" + CurHba1RetryCount + " -> New=" + NewHbaRetryCount + " Retry Interval Old=" + CurHba1RetryInterval + " -> New " + NewHbaRetryInterval);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "Success Set Migration Options - Source : LoginDelay[sec] Old=" + CurHba1LoginDelayTime + " -> New=" + NewHbaLoginDelayTime + " LogoutDelay[sec] Old=" + CurHba1LogoutDelayTime + " -> New=" + NewHbaLogoutDelayTime + " Retry Count Old=" + CurHba1RetryCount + " -> New=" + NewHbaRetryCount + " Retry Interval Old=" + CurHba1RetryInterval + " -> New " + NewHbaRetryInterval);
                                         break;
                                     default:
                                         {
                                             string vMsg = "Result : " + Result.ToString() + "\r\n Err Message : " + strErrMsg;
-                                            VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.ERR_LEVEL_WARNING, new Object[]{vMsg});
-                                            VirtLog.OpeTrace(LogLevel.LEVEL2, "Set Migration Options Process - Source: " + Info.GetMsgWithEC());
+                                            VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.warn, new Object[]{vMsg});
+                                            VirtLog.OpeTrace(LogLevel.Warning, "Set Migration Options Process - Source: " + Info.GetMsgWithEC());
                                             frmPD.SetDetaileMessage("[Err] Set Migration Options Error - Source : Code=" + Result.ToString() + ", Msg=" + strErrMsg);
                                             //マイグレーション表示リストの状態を「失敗(Error)」を更新 
                                             mplst[lstIndex].iStateID = -1;
@@ -322,7 +308,7 @@ namespace ZalroDex.Migration.UserForm
                                             frmPD.SetMessage(Info.GetMsgWithEC_LF());
 
                                             bLoop0 = false;
-                                            VirtLog.OpeTrace(LogLevel.LEVEL4, "return false");
+                                            VirtLog.OpeTrace(LogLevel.Debug, "return false");
                                             return false;
                                         }
                                 }
@@ -331,12 +317,12 @@ namespace ZalroDex.Migration.UserForm
                     }
                     else
                     {
-                        VirtLog.OpeTrace(LogLevel.LEVEL4, "Skip - Set Migration Options process - Source : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba1LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba1LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba1RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba1RetryInterval + " (or HVM == -1)");
+                        VirtLog.OpeTrace(LogLevel.Debug, "Skip - Set Migration Options process - Source : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba1LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba1LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba1RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba1RetryInterval + " (or HVM == -1)");
                     }
                 }
                 else
                 {
-                    VirtLog.OpeTrace(LogLevel.LEVEL4, "Skip - Set Migration Options process - Source : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba1LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba1LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba1RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba1RetryInterval + " (or HVM == -1)");
+                    VirtLog.OpeTrace(LogLevel.Debug, "Skip - Set Migration Options process - Source : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba1LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba1LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba1RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba1RetryInterval + " (or HVM == -1)");
                 }
                 // There is a pause of 1000 with a step of 100 between finishing the source and
                 // starting the destination, both while changing and while skipping.
@@ -439,7 +425,7 @@ namespace ZalroDex.Migration.UserForm
                                         catch (Exception exp)
                                         {
                                             VirtLog.ExceptionTrace(exp, "SetMigOptions() : delegate");
-                                            Result = VirtResult.AGNT_ERR47_MIGRATION_SETMIGOPTIONS;
+                                            Result = VirtResult.ERROR_RESPONSE;
                                         }
                                         finally
                                         {
@@ -452,8 +438,8 @@ namespace ZalroDex.Migration.UserForm
                                 if (vRt.isError())
                                 {
                                     string vMsg = "Error Return : SetMigOptions() - Destination \r\n VirtResult : " + vRt.ToString();
-                                    VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.ERR_LEVEL_WARNING, new Object[]{vMsg});
-                                    VirtLog.OpeTrace(LogLevel.LEVEL2, "Set Migration Options Process - Destination : " + Info.GetMsgWithEC());
+                                    VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.warn, new Object[]{vMsg});
+                                    VirtLog.OpeTrace(LogLevel.Warning, "Set Migration Options Process - Destination : " + Info.GetMsgWithEC());
                                     frmPD.SetDetaileMessage("[Err] SetMigOptions() Error - Destination : ReturnCode=" + vRt.ToString());
                                     //マイグレーション表示リストの状態を「失敗(Error)」を更新 
                                     mplst[lstIndex].iStateID = -1;
@@ -461,7 +447,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
                                     frmPD.SetMessage(Info.GetMsgWithEC_LF());
-                                    VirtLog.OpeTrace(LogLevel.LEVEL4, "return false");
+                                    VirtLog.OpeTrace(LogLevel.Debug, "return false");
                                     return false;
                                 }
 
@@ -477,10 +463,10 @@ namespace ZalroDex.Migration.UserForm
                                     {
                                         if (frmPD.IsDiscontinue || VirtOpeStatus.FormClosed)
                                         {
-                                            m_MigraStatus.Status = VirtResult.AGNT_ERR48_MIGRATION_SETMIGRATIONTIMEOUT;
+                                            m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                                             VViewFnc.TerminateProcess(oSendObj);
-                                            VirtLog.OpeTrace(LogLevel.LEVEL3, "<<< Abort ! >>>");
-                                            VirtLog.OpeTrace(LogLevel.LEVEL4, "return false");
+                                            VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+                                            VirtLog.OpeTrace(LogLevel.Debug, "return false");
                                             return false;
                                         }
                                     }
@@ -490,13 +476,13 @@ namespace ZalroDex.Migration.UserForm
                                 switch (Result)
                                 {
                                     case VirtResult.SUCCESS:
-                                        VirtLog.OpeTrace(LogLevel.LEVEL4, "Success Set Migration Options - Destination : LoginDelay[sec] Old=" + CurHba2LoginDelayTime + " -> New=" + NewHbaLoginDelayTime + " LogoutDelay[sec] Old=" + CurHba2LogoutDelayTime + " -> New=" + NewHbaLogoutDelayTime + " Retry Count Old=" + CurHba2RetryCount + " -> New=" + NewHbaRetryCount + " Retry Interval Old=" + CurHba2RetryInterval + " -> New " + NewHbaRetryInterval);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "Success Set Migration Options - Destination : LoginDelay[sec] Old=" + CurHba2LoginDelayTime + " -> New=" + NewHbaLoginDelayTime + " LogoutDelay[sec] Old=" + CurHba2LogoutDelayTime + " -> New=" + NewHbaLogoutDelayTime + " Retry Count Old=" + CurHba2RetryCount + " -> New=" + NewHbaRetryCount + " Retry Interval Old=" + CurHba2RetryInterval + " -> New " + NewHbaRetryInterval);
                                         break;
                                     default:
                                         {
                                             string vMsg = "Result : " + Result.ToString() + "\r\n Err Message : " + strErrMsg;
-                                            VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.ERR_LEVEL_WARNING, new Object[]{vMsg});
-                                            VirtLog.OpeTrace(LogLevel.LEVEL2, "Set Migration Options Process - Destination: " + Info.GetMsgWithEC());
+                                            VirtErrInfo Info = new VirtErrInfo(1694498838ul, eErrLevel.warn, new Object[]{vMsg});
+                                            VirtLog.OpeTrace(LogLevel.Warning, "Set Migration Options Process - Destination: " + Info.GetMsgWithEC());
                                             frmPD.SetDetaileMessage("[Err] Set Migration Options Error - Destination : Code=" + Result.ToString() + ", Msg=" + strErrMsg);
                                             //マイグレーション表示リストの状態を「失敗(Error)」を更新 
                                             mplst[lstIndex].iStateID = -1;
@@ -506,7 +492,7 @@ namespace ZalroDex.Migration.UserForm
                                             frmPD.SetMessage(Info.GetMsgWithEC_LF());
 
                                             bLoop0 = false;
-                                            VirtLog.OpeTrace(LogLevel.LEVEL4, "return false");
+                                            VirtLog.OpeTrace(LogLevel.Debug, "return false");
                                             return false;
                                         }
                                 }
@@ -515,18 +501,18 @@ namespace ZalroDex.Migration.UserForm
                     }
                     else
                     {
-                        VirtLog.OpeTrace(LogLevel.LEVEL4, "Skip - Set Migration Options process - Destination : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba2LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba2LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba2RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba2RetryInterval + " (or HVM == -1)");
+                        VirtLog.OpeTrace(LogLevel.Debug, "Skip - Set Migration Options process - Destination : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba2LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba2LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba2RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba2RetryInterval + " (or HVM == -1)");
                     }
                 }
                 else
                 {
-                    VirtLog.OpeTrace(LogLevel.LEVEL4, "Skip - Set Migration Options process - Destination : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba2LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba2LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba2RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba2RetryInterval + " (or HVM == -1)");
+                    VirtLog.OpeTrace(LogLevel.Debug, "Skip - Set Migration Options process - Destination : Login Delay Time=" + NewHbaLoginDelayTime + " == Hvm=" + CurHba2LoginDelayTime + " Logout Delay Time=" + NewHbaLogoutDelayTime + " == Hvm=" + CurHba2LogoutDelayTime + " Retry Count=" + NewHbaRetryCount + " == Hvm=" + CurHba2RetryCount + " Retry Interval=" + NewHbaRetryInterval + " == Hvm=" + CurHba2RetryInterval + " (or HVM == -1)");
                 }
             }
             catch (Exception exp)
             {
                 VirtLog.ExceptionTrace(exp, "FormMigrationMain::ProcessSetMigraionOptions()");
-                VirtLog.OpeTrace(LogLevel.LEVEL2, "Set Migration Options failed : Exception Occurred ! : Msg=" + exp.Message + ", Source=" + exp.Source + ", StackTrace=" + exp.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Warning, "Set Migration Options failed : Exception Occurred ! : Msg=" + exp.Message + ", Source=" + exp.Source + ", StackTrace=" + exp.StackTrace);
                 if (frmPD != null && !frmPD.IsDisposed)
                 {
                     frmPD.SetDetaileMessage("[Err] Set Migration Options failed : Exception Occurred ! : Msg=" + exp.Message + ", StackTrace=" + exp.StackTrace);
@@ -538,7 +524,7 @@ namespace ZalroDex.Migration.UserForm
                     string strMsgSCRERR081 = "The unexpected error occurred while executing it.\r\nReboot the program and retry.\r\n\r\n  detail: " + exp.Message;
                     frmPD.SetMessage(strMsgSCRERR081);
                 }
-                VirtLog.OpeTrace(LogLevel.LEVEL4, "return false");
+                VirtLog.OpeTrace(LogLevel.Debug, "return false");
                 return false;
             }
 
@@ -553,7 +539,7 @@ namespace ZalroDex.Migration.UserForm
                 mplst[lstIndex].dtEndTime = DateTime.Now;
                 frmPD.SetMigrationList(mplst);
             }
-            VirtLog.OpeTrace(LogLevel.LEVEL4, "return true");
+            VirtLog.OpeTrace(LogLevel.Debug, "return true");
             return true;
         }
     }

@@ -4,16 +4,10 @@ namespace ZalroDex.Migration.UserForm
     using System.Collections.Generic;
     using System.IO;
     using System.Windows.Forms;
-    using ZalroDex.Adapter.Hvm;
-    using ZalroDex.Adapter.Lpar;
     using ZalroDex.Adapter.OS;
-    using ZalroDex.Adapter.Table;
     using ZalroDex.Common;
-    using ZalroDex.Common.Collection;
-    using ZalroDex.Puzzle.ExportPackage;
     using ZalroDex.Viewer.Common;
     using ZalroDex.Viewer.Function;
-    using ZalroDex.Viewer.Utility;
     using ZalroDex.Migration.Common;
     using ZalroDex.Migration.Function;
     public partial class FormMigrationMain : Form
@@ -26,7 +20,7 @@ namespace ZalroDex.Migration.UserForm
             try {
                 // The status starts as Error. The only other value set here is UserCancel, on
                 // abort. Success paths leave it as Error.
-                m_MigraStatus.Status = VirtResult.Error;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
 
                 // This guard runs before any mplst[lstIndex] access. An index equal to or past
                 // Count returns false without touching the list or the progress form.
@@ -72,7 +66,7 @@ namespace ZalroDex.Migration.UserForm
                 }
 
                 // HVM Refresh Retry Count
-                int iHvmRefreshRetryCnt = VirtInitialValue.GetIntInitialValue("HVM Refresh Retry Count", 4);
+                int iHvmRefreshRetryCnt = (int)VirtInitialValue.GetIntInitialValue("HVM Refresh Retry Count", 4);
 
                 // When the setting already matches, nothing is sent to the host. The step is shown
                 // as skipped with start and end times equal, and the step counts as successful.
@@ -93,13 +87,13 @@ namespace ZalroDex.Migration.UserForm
                 // The setting is changed only when the source has the HBA migration facility.
                 // Without it, the else branch only logs, and the step still ends with the success
                 // display below.
-                if( ( srcVramTransfer != destVramTransfer ) && mlp.cldSrc.isMigFacEnable(MigrationFacilityName.HBA) ) {
+                if( ( srcVramTransfer != destVramTransfer ) && mlp.cldSrc.isMigFacEnable(MigrationFacilityName.VRAM_TR_SETTING) ) {
 
                     if (frmPD != null && !frmPD.IsDisposed) {
                         frmPD.SetDetaileMessage("Changing - [Source] " + mlp.chdSrc.HvmID + " => Setting=" + destVramTransfer.ToString());
                     }
 
-                    VirtResult Result = VirtResult.Success;
+                    VirtResult Result = VirtResult.SUCCESS;
                     bool bLoop = true;
                     object objAsyncHandler;
                     // The callback stores the result and message, then always clears bLoop in
@@ -111,7 +105,7 @@ namespace ZalroDex.Migration.UserForm
                                                                 strErrMsg = ErrMsg;
                                                             } catch (Exception expt) {
                                                                 VirtLog.ExceptionTrace(expt, "SetMigHbaVramTransferEnable() : delegate");
-                                                                Result = VirtResult.Error;
+                                                                Result = VirtResult.ERROR_RESPONSE;
                                                             } finally {
                                                                 // after
                                                                 bLoop = false;
@@ -122,7 +116,7 @@ namespace ZalroDex.Migration.UserForm
                     // without waiting for the callback.
                     if (vrt1.isError()) {
                         string strErrInfo1 =  "Error Return : SetMigHbaVramTransferEnable() - Source \r\n VirtResult : " + vrt1.ToString() ;
-                        VirtErrInfo VErrInfo1 = new VirtErrInfo(1694498839UL, eErrLevel.Error, strErrInfo1);
+                        VirtErrInfo VErrInfo1 = new VirtErrInfo(1694498839UL, eErrLevel.err, strErrInfo1);
                         VirtLog.OpeTrace(LogLevel.Error, "Set VRAM Transfer Setting Process - Source : " + VErrInfo1.GetMsgWithEC());
 
                         frmPD.SetDetaileMessage("[Err] SetMigHbaVramTransferEnable() Error - Source : ReturnCode=" + vrt1.ToString());
@@ -147,11 +141,11 @@ namespace ZalroDex.Migration.UserForm
                         // during the sleep is not treated as a cancel.
                         if (bLoop) {
                             if (frmPD.IsDiscontinue || VirtOpeStatus.FormClosed) {
-                                m_MigraStatus.Status = VirtResult.UserCancel;
+                                m_MigraStatus.Status = VirtResult.USER_CANCEL;
                                 // The pending host request is stopped before returning, so no
                                 // callback result is used after the abort.
                                 VViewFnc.TerminateProcess(objAsyncHandler);
-                                VirtLog.OpeTrace(LogLevel.Warn, "<<< Abort ! >>>");
+                                VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
                                 VirtLog.OpeTrace(LogLevel.Info, "return false");
                                 return false;
                             }
@@ -160,11 +154,11 @@ namespace ZalroDex.Migration.UserForm
 
                     // Result is read only after the callback has cleared bLoop. Before that it
                     // still holds its initial Success value.
-                    if (Result == VirtResult.Success) {
+                    if (Result == VirtResult.SUCCESS) {
                         VirtLog.OpeTrace(LogLevel.Info, "Success Set VRAM Transfer - Source : Setting Old={0} -> New={1}", strBeforeStatus, destVramTransfer);
                     } else {
                         string strErr1 = "Result : " + Result.ToString() + "\r\n Err Message : " + strErrMsg;
-                        VirtErrInfo VErrInfo1 = new VirtErrInfo(1694498839UL, eErrLevel.Error, strErr1);
+                        VirtErrInfo VErrInfo1 = new VirtErrInfo(1694498839UL, eErrLevel.err, strErr1);
                         VirtLog.OpeTrace(LogLevel.Error, "Set VRAM Transfer Process - Source: " + VErrInfo1.GetMsgWithEC());
                         frmPD.SetDetaileMessage("[Err] Set VRAM Transfer Error - Source : Code=" + Result.ToString() + ", Msg=" + strErrMsg);
                         mplst[lstIndex].iStateID = -1;
@@ -227,16 +221,16 @@ namespace ZalroDex.Migration.UserForm
             try {
 
                 if (mplst.Count <= lstIndex) {
-                    VirtLog.OpeTrace(LogLevel.Warn, "ProcessPostProcessingForError() return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count + " <= ListIndex=" + lstIndex);
+                    VirtLog.OpeTrace(LogLevel.Warning, "ProcessPostProcessingForError() return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
                 if (frmPD == null) {
-                    VirtLog.OpeTrace(LogLevel.Warn, "ProcessPostProcessingForError() return false : frmPD is null");
+                    VirtLog.OpeTrace(LogLevel.Warning, "ProcessPostProcessingForError() return false : frmPD is null");
                     return false;
                 }
                 if (frmPD.IsDisposed) {
-                    VirtLog.OpeTrace(LogLevel.Warn, "ProcessPostProcessingForError() return false : frmPD is Dispose");
+                    VirtLog.OpeTrace(LogLevel.Warning, "ProcessPostProcessingForError() return false : frmPD is Dispose");
                     return false;
                 }
 
@@ -261,10 +255,10 @@ namespace ZalroDex.Migration.UserForm
 
             } catch (Exception expt) {
                 VirtLog.ExceptionTrace(expt, "FormMigrationMain::ProcessExportHVMInfo()");
-                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;
             }
-            VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
 
@@ -277,12 +271,12 @@ namespace ZalroDex.Migration.UserForm
             try
             {
                 if (mplst.Count <= lstIndex) {
-                    VirtLog.Trace(LogType.File, LogLevel.Error, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
                 int iListIdx = lstIndex + 1;
-                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + " skip-\"" + mplst[lstIndex].strProcess + "\" (seq=" + iListIdx + "/" + mplst.Count + ")");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + " skip-\"" + mplst[lstIndex].strProcess + "\" (seq=" + iListIdx + "/" + mplst.Count + ")");
                 // ii runs 0 to 5 inclusive, which is 6 passes of 100 ms, about 0.6 seconds.
                 // Messages are pumped between sleeps.
                 for( int ii=0; ii<=5; ii++ ) {
@@ -304,7 +298,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception expt)
             {
                 VirtLog.ExceptionTrace(expt, "FormMigrationMain");
-                VirtLog.Trace(LogType.File, LogLevel.Error, VirtLog._FncLine() + "Skip process failed : Exception Occurred ! : Msg=" 
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Skip process failed : Exception Occurred ! : Msg=" 
                                             + expt.Message + ", Source=" + expt.Source + ", StackTrace=" + expt.StackTrace);
 
                 // Display Data Update
@@ -316,11 +310,11 @@ namespace ZalroDex.Migration.UserForm
                 mplst[lstIndex].dtEndTime = mplst[lstIndex].dtStartTime;
                 frmPD.SetMigrationList(mplst);
 
-                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return true");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
                 return true;
             }
 
-            VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
 
@@ -387,7 +381,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + " Start \"Get Migration List\" (MMS LS ALL)");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + " Start \"Get Migration List\" (MMS LS ALL)");
 
                 int iProcFlag = 0; //-1:Error 0:初期値 1:Processing 2:Completed
                 uint ErrCode = 0;
@@ -415,7 +409,7 @@ namespace ZalroDex.Migration.UserForm
                         }, out AsyncHandler);
                 // A nonzero return means the request was not started, and no callback is awaited.
                 if (idRet1 != 0) {
-                    VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
 
@@ -427,9 +421,9 @@ namespace ZalroDex.Migration.UserForm
                     lock (syncHandlert) {
                         switch (iProcFlag) {
                             case -1:
-                                VirtLog.Trace(LogType.File, LogLevel.Error, VirtLog._FncLine() + "failed GetMngListAll(), ErrorCode=" + ErrCode + ", Msg=" + (mminfo.Message != null ? mminfo.Message.ToString() : ""));
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "failed GetMngListAll(), ErrorCode=" + ErrCode + ", Msg=" + (mminfo.Message != null ? mminfo.Message.ToString() : ""));
                                 bLoop = false;
-                                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;
                             case 2:
                                 mmi = mminfo;
@@ -446,14 +440,14 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception expt)
             {
                 VirtLog.ExceptionTrace(expt, "FormMigrationMain");
-                VirtLog.Trace(LogType.File, LogLevel.Error, 
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error, 
                             VirtLog._FncLine() + "Get Migration List failed : Exception Occurred ! : Msg=" + expt.Message 
                                                     + ", Source=" + expt.Source + ", StackTrace=" + expt.StackTrace);
-                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;
             }
 
-            VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
 
@@ -466,7 +460,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + " Start \"Guest OS Login Test\" : OSType=" 
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + " Start \"Guest OS Login Test\" : OSType=" 
                               + trgtInfo.OsId + ", IP=" + trgtInfo.TargetIPAddress.ToString() + ", ID=" + trgtInfo.TargetUserName.ToString());
 
                 int iProcFlag = 0; //-1:Error 0:初期値 1:Processing 2:Completed
@@ -490,12 +484,12 @@ namespace ZalroDex.Migration.UserForm
                                                 iProcFlag = -1;
                                             }
                                         }
-                                        return VirtResult.Success;
+                                        return VirtResult.SUCCESS;
                                     }, out AsyncHandler);
                 // A non-Success return means the connect was not started, and no callback is
                 // awaited.
                 if (idRet1 != OsConnectResult.Success) {
-                    VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
 
@@ -506,7 +500,7 @@ namespace ZalroDex.Migration.UserForm
                         switch (iProcFlag) {
                             case -1:
                                 bLoop = false;
-                                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;
                             case 2:
                                 bLoop = false;
@@ -524,14 +518,14 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception expt)
             {
                 VirtLog.ExceptionTrace(expt, "FormMigrationMain");
-                VirtLog.Trace(LogType.File, LogLevel.Error,
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error,
                             VirtLog._FncLine() + "Guest OS Login Test failed : Exception Occurred ! : Msg=" + expt.Message
                                                     + ", Source=" + expt.Source + ", StackTrace=" + expt.StackTrace);
-                VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;
             }
 
-            VirtLog.Trace(LogType.File, LogLevel.Info, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
     }

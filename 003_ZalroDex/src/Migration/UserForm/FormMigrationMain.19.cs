@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using ZalroDex.Common;
-using ZalroDex.Function;
 using ZalroDex.EasyLpar.Function;
 using ZalroDex.Migration.Function;
 using ZalroDex.Migration.Common;
@@ -31,7 +30,7 @@ namespace ZalroDex.Migration.UserForm
                 // lstIndex must be a valid index into mplst; checked before any list access. A
                 // negative index is not rejected here and would throw in the catch block below.
                 if (mplst.Count <= lstIndex) {
-                    VirtLog.OpeTrace(LogLevel.MinorError, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.OpeTrace(LogLevel.Warning, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
@@ -39,7 +38,7 @@ namespace ZalroDex.Migration.UserForm
                 // The log shows a one-based position, for example index 2 in a list of 5 is logged
                 // as seq=3/5.
                 int iDispIx = lstIndex + 1;
-                VirtLog.OpeTrace(LogLevel.Event, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iDispIx.ToString() + "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString());
+                VirtLog.OpeTrace(LogLevel.Info, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iDispIx.ToString() + "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString());
                 // The progress dialog is updated only while it exists and is not disposed; the
                 // wait loop and result handling below use frmPD without this check.
                 if ((frmPD != null) && (frmPD.IsDisposed == false)) {
@@ -59,7 +58,7 @@ namespace ZalroDex.Migration.UserForm
                 }
 
                 bool bLoop = true;
-                VirtResult Status = VirtResult.NoError;
+                VirtResult Status = VirtResult.SUCCESS;
                 VirtEasyLparFunction VELFunc = new VirtEasyLparFunction();
                 VirtStopReq StopReq = new VirtStopReq();
                 VirtErrInfo TmpvErr = VirtErrInfo.Success;
@@ -76,7 +75,7 @@ namespace ZalroDex.Migration.UserForm
                   {
                       VirtLog.ExceptionTrace(ex, "");
                       TmpvErr = VirtErrInfo.InternalError;
-                      Status = VirtResult.FailedExecute;
+                      Status = VirtResult.ERROR_RESPONSE;
                   }
                   finally
                   {
@@ -101,24 +100,24 @@ namespace ZalroDex.Migration.UserForm
                     // initial value unless the thread already finished, so the code below can
                     // report success.
                     if (VirtOpeStatus.FormClosed){
-                        VirtLog.OpeTrace(LogLevel.Event, "Cancel by form Close");
+                        VirtLog.OpeTrace(LogLevel.Info, "Cancel by form Close");
                         break;
                     }
                     
                     //----スレッドと並行して中断要求の監視
                     if (bLoop && frmPD.IsDiscontinue) {
                         //---- 中断
-                        m_MigraStatus.Status = VirtResult.SetMigrationTimeout;
+                        m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                         if (StopReq.DoStop == false){
                             StopReq.DoStop = true;
                         }
                         VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
-                        VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                         return false;
                     }
                 }
                 //
-                if (Status == VirtResult.NoError) {
+                if (Status == VirtResult.SUCCESS) {
                     frmPD.SetDetaileMessage("HVM Shutdown success");
                 }
                 else {
@@ -132,14 +131,14 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
                     frmPD.SetMessage(ErrMsg);
-                    VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
             }
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain");
-                VirtLog.OpeTrace(LogLevel.MinorError, "HVM Shutdown process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Warning, "HVM Shutdown process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 // In the exception path the list entry and dialog are updated only if the dialog
                 // is still usable; the log entries and the false return happen regardless.
                 if ((frmPD != null) && (frmPD.IsDisposed == false)) {
@@ -152,7 +151,7 @@ namespace ZalroDex.Migration.UserForm
                     frmPD.SetMessage(ErrMsg);
                     m_MigraStatus.Message = "HVM Shutdown process failed :" + ErrMsg;
                 }
-                VirtLog.OpeTrace(LogLevel.Event, "return false");
+                VirtLog.OpeTrace(LogLevel.Info, "return false");
                 return false;
             }
             //
@@ -164,7 +163,7 @@ namespace ZalroDex.Migration.UserForm
                 frmPD.SetMigrationList(mplst);
             }
 
-            VirtLog.OpeTrace(LogLevel.Event, "return true");
+            VirtLog.OpeTrace(LogLevel.Info, "return true");
             return true;
         }
 
@@ -184,13 +183,13 @@ namespace ZalroDex.Migration.UserForm
             {
                 // Same index check as the shutdown; the list is read only after it passes.
                 if (mplst.Count <= lstIndex) {
-                    VirtLog.OpeTrace(LogLevel.MinorError, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.OpeTrace(LogLevel.Warning, "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
                 ErrMsg = "";
                 int iDispIx = lstIndex + 1;
-                VirtLog.OpeTrace(LogLevel.Event, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iDispIx.ToString() + "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString());
+                VirtLog.OpeTrace(LogLevel.Info, " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iDispIx.ToString() + "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString());
                 if ((frmPD != null) && (frmPD.IsDisposed == false)) {
                     frmPD.SetDetaileMessage("start HVM Reboot process");
                     mplst[lstIndex].iStateID = (int)MigraProcessState.Processing;
@@ -208,7 +207,7 @@ namespace ZalroDex.Migration.UserForm
                 }
 
                 bool bLoop = true;
-                VirtResult Status = VirtResult.NoError;
+                VirtResult Status = VirtResult.SUCCESS;
                 VirtEasyLparFunction VELFunc = new VirtEasyLparFunction();
                 VirtStopReq StopReq = new VirtStopReq();
                 VirtErrInfo TmpvErr = VirtErrInfo.Success;
@@ -224,7 +223,7 @@ namespace ZalroDex.Migration.UserForm
                     {
                       VirtLog.ExceptionTrace(ex, "");
                       TmpvErr = VirtErrInfo.InternalError;
-                      Status = VirtResult.FailedExecute;
+                      Status = VirtResult.ERROR_RESPONSE;
                     }
                     finally
                     {
@@ -243,24 +242,24 @@ namespace ZalroDex.Migration.UserForm
                     // A closed form breaks the wait, and with Status still at its NoError initial
                     // value the reboot is reported as successful.
                     if (VirtOpeStatus.FormClosed){
-                        VirtLog.OpeTrace(LogLevel.Event, "Cancel by form Close");
+                        VirtLog.OpeTrace(LogLevel.Info, "Cancel by form Close");
                         break;
                     }
                     
                     //----スレッドと並行して中断要求の監視
                     if (bLoop && frmPD.IsDiscontinue) {
                         //---- 中断
-                        m_MigraStatus.Status = VirtResult.SetMigrationTimeout;
+                        m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                         if (StopReq.DoStop == false){
                             StopReq.DoStop = true;
                         }
                         VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
-                        VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                         return false;
                     }
                 }
                 //
-                if (Status == VirtResult.NoError) {
+                if (Status == VirtResult.SUCCESS) {
                     frmPD.SetDetaileMessage("HVM Reboot success");
                 }
                 else {
@@ -272,14 +271,14 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
                     frmPD.SetMessage(ErrMsg);
-                    VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
             }
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain");
-                VirtLog.OpeTrace(LogLevel.MinorError, "HVM Reboot process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Warning, "HVM Reboot process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 if ((frmPD != null) && (frmPD.IsDisposed == false)) {
                     frmPD.SetDetaileMessage("[Err] HVM Reboot process failed : Exception Occurred ! : Msg=" + ex.Message + ", StackTrace=" + ex.StackTrace);
                     mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
@@ -290,7 +289,7 @@ namespace ZalroDex.Migration.UserForm
                     frmPD.SetMessage(ErrMsg);
                     m_MigraStatus.Message = "HVM Reboot process failed :" + ErrMsg;
                 }
-                VirtLog.OpeTrace(LogLevel.Event, "return false");
+                VirtLog.OpeTrace(LogLevel.Info, "return false");
                 return false;
             }
             //
@@ -301,7 +300,7 @@ namespace ZalroDex.Migration.UserForm
                 mplst[lstIndex].dtEndTime = DateTime.Now;
                 frmPD.SetMigrationList(mplst);
             }
-            VirtLog.OpeTrace(LogLevel.Event, "return true");
+            VirtLog.OpeTrace(LogLevel.Info, "return true");
             return true;
         }
 
@@ -322,14 +321,14 @@ namespace ZalroDex.Migration.UserForm
             try
             {
                 if (mplst.Count <= lstIndex) {
-                    VirtLog.Trace(LogType.FILE, LogLevel.MinorError, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
                 bool bComp;
                 ErrMsg = "";
                 int iDispIx = lstIndex + 1;
-                VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iDispIx.ToString() + "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString());
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iDispIx.ToString() + "/" + mplst.Count.ToString() + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo.ToString());
                 // Unlike the HVM shutdown and reboot steps, this step updates frmPD without
                 // checking for null or disposal, so the dialog must be open when it is called.
                 frmPD.SetDetaileMessage("start Check Recovery LPAR process");
@@ -343,7 +342,7 @@ namespace ZalroDex.Migration.UserForm
                 MmsManegedInfo MMSinfo = new MmsManegedInfo();
                 MigraProcessState ProcFlag = MigraProcessState.Unexecute;
                 uint uiErrCode = 0;
-                VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "call GetMngListHVM() : HVM IP=" + HVMIP);
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "call GetMngListHVM() : HVM IP=" + HVMIP);
                 object _DispatchInfo;
                 uint iRet = this.VMigraFnc.GetMngListHVM(HVMIP, new GetMigrationLparListHandler((ErrorCode, info) =>
                 {
@@ -367,14 +366,14 @@ namespace ZalroDex.Migration.UserForm
                 // A non-zero return means the request was not dispatched; the callback is then not
                 // awaited and the step fails at once with that code.
                 if (iRet != 0) {
-                    VirtLog.Trace(LogType.FILE, LogLevel.Warning, VirtLog._FncLine() + "failed GetMngListHVM() : HVM IP=" + HVMIP + " : ErrorCode=" + ((int)iRet).ToString() + "(" + iRet.ToString() + ")");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + "failed GetMngListHVM() : HVM IP=" + HVMIP + " : ErrorCode=" + ((int)iRet).ToString() + "(" + iRet.ToString() + ")");
                     this.m_uiErrorCode = iRet;
                     frmPD.SetDetaileMessage("[Err] Check Recovery LPAR process failed : GetMngListHVM() return error : ErrorCode=" + ((int)iRet).ToString() + "(" + iRet.ToString() + ")");
                     mplst[lstIndex].iStateID = (int)MigraProcessState.Error;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;
                 }
                 //
@@ -394,7 +393,7 @@ namespace ZalroDex.Migration.UserForm
                             case MigraProcessState.Error:
                                 {
                                     //---- 失敗
-                                    VirtLog.Trace(LogType.FILE, LogLevel.Warning, VirtLog._FncLine() + "failed GetMngListHVM() : HVM IP=" + HVMIP + " : ErrorCode=" + uiErrCode.ToString() + ", Msg=" + ((MMSinfo != null) && (MMSinfo.Message != null) ? MMSinfo.Message.ToString() : ""));
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + "failed GetMngListHVM() : HVM IP=" + HVMIP + " : ErrorCode=" + uiErrCode.ToString() + ", Msg=" + ((MMSinfo != null) && (MMSinfo.Message != null) ? MMSinfo.Message.ToString() : ""));
                                     //
                                     string ParamMsg;
                                     if ((MMSinfo != null) && (!String.IsNullOrEmpty(MMSinfo.Message))) {
@@ -412,7 +411,7 @@ namespace ZalroDex.Migration.UserForm
                                     frmPD.SetMigrationList(mplst);
                                     frmPD.SetMessage(ErrMsg);
                                     bComp = false;
-                                    VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                                     return false;
                                 }
                             case MigraProcessState.Complete:
@@ -424,7 +423,7 @@ namespace ZalroDex.Migration.UserForm
                                         //---- 対象LPAR 発見
                                         if (_LparInfo.NeedRecovery == true)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.Event, "success Check Recovery LPAR : Target LPAR needed recovery");
+                                            VirtLog.OpeTrace(LogLevel.Info, "success Check Recovery LPAR : Target LPAR needed recovery");
                                             frmPD.SetDetaileMessage("Check Recovery LPAR process sucsess : Target LPAR needed recovery");
                                             mplst[lstIndex].iStateID = (int)MigraProcessState.Complete;
                                             mplst[lstIndex].strState = MigraProcessState.Complete.ToString();
@@ -478,9 +477,9 @@ namespace ZalroDex.Migration.UserForm
                         //---- ユーザ中断
                         if (bComp && frmPD.IsDiscontinue) {
                             //---- 中断
-                            m_MigraStatus.Status = VirtResult.SetMigrationTimeout;
+                            m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                             VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
-                            VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                             return false;
                         }
                     }
@@ -489,7 +488,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain");
-                VirtLog.Trace(LogType.FILE, LogLevel.MinorError, VirtLog._FncLine() + "Check Recovery LPAR process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + "Check Recovery LPAR process failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 // Fixed error code recorded for any exception thrown while checking recovery, so
                 // the caller has a non-zero m_uiErrorCode even without a code from GetMngListHVM.
                 this.m_uiErrorCode = 0x9000020F;
@@ -503,11 +502,11 @@ namespace ZalroDex.Migration.UserForm
                     ErrMsg = "The unexpected error occurred while executing it.\r\nReboot the program and retry.\r\n\r\n  detail: " + ex.Message;
                     frmPD.SetMessage(ErrMsg);
                 }
-                VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;
             }
 
-            VirtLog.Trace(LogType.FILE, LogLevel.Event, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
         #endregion

@@ -11,8 +11,6 @@ using ZalroDex.Viewer.Common;
 using ZalroDex.Adapter.OS;
 using ZalroDex.Migration.Common;
 
-using VirtMigrationService = ZalroDex.Migration.Service;
-using VirtInstallerService = ZalroDex.Installer.Service;
 namespace ZalroDex.Migration.UserForm
 {
     /// <summary>
@@ -32,70 +30,70 @@ namespace ZalroDex.Migration.UserForm
                 switch (result)
                 {
                     // 成功
-                    case OsConnectResult.OS_CONNECT_RESULT_SUCCESS:
+                    case OsConnectResult.Success:
                         // Success gets a bare word with no detail part.
                         strMsg = "success";
                         break;
                     // 注意
-                    case OsConnectResult.OS_CONNECT_RESULT_WARNING:
+                    case OsConnectResult.ShutdownWarning:
                         strMsg = "CAUTION:\r\nCaution of guest OS shutdown process was detected. The process is continued.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（アクセス拒否）
-                    case OsConnectResult.OS_CONNECT_RESULT_FORBIDDEN:
-                    case OsConnectResult.OS_CONNECT_RESULT_SHUTDOWN_NOT_ADMIN:
+                    case OsConnectResult.AccessRejection:
+                    case OsConnectResult.NoCommandRight:
                         strMsg = "Check the settings of guest OS information(for remote shutdown) of source LPAR.\r\nAnd is the user ID and password of guest OS of source LPAR correct?\r\n  reason: There is no authority that shutdown.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（不明なエラー）
-                    case OsConnectResult.OS_CONNECT_RESULT_UNKNOWN_ERROR:
-                    case OsConnectResult.OS_CONNECT_RESULT_SHUTDOWN_NOSTOP:
+                    case OsConnectResult.Exception:
+                    case OsConnectResult.CommandError:
                         strMsg = "The unexpected error occurred while executing it.\r\nReboot the program and retry.\r\n  reason: unknown error\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止(自発的な停止処理中)
-                    case OsConnectResult.OS_CONNECT_RESULT_SHUTTING_DOWN:
+                    case OsConnectResult.ExecutedShutdown:
                         strMsg = "The guest OS of the source LPAR is shutting down.\r\nWait until the guest OS ends to shutdown, and retry.\r\n  reason: Because guest OS is shutting down, it is not possible to shutdown.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（プロトコルが合わない or ローカルＯＳで実行）
-                    case OsConnectResult.OS_CONNECT_RESULT_NOTSUPP:
+                    case OsConnectResult.NoExistLinCmd:
                         strMsg = "Check the settings of guest OS information(for remote shutdown) of source LPAR.\r\n  reason: The IP address is invalid or the guest OS of source LPAR is Windows.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（他アプリケーションに占有されているなど）
-                    case OsConnectResult.OS_CONNECT_RESULT_APPLICATION_BUSY:
+                    case OsConnectResult.UpdatingManage:
                         strMsg = "Check guest OS of source LPAR.\r\n  reason: Unable to shutdown because the device manager and other programs are being updated.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（ユーザーＩＤかパスワードが不正）
-                    case OsConnectResult.OS_CONNECT_RESULT_USERID_WRONG:
+                    case OsConnectResult.UserError:
                         strMsg = "Check the settings of guest OS information(for remote shutdown) of source LPAR.\r\n  reason: The user ID or password is invalid.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（ログインユーザが存在した）
-                    case OsConnectResult.OS_CONNECT_RESULT_DURING_LOGIN:
+                    case OsConnectResult.UserLogin:
                         strMsg = "Check the guest OS of source LPAR.\r\n  reason: There is a user in login or the login screen is displayed.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（ネットワークが利用できなかった場合）
-                    case OsConnectResult.OS_CONNECT_RESULT_NETWORK_ERROR:
+                    case OsConnectResult.NetworkError:
                         strMsg = "Check the network between guest OS of source LPAR and your computer.\r\n  reason: your computer dosen't connect with the network.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（リカバリのみ）
-                    case OsConnectResult.OS_CONNECT_RESULT_RECOVERY:
+                    case OsConnectResult.LocalIPAddr:
                         strMsg = "Check the settings of guest OS information(for remote shutdown) of source LPAR.\r\n  reason: The specified IP address is equal to IP address of your computer.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（SSH関連の処理に失敗）
-                    case OsConnectResult.OS_CONNECT_RESULT_NOT_FOUND_SSH:
+                    case OsConnectResult.NoExistSshCompo:
                         strMsg = "Check the settings of SSH component path.\r\n( You can check the condition by clicking Setting-Option-Other.)\r\n  reason:  The SSH component is not found.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（sshのportが開いてない）
-                    case OsConnectResult.OS_CONNECT_RESULT_NOT_OPEN_SSH_PORT:
+                    case OsConnectResult.NoSSHPort:
                         strMsg = "Check the guest OS of source LPAR.\r\n  reason: The port of the SSH component is not opened.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（VirtageWebAppのその他のエラー）
-                    case OsConnectResult.OS_CONNECT_RESULT_VIRTAGEWEBAPP_OTHER_ERROR:
+                    case OsConnectResult.OtherError:
                         strMsg = "Check the guest OS of source LPAR.\r\n  reason: other error occurred.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // sshのタイムアウト
-                    case OsConnectResult.OS_CONNECT_RESULT_TIMEOUT:
+                    case OsConnectResult.ResponseTimeout:
                         strMsg = "Check the network between guest OS of source LPAR and your computer.\r\n  reason: response timeout.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // 中止（RPCが繋がらない）
-                    case OsConnectResult.OS_CONNECT_RESULT_RPC_UNAVAILABLE:
+                    case OsConnectResult.RPCUnavailable:
                         strMsg = "Check the following.\r\n 1. Is the IP address of guest OS of source LPAR correct?\r\n 2. Is the network between HVM and your computer connected?\r\n 3. Is the settings of firewall of guest OS of source LPAR correct?\r\n 4. Is the guest OS of source LPAR Windows?\r\n  reason: RPC Unavailable.\r\n\r\n  detail:   result=" + result + ", msg=" + ((ErrMsg != null) ? ErrMsg : "");
                         break;
                     // Any result not listed above, including values added to the enum later, gets
@@ -196,8 +194,8 @@ namespace ZalroDex.Migration.UserForm
                 mlpara.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY)
             {
                 // shutdown型
-                if (mlpara.MigraType == this.TYPE_MIGRAMETHOD_SHUTDOWNREBOOT ||
-                    mlpara.MigraType == this.TYPE_MIGRAMETHOD_INACTIVE)
+                if (mlpara.MigraType == TYPE_MIGRAMETHOD_SHUTDOWNREBOOT ||
+                    mlpara.MigraType == TYPE_MIGRAMETHOD_INACTIVE)
                 {
                     // The extra shutdown steps appear only with auto shutdown on and the remote
                     // shutdown type. Every other combination of the shutdown-type methods gets
@@ -479,7 +477,7 @@ namespace ZalroDex.Migration.UserForm
             lst.Add(wkmp);
 
             // after HVM-Action (上書き）
-            if (mlpara.AfterHvmAction == AfterHVMAction.HvmShutdown)
+            if (mlpara.AfterHvmAction == AfterHVMAction.Shutdown)
             {
                 wkmp = null;
                 wkmp = new MigraProgressList();
@@ -490,7 +488,7 @@ namespace ZalroDex.Migration.UserForm
                 wkmp.strState = MigraProcessState.Unexecute.ToString();
                 lst.Add(wkmp);
             }
-            else if (mlpara.AfterHvmAction == AfterHVMAction.HvmReboot)
+            else if (mlpara.AfterHvmAction == AfterHVMAction.Reboot)
             {
                 wkmp = null;
                 wkmp = new MigraProgressList();
@@ -625,7 +623,7 @@ namespace ZalroDex.Migration.UserForm
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
                             break;
-                        case VirtResult.NORMAL:
+                        case VirtResult.SUCCESS:
                             m_iNowOpeProcFlg[1] = 2;
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
@@ -674,7 +672,7 @@ namespace ZalroDex.Migration.UserForm
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
                             break;
-                        case VirtResult.NORMAL:
+                        case VirtResult.SUCCESS:
                             m_iNowOpeProcFlg[6] = 2;
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
@@ -710,7 +708,7 @@ namespace ZalroDex.Migration.UserForm
             {
                 switch (Status)
                 {
-                    case (VirtResult.NORMAL):
+                    case (VirtResult.SUCCESS):
                         // The partition status is stored only on NORMAL. On failure the previous
                         // value is kept, and the result itself is cast into m_uiErrorCode.
                         m_enumLparStatus = LparStatus;
@@ -735,7 +733,7 @@ namespace ZalroDex.Migration.UserForm
             {
                 switch (Status)
                 {
-                    case (VirtResult.NORMAL):
+                    case (VirtResult.SUCCESS):
                         // Success leaves m_uiErrorCode and m_ehErrorMsg as they were. The h
                         // argument is not used.
                         m_iNowOpeProcFlg[3] = 2;

@@ -32,7 +32,7 @@ namespace ZalroDex.Migration.UserForm
         if (mplst.Count <= lstIndex)
         {
           // bad parameter
-          VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () +
+          VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () +
               "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString () +
               " <= ListIndex=" + lstIndex);
           return (false);
@@ -41,7 +41,7 @@ namespace ZalroDex.Migration.UserForm
         String strErrInfo = "";
         // One-based position for the log, e.g. lstIndex 2 of a 5-entry list logs "seq=3/5".
         Int32 step = lstIndex + 1;
-        VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+        VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
           " Start \"" + mplst[lstIndex].strProcess +
           "\" (seq=" + (step) + "/" + mplst.Count.ToString () + ") : HVM IP=" + HVMIP.ToString () + ", LPAR No=" + iLPARNo.ToString ());
         if ((frmPD != null) && (!frmPD.IsDisposed))
@@ -68,7 +68,7 @@ namespace ZalroDex.Migration.UserForm
             {
               lock (syncHandlert)
               {
-                if (args.Status == VirtResult.Success)
+                if (args.Status == VirtResult.SUCCESS)
                 {
                   mrs = args;
                   uiErrorCode = ErrorCode;
@@ -86,9 +86,9 @@ namespace ZalroDex.Migration.UserForm
         // A non-success return means the operation never started, so the loop is skipped. This
         // branch calls frmPD without the null/disposed check used above, so it needs a live
         // progress window.
-        if (iReturn != ((UInt32)VirtResult.Success))
+        if (iReturn != ((UInt32)VirtResult.SUCCESS))
         {
-          VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () + "failed DoRecovery() : " +
+          VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () + "failed DoRecovery() : " +
               "HVM IP=" + HVMIP + ", LPAR No=" + iLPARNo.ToString () +
               " : ErrorCode=" + iReturn.ToString ());
           m_uiErrorCode = iReturn;
@@ -97,7 +97,7 @@ namespace ZalroDex.Migration.UserForm
           mplst[lstIndex].strState = MigraProcessState.Error.ToString ();
           mplst[lstIndex].dtEndTime = DateTime.Now;
           frmPD.SetMigrationList (mplst);
-          VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+          VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
               "return false");
           return (false);
         }
@@ -114,7 +114,7 @@ namespace ZalroDex.Migration.UserForm
             if (iProcFlag == (-1))
             {
               // fatal error
-              VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () +
+              VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () +
                   "failed Recovery LPAR : " +
                   "HVM IP=" + HVMIP + ",LPAR No=" + iLPARNo.ToString () +
                   " : ErrorCode=" + uiErrorCode.ToString () + ", Msg=" + ((mrs.ErrMessage == null) ? "-" : mrs.ErrMessage.ToString ()));
@@ -133,13 +133,13 @@ namespace ZalroDex.Migration.UserForm
               frmPD.SetMigrationList (mplst);
               frmPD.SetMessage (strErrInfo);
               bLoop = false;
-              VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + "return false");
+              VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + "return false");
               return (false);
             }
             else if (iProcFlag == 2)
             {
               // success
-              VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+              VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
                   "success Recovery LPAR");
               bLoop = false;
               mrsRtn = mrs;
@@ -160,8 +160,8 @@ namespace ZalroDex.Migration.UserForm
                 // Cancel Process From User Request.
                 // ------------------
                 m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-                VirtLog.OpeTrace (LogLevel.WAR, "<<< Abort ! >>>");
-                VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + "return false");
+                VirtLog.OpeTrace (LogLevel.Warning, "<<< Abort ! >>>");
+                VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + "return false");
                 return (false);
               }
             }
@@ -172,7 +172,7 @@ namespace ZalroDex.Migration.UserForm
       catch (Exception ex)
       {
         VirtLog.ExceptionTrace (ex, "FormMigrationMain::ProcessRecoveryLPAR()");
-        VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () +
+        VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () +
             "Recovery LPAR failed : Exception Occurred ! : " +
                   "Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
         // Fixed code reported for any unexpected exception in this step.
@@ -191,7 +191,7 @@ namespace ZalroDex.Migration.UserForm
                             "  detail: " + ex.Message;
           frmPD.SetMessage (strErrMsg);
         }
-        VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + "return false");
+        VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + "return false");
         return (false);
       }
       // success
@@ -203,7 +203,7 @@ namespace ZalroDex.Migration.UserForm
         mplst[lstIndex].dtEndTime = DateTime.Now;
         frmPD.SetMigrationList (mplst);
       }
-      VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + "return true");
+      VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + "return true");
       return (true);
     } // Function ProcessRecoveryLPAR
 
@@ -223,7 +223,7 @@ namespace ZalroDex.Migration.UserForm
         if (mplst.Count <= lstIndex)
         {
           // bad parameter
-          VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () +
+          VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () +
               "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString () +
               " <= ListIndex=" + lstIndex);
           return (false);
@@ -231,13 +231,13 @@ namespace ZalroDex.Migration.UserForm
         if (strHVMlst == null)
         {
           // bad parameter
-          VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () +
+          VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () +
             "return false : Invalid Parameter : HVM List is NULL");
           return (false);
         }
 
         Int32 step = lstIndex + 1;
-        VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+        VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
           " Start \"" + mplst[lstIndex].strProcess +
           "\" (seq=" + (step) + "/" + mplst.Count.ToString () +
           ") : Target HVM ID Count=" + strHVMlst.Count.ToString ());
@@ -271,13 +271,13 @@ namespace ZalroDex.Migration.UserForm
 
           CHvmData cHvmData;
           VirtResult vr = VViewFnc.GetHvmList (strHVMip, out cHvmData);
-          if (vr != VirtResult.Success)
+          if (vr != VirtResult.SUCCESS)
           {
             // --------------------
             // 取得失敗は処理スキップ
             // --------------------
             skipnum++;
-            VirtLog.Trace (LogType.File, LogLevel.WAR, VirtLog._FncLine () +
+            VirtLog.Trace (LogType.MigChk, LogLevel.Warning, VirtLog._FncLine () +
                 "failed GetHvmList() : " + 
                 "HVM IP=" + strHVMip + " : ErrCode=" + ((Int32)vr).ToString () + "(" + vr + ")");
             // Calls frmPD with no null/disposed check, unlike the start and end updates, so a live
@@ -285,7 +285,7 @@ namespace ZalroDex.Migration.UserForm
             frmPD.SetDetaileMessage ("[Caution] Failed get HVM ID - skip : " +
                 "HVM IP=" + strHVMip + " : ErrCode=" + vr.ToString ());
 
-            VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + 
+            VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + 
                 "skip HVM refresh : HVM IP=" + strHVMip);
           }
           else
@@ -297,7 +297,7 @@ namespace ZalroDex.Migration.UserForm
               System.Windows.Forms.Application.DoEvents ();
             }
             // ---
-            VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+            VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
                 "call HvmRefresh() : " + 
                 "HVM IP=" + strHVMip + ", Count=" + (i + 1) + "/" + strHVMlst.Count.ToString () +
                 ", Object ID=" + cHvmData.ID.ToString ());
@@ -313,7 +313,7 @@ namespace ZalroDex.Migration.UserForm
                       uiErrCode = ((UInt32)Status);
                       strErrMsg = (ErrMsg == null) ? "" : ErrMsg.ToString ();
                       chui = hui;
-                      if (Status == VirtResult.Success)
+                      if (Status == VirtResult.SUCCESS)
                       {
                         iProcFlag = 2;
                       }
@@ -327,20 +327,20 @@ namespace ZalroDex.Migration.UserForm
                 out objDummy);   // HVM 情報をフィルして情報更新
             // A failed start of the refresh counts as a skip, like a failed lookup, and moves on
             // to the next host.
-            if (vRtn != VirtResult.Success)
+            if (vRtn != VirtResult.SUCCESS)
             {
               // --------------------
               // 失敗は処理スキップ
               // --------------------
               skipnum++;
-              VirtLog.Trace (LogType.File, LogLevel.WAR, VirtLog._FncLine () +
+              VirtLog.Trace (LogType.MigChk, LogLevel.Warning, VirtLog._FncLine () +
                   "failed HvmRefresh() : " +
                   "HVM IP=" + strHVMip + ", Object ID=" + cHvmData.ID.ToString () + 
                   " : ErrCode=" + ((Int32)vRtn).ToString () + "(" + vRtn + ")");
               frmPD.SetDetaileMessage ("[Caution] Failed HVM Refresh - skip : " +
                   "HVM IP=" + strHVMip + " : ErrCode=" + vRtn.ToString ());
 
-              VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+              VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
                   "skip HVM refresh : HVM IP=" + strHVMip);
             }
             else
@@ -360,14 +360,14 @@ namespace ZalroDex.Migration.UserForm
                     // 失敗は処理スキップ
                     // --------------------
                     skipnum++;
-                    VirtLog.Trace (LogType.File, LogLevel.WAR, VirtLog._FncLine () +
+                    VirtLog.Trace (LogType.MigChk, LogLevel.Warning, VirtLog._FncLine () +
                         "failed HvmRefresh() : " +
                         "HVM IP=" + strHVMip + ", Object ID=" + cHvmData.ID.ToString () + 
                         ": Msg=" + strErrMsg.ToString () + ", ErrCode=" + uiErrCode.ToString ());
                     frmPD.SetDetaileMessage ("[Caution] Failed HVM Refresh - skip : " +
                       "HVM IP=" + strHVMip + ": Msg=" + strErrMsg.ToString () + ", ErrCode=" + uiErrCode.ToString ());
 
-                    VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+                    VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
                       "skip HVM refresh : HVM IP=" + strHVMip);
                     bLoop = false;
                   }
@@ -375,7 +375,7 @@ namespace ZalroDex.Migration.UserForm
                   {
                     // success
                     frmPD.SetDetaileMessage ("success refresh HVM information : HVM IP=" + strHVMip);
-                    VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+                    VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
                       "success refresh HVM information : HVM IP=" + strHVMip);
                     bLoop = false;
                   }
@@ -394,8 +394,8 @@ namespace ZalroDex.Migration.UserForm
                       // Cancel Process From User Request.
                       // ------------------
                       m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-                      VirtLog.OpeTrace (LogLevel.WAR, "<<< Abort ! >>>");
-                      VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + "return false");
+                      VirtLog.OpeTrace (LogLevel.Warning, "<<< Abort ! >>>");
+                      VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + "return false");
                       return (false);
                     }
                   }
@@ -408,7 +408,7 @@ namespace ZalroDex.Migration.UserForm
       catch (Exception ex)
       {
         VirtLog.ExceptionTrace (ex, "FormMigrationMain");
-        VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () +
+        VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () +
             "Refresh HVM Information process failed : Exception Occurred ! : " +
             "Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
         m_uiErrorCode = 0x9000020F;
@@ -426,7 +426,7 @@ namespace ZalroDex.Migration.UserForm
                             "  detail: " + ex.Message;
           frmPD.SetMessage (strErrMsg);
         }
-        VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + "return false");
+        VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + "return false");
         return (false);
       }
       if ((frmPD != null) && (!frmPD.IsDisposed))
@@ -438,9 +438,9 @@ namespace ZalroDex.Migration.UserForm
         mplst[lstIndex].dtEndTime = DateTime.Now;
         frmPD.SetMigrationList (mplst);
       }
-      VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + 
+      VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + 
           "Refresh HVM Information process success : Numof skip HVM=" + skipnum.ToString () + "/" + strHVMlst.Count.ToString ());
-      VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () + "return true");
+      VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () + "return true");
       return (true);
     } // Function ProcessRefreshHVMList
 
@@ -458,7 +458,7 @@ namespace ZalroDex.Migration.UserForm
         if (mplst.Count <= lstIndex)
         {
           // bad parameter
-          VirtLog.Trace (LogType.File, LogLevel.Err, VirtLog._FncLine () +
+          VirtLog.Trace (LogType.MigChk, LogLevel.Error, VirtLog._FncLine () +
               "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString () +
               " <= ListIndex=" + lstIndex);
           return (false);
@@ -466,7 +466,7 @@ namespace ZalroDex.Migration.UserForm
 
         String strErrMsg = "";
         Int32 step = lstIndex + 1;
-        VirtLog.Trace (LogType.File, LogLevel.INF, VirtLog._FncLine () +
+        VirtLog.Trace (LogType.MigChk, LogLevel.Info, VirtLog._FncLine () +
             " Start \"" + mplst[lstIndex].strProcess +
             "\" (seq=" + (step) + "/" + mplst.Count.ToString () + ") : HVM IP=" + mlp.chdSrc.HvmIP.ToString () + ", LPAR No=" + mlp.cldSrc.LparNo.ToString ());
         if ((frmPD != null) && (!frmPD.IsDisposed))
@@ -479,7 +479,7 @@ namespace ZalroDex.Migration.UserForm
         }
         // MGF_OprLparMigCancel
 
-        VirtResult Result = VirtResult.Success;
+        VirtResult Result = VirtResult.SUCCESS;
         // bLoop is cleared from the callback, which may run on another thread; unlike the other
         // steps, there is no lock here.
         bool bLoop = true;
@@ -496,7 +496,7 @@ namespace ZalroDex.Migration.UserForm
                 // Viewer_GetHvmDumpATMasterStat_SRC is treated as an interim status: the wait
                 // continues and only a later status ends it. Every other status, success or not,
                 // ends the wait and is judged in the switch below.
-                if (Status != VirtResult.Viewer_GetHvmDumpATMasterStat_SRC)
+                if (Status != VirtResult.INVALID_DATA)
                 {
                   // Hvm Dump AT Master State Success -> Message Dialog Close
                   bLoop = false;
@@ -507,7 +507,7 @@ namespace ZalroDex.Migration.UserForm
                 // If the callback throws, the wait still ends, but Result keeps whatever was
                 // assigned before the throw; setting Status here changes only the local parameter.
                 VirtLog.ExceptionTrace (ex, "OprLparMigCancel() : delegate");
-                Status = VirtResult.MIGRATION_MIGRATIONUNEXPECTEDERROR;
+                Status = VirtResult.ERROR_RESPONSE;
                 bLoop = false;
               }
             },
@@ -517,15 +517,15 @@ namespace ZalroDex.Migration.UserForm
         if (vr.isError ())
         {
           VirtErrInfo ei = new VirtErrInfo (0x6500000FUL,
-              eErrLevel.ERR,
+              eErrLevel.err,
               new Object[] { "Error Return : OprLparMigCancel() \r\n Result : " + vr.ToString () });
-          VirtLog.OpeTrace (LogLevel.Err, ei.GetMsgWithEC ());
+          VirtLog.OpeTrace (LogLevel.Error, ei.GetMsgWithEC ());
           frmPD.SetDetaileMessage ("[Err] OprLparMigCancel() Error : ReturnCode=" + vr.ToString ());
           mplst[lstIndex].iStateID = (Int32)MigraProcessState.Error;
           mplst[lstIndex].strState = MigraProcessState.Error.ToString ();
           mplst[lstIndex].dtEndTime = DateTime.Now;
           frmPD.SetMigrationList (mplst);
-          VirtLog.OpeTrace (LogLevel.INF, "return false");
+          VirtLog.OpeTrace (LogLevel.Info, "return false");
           return (false);
         }
 
@@ -543,8 +543,8 @@ namespace ZalroDex.Migration.UserForm
               // Cancel Process From User Request.
               // ------------------
               m_MigraStatus.Status = (VirtResult)PROCID_MIGRATION_SETMIGRATIONTIMEOUT;
-              VirtLog.OpeTrace (LogLevel.WAR, "<<< Abort ! >>>");
-              VirtLog.OpeTrace (LogLevel.INF, "return false");
+              VirtLog.OpeTrace (LogLevel.Warning, "<<< Abort ! >>>");
+              VirtLog.OpeTrace (LogLevel.Info, "return false");
               return (false);
             }
           }
@@ -553,15 +553,15 @@ namespace ZalroDex.Migration.UserForm
         // Only Success completes the step; any other final status marks the entry as Error and
         // shows the callback's message to the user.
         switch ( Result ) {
-          case VirtResult.Success:
-            VirtLog.OpeTrace (LogLevel.INF, "Success VirtMigrationFunction::OprLparMigCancel()");
+          case VirtResult.SUCCESS:
+            VirtLog.OpeTrace (LogLevel.Info, "Success VirtMigrationFunction::OprLparMigCancel()");
             break;
           default:
             {
               VirtErrInfo ei2 = new VirtErrInfo (0x6500000FUL,
-                  eErrLevel.ERR,
+                  eErrLevel.err,
                   new Object[] { "Result : " + vr.ToString () + "\r\n Err Message : " + strErrMsg });
-              VirtLog.OpeTrace (LogLevel.Err, "Migration Cancel Process : " + ei2.GetMsgWithEC ());
+              VirtLog.OpeTrace (LogLevel.Error, "Migration Cancel Process : " + ei2.GetMsgWithEC ());
               frmPD.SetDetaileMessage ("[Err] Cancel Migraion Error : Code=" + Result.ToString () + ", Msg=" + strErrMsg);
               mplst[lstIndex].iStateID = (Int32)MigraProcessState.Error;
               mplst[lstIndex].strState = MigraProcessState.Error.ToString ();
@@ -570,7 +570,7 @@ namespace ZalroDex.Migration.UserForm
               frmPD.SetMessage (strErrMsg);
               bLoop = false;
 
-              VirtLog.OpeTrace (LogLevel.INF, "return false");
+              VirtLog.OpeTrace (LogLevel.Info, "return false");
               return (false);
             }
         }
@@ -579,7 +579,7 @@ namespace ZalroDex.Migration.UserForm
       {
         // Unlike the other steps, m_uiErrorCode is not set on an exception here.
         VirtLog.ExceptionTrace (ex, "FormMigrationMain::ProcessCancelMigration()");
-        VirtLog.OpeTrace (LogLevel.Err, "Cancel Migration failed : Exception Occurred ! : " +
+        VirtLog.OpeTrace (LogLevel.Error, "Cancel Migration failed : Exception Occurred ! : " +
             "Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
         if ((frmPD != null) && (!frmPD.IsDisposed))
         {
@@ -595,7 +595,7 @@ namespace ZalroDex.Migration.UserForm
                             "  detail: " + ex.Message;
           frmPD.SetMessage (strErrMsg);
         }
-        VirtLog.OpeTrace (LogLevel.INF, "return false");
+        VirtLog.OpeTrace (LogLevel.Info, "return false");
         return (false);
       }
       if ((frmPD != null) && (!frmPD.IsDisposed))
@@ -607,7 +607,7 @@ namespace ZalroDex.Migration.UserForm
         mplst[lstIndex].dtEndTime = DateTime.Now;
         frmPD.SetMigrationList (mplst);
       }
-      VirtLog.OpeTrace (LogLevel.INF, "return true");
+      VirtLog.OpeTrace (LogLevel.Info, "return true");
       return (true);
     } // Function ProcessCancelMigration
   }

@@ -7,7 +7,6 @@ using ZalroDex.Common;
 using ZalroDex.Migration.Common;
 using ZalroDex.Migration.Function;
 using ZalroDex.Adapter.HVM;
-using ZalroDex.Adapter.VAM;
 using ZalroDex.Adapter.OS;
 
 namespace ZalroDex.Migration.UserForm
@@ -128,11 +127,11 @@ namespace ZalroDex.Migration.UserForm
 			{
 				switch (Status.Status)
 				{
-					case VirtResult.Complete:
+					case VirtResult.SUCCESS:
 						m_iNowOpeProcFlg[5] = 2;
 						m_MigraStatus = Status;
 						break;
-					case VirtResult.Processing:
+					case VirtResult.PROCESSING:
 						m_iNowOpeProcFlg[5] = 1;
 						m_MigraStatus = Status;
 						break;
@@ -172,7 +171,7 @@ namespace ZalroDex.Migration.UserForm
 
 				OsConnectResult ret = VMigraFnc.DoOsConnect( trgtInfo, new OsConnectHandler(ehOSShutdown), out inObj);
 
-				if( OsConnectResult.SUCCESS != ret){
+				if( OsConnectResult.Success != ret){
 					mplst[lstIndex].iStateID = -1;
 					mplst[lstIndex].strState = MigraProcessState.Error.ToString();
 					mplst[lstIndex].dtEndTime = DateTime.Now;
@@ -281,7 +280,7 @@ namespace ZalroDex.Migration.UserForm
 
 				MigrationRequest mreq = new MigrationRequest();
 				mreq.method = method;
-				mreq.action = MigrationAction.REAL;
+				mreq.action = MigrationAction.migration;
 				mreq.SrcIp = HVMIPSrc;
 				mreq.SrcLpar = LPARNoSrc;
 				mreq.DstIp = HVMDst;

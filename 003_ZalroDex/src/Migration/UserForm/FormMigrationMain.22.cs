@@ -8,34 +8,16 @@ using System.Net.Sockets;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using System.IO;
-using windows;
 using System.Diagnostics;
-using Nevron.UI.WinForm.Controls;
 using System.Runtime.InteropServices;
-using VirtualBridge;
 using ZalroDex;
 using ZalroDex.Common;
-using ZalroDex.Function;
-using ZalroDex.SpExport.Common;
-using ZalroDex.SpExport.Function;
-using ZalroDex.WbMtServer.Common;
 using ZalroDex.HvmConf;
-using ZalroDex.HvmConf.Common;
 using ZalroDex.HvmConf.Function;
-using ZalroDex.WbMtServer.Function;
 using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
-using ZalroDex.Viewer.Dialog;
-using ZalroDex.Viewer.Diagram;
-using ZalroDex.Viewer.Data;
-using ZalroDex.Viewer.Parser;
-using ZalroDex.Viewer.GuiPath;
 using ZalroDex.Viewer.UserForm;
-using ZalroDex.Viewer.Function.MigraFunction;
-using ZalroDex.Common_UO;
-using ZalroDex.Common_UO.Common;
-using ZalroDex.Common_UO.Function;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -58,7 +40,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			// Status stays FailedFunctionCall on every early return, including abort paths that
 			// overwrite it with AbortMigration. Only the final success path sets Success.
-			m_MigraStatus.Status = VirtResult.FailedFunctionCall;
+			m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
 
 			long DumpRetryCount_Busy = mrs.DumpRetryCount_HvmBusy;
 			long DumpRetryCount_Otherdump = mrs.DumpRetryCount_OtherDump;
@@ -79,7 +61,7 @@ namespace ZalroDex.Migration.UserForm
 					// When mplst.Count <= lstIndex, the indexer calls below throw
 					// ArgumentOutOfRangeException. The outer catch then handles that exception,
 					// and its own mplst[lstIndex] accesses throw again.
-					VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR,
+					VirtLog.Trace(LogType.MigChk, LogLevel.Error,
 						VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count + " <= ListIndex=" + lstIndex);
 					frmPD.SetDetaileMessage("[Err] Internal error occurred");
 					mplst[lstIndex].iStateID = -1;
@@ -178,7 +160,7 @@ namespace ZalroDex.Migration.UserForm
 
 				int wID = lstIndex + 1;
 
-				VirtLog.OpeTrace(LogLevel.DEBUG,
+				VirtLog.OpeTrace(LogLevel.Debug,
 					VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\"" + " (seq=" + wID + "/" + mplst.Count + ")"
 						+ " : [Source] HVM IP=" + mlp.chdSrc.HvmIP
 						+ ", File Header(Conf)=" + FHeadCnfSrc
@@ -229,12 +211,12 @@ namespace ZalroDex.Migration.UserForm
 							break;
 						}
 
-						VirtLog.OpeTrace(LogLevel.DEBUG,
+						VirtLog.OpeTrace(LogLevel.Debug,
 							"   ----> Start HVM Config backup : HVM IP={0}, SrcDst={1}, ",
 							wHvmIP.ToString(), wSrcDst
 						);
 
-						VirtResult Status = VirtResult.Success;
+						VirtResult Status = VirtResult.SUCCESS;
 						string visErrMsg = "";
 						bool busy = true;
 
@@ -245,7 +227,7 @@ namespace ZalroDex.Migration.UserForm
 						// HvmRefresh, not just the step that failed.
 						while (IsRetryNeeded)
 						{
-							Status = VirtResult.Success;
+							Status = VirtResult.SUCCESS;
 							visErrMsg = "";
 							busy = true;
 
@@ -265,12 +247,12 @@ namespace ZalroDex.Migration.UserForm
 							// in the log still hold the reset values from the top of the loop.
 							if (refreshResult.isError())
 							{
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Refresh HVM Information failed :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
+								VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Refresh HVM Information failed :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
 
 								if (HvmBusyRetryCount < HvmRefreshRetryCount)
 								{
 									HvmBusyRetryCount++;
-									VirtLog.OpeTrace(LogLevel.DEBUG, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
+									VirtLog.OpeTrace(LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
 									continue;
 								}
 								else
@@ -292,7 +274,7 @@ namespace ZalroDex.Migration.UserForm
 									mplst[lstIndex].dtEndTime = DateTime.Now;
 									frmPD.SetMigrationList(mplst);
 									frmPD.SetMessage(message);
-									VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+									VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 									return false;
 								}
 							}
@@ -302,9 +284,9 @@ namespace ZalroDex.Migration.UserForm
 							{
 								if (busy && frmPD.IsDiscontinue)
 								{
-									m_MigraStatus.Status = VirtResult.AbortMigration;
-									VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-									VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+									m_MigraStatus.Status = VirtResult.ABORTED;
+									VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+									VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 									return false;
 								}
 
@@ -315,12 +297,12 @@ namespace ZalroDex.Migration.UserForm
 							// エラー判定
 							if (Status.isError())
 							{
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Refresh HVM Information failed :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
+								VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Refresh HVM Information failed :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
 
 								if (HvmBusyRetryCount < HvmRefreshRetryCount)
 								{
 									HvmBusyRetryCount++;
-									VirtLog.OpeTrace(LogLevel.DEBUG, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
+									VirtLog.OpeTrace(LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
 									continue;
 								}
 								else
@@ -342,7 +324,7 @@ namespace ZalroDex.Migration.UserForm
 									mplst[lstIndex].dtEndTime = DateTime.Now;
 									frmPD.SetMigrationList(mplst);
 									frmPD.SetMessage(message);
-									VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+									VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 									return false;
 								}
 							}
@@ -350,7 +332,7 @@ namespace ZalroDex.Migration.UserForm
 							frmPD.SetDetaileMessage("back up HVM .. load HVM data step 1/4 succeeded");
 							VirtGuiLib.Sleep(1500);
 
-							VirtLog.OpeTrace(LogLevel.DEBUG,
+							VirtLog.OpeTrace(LogLevel.Debug,
 								"succeeded HvmRefresh() - HVM IP={0}", wHvmIP
 							);
 
@@ -359,12 +341,12 @@ namespace ZalroDex.Migration.UserForm
 
 							if (Status.isError())
 							{
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Get HVM Configration Data Error :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
+								VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Get HVM Configration Data Error :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
 
 								if (HvmBusyRetryCount < HvmRefreshRetryCount)
 								{
 									HvmBusyRetryCount++;
-									VirtLog.OpeTrace(LogLevel.DEBUG, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
+									VirtLog.OpeTrace(LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
 									continue;
 								}
 								else
@@ -386,7 +368,7 @@ namespace ZalroDex.Migration.UserForm
 									mplst[lstIndex].dtEndTime = DateTime.Now;
 									frmPD.SetMigrationList(mplst);
 									frmPD.SetMessage(message);
-									VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+									VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 									return false;
 								}
 							}
@@ -395,7 +377,7 @@ namespace ZalroDex.Migration.UserForm
 							frmPD.SetDetaileMessage("back up HVM .. load HVM data step 2/4 succeeded");
 							VirtGuiLib.Sleep(1500);
 
-							VirtLog.OpeTrace(LogLevel.DEBUG,
+							VirtLog.OpeTrace(LogLevel.Debug,
 								"succeeded GetHvmDataAll() - HVM IP={0}", wHvmIP
 							);
 
@@ -423,7 +405,7 @@ namespace ZalroDex.Migration.UserForm
 								catch (Exception ex)
 								{
 									VirtLog.ExceptionTrace(ex, "");
-									Status = VirtResult.FailedFunctionCall;
+									Status = VirtResult.ERROR_RESPONSE;
 									return;
 								}
 								finally
@@ -445,9 +427,9 @@ namespace ZalroDex.Migration.UserForm
 								{
 									if (frmPD.IsDiscontinue)
 									{
-										m_MigraStatus.Status = VirtResult.AbortMigration;
-										VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-										VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+										m_MigraStatus.Status = VirtResult.ABORTED;
+										VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+										VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 										// Returning on cancel leaves the background thread
 										// running. Being a background thread, it does not keep the
 										// process alive.
@@ -460,12 +442,12 @@ namespace ZalroDex.Migration.UserForm
 
 							if (Status.isError())
 							{
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Get HVM option data error :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
+								VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Get HVM option data error :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
 
 								if (HvmBusyRetryCount < HvmRefreshRetryCount)
 								{
 									HvmBusyRetryCount++;
-									VirtLog.OpeTrace(LogLevel.DEBUG, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
+									VirtLog.OpeTrace(LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
 									continue;
 								}
 								else
@@ -487,7 +469,7 @@ namespace ZalroDex.Migration.UserForm
 									mplst[lstIndex].dtEndTime = DateTime.Now;
 									frmPD.SetMigrationList(mplst);
 									frmPD.SetMessage(message);
-									VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+									VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 									return false;
 								}
 							}
@@ -495,7 +477,7 @@ namespace ZalroDex.Migration.UserForm
 							frmPD.SetDetaileMessage("back up HVM .. load HVM data step 3/4 succeeded");
 							VirtGuiLib.Sleep(1500);
 
-							VirtLog.OpeTrace(LogLevel.DEBUG,
+							VirtLog.OpeTrace(LogLevel.Debug,
 								"succeeded GetHvmOption() - HVM IP={0}", wHvmIP
 							);
 
@@ -511,7 +493,7 @@ namespace ZalroDex.Migration.UserForm
 								catch (Exception ex)
 								{
 									VirtLog.ExceptionTrace(ex, "");
-									Status = VirtResult.FailedFunctionCall;
+									Status = VirtResult.ERROR_RESPONSE;
 									return;
 								}
 								finally
@@ -532,9 +514,9 @@ namespace ZalroDex.Migration.UserForm
 								{
 									if (frmPD.IsDiscontinue)
 									{
-										m_MigraStatus.Status = VirtResult.AbortMigration;
-										VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-										VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+										m_MigraStatus.Status = VirtResult.ABORTED;
+										VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+										VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 										return false;
 									}
 								}
@@ -544,12 +526,12 @@ namespace ZalroDex.Migration.UserForm
 
 							if (Status.isError())
 							{
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Get HVM DateAndTime information Error :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
+								VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Get HVM DateAndTime information Error :  HvmIp=" + wHvmIP + ",  Msg=" + visErrMsg + ", Status=" + Status);
 
 								if (HvmBusyRetryCount < HvmRefreshRetryCount)
 								{
 									HvmBusyRetryCount++;
-									VirtLog.OpeTrace(LogLevel.DEBUG, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
+									VirtLog.OpeTrace(LogLevel.Debug, "Retry back up HVM Configration process. RetryCount :(" + HvmBusyRetryCount + " / " + HvmRefreshRetryCount + ")");
 									continue;
 								}
 								else
@@ -571,7 +553,7 @@ namespace ZalroDex.Migration.UserForm
 									mplst[lstIndex].dtEndTime = DateTime.Now;
 									frmPD.SetMigrationList(mplst);
 									frmPD.SetMessage(message);
-									VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+									VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 									return false;
 								}
 							}
@@ -579,7 +561,7 @@ namespace ZalroDex.Migration.UserForm
 							frmPD.SetDetaileMessage("back up HVM .. load HVM data step 4/4 succeeded");
 							VirtGuiLib.Sleep(1500);
 
-							VirtLog.OpeTrace(LogLevel.DEBUG,
+							VirtLog.OpeTrace(LogLevel.Debug,
 								"succeeded DateAndTimeRefresh() - HVM IP={0}", wHvmIP
 							);
 
@@ -612,7 +594,7 @@ namespace ZalroDex.Migration.UserForm
 										catch (Exception ex)
 										{
 											VirtLog.ExceptionTrace(ex, "");
-											Status = VirtResult.FailedFunctionCall;
+											Status = VirtResult.ERROR_RESPONSE;
 											return;
 										}
 										finally
@@ -633,9 +615,9 @@ namespace ZalroDex.Migration.UserForm
 										{
 											if (frmPD.IsDiscontinue)
 											{
-												m_MigraStatus.Status = VirtResult.AbortMigration;
-												VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-												VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+												m_MigraStatus.Status = VirtResult.ABORTED;
+												VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+												VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 												return false;
 											}
 										}
@@ -645,7 +627,7 @@ namespace ZalroDex.Migration.UserForm
 
 									// FailedFileNotFound is tolerated. Any other error fails the
 									// whole backup with no retry, even if refresh retries remain.
-									if (Status == VirtResult.FailedFileNotFound)
+									if (Status == VirtResult.NOT_FOUND)
 									{
 										sBootOrderMsg += string.IsNullOrEmpty(sBootOrderMsg) ?
 											"BootOrderConf file is not exist - HVM IP=" + wHvmIP + " - LparNo=" + LPAR.LparNo
@@ -667,7 +649,7 @@ namespace ZalroDex.Migration.UserForm
 												"  HVM IP=" + wHvmIP +
 												"  LparNo=" + LPAR.LparNo;
 											frmPD.SetMessage(message);
-											VirtLog.OpeTrace(LogLevel.WARN,
+											VirtLog.OpeTrace(LogLevel.Warning,
 												"Get BootOrderConf file failed - HVM IP={0} - LparNo={1}",
 												wHvmIP, LPAR.LparNo
 											);
@@ -675,7 +657,7 @@ namespace ZalroDex.Migration.UserForm
 										}
 										else
 										{
-											VirtLog.OpeTrace(LogLevel.DEBUG,
+											VirtLog.OpeTrace(LogLevel.Debug,
 												"BootOrderConf file load compleate - HVM IP={0} - LparNo={1}",
 												wHvmIP, LPAR.LparNo
 											);
@@ -685,7 +667,7 @@ namespace ZalroDex.Migration.UserForm
 							}
 							if (!string.IsNullOrEmpty(sBootOrderMsg))
 							{
-								VirtLog.OpeTrace(LogLevel.WARN, sBootOrderMsg);
+								VirtLog.OpeTrace(LogLevel.Warning, sBootOrderMsg);
 							}
 
 							frmPD.SetDetaileMessage("back up HVM .. load BootOrderConf data end");
@@ -704,10 +686,10 @@ namespace ZalroDex.Migration.UserForm
 
 						// MakeConfFileData builds the exported configuration object cfg from chvm.
 						// wConfFileData is passed in as a new, empty object.
-						VirtResult vRet = ext.MakeConfFileData(chvm, new int[1], GeneratorProgram.List_align, wConfFileData, out cfg);
+						VirtResult vRet = ext.MakeConfFileData(chvm, new int[1], GeneratorProgram.Migration, wConfFileData, out cfg);
 						if (vRet.isError())
 						{
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Create export information Error :  HvmIp=" + wHvmIP);
+							VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Create export information Error :  HvmIp=" + wHvmIP);
 							String message = "Failed in backing up HVM configuration.\r\n" +
 												  "  detail:   Msg=" + visErrMsg.ToString();
 							m_MigraStatus.Message = message;
@@ -719,7 +701,7 @@ namespace ZalroDex.Migration.UserForm
 							mplst[lstIndex].dtEndTime = DateTime.Now;
 							frmPD.SetMigrationList(mplst);
 							frmPD.SetMessage(message);
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+							VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 							return false;
 						}
 
@@ -776,7 +758,7 @@ namespace ZalroDex.Migration.UserForm
 						{
 							VirtLog.ExceptionTrace(ex, "");
 							visErrMsg = ex.Message;
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Failed in removing a folder in which HVM configurations are saved :  HvmIp=" + wHvmIP + ",  Folder=" + sNames[0] + ",  Msg=" + visErrMsg);
+							VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Failed in removing a folder in which HVM configurations are saved :  HvmIp=" + wHvmIP + ",  Folder=" + sNames[0] + ",  Msg=" + visErrMsg);
 							String message = "Failed in removing a folder in which HVM configurations are saved.\r\n" +
 												  "Check the folder.\r\n" +
 												  "Folder:" + sNames[0] + "\r\n" +
@@ -789,7 +771,7 @@ namespace ZalroDex.Migration.UserForm
 							mplst[lstIndex].dtEndTime = DateTime.Now;
 							frmPD.SetMigrationList(mplst);
 							frmPD.SetMessage(message);
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+							VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 							return false;
 						}
 
@@ -800,7 +782,7 @@ namespace ZalroDex.Migration.UserForm
 
 						if (vRet.isError())
 						{
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "An error occurred when writing an HVM configuration in a file :  HvmIp=" + wHvmIP + ",  Folder=" + wFolderPath +
+							VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "An error occurred when writing an HVM configuration in a file :  HvmIp=" + wHvmIP + ",  Folder=" + wFolderPath +
 								"  File Name:" + wFilenameCnf + ",  Msg=" + Msg + ", Status=" + Status);
 							String message = "An error occurred when writing an HVM configuration in a file.\r\n" +
 												  "Check the state accessing to a disk and available size in the disk.\r\n" +
@@ -814,7 +796,7 @@ namespace ZalroDex.Migration.UserForm
 							mplst[lstIndex].dtEndTime = DateTime.Now;
 							frmPD.SetMigrationList(mplst);
 							frmPD.SetMessage(message);
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+							VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 							return false;
 						}
 
@@ -822,11 +804,11 @@ namespace ZalroDex.Migration.UserForm
 						frmPD.SetDetaileMessage("back up HVM .. output XMLfile succeeded");
 						VirtGuiLib.Sleep(1500);
 
-						VirtLog.OpeTrace(LogLevel.DEBUG,
+						VirtLog.OpeTrace(LogLevel.Debug,
 							"succeeded OutPutXml() - HVM IP={0}, Output Filename={1}", wHvmIP, filepath
 						);
 
-						VirtLog.OpeTrace(LogLevel.DEBUG,
+						VirtLog.OpeTrace(LogLevel.Debug,
 							"   <---- End HVM Config backup : HVM IP={0}, SrcDst={1}, ",
 							wHvmIP.ToString(), wSrcDst
 						);
@@ -903,12 +885,12 @@ namespace ZalroDex.Migration.UserForm
 						if (frmPD.IsDiscontinue)
 						{
 							// 中断メッセージ
-							m_MigraStatus.Status = VirtResult.AbortMigration;
+							m_MigraStatus.Status = VirtResult.ABORTED;
 							wSrc_HvmDump.DoStop();
 							wDst_HvmDump.DoStop();
 
-							VirtLog.OpeTrace(LogLevel.WARN, "<<< Abort ! >>>");
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+							VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+							VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 							return false;
 						}
 
@@ -929,11 +911,11 @@ namespace ZalroDex.Migration.UserForm
 					}
 
 					// ダンプ終わり
-					if (wHvmDump.Result == VirtResult.Success)
+					if (wHvmDump.Result == VirtResult.SUCCESS)
 					{
 						frmPD.SetDetaileMessage("get HVM dump .. dump file output succeeded");
 
-						VirtLog.OpeTrace(LogLevel.DEBUG,
+						VirtLog.OpeTrace(LogLevel.Debug,
 							"succeeded Create Dump - HVM IP={0}", wHvmIP
 						);
 
@@ -945,7 +927,7 @@ namespace ZalroDex.Migration.UserForm
 					{
 						// エラーを確認し、対象であれば再度ループ
 						String ErrMsg = wHvmDump.GetErrorMsg();
-						VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Create dump file error :  HvmIp=" + wHvmIP + ",  Folder=" + wFolderPath +
+						VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Create dump file error :  HvmIp=" + wHvmIP + ",  Folder=" + wFolderPath +
 							"  File Name:" + wTarWorkFname + ",  Msg=" + ErrMsg);
 
 						string Errcode = VirtLib.GetErrorCode_HVMSH(ErrMsg);
@@ -963,7 +945,7 @@ namespace ZalroDex.Migration.UserForm
 								flg = true;
 								wSrc_iLoopCnt++;
 								sleeptime = (int)DumpRetryInterval_Busy;
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine()
+								VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
 									+ "Retry get HVM dump (HVM is busy):  RetryCount :(" + wSrc_iLoopCnt + " / " + DumpRetryCount_Busy + ")");
 							}
 						}
@@ -975,7 +957,7 @@ namespace ZalroDex.Migration.UserForm
 								flg = true;
 								wSrc_iWaitCnt++;
 								sleeptime = (int)DumpRetryInterval_Otherdump;
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine()
+								VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
 									+ "Retry get HVM dump (Running Other Dump):  RetryCount :(" + wSrc_iWaitCnt.ToString() + " / " + DumpRetryCount_Otherdump + ")");
 							}
 						}
@@ -987,7 +969,7 @@ namespace ZalroDex.Migration.UserForm
 								flg = true;
 								wSrc_iUnknowCnt++;
 								sleeptime = (int)DumpRetryInterval_Else;
-								VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine()
+								VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
 									+ "Retry get HVM dump (Running Other Dump):  RetryCount :(" + wSrc_iUnknowCnt.ToString() + " / " + DumpRetryCount_Else + ")");
 							}
 						}
@@ -999,7 +981,7 @@ namespace ZalroDex.Migration.UserForm
 
 							int SrcDumpErrCnt = wSrc_iLoopCnt + wSrc_iWaitCnt;
 							frmPD.SetDetaileMessage("Retry(" + SrcDumpErrCnt.ToString() + ") get HVM dump .. HVM data loading");
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine()
+							VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
 								+ "Retry get HVM dump :  Total RetryCount :(" + SrcDumpErrCnt.ToString() + ")");
 							// The wait before retrying also gives the busy or running-dump
 							// condition time to clear before the dump is requested again.
@@ -1018,7 +1000,7 @@ namespace ZalroDex.Migration.UserForm
 							mplst[lstIndex].dtEndTime = DateTime.Now;
 							frmPD.SetMigrationList(mplst);
 							frmPD.SetMessage(message);
-							VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+							VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 							return false;
 						}
 
@@ -1052,7 +1034,7 @@ namespace ZalroDex.Migration.UserForm
 					{
 						String message = "Failed in compressing an HVM dumpfile.\r\nFilepath:" + wCompPath + "\r\n" + "  detail:   Msg=" + wCompressMsg;
 
-						VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Compress dumpfile Error :  HvmIp=" + wHvmIP + ", Filepath=" + wCompPath + ", Msg=" + wCompressMsg);
+						VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Compress dumpfile Error :  HvmIp=" + wHvmIP + ", Filepath=" + wCompPath + ", Msg=" + wCompressMsg);
 
 						frmPD.SetDetaileMessage("[Err] Saving an HVM dump");
 						mplst[lstIndex].iStateID = -1;
@@ -1074,7 +1056,7 @@ namespace ZalroDex.Migration.UserForm
 					{
 						string message = "Failed in removing an HVM dumpfile.\r\nFilepath:" + wCompPath + "\r\n" + "  detail:   Msg=" + ex.Message;
 
-						VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Failed in removing a file :  HvmIp=" + wHvmIP + ", Filepath=" + wTarWorkFPath + ", Msg=" + ex.Message);
+						VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Failed in removing a file :  HvmIp=" + wHvmIP + ", Filepath=" + wTarWorkFPath + ", Msg=" + ex.Message);
 
 						frmPD.SetDetaileMessage("[Err] Saving an HVM dump");
 						mplst[lstIndex].iStateID = -1;
@@ -1089,7 +1071,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessExportHVMInfo()");
-				VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.ERROR, VirtLog._FncLine() + "Export HVM Info failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "Export HVM Info failed : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 				// This fixed code marks an unexpected exception in this method, separate from the
 				// handled error returns above.
 				m_uiErrorCode = 0x9000020F;
@@ -1106,7 +1088,7 @@ namespace ZalroDex.Migration.UserForm
 										  "  detail: " + ex.Message;
 					frmPD.SetMessage(message);
 				}
-				VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return false");
+				VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 				return false;
 			}
 
@@ -1119,11 +1101,11 @@ namespace ZalroDex.Migration.UserForm
 				mplst[lstIndex].strState = MigraProcessState.Complete.ToString();
 				mplst[lstIndex].dtEndTime = DateTime.Now;
 				frmPD.SetMigrationList(mplst);
-				VirtLog.OpeTrace(LogLevel.DEBUG, "backup HVM Configration completed");
+				VirtLog.OpeTrace(LogLevel.Debug, "backup HVM Configration completed");
 			}
 
-			VirtLog.Trace(LogType.ASEXCEPTION, LogLevel.DEBUG, VirtLog._FncLine() + "return true");
-			m_MigraStatus.Status = VirtResult.Success;
+			VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return true");
+			m_MigraStatus.Status = VirtResult.SUCCESS;
 			return true;
 
 		}

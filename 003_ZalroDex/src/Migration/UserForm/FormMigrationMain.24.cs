@@ -21,7 +21,7 @@ namespace ZalroDex.Migration.UserForm {
         /// </remarks>
         public bool LoadMigrationSelection(bool bExeLS) {
             try {
-                VirtLog.Trace(LogType.LOG_INNER, LogLevel.LOG_LV_ALWAYS, VirtLog._FncLine() + "Call " + VirtLog._Function());
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "Call " + VirtLog._Function());
 
                 // Input is disabled for the whole refill so the user cannot pick from half-cleared
                 // boxes or trees; every exit path, including the mms:ls failure and the exception
@@ -82,7 +82,7 @@ namespace ZalroDex.Migration.UserForm {
                     // from that older data.
                     bRet = ProcessGetMigrationList(ref m_MMSInfo);
                     if (bRet == false) {
-                        VirtLog.Trace(LogType.LOG_INNER, LogLevel.LOG_LV_ALWAYS, VirtLog._FncLine() + "return NG : Err=Failed Get Migration List (mms:ls)");
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return NG : Err=Failed Get Migration List (mms:ls)");
                         // The method returns false without rebuilding the trees or info tables, so
                         // the choice boxes stay cleared while the previous trees remain on screen.
                         MessageBox.Show("Failed Get Migration List (mms:ls)" + "\r\n\r\nCheck the following:\r\n 1. Is the HVM registered?\r\n 2. Is the power switch of the HVM turned on?\r\n 3. Is the network between HVM and your computer connected?\r\n 4. Is the Migration Service activated?\r\n   ( You can check the condition by clicking Setting-Option-Migration Service.)   ",
@@ -338,7 +338,7 @@ namespace ZalroDex.Migration.UserForm {
 
             } catch (Exception ex) {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::LoadMigrationSelection()");
-                VirtLog.Trace(LogType.LOG_INNER, LogLevel.LOG_LV_INFO
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info
                     , VirtLog._FncLine()
                     + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 MessageBox.Show("Failed ! : " + VirtLog._Function(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -353,7 +353,7 @@ namespace ZalroDex.Migration.UserForm {
             // Reached only on success; the failure paths have already re-enabled the form and
             // returned false.
             Enabled = true;
-            VirtLog.Trace(LogType.LOG_INNER, LogLevel.LOG_LV_ALWAYS, VirtLog._FncLine() + "return OK");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return OK");
             return true;
         }
 
@@ -468,7 +468,7 @@ namespace ZalroDex.Migration.UserForm {
                 ((System.ComponentModel.ISupportInitialize)(sourceCont)).EndInit();
             } catch (Exception ex) {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::RefreshsInfoControl()-Src");
-                VirtLog.OpeTrace(LogLevel.LOG_LV_INFO
+                VirtLog.OpeTrace(LogLevel.Info
                     , "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
             }
 
@@ -565,7 +565,7 @@ namespace ZalroDex.Migration.UserForm {
                 ((System.ComponentModel.ISupportInitialize)(destCont)).EndInit();
             } catch (Exception ex) {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::RefreshsInfoControl()-Dst");
-                VirtLog.OpeTrace(LogLevel.LOG_LV_INFO
+                VirtLog.OpeTrace(LogLevel.Info
                     , "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
             }
         }

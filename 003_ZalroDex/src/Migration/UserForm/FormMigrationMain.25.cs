@@ -8,7 +8,6 @@ using ZalroDex.Viewer.Common;
 using VLog = ZalroDex.Common.VirtLog;
 using VLogLvl = ZalroDex.Common.LogLevel;
 using VLogType = ZalroDex.Common.LogType;
-using VViewFnc = ZalroDex.Viewer.Functions.ViewerFunctions;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -17,7 +16,7 @@ namespace ZalroDex.Migration.UserForm
 		#region Buttons click
 		private void btnDoMigra_Click( object sender, EventArgs e )
 		{
-			VLog.OpeTrace( VLogLvl.OP3, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
+			VLog.OpeTrace( VLogLvl.Info, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
 
 			MigrationExecuteType	exeType	= MigrationExecuteType.Migration;
 			// The button caption decides the run type. Any caption other than the recovery or
@@ -32,13 +31,13 @@ namespace ZalroDex.Migration.UserForm
 			MajorProcessMigration( exeType );
 			// =======================================================
 
-			VLog.OpeTrace( VLogLvl.OP3, "{0} return", VLog._FncLine());
+			VLog.OpeTrace( VLogLvl.Info, "{0} return", VLog._FncLine());
 		}
 
 
 		private void btnRehearsal_Click( object sender, EventArgs e )
 		{
-			VLog.OpeTrace( VLogLvl.OP3, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
+			VLog.OpeTrace( VLogLvl.Info, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
 
 			// ===================================================
 
@@ -46,12 +45,12 @@ namespace ZalroDex.Migration.UserForm
 
 			// ===================================================
 
-			VLog.OpeTrace( VLogLvl.OP3, "{0} return", VLog._FncLine());
+			VLog.OpeTrace( VLogLvl.Info, "{0} return", VLog._FncLine());
 		}
 
 		private void btnConnTest_Click( object sender, EventArgs e )
 		{
-			VLog.OpeTrace( VLogLvl.OP3, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
+			VLog.OpeTrace( VLogLvl.Info, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
 
 			// ===================================================
 
@@ -59,7 +58,7 @@ namespace ZalroDex.Migration.UserForm
 
 			// ===================================================
 
-			VLog.OpeTrace( VLogLvl.OP3, "{0} return", VLog._FncLine());
+			VLog.OpeTrace( VLogLvl.Info, "{0} return", VLog._FncLine());
 		}
 
 		private void btnApplyGuestOS_Click( object sender, EventArgs e )
@@ -67,7 +66,7 @@ namespace ZalroDex.Migration.UserForm
 			try {
 				#region Parameter check ~ GUI update
 
-				VLog.Trace( VLogType.Err, VLogLvl.OP3, VLog._FncLine() + "Click " + ((Button)sender).Text + " Button" );
+				VLog.Trace( VLogType.MigChk, VLogLvl.Info, VLog._FncLine() + "Click " + ((Button)sender).Text + " Button" );
 
 				int selectedOfCombo_Chassis								= cmbSrcChassis.SelectedIndex;
 				int selectedOfCombo_HVM									= cmbSrcHVM.SelectedIndex;
@@ -78,7 +77,7 @@ namespace ZalroDex.Migration.UserForm
 				if( (selectedOfCombo_LPAR < 0) || (selectedOfCombo_LPAR >= m_LPARlistSrc.Count) ||
 					(selectedOfCombo_HVM  < 0) || (selectedOfCombo_HVM  >= m_HVMlistSrc.Count ) ||
 					(selectedOfCombo_Chassis  < 0) || (selectedOfCombo_Chassis  >= m_ListInChassisData.Count) ){
-					VLog.Trace( VLogType.Err, VLogLvl.OP3, VLog._FncLine() + "return Err=Don't select !" );
+					VLog.Trace( VLogType.MigChk, VLogLvl.Info, VLog._FncLine() + "return Err=Don't select !" );
 					MessageBox.Show( "Don't select !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning );
 					return;
 				}
@@ -89,15 +88,15 @@ namespace ZalroDex.Migration.UserForm
 				MigraListPara		mlPara							= new MigraListPara();
 
 				// Any OS text other than "Windows" or "Linux" is sent as OsNone.
-				mlPara.GuestType									= cmbOSType.Text == "Windows"	? OsTypeId.Windows :
-																	    cmbOSType.Text == "Linux"	? OsTypeId.Linux :
-																												  OsTypeId.OsNone;
+				mlPara.GuestType									= cmbOSType.Text == "Windows"	? OsTypeId.OS_WINDOWS :
+																	    cmbOSType.Text == "Linux"	? OsTypeId.OS_LINUX :
+																												  OsTypeId.OS_UNSETTED;
 				mlPara.GuestIP										= txtIP.Text;
 				mlPara.GuestID										= txtUserID.Text;
 				mlPara.GuestPass									= txtPassword.Text;
 				// Forced shutdown is only kept for Windows guests. For all other types it is
 				// always sent as false.
-				if(mlPara.GuestType == OsTypeId.Windows){
+				if(mlPara.GuestType == OsTypeId.OS_WINDOWS){
 					mlPara.bForced									= chkForced.Checked;
 				}else{
 					mlPara.bForced									= false;
@@ -116,7 +115,7 @@ namespace ZalroDex.Migration.UserForm
 					// This is set again in finally. It is repeated here only before the early
 					// return.
 					btnApplyGuestOS.Enabled						= true;
-					VLog.Trace( VLogType.Err, VLogLvl.OP3, VLog._FncLine() + "return Cancel" );
+					VLog.Trace( VLogType.MigChk, VLogLvl.Info, VLog._FncLine() + "return Cancel" );
 					return;
 				}
 
@@ -128,10 +127,10 @@ namespace ZalroDex.Migration.UserForm
 				#endregion
 				// ===================================================
 
-				VLog.Trace( VLogType.Err, VLogLvl.OP3, VLog._FncLine() + "    Set LPAR Account : LPAR ID=" + s_LPAR.ID + ", LPAR Name=" + s_LPAR.Name );
+				VLog.Trace( VLogType.MigChk, VLogLvl.Info, VLog._FncLine() + "    Set LPAR Account : LPAR ID=" + s_LPAR.ID + ", LPAR Name=" + s_LPAR.Name );
 				CLparData			m_LPARinfo;
 				VirtResult			vResult								= VViewFnc.SetLparAccount( s_LPAR.ID, mlPara.GuestIP, mlPara.GuestID, mlPara.GuestPass, mlPara.bForced, mlPara.GuestType, out m_LPARinfo );
-				if( vResult == VirtResult.OK ){
+				if( vResult == VirtResult.SUCCESS ){
 
 					// The returned values are copied back into the cached source list, so later
 					// reads of this LPAR see the new account.
@@ -147,14 +146,14 @@ namespace ZalroDex.Migration.UserForm
 					CProcGroupData		vPrGrpSrc					= GetProcessorGroupInfo( m_HVMlistSrc[selectedOfCombo_HVM].ID, m_LPARlistSrc[selectedOfCombo_LPAR].ProcGroupNo );
 					LoadSourceLPARInfo( m_LPARinfo, MigStatus, vPrGrpSrc );
 
-					VLog.Trace( VLogType.Err, VLogLvl.OP3, VLog._FncLine() + "return OK" );
+					VLog.Trace( VLogType.MigChk, VLogLvl.Info, VLog._FncLine() + "return OK" );
 				}else{
-					VLog.Trace( VLogType.Err, VLogLvl.ERR, VLog._FncLine() + "return Err=Failed !, Result=" + vResult.ToString() );
+					VLog.Trace( VLogType.MigChk, VLogLvl.Error, VLog._FncLine() + "return Err=Failed !, Result=" + vResult.ToString() );
 					MessageBox.Show( "Failed !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
 				}
 			} catch( Exception ex ){
 				VLog.ExceptionTrace(ex, "FormMigrationMain");
-				VLog.Trace( VLogType.Err, VLogLvl.ERR, VLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
+				VLog.Trace( VLogType.MigChk, VLogLvl.Error, VLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
 				MessageBox.Show( ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			} finally {
 				// This always runs, including after the confirmation cancel and after an
@@ -167,7 +166,7 @@ namespace ZalroDex.Migration.UserForm
 		// Cancel
 		private void btnCancel_Click( object sender, EventArgs e )
 		{
-			VLog.Trace( VLogType.Err, VLogLvl.OP3, VLog._FncLine() + "Click " + ((Button)sender).Text + " Button" );
+			VLog.Trace( VLogType.MigChk, VLogLvl.Info, VLog._FncLine() + "Click " + ((Button)sender).Text + " Button" );
 
 			// ===================================================
 			this.Hide();
@@ -178,7 +177,7 @@ namespace ZalroDex.Migration.UserForm
 			this.Close();
 			// ===================================================
 
-			VLog.Trace( VLogType.Err, VLogLvl.OP3, VLog._FncLine() + "return" );
+			VLog.Trace( VLogType.MigChk, VLogLvl.Info, VLog._FncLine() + "return" );
 		}
 
 
@@ -188,7 +187,7 @@ namespace ZalroDex.Migration.UserForm
 		private void btnWinChg_Click( object sender, EventArgs e )
 		{
 			try {
-				VLog.OpeTrace( VLogLvl.OP3, "{0} Click {1} Button - {2} => {3}",
+				VLog.OpeTrace( VLogLvl.Info, "{0} Click {1} Button - {2} => {3}",
 								VLog._FncLine(), ((Button)sender).Text,
 								lblMigraTitle.Text.Contains(STR_LBLTXT_MIGRATITLE_CMAINTE) ? STR_LBLTXT_MIGRATITLE_CMAINTE : STR_LBLTXT_MIGRATITLE_SHUTDOWN,
 								lblMigraTitle.Text.Contains(STR_LBLTXT_MIGRATITLE_SHUTDOWN) ? STR_LBLTXT_MIGRATITLE_CMAINTE : STR_LBLTXT_MIGRATITLE_SHUTDOWN );
@@ -354,7 +353,7 @@ namespace ZalroDex.Migration.UserForm
 				this.Enabled			= true;
 			}
 
-			VLog.OpeTrace( VLogLvl.OP3, "{0} return", VLog._FncLine());
+			VLog.OpeTrace( VLogLvl.Info, "{0} return", VLog._FncLine());
 		}
 		#endregion
 
@@ -364,7 +363,7 @@ namespace ZalroDex.Migration.UserForm
 		private void btnShowRollback_Click( object sender, EventArgs e )
 		{
 			try {
-				VLog.OpeTrace( VLogLvl.OP3, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
+				VLog.OpeTrace( VLogLvl.Info, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
 
 				// ==============================================
 
@@ -384,7 +383,7 @@ namespace ZalroDex.Migration.UserForm
 				}
 				FormMigrationRollback	fmRollback				= new FormMigrationRollback( m_HVMlistSrc[selectedOfCombo_HVM], iLparNo );
 				if( fmRollback != null ) {
-					VLog.OpeTrace( VLogLvl.OP3, "Show Rollback Window : selected HVM={0}, LPAR No.={1}", m_HVMlistSrc[selectedOfCombo_HVM].HvmID, iLparNo );
+					VLog.OpeTrace( VLogLvl.Info, "Show Rollback Window : selected HVM={0}, LPAR No.={1}", m_HVMlistSrc[selectedOfCombo_HVM].HvmID, iLparNo );
 					// The rollback window is modal, and it is disposed here once it closes.
 					fmRollback.ShowDialog( this );
 					if( !fmRollback.IsDisposed )
@@ -395,7 +394,7 @@ namespace ZalroDex.Migration.UserForm
 
 			} catch (Exception ex) {
 				VLog.ExceptionTrace(ex, "FormMigrationMain::btnShowRollback_Click()");
-				VLog.OpeTrace( VLogLvl.ERR, VLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
+				VLog.OpeTrace( VLogLvl.Error, VLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
 			} finally {
 				// The execute buttons are re-evaluated after the rollback window closes, whether
 				// or not it opened.
@@ -407,7 +406,7 @@ namespace ZalroDex.Migration.UserForm
 		private void btnShowSysLog_Click( object sender, EventArgs e )
 		{
 			try {
-				VLog.OpeTrace( VLogLvl.OP3, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
+				VLog.OpeTrace( VLogLvl.Info, "{0} Click {1} Button", VLog._FncLine(), ((Button)sender).Text );
 
 				// ==============================================
 				btnShowSysLog.Enabled	= false;
@@ -427,7 +426,7 @@ namespace ZalroDex.Migration.UserForm
 
 			} catch (Exception ex) {
 				VLog.ExceptionTrace(ex, "FormMigrationMain::btnShowSysLog_Click()");
-				VLog.OpeTrace( VLogLvl.ERR, VLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
+				VLog.OpeTrace( VLogLvl.Error, VLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
 			} finally {
 				btnShowSysLog.Enabled = true;
 			}
@@ -441,7 +440,7 @@ namespace ZalroDex.Migration.UserForm
 		private void toolStripMenuItemGTI_Click( object sender, EventArgs e )
 		{
 			try {
-				VLog.OpeTrace( VLogLvl.OP3, "{0} Click {1} Button", VLog._FncLine(), toolStripMenuItemGTI.Text );
+				VLog.OpeTrace( VLogLvl.Info, "{0} Click {1} Button", VLog._FncLine(), toolStripMenuItemGTI.Text );
 
 				// ===================================================
 				List<string>	listTargets		= new List<string>();
@@ -465,9 +464,9 @@ namespace ZalroDex.Migration.UserForm
 				// Error judgment
 				if (listTargets.Count < 1) {
 					// Err = "Target HVM nothing!"
-					VirtErrInfo	errInfo		= new VirtErrInfo( 0x10004002, eErrLevel.Warning );
+					VirtErrInfo	errInfo		= new VirtErrInfo( 0x10004002, eErrLevel.warn );
 					FormMessage.ShowDialog( this, this.toolStripMenuItemGTI.Text, errInfo );
-					VLog.OpeTrace( VLogLvl.WARN, "{0} - Target HVM nothing!", this.toolStripMenuItemGTI.Text );
+					VLog.OpeTrace( VLogLvl.Warning, "{0} - Target HVM nothing!", this.toolStripMenuItemGTI.Text );
 					return ;
 				}
 
@@ -481,7 +480,7 @@ namespace ZalroDex.Migration.UserForm
 				// ===================================================
 			} catch (Exception ex) {
 				ZalroDex.Common.VirtLog.ExceptionTrace(ex, "FormMigrationMain::toolStripMenuItemGTI_Click()");
-				VLog.OpeTrace( VLogLvl.ERR, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
+				VLog.OpeTrace( VLogLvl.Error, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
 			}
 		}
 
@@ -495,7 +494,7 @@ namespace ZalroDex.Migration.UserForm
 		private void chkTreeView_CheckedChanged( object sender, EventArgs e )
 		{
 			try {
-				VLog.OpeTrace( VLogLvl.OP3, "Check " + chkTreeView.Text + " : checked=" + chkTreeView.Checked );
+				VLog.OpeTrace( VLogLvl.Info, "Check " + chkTreeView.Text + " : checked=" + chkTreeView.Checked );
 
 				// == Show / non-display the tree-view
 				if (chkTreeView.Checked) {
@@ -567,10 +566,10 @@ namespace ZalroDex.Migration.UserForm
 
 				// ==============================================
 
-				VLog.OpeTrace( VLogLvl.OP3, "return" );
+				VLog.OpeTrace( VLogLvl.Info, "return" );
 			} catch (Exception ex) {
 				ZalroDex.Common.VirtLog.ExceptionTrace(ex, "FormMigrationMain::chkTreeView_CheckedChanged()");
-				VLog.OpeTrace( VLogLvl.ERR, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
+				VLog.OpeTrace( VLogLvl.Error, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
 				MessageBox.Show( ex.Message, chkTreeView.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 		}
@@ -582,7 +581,7 @@ namespace ZalroDex.Migration.UserForm
 		private void chkShowConfig_CheckedChanged( object sender, EventArgs e )
 		{
 			try {
-				VLog.OpeTrace( VLogLvl.OP3, "Check " + chkShowConfig.Text + " : checked=" + chkShowConfig.Checked );
+				VLog.OpeTrace( VLogLvl.Info, "Check " + chkShowConfig.Text + " : checked=" + chkShowConfig.Checked );
 				this.Cursor						= Cursors.WaitCursor;
 
 				// ===================================================
@@ -597,7 +596,7 @@ namespace ZalroDex.Migration.UserForm
 							fmConfig.WindowState = FormWindowState.Normal;
 						}
 						// Display update
-						fmConfig.RefreshConfig();
+						fmConfig.ConfigUpdate();
 					}
 				} else {
 					fmConfig					= new FormMigrationConfigView( m_MMSInfo );
@@ -614,10 +613,10 @@ namespace ZalroDex.Migration.UserForm
 				}
 
 				// ===================================================
-				VLog.OpeTrace( VLogLvl.OP3, "return" );
+				VLog.OpeTrace( VLogLvl.Info, "return" );
 			} catch (Exception ex) {
 				ZalroDex.Common.VirtLog.ExceptionTrace(ex, "FormMigrationMain::chkShowConfig_CheckedChanged()");
-				VLog.OpeTrace( VLogLvl.ERR, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
+				VLog.OpeTrace( VLogLvl.Error, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace );
 				MessageBox.Show( ex.Message, chkShowConfig.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			} finally {
 				// The cursor and check box are reset in finally, so an exception cannot leave the

@@ -18,7 +18,7 @@ public partial class FormMigrationMain : Form
       {
           try
           {
-              VirtLog.OpeTrace(LogLevel.DEBUG, "Check " + chkRecoverOnly.Text + " : checked=" + chkRecoverOnly.Checked.ToString());
+              VirtLog.OpeTrace(LogLevel.Debug, "Check " + chkRecoverOnly.Text + " : checked=" + chkRecoverOnly.Checked.ToString());
               this.Cursor = Cursors.WaitCursor;
 
               // The filter controls are disabled while the trees are rebuilt, so a second click
@@ -76,7 +76,7 @@ public partial class FormMigrationMain : Form
           catch (Exception ex)
           {
               VirtLog.ExceptionTrace(ex, "FormMigrationMain::"+System.Reflection.MethodBase.GetCurrentMethod().Name+"()");
-              VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+              VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
               MessageBox.Show(ex.Message, chkRecoverOnly.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
               // chkMigratable is not re-enabled here, so an exception can leave it disabled.
@@ -90,7 +90,7 @@ public partial class FormMigrationMain : Form
           {
               this.Cursor = Cursors.Default;
           }
-          VirtLog.OpeTrace(LogLevel.DEBUG, "return OK");
+          VirtLog.OpeTrace(LogLevel.Debug, "return OK");
       }
 
       /// <summary>
@@ -106,7 +106,7 @@ public partial class FormMigrationMain : Form
                   {
                       return;
                   }
-                  VirtLog.OpeTrace(LogLevel.DEBUG, "Check " + chkBtn.Text + " : checked=" + chkBtn.Checked.ToString());
+                  VirtLog.OpeTrace(LogLevel.Debug, "Check " + chkBtn.Text + " : checked=" + chkBtn.Checked.ToString());
                   this.Cursor = Cursors.WaitCursor;
 
                   chkMigratable.Enabled = false;
@@ -263,7 +263,7 @@ public partial class FormMigrationMain : Form
               catch (Exception ex)
               {
                   VirtLog.ExceptionTrace(ex, "FormMigrationMain::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
-                  VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                  VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                   MessageBox.Show("The exception error occurred" + "\r\n" + ex.Message, System.Reflection.MethodBase.GetCurrentMethod().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   return;
               }
@@ -293,7 +293,7 @@ public partial class FormMigrationMain : Form
                   this.Cursor = Cursors.Default;
 
               }
-              VirtLog.OpeTrace(LogLevel.DEBUG, "return");
+              VirtLog.OpeTrace(LogLevel.Debug, "return");
       }
 
         /// <summary>
@@ -338,7 +338,7 @@ public partial class FormMigrationMain : Form
                     }
                 }
 
-                VirtLog.OpeTrace(LogLevel.DEBUG, "Check " + RdoBtn.Text);
+                VirtLog.OpeTrace(LogLevel.Debug, "Check " + RdoBtn.Text);
 
                 int lparcount = 0;
                 //現在、選択中のアイテムを覚えておきます
@@ -424,7 +424,7 @@ public partial class FormMigrationMain : Form
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::rdbtnTV_CheckedChanged()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 MessageBox.Show("The exception error occurred" + "\r\n" + ex.Message, "rdbtnTV_CheckedChanged", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -432,7 +432,7 @@ public partial class FormMigrationMain : Form
             {
                 this.Cursor = Cursors.Default;
             }
-                VirtLog.OpeTrace(LogLevel.DEBUG, "return");
+                VirtLog.OpeTrace(LogLevel.Debug, "return");
         }
 
         #region  選択SERVER情報選択時イベント
@@ -652,7 +652,7 @@ public partial class FormMigrationMain : Form
                 grpBoxSetting.Enabled = true;
 
                 //System Management機能存在判定
-                chkHVMReboot.Enabled = m_HVMlistSrc[iSelIndexHVM].isFacEnable(FacilityName.SystemManagement);
+                chkHVMReboot.Enabled = m_HVMlistSrc[iSelIndexHVM].isFacEnable(FacilityName.HvmRestart);
             }
             catch (Exception ex)
             {
@@ -780,7 +780,7 @@ public partial class FormMigrationMain : Form
                     // source LPAR details and re-evaluates the buttons.
                     cmbSrcLPAR.SelectedIndex = -1;
                     tSSlblInformation.Text = "Same HVM !";
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "Select Cancel : Same HVM : Cmb=" + m_HVMlistSrc[iSelIndexSrcHVM].ID);
+                    VirtLog.OpeTrace(LogLevel.Debug, "Select Cancel : Same HVM : Cmb=" + m_HVMlistSrc[iSelIndexSrcHVM].ID);
                     return;
                 }
 

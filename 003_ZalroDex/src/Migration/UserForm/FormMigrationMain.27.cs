@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using System.Timers;
 
 using ZalroDex.Common;
-using Nevron.Diagram;
-using Nevron.Diagram.WinForm;
 
-using ZalroDex.Migration.DMM.DMMControl;
-using ZalroDex.Migration.DMM.DMMViews;
 using ZalroDex.Properties;
 using System.Management;
 

@@ -7,9 +7,7 @@ using ZalroDex.Common;
 using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Migration.Common;
-using VirtVcListener;
 using ZalroDex.Migration.UserForm;
-using ZalroDex.PowerHelper.UserForm;
 
 namespace ZalroDex.Migration.UserForm
 {

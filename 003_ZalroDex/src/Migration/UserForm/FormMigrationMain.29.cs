@@ -5,8 +5,6 @@ using System.Diagnostics;
 
 using ZalroDex.Viewer.Function;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Migration.Library;
-using ZalroDex.Migration.Argument;
 
 using ZalroDex.Common;
 

@@ -3,19 +3,10 @@ namespace ZalroDex.Migration.UserForm
     using System;
     using System.IO.Ports;
     using System.Windows.Forms;
-    using ZalroDex.Adapter.Discovery;
-    using ZalroDex.Adapter.EPRoute;
-    using ZalroDex.Adapter.Common;
     using ZalroDex.Adapter.OS;
     using ZalroDex.Adapter.HVM;
-    using ZalroDex.Adapter.LPAR;
-    using ZalroDex.Adapter.MFC;
-    using ZalroDex.Adapter.SVPTerm;
     using ZalroDex.Common;
-    using ZalroDex.Migration.DataBase;
-    using ZalroDex.Migration.Geometory;
     using ZalroDex.Migration.Common;
-    using SNMPLIB1;
 
     public partial class FormMigrationMain : Form
     {
@@ -31,8 +22,8 @@ namespace ZalroDex.Migration.UserForm
 				    // Both OK and OK_ALREADY_SHUTDOWN_SVP count as success (flag 2); any other
 				    // code sets -1. The message and code are kept either way, so a success can
 				    // still carry text.
-				    case OsConnectResult.OK:
-				    case OsConnectResult.OK_ALREADY_SHUTDOWN_SVP:
+				    case OsConnectResult.Success:
+				    case OsConnectResult.ExecutedShutdown:
 				    {
 					    m_ehErrorMsg = ErrMsg != null ? ErrMsg.ToString() : "";
 					    m_srErrorCode = ErrorCode;
@@ -48,7 +39,7 @@ namespace ZalroDex.Migration.UserForm
 				    }
 			    }
 		    }
-		    return VirtResult.OK;
+		    return VirtResult.SUCCESS;
 	    }
 	    
 	    //HVMAutoShutdown GET
@@ -66,7 +57,7 @@ namespace ZalroDex.Migration.UserForm
 		    {
 			    switch (Status)
 			    {
-				    case VirtResult.OK:
+				    case VirtResult.SUCCESS:
 					    // m_bValue is also written by ehIsLastActLpar; read it right after slot 7
 					    // reaches 2.
 					    m_bValue = value;
@@ -95,7 +86,7 @@ namespace ZalroDex.Migration.UserForm
 		    {
 			    switch (Status)
 			    {
-				    case VirtResult.OK:
+				    case VirtResult.SUCCESS:
 					    // A successful set stores no message, so text from an earlier failure
 					    // remains in m_ehErrorMsg.
 					    this.m_iNowOpeProcFlg[7] = 2;
@@ -121,7 +112,7 @@ namespace ZalroDex.Migration.UserForm
 		    {
 			    switch (Status)
 			    {
-				    case VirtResult.OK:
+				    case VirtResult.SUCCESS:
 					    m_bValue = value;
 					    this.m_iNowOpeProcFlg[7] = 2;
 					    break;

@@ -4,11 +4,7 @@ using ZalroDex.Viewer.UserForm;
 using System.Net;
 using System.Windows.Forms;
 using ZalroDex.Migration.Common;
-using JSVCProvider;
-using JSVCInterop.Common;
 using ZalroDex.Common;
-using ZalroDex.Common.MmsPath;
-using ZalroDex.Common.Log;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -143,7 +139,7 @@ namespace ZalroDex.Migration.UserForm
 				this.dgvSrcInfo.Rows[(int)enumLPARInfo.Name].Cells[(int)enumDgvView.Value].Value = LparDat.Name;
 				// The status text comes from both the migration status passed in and the LPAR's
 				// own status.
-				this.dgvSrcInfo.Rows[(int)enumLPARInfo.Status].Cells[(int)enumDgvView.Value].Value = this.GetMigrationLPARStatusDiplayMessage(Status, LparDat.Status);
+				this.dgvSrcInfo.Rows[(int)enumLPARInfo.Status].Cells[(int)enumDgvView.Value].Value = GetMigrationLPARStatusDiplayMessage(Status, LparDat.Status);
 				this.dgvSrcInfo.Rows[(int)enumLPARInfo.ProcGroupNo].Cells[(int)enumDgvView.Value].Value = LparDat.ProcGroupNo;
 				this.dgvSrcInfo.Rows[(int)enumLPARInfo.ProcGroupName].Cells[(int)enumDgvView.Value].Value = ProcGrp.GroupName;
 				this.dgvSrcInfo.Rows[(int)enumLPARInfo.DedCPU].Cells[(int)enumDgvView.Value].Value = LparDat.DedCPU;
@@ -227,11 +223,11 @@ namespace ZalroDex.Migration.UserForm
 				}
 				// Only Windows and Linux map to combo text. Any other OS type leaves the combo box
 				// with no selection.
-				if (LparDat.OsType == OsTypeId.Windows)
+				if (LparDat.OsType == OsTypeId.OS_WINDOWS)
 				{
 					this.cmbOSType.Text = "Windows";
 				}
-				else if (LparDat.OsType == OsTypeId.Linux)
+				else if (LparDat.OsType == OsTypeId.OS_LINUX)
 				{
 					this.cmbOSType.Text = "Linux";
 				}

@@ -3,22 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using ZalroDex.Common;
-using ZalroDex.Common.Define;
 using ZalroDex.Viewer.Common;
-using ZalroDex.HvmConf.Define;
-using ZalroDex.HvmOpe.Define;
-using ZalroDex.HvmConf.Common;
 using ZalroDex.HvmConf.Function;
 using ZalroDex.Migration.Common;
 using ZalroDex.Migration.Function;
-using ZalroDex.Policy;
-using VHvmCnf.Common;
-using MgrDiagramA;
 using ZalroDex.Common.UserForm;
-using Nevron.Diagram;
 using ZalroDex.Migration.UserForm;
-using VirtUtil.RestApi;
-using ZalroDex.HvmConf.RestApi.Define;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -48,12 +38,12 @@ namespace ZalroDex.Migration.UserForm
             // unlisted type is checked as Shutdown.
             switch (mlpara.MigraType)
             {
-                case TYPE_MIGRAMETHOD_ACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.Active; break;
-                case TYPE_MIGRAMETHOD_CONNTEST: mritem = ZalroDex.Migration.Common.MigrationMethod.ConnectivityTest; break;
-                case TYPE_MIGRAMETHOD_INACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.Inactive; break;
-                case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT: mritem = ZalroDex.Migration.Common.MigrationMethod.Shutdown; break;
-                case TYPE_MIGRAMETHOD_STANDBYRESUME: mritem = ZalroDex.Migration.Common.MigrationMethod.Standby; break;
-                default: mritem = ZalroDex.Migration.Common.MigrationMethod.Shutdown; break;
+                case TYPE_MIGRAMETHOD_ACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.cmaintenance; break;
+                case TYPE_MIGRAMETHOD_CONNTEST: mritem = ZalroDex.Migration.Common.MigrationMethod.pathtest; break;
+                case TYPE_MIGRAMETHOD_INACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.inactive; break;
+                case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT: mritem = ZalroDex.Migration.Common.MigrationMethod.shutdown; break;
+                case TYPE_MIGRAMETHOD_STANDBYRESUME: mritem = ZalroDex.Migration.Common.MigrationMethod.standby; break;
+                default: mritem = ZalroDex.Migration.Common.MigrationMethod.shutdown; break;
             }
 
             //Common
@@ -200,7 +190,7 @@ namespace ZalroDex.Migration.UserForm
                     foreach (CLogUSBData clLog in mlpara.cldSrc.ListLUsb)
                     {
                         // Active Migrationでチェック
-                        if (VMigraChkFnc.CheckLparUsb(clLog, mlpara.chdSrc, mlpara.chdDst, ZalroDex.Migration.Common.MigrationMethod.Active, out errInfo) == (VirtResult)PROCID_MIGRATION_AUTOSHUTDOWN_CHECK)
+                        if (VMigraChkFnc.CheckLparUsb(clLog, mlpara.chdSrc, mlpara.chdDst, ZalroDex.Migration.Common.MigrationMethod.cmaintenance, out errInfo) == (VirtResult)PROCID_MIGRATION_AUTOSHUTDOWN_CHECK)
                         {
                             // Err
                             strMsg = errInfo.GetMsg();
@@ -228,7 +218,7 @@ namespace ZalroDex.Migration.UserForm
                 // Concurrent MaintenanceでのCheckMigration()の呼出
                 if (!VirtInitialValue.GetBoolInitialValue("NoCheck All Check Migration", false))
                 {
-                    VirtLog.OpeTrace(LogLevel.DEBUGING, "Call CheckMigration() - All Check Migration");
+                    VirtLog.OpeTrace(LogLevel.Debug, "Call CheckMigration() - All Check Migration");
                     List<VirtErrInfo> vErrInfo;
                     if (VMigraChkFnc.CheckMigration(mlpara.chdSrc, mlpara.cldSrc, mlpara.ccdSrc, mlpara.MPSrc, m_MMSInfo.SearchBladeInfo(mlpara.chdSrc.HvmIP), mlpara.chdDst, mlpara.cldDst, mlpara.ccdDst, mlpara.MPDst, m_MMSInfo.SearchBladeInfo(mlpara.chdDst.HvmIP), mlpara.ProcGroupNo, mritem, out vErrInfo).isError())
                     {
@@ -236,19 +226,19 @@ namespace ZalroDex.Migration.UserForm
                         // lstNonStopMigraErrCode. Warnings and listed codes never block. For
                         // example, two errors where one code is in the list leave a count of 1,
                         // which still blocks.
-                        List<VirtErrInfo> vErrInfoNSM = vErrInfo.FindAll(delegate(VirtErrInfo x) { return (x.Level == eErrLevel.Error) && (lstNonStopMigraErrCode.FindIndex(delegate(UInt64 y) { return y == x.ErrCode; }) == -1); });
+                        List<VirtErrInfo> vErrInfoNSM = vErrInfo.FindAll(delegate(VirtErrInfo x) { return (x.Level == eErrLevel.err) && (lstNonStopMigraErrCode.FindIndex(delegate(UInt64 y) { return y == x.ErrCode; }) == -1); });
                         // A failed CheckMigration call with no remaining blocking entries is
                         // treated as a pass.
                         if ((vErrInfoNSM != null) && (vErrInfoNSM.Count > 0))
                         {
                             strMsg = ERR_MSG_MIGRA_診断チェックでエラー;
                             strMsg += "\r\n\r\nTo return to the previous page, click \"Cancel\".";
-                            VirtLog.OpeTrace(LogLevel.INFO, "Error Exist - All Check Migration : ErrCnt={0}", vErrInfoNSM.Count);
+                            VirtLog.OpeTrace(LogLevel.Info, "Error Exist - All Check Migration : ErrCnt={0}", vErrInfoNSM.Count);
                             return FormConfirm.WarningLevel.Error;
                         }
                     }
                     // No Error - All Check Migration
-                    VirtLog.OpeTrace(LogLevel.DEBUGING, "No Error - All Check Migration");
+                    VirtLog.OpeTrace(LogLevel.Debug, "No Error - All Check Migration");
                 }
             }   // Concurrent MaintenanceでのCheckMigration()
 
@@ -275,7 +265,7 @@ namespace ZalroDex.Migration.UserForm
             }
 
             // After HVM Action=Rebootの場合、送信元のHVM配下にActivateが存在するとマイグレ出来ない
-            if (mlpara.AfterHvmAction != ZalroDex.Migration.Common.AfterHVMAction.NoHVMAction)
+            if (mlpara.AfterHvmAction != ZalroDex.Migration.Common.AfterHVMAction.None)
             {
                 // This runs only when a post-migration HVM action is set. Any other activated LPAR
                 // on the source HVM would be affected by that action, so the LPAR being migrated
@@ -367,12 +357,12 @@ namespace ZalroDex.Migration.UserForm
                 // as Shutdown.
                 switch (mlpara.MigraType)
                 {
-                    case TYPE_MIGRAMETHOD_ACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.Active; break;
-                    case TYPE_MIGRAMETHOD_CONNTEST: mritem = ZalroDex.Migration.Common.MigrationMethod.ConnectivityTest; break;
-                    case TYPE_MIGRAMETHOD_INACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.Inactive; break;
-                    case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT: mritem = ZalroDex.Migration.Common.MigrationMethod.Shutdown; break;
-                    case TYPE_MIGRAMETHOD_STANDBYRESUME: mritem = ZalroDex.Migration.Common.MigrationMethod.Standby; break;
-                    default: mritem = ZalroDex.Migration.Common.MigrationMethod.Shutdown; break;
+                    case TYPE_MIGRAMETHOD_ACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.cmaintenance; break;
+                    case TYPE_MIGRAMETHOD_CONNTEST: mritem = ZalroDex.Migration.Common.MigrationMethod.pathtest; break;
+                    case TYPE_MIGRAMETHOD_INACTIVE: mritem = ZalroDex.Migration.Common.MigrationMethod.inactive; break;
+                    case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT: mritem = ZalroDex.Migration.Common.MigrationMethod.shutdown; break;
+                    case TYPE_MIGRAMETHOD_STANDBYRESUME: mritem = ZalroDex.Migration.Common.MigrationMethod.standby; break;
+                    default: mritem = ZalroDex.Migration.Common.MigrationMethod.shutdown; break;
                 }
 
                 //Common
@@ -436,7 +426,7 @@ namespace ZalroDex.Migration.UserForm
                         foreach (CLogUSBData clLog in mlpara.cldSrc.ListLUsb)
                         {
                             // Active Migrationでチェック
-                            if (VMigraChkFnc.CheckLparUsb(clLog, mlpara.chdSrc, mlpara.chdDst, ZalroDex.Migration.Common.MigrationMethod.Active, out errInfo) == (VirtResult)PROCID_MIGRATION_AUTOSHUTDOWN_CHECK)
+                            if (VMigraChkFnc.CheckLparUsb(clLog, mlpara.chdSrc, mlpara.chdDst, ZalroDex.Migration.Common.MigrationMethod.cmaintenance, out errInfo) == (VirtResult)PROCID_MIGRATION_AUTOSHUTDOWN_CHECK)
                             {
                                 // Err
                                 strMsg = errInfo.GetMsg();
@@ -462,20 +452,20 @@ namespace ZalroDex.Migration.UserForm
                     // Concurrent MaintenanceでのCheckMigration()の呼出
                     if (!VirtInitialValue.GetBoolInitialValue("NoCheck All Check Migration", false))
                     {
-                        VirtLog.OpeTrace(LogLevel.DEBUGING, "Call CheckMigration() - All Check Migration");
+                        VirtLog.OpeTrace(LogLevel.Debug, "Call CheckMigration() - All Check Migration");
                         List<VirtErrInfo> vErrInfo;
                         if (VMigraChkFnc.CheckMigration(mlpara.chdSrc, mlpara.cldSrc, mlpara.ccdSrc, mlpara.MPSrc,  m_MMSInfo.SearchBladeInfo(mlpara.chdSrc.HvmIP), mlpara.chdDst, mlpara.cldDst, mlpara.ccdDst, mlpara.MPDst, m_MMSInfo.SearchBladeInfo(mlpara.chdDst.HvmIP), mlpara.ProcGroupNo, mritem, out vErrInfo).isError())
                         {
-                            List<VirtErrInfo> vErrInfoNSM = vErrInfo.FindAll(delegate(VirtErrInfo x) { return (x.Level == eErrLevel.Error) && (lstNonStopMigraErrCode.FindIndex(delegate(UInt64 y) { return y == x.ErrCode; }) == -1); });
+                            List<VirtErrInfo> vErrInfoNSM = vErrInfo.FindAll(delegate(VirtErrInfo x) { return (x.Level == eErrLevel.err) && (lstNonStopMigraErrCode.FindIndex(delegate(UInt64 y) { return y == x.ErrCode; }) == -1); });
                             if ((vErrInfoNSM != null) && (vErrInfoNSM.Count > 0))
                             {
                                 strMsg = ERR_MSG_MIGRA_診断チェックでエラー;
-                                VirtLog.OpeTrace(LogLevel.INFO, "Error Exist - All Check Migration : ErrCnt={0}", vErrInfoNSM.Count);
+                                VirtLog.OpeTrace(LogLevel.Info, "Error Exist - All Check Migration : ErrCnt={0}", vErrInfoNSM.Count);
                                 return FormConfirm.WarningLevel.Error;
                             }
                         }
                         // No Error - All Check Migration
-                        VirtLog.OpeTrace(LogLevel.DEBUGING, "No Error - All Check Migration");
+                        VirtLog.OpeTrace(LogLevel.Debug, "No Error - All Check Migration");
                     }
                 }   // Concurrent MaintenanceでのCheckMigration()
 
@@ -532,7 +522,7 @@ namespace ZalroDex.Migration.UserForm
                         // The policy screen's confirm button is "Execute", so the prompt names
                         // that button instead of "OK".
                         strMsg = "There are following messages. Are you sure to continue?\r\n" + strIoMsg + "\r\n\r\nTo continue, click \"Execute\".";
-                        ret = ZalroDex.Common.UserForm.FormConfirm.WarningLevel.Warning;
+                        ret = FormConfirm.WarningLevel.Warning;
                         // Returns at once with the Warning. Only a pass with no IO problems
                         // reaches the final return as Information.
                         return ret;
@@ -544,7 +534,7 @@ namespace ZalroDex.Migration.UserForm
                 // Both the full exception trace and a one-line summary are logged before the
                 // generic message replaces any partial text.
                 VirtLog.ExceptionTrace(err, "FormMigrationMain::CheckParameterForPolicyMigration()");
-                VirtLog.OpeTrace(LogLevel.WARN, "return Err=(Exception)" + err.Message + ", Source=" + err.Source + ", StackTrace=" + err.StackTrace);
+                VirtLog.OpeTrace(LogLevel.Warning, "return Err=(Exception)" + err.Message + ", Source=" + err.Source + ", StackTrace=" + err.StackTrace);
 
                 ret = FormConfirm.WarningLevel.Error;
                 strMsg = "The exception error occurred";

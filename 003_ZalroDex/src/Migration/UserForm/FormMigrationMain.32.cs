@@ -5,15 +5,9 @@ namespace ZalroDex.Migration.UserForm
     using System.Linq;
     using System.Windows.Forms;
     using ZalroDex.Migration.Common;
-    using ZalroDex.Migration.Common.Define;
-    using ZalroDex.Migration.Common.Defines;
-    using ZalroDex.Migration.DBAccess;
     using ZalroDex.Migration.Function;
     using ZalroDex.Viewer.Common;
     using ZalroDex.Viewer.Function;
-    using ZalroDex.Viewer.Rapport;
-    using VirtEqptCtrl;
-    using Common;
     using ZalroDex.Common;
     using System.Security.Cryptography;
     /// <summary> This is a description of Form Main
@@ -30,23 +24,23 @@ namespace ZalroDex.Migration.UserForm
 
             // A MigraType that matches no case stays ShutdownReboot for the blade type, maximum
             // partition count and SR-IOV checks.
-            MigrationMethod tMigType = MigrationMethod.ShutdownReboot;
+            MigrationMethod tMigType = MigrationMethod.shutdown;
             switch (mlpara.MigraType)
             {
                 case TYPE_MIGRAMETHOD_ACTIVE:
-                    tMigType = MigrationMethod.Active;
+                    tMigType = MigrationMethod.cmaintenance;
                     break;
                 case TYPE_MIGRAMETHOD_CONNTEST:
-                    tMigType = MigrationMethod.ConnectivityTest;
+                    tMigType = MigrationMethod.pathtest;
                     break;
                 case TYPE_MIGRAMETHOD_INACTIVE:
-                    tMigType = MigrationMethod.Inactive;
+                    tMigType = MigrationMethod.inactive;
                     break;
                 case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-                    tMigType = MigrationMethod.ShutdownReboot;
+                    tMigType = MigrationMethod.shutdown;
                     break;
                 case TYPE_MIGRAMETHOD_STANDBYRESUME:
-                    tMigType = MigrationMethod.StandbyResume;
+                    tMigType = MigrationMethod.standby;
                     break;
             }
             VirtErrInfo tErr;
@@ -145,6 +139,21 @@ namespace ZalroDex.Migration.UserForm
             , ZalroDex.Migration.Common.MmsManegedInfo mmi
             , bool bForCMainte)
         {
+            return GetMigrationLPARStatus(MySystem, VViewFnc, chd, cld, mmi, bForCMainte);
+        }
+
+        /// <summary>
+        /// The form's own system and viewer function are passed by the instance form above;
+        /// VirtGuiLib.GetMigrationLPARStatus passes them for windows that have no FormMigrationMain.
+        /// </summary>
+        public static FormMigrationMain.MigrationLPARStatus GetMigrationLPARStatus(
+              string MySystem
+            , ZalroDex.Viewer.Function.VirtViewerFunction VViewFnc
+            , ZalroDex.Viewer.Common.CHvmData chd     // divID
+            , ZalroDex.Viewer.Common.CLparData cld    // LPARID
+            , ZalroDex.Migration.Common.MmsManegedInfo mmi
+            , bool bForCMainte)
+        {
             MigrationLPARStatus mls = MigrationLPARStatus.Unknown;
             try
             {
@@ -171,7 +180,7 @@ namespace ZalroDex.Migration.UserForm
                 {
                     // A migration status recorded on the partition takes priority. The
                     // defined/status path below is used only when MigraStatus is None.
-                    if (cld.MigraStatus != LparMigrationStatus.None)
+                    if (cld.MigraStatus != LparMigrationStatus.NotSet)
                     {
                         switch (cld.MigraStatus)
                         {
@@ -224,10 +233,10 @@ namespace ZalroDex.Migration.UserForm
                             case LparMigrationStatus.Failure:
                                 mls = MigrationLPARStatus.Failure;
                                 break;
-                            case LparMigrationStatus.UndefinedOnVSC:
+                            case LparMigrationStatus.Undefine:
                                 mls = MigrationLPARStatus.Undefined;
                                 break;
-                            case LparMigrationStatus.MigraProgress:
+                            case LparMigrationStatus.Progress:
                                 mls = MigrationLPARStatus.MigraProgress;
                                 break;
                             case LparMigrationStatus.Rollback:
@@ -239,16 +248,16 @@ namespace ZalroDex.Migration.UserForm
                             case LparMigrationStatus.Recovery:
                                 mls = MigrationLPARStatus.Recovery;
                                 break;
-                            case LparMigrationStatus.Mfailure:
+                            case LparMigrationStatus.MigraFailure:
                                 mls = MigrationLPARStatus.MigraFailure;
                                 break;
-                            case LparMigrationStatus.Rollback_WWN:
+                            case LparMigrationStatus.MigraWWN:
                                 mls = MigrationLPARStatus.WWNMigration;
                                 break;
-                            case LparMigrationStatus.Unknown_WWN:
+                            case LparMigrationStatus.UnknownWWN:
                                 mls = MigrationLPARStatus.WWNUnknown;
                                 break;
-                            case LparMigrationStatus.Undefined:
+                            case LparMigrationStatus.Unknown:
                             default:
                                 mls = MigrationLPARStatus.Unknown;
                                 break;
@@ -428,7 +437,7 @@ namespace ZalroDex.Migration.UserForm
 
         }
 
-        public string GetMigrationLPARStatusDiplayMessage(MigrationLPARStatus mls, string defStatus)
+        public static string GetMigrationLPARStatusDiplayMessage(MigrationLPARStatus mls, string defStatus)
         {
             // A null or empty default gives "?". Activate, Deactivate, Failure and Unknown keep
             // the caller's default text. Every other status is replaced by its fixed label.
@@ -681,7 +690,7 @@ namespace ZalroDex.Migration.UserForm
             // The groups are read again from the host on every call, with no cache.
             VirtResult retPGInfo = VViewFnc.GetProcGroupData(HVMID, out VProcGrps);
 
-            if (retPGInfo != VirtResult.GOOD)
+            if (retPGInfo != VirtResult.SUCCESS)
                 return new CProcGroupData();
 
             foreach (CProcGroupData tCpgd in VProcGrps)
@@ -808,8 +817,8 @@ namespace ZalroDex.Migration.UserForm
                     // unknown state.
                     List<CLparData> listLpar = this.m_HVMlistSrc[cmbIndex_HvmSrc].ListLpar;
                     btnShowRollback.Enabled = listLpar != null
-                        && listLpar.Find(x => x.MigraStatus == LparMigrationStatus.Rollback_WWN
-                                           || x.MigraStatus == LparMigrationStatus.Unknown_WWN) != null;
+                        && listLpar.Find(x => x.MigraStatus == LparMigrationStatus.MigraWWN
+                                           || x.MigraStatus == LparMigrationStatus.UnknownWWN) != null;
                 }
             }
             else

@@ -196,19 +196,19 @@ namespace ZalroDex.Migration.UserForm
                 // 移行後のHVMの動作決定
                 if (this.chkHVMShutdown.Checked && blHvmShutdown == true)
                 {
-                    mlPara.AfterHvmAction = AfterHVMAction.HVM_SHUTDOWN;
+                    mlPara.AfterHvmAction = AfterHVMAction.Shutdown;
                 }
                 else if (this.chkHVMReboot.Checked && blHvmReboot == true)
                 {
-                    mlPara.AfterHvmAction = AfterHVMAction.HVM_REBOOT;
+                    mlPara.AfterHvmAction = AfterHVMAction.Reboot;
                 }
                 else
                 {
-                    mlPara.AfterHvmAction = AfterHVMAction.HVM_DO_NOTHING;
+                    mlPara.AfterHvmAction = AfterHVMAction.None;
                 }
 
                 // Windows ASD -> 1 , Linux = 2
-                mlPara.GuestType = cmbOSType.Text == "Windows" ? OsTypeId.Windows : OsTypeId.Linux;
+                mlPara.GuestType = cmbOSType.Text == "Windows" ? OsTypeId.OS_WINDOWS : OsTypeId.OS_LINUX;
 
                 mlPara.GuestIP = this.txtIP.Text;                 // ゲストIP
                 mlPara.GuestID = this.txtUserID.Text;            // 特権ユーザID
@@ -374,13 +374,13 @@ namespace ZalroDex.Migration.UserForm
         {
             switch (mode)
             {
-                case VNaviOperationMode.Opemode_User:
+                case VNaviOperationMode.ReadOnly:
                     btnDoMigra.Visible = false;
                     btnRehearsal.Visible = false;
                     btnConnTest.Visible = false;
                     btnApplyGuestOS.Visible = false;
                     break;
-                case VNaviOperationMode.Opemode_Operation:
+                case VNaviOperationMode.Normal:
                     btnDoMigra.Visible = true;
                     btnRehearsal.Visible = true;
                     btnConnTest.Visible = true;
@@ -388,7 +388,7 @@ namespace ZalroDex.Migration.UserForm
                     break;
                 // In maintenance mode the migrate button appears only in edit mode, and only guest
                 // OS apply is always offered.
-                case VNaviOperationMode.Opemode_Maintenance:
+                case VNaviOperationMode.CantHVMSetting:
                     //基本的に表示・非表示制御のみ
                     if (m_bEdit)
                     {
@@ -413,7 +413,7 @@ namespace ZalroDex.Migration.UserForm
 
             this.Text = VirtGuiLib.GetOpeModeTitle(mode, this.Text);
 
-            VirtLog.OpeTrace(LogLevel.DEBUG, "FormMigrationMain - Reflect VNaviOperationMode : Mode={0}", mode.ToString());
+            VirtLog.OpeTrace(LogLevel.Debug, "FormMigrationMain - Reflect VNaviOperationMode : Mode={0}", mode.ToString());
         }
 
         private void FormMigrationMain_MouseUp(object sender, MouseEventArgs e)

@@ -1,32 +1,14 @@
 using System;
 using System.Windows.Forms;
-using NevronCoForm = Nevron.Diagram.WinForm.Form;
-using Nevron.Diagram.WinForm;
 using System.Xml.Serialization;
-using VirtualDev;
-using if_Conf = ZalroDex.Common.Config;
-using if_Util = ZalroDex.Common.Util;
-using if_Log = ZalroDex.Common.Log;
 using if_Com = ZalroDex.Common;
-using if_Wmi = ZalroDex.Common.Wmi;
-using if_Exec = ZalroDex.Common.Exec;
-using if_MmCmd = ZalroDex.Migration.Command;
 using if_MmCon = ZalroDex.Migration.Common;
-using if_Encryption = ZalroDex.Common.Encryption;
-using ZalroDex.Viewer.Control.LPARListControl;
 using ZalroDex.Viewer.Common;
 using System.Data.Common;
-using ZalroDex.LogControl.Viewer;
-using ZalroDex.Startup;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 
-using ZalroDex.Rehearsal;
-using ZalroDex.ProcMessageBox;
-using ivv_VIRTAGESTGVIEWER;
 using ZalroDex.Viewer;
-using ZalroDex.Viewer.Control.Status;
-using ZalroDex.Viewer.Control.Diagram;
 
 namespace ZalroDex.Migration.UserForm
 {

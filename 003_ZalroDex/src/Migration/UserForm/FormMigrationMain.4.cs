@@ -22,7 +22,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			try
 			{
-				VirtLog.OpeTrace(LogLevel.TRACE, "{0}    call " + "MajorProcessMigration" + "({1})"
+				VirtLog.OpeTrace(LogLevel.Debug, "{0}    call " + "MajorProcessMigration" + "({1})"
 					, VirtLog._FncLine(), ExeType.ToString());
 
 				// The context menu is removed for the whole run and put back in the finally block,
@@ -32,31 +32,31 @@ namespace ZalroDex.Migration.UserForm
 				// once. None of them uses the selection checks or the history writing below.
 				if (ExeType == MigrationExecuteType.Recovery)
 				{
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "    call MajorProcessRecovery()");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "    call MajorProcessRecovery()");
 					bool bRecoveryResult = MajorProcessRecovery();
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "    result " + (bRecoveryResult ? "OK" : "NG"));
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "    result " + (bRecoveryResult ? "OK" : "NG"));
 
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "return");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return");
 					return;
 				}
 
 				if (ExeType == MigrationExecuteType.PolicyAdd)
 				{
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "    call MajorProcessAddMigration()");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "    call MajorProcessAddMigration()");
 					bool bAddResult = MajorProcessAddMigration();
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "    result " + (bAddResult ? "OK" : "NG"));
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "    result " + (bAddResult ? "OK" : "NG"));
 
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "return");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return");
 					return;
 				}
 
 				if (ExeType == MigrationExecuteType.ConnectivityTest)
 				{
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "    call MajorProcessConnTestMigration()");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "    call MajorProcessConnTestMigration()");
 					bool bConnTestResult = MajorProcessConnTestMigration();
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "    result " + (bConnTestResult ? "OK" : "NG"));
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "    result " + (bConnTestResult ? "OK" : "NG"));
 
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "return");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return");
 					return;
 				}
 
@@ -251,7 +251,7 @@ namespace ZalroDex.Migration.UserForm
 						fmConfirm.Dispose();
 					fmConfirm = null;
 
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "return Cancel");
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return Cancel");
 					return;
 				}
 				if (!fmConfirm.IsDisposed)
@@ -263,7 +263,7 @@ namespace ZalroDex.Migration.UserForm
 				VParam.SrcLparStatus = SrcLPAR.Status;
 
 				// Trace
-				VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine()
+				VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
 					+ "<------- execute Migration : "
 					+ "[Source] Chassis=" + SrcChassis.Name
 					+ ", HVM=" + SrcHVM.Name
@@ -305,16 +305,16 @@ namespace ZalroDex.Migration.UserForm
 				// These values carry state from one step to the next across the loop, so they are
 				// declared before it. Which steps run, and in what order, is decided by
 				// MakeProcessList.
-				var LparStatusBf = ELparStatus.Unknown;
+				var LparStatusBf = ELparStatus.UnKnown;
 				var bDoneMigraReal = false;
 				bool bActivityMigration = false;
 				bool bAutoShutdown = false;
-				MigrationMethod method25 = MigrationMethod.ShutdownReboot;
-				MigrationMethod method_restore = MigrationMethod.ShutdownReboot;
+				MigrationMethod method25 = MigrationMethod.shutdown;
+				MigrationMethod method_restore = MigrationMethod.shutdown;
 				// method_restore starts from the form's mode and is replaced by the migration-type
 				// switch of any step that migrates. The history entry records its last value.
-				if (m_bActive) method_restore = MigrationMethod.Active;
-				else method_restore = MigrationMethod.ShutdownReboot;
+				if (m_bActive) method_restore = MigrationMethod.cmaintenance;
+				else method_restore = MigrationMethod.shutdown;
 				bool bMigraForceShutdown = false;
 				bool bExportHVMInfo = VirtInitialValue.GetBoolInitialValue("Exec ExportHVMInfo", true);
 				var strWarnMsg = "";
@@ -362,7 +362,7 @@ namespace ZalroDex.Migration.UserForm
 								TargetUserName = parameter.GuestID,
 								TargetPassword = parameter.GuestPass,
 								VariableFlg = parameter.bForced,
-								ConnectType = OsConnectType.Exec,
+								ConnectType = OsConnectType.OS_SHUTDOWN,
 							};
 							bResult = ProcessShutdown(ref fmProgressDisplay, ref listProgress, i, targetInfo, ELparStatus.Reset, ref EI);
 						}
@@ -392,19 +392,19 @@ namespace ZalroDex.Migration.UserForm
 						switch (confItem.MigraType)
 						{
 						case TYPE_MIGRAMETHOD_STANDBYRESUME:
-							method_restore = MigrationMethod.StandbyResume;
+							method_restore = MigrationMethod.standby;
 							break;
 						case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-							method_restore = MigrationMethod.ShutdownReboot;
+							method_restore = MigrationMethod.shutdown;
 							break;
 						case TYPE_MIGRAMETHOD_INACTIVE:
-							method_restore = MigrationMethod.Inactive;
+							method_restore = MigrationMethod.inactive;
 							break;
 						case TYPE_MIGRAMETHOD_ACTIVE:
-							method_restore = MigrationMethod.Active;
+							method_restore = MigrationMethod.cmaintenance;
 							break;
 						default:
-							method_restore = MigrationMethod.ShutdownReboot;
+							method_restore = MigrationMethod.shutdown;
 							break;
 						}
 						bMigraForceShutdown = false;
@@ -422,10 +422,10 @@ namespace ZalroDex.Migration.UserForm
 							switch (confItem.MigraType)
 							{
 							case TYPE_MIGRAMETHOD_STANDBYRESUME:
-								method_restore = MigrationMethod.StandbyResume;
+								method_restore = MigrationMethod.standby;
 								break;
 							case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-								method_restore = MigrationMethod.ShutdownReboot;
+								method_restore = MigrationMethod.shutdown;
 								// A forced shutdown is requested only when the guest OS auto
 								// shutdown uses the virtual power-on type. It applies to the
 								// shutdown-reboot and inactive types and to the default branch,
@@ -434,18 +434,18 @@ namespace ZalroDex.Migration.UserForm
 									bMigraForceShutdown = true;
 								break;
 							case TYPE_MIGRAMETHOD_INACTIVE:
-								method_restore = MigrationMethod.Inactive;
+								method_restore = MigrationMethod.inactive;
 								if (parameter.bAutoShutdown && parameter.ShutdownType == TYPE_SHUTDOWNTYPE_VPON)
 									bMigraForceShutdown = true;
 								break;
 							case TYPE_MIGRAMETHOD_ACTIVE:
-								method_restore = MigrationMethod.Active;
+								method_restore = MigrationMethod.cmaintenance;
 								// Records that an active migration was attempted. The error path
 								// uses this to decide whether to collect after-migration exports.
 								bActivityMigration = true;
 								break;
 							default:
-								method_restore = MigrationMethod.ShutdownReboot;
+								method_restore = MigrationMethod.shutdown;
 								if (parameter.bAutoShutdown && parameter.ShutdownType == TYPE_SHUTDOWNTYPE_VPON)
 									bMigraForceShutdown = true;
 								break;
@@ -468,19 +468,19 @@ namespace ZalroDex.Migration.UserForm
 						switch (confItem.MigraType)
 						{
 							case TYPE_MIGRAMETHOD_STANDBYRESUME:
-								method_restore = MigrationMethod.StandbyResume;
+								method_restore = MigrationMethod.standby;
 								break;
 							case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-								method_restore = MigrationMethod.ShutdownReboot;
+								method_restore = MigrationMethod.shutdown;
 								break;
 							case TYPE_MIGRAMETHOD_INACTIVE:
-								method_restore = MigrationMethod.Inactive;
+								method_restore = MigrationMethod.inactive;
 								break;
 							case TYPE_MIGRAMETHOD_ACTIVE:
-								method_restore = MigrationMethod.Active;
+								method_restore = MigrationMethod.cmaintenance;
 								break;
 							default:
-								method_restore = MigrationMethod.ShutdownReboot;
+								method_restore = MigrationMethod.shutdown;
 								break;
 						}
 						bMigraForceShutdown = false;
@@ -593,11 +593,11 @@ namespace ZalroDex.Migration.UserForm
 					case PROCID_MIGRATION_SHUTDOWN25:
 						var targetInfo25 = new OSAdapter.TargetInfo()
 						{
-							OsId = OsTypeId.Win,
+							OsId = OsTypeId.OS_WINDOWS,
 							TargetIPAddress = parameter.GuestIP,
 							TargetUserName = parameter.GuestID,
 							TargetPassword = parameter.GuestPass,
-							ConnectType = OsConnectType.Exec,
+							ConnectType = OsConnectType.OS_SHUTDOWN,
 						};
 						bResult = ProcessShutdown25(ref fmProgressDisplay, ref listProgress, i,
 							targetInfo25);
@@ -609,13 +609,13 @@ namespace ZalroDex.Migration.UserForm
 						switch (confItem.MigraType)
 						{
 							case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-								method25 = MigrationMethod.ShutdownReboot;
+								method25 = MigrationMethod.shutdown;
 								break;
 							case TYPE_MIGRAMETHOD_INACTIVE:
-								method25 = MigrationMethod.Inactive;
+								method25 = MigrationMethod.inactive;
 								break;
 							default:
-								method25 = MigrationMethod.ShutdownReboot;
+								method25 = MigrationMethod.shutdown;
 								break;
 						}
 						bResult = ProcessMigraReal25(ref fmProgressDisplay, ref listProgress, i
@@ -647,7 +647,7 @@ namespace ZalroDex.Migration.UserForm
 						// failed before the real migration finished, and only when the failure was
 						// not a timeout waiting for migration start.
 						if (bActivityMigration && !bDoneMigraReal
-							&& m_MigraStatus.Status != VirtResult.FAILED_TO_WAIT_FOR_MIGRATION_START)
+							&& m_MigraStatus.Status != VirtResult.TIMEOUT)
 						{
 							if (bExportHVMInfo == true)
 							{
@@ -691,7 +691,7 @@ namespace ZalroDex.Migration.UserForm
 							}
 						}
 
-						if (m_MigraStatus.Status != VirtResult.FAILED_TO_WAIT_FOR_MIGRATION_START)
+						if (m_MigraStatus.Status != VirtResult.TIMEOUT)
 						{
 							// The duplicate check runs only when a real-migration step (ID 5 or
 							// the new real-migration ID) got past its initial state, because only
@@ -738,7 +738,7 @@ namespace ZalroDex.Migration.UserForm
 							}
 						}
 
-						if (m_MigraStatus.Status != VirtResult.FAILED_TO_WAIT_FOR_MIGRATION_START)
+						if (m_MigraStatus.Status != VirtResult.TIMEOUT)
 						{
 							// Post-processing starts at i + 1, so the failed step itself is not
 							// run again.
@@ -790,17 +790,17 @@ namespace ZalroDex.Migration.UserForm
 				if (bDoneMigraReal)
 				{
 					// Trace
-					VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine()
+					VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
 						+ "    call Exchange LPAR Account (Guest OS) : Source LPAR ID=" + SrcLPAR.ID + ", Destination LPAR ID=" + cldDestination.ID);
 
 					var _resultSLA = VViewFnc.SwapLparAccount(SrcLPAR.ID, cldDestination.ID);
 
 					// Trace
 					if (_resultSLA == 0)
-						VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine()
+						VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
 							+ "    return success : Exchange LPAR Account (Guest OS)");
 					else
-						VirtLog.Trace(LogType.FILE, LogLevel.WARNING, VirtLog._FncLine()
+						VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine()
 							+ "    return Error! : Exchange LPAR Account (Guest OS) : Code=" + _resultSLA);
 				}
 
@@ -811,7 +811,7 @@ namespace ZalroDex.Migration.UserForm
 					// When appending migration was successful, write history for successful Migration.
 					CMigrationHistoryEntry VEntry = new CMigrationHistoryEntry();
 					VEntry.SetCommonData(DateTime.Now, FunctionType.Migration, HistoryLevel.Information);
-					VParam.Action = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigrationAction.Migration : MigrationAction.MigrationAndHvmShutdown;	// Migration Action
+					VParam.Action = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigrationAction.migration : MigrationAction.migration;	// Migration Action
 					VParam.AfterHvmAction = parameter.AfterHvmAction;
 					VParam.DstHvmId = parameter.chdDst.HvmID;
 					VParam.DstHvmIp = parameter.chdDst.HvmIP;
@@ -822,7 +822,7 @@ namespace ZalroDex.Migration.UserForm
 					VParam.ForceShutdown = bMigraForceShutdown;
 					VParam.LparName = parameter.cldSrc.Name;
 					VParam.Method = method_restore;
-					VParam.OpeType = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigOpeType.OnlyMigration : MigOpeType.MigrationAndShutdown;
+					VParam.OpeType = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigOpeType.Migration : MigOpeType.Migration;
 					VParam.ProcGroupNo = parameter.ProcGroupNo;
 					VParam.ProcGroupNoSrc = parameter.cldSrc.ProcGroupNo;
 					VParam.SrcHvmId = parameter.chdSrc.HvmID;
@@ -842,7 +842,7 @@ namespace ZalroDex.Migration.UserForm
 					VirtResult uiRes = VirtEventHistory.AddEntry(VEntry);
 					if (uiRes.isError())	// Errors while writing history
 					{
-						VirtLog.OpeTrace(LogLevel.ERROR, "Err save Migration History : VirtEventHistory::AddEntry() : code=" + (int)(uiRes) + "(" + uiRes + ")");
+						VirtLog.OpeTrace(LogLevel.Error, "Err save Migration History : VirtEventHistory::AddEntry() : code=" + (int)(uiRes) + "(" + uiRes + ")");
 						MessageBox.Show("save migration history failed!\r\n" +
 							"Check your computer filesystem.", "Migration",
 							MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -868,11 +868,11 @@ namespace ZalroDex.Migration.UserForm
 					CMigrationHistoryEntry VEntry = new CMigrationHistoryEntry();
 					// A cancelled migration is recorded as a warning. Any other failure is
 					// recorded as an error.
-					if (m_MigraStatus.Status != VirtResult.MIGRATION_CANCELED)
+					if (m_MigraStatus.Status != VirtResult.USER_CANCEL)
 						VEntry.SetCommonData(DateTime.Now, FunctionType.Migration, HistoryLevel.Error);
 					else
 						VEntry.SetCommonData(DateTime.Now, FunctionType.Migration, HistoryLevel.Warning);
-					VParam.Action = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigrationAction.Migration : MigrationAction.MigrationAndHvmShutdown;	// Migration Action
+					VParam.Action = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigrationAction.migration : MigrationAction.migration;	// Migration Action
 					VParam.AfterHvmAction = parameter.AfterHvmAction;
 					VParam.DstHvmId = parameter.chdDst.HvmID;
 					VParam.DstHvmIp = parameter.chdDst.HvmIP;
@@ -882,7 +882,7 @@ namespace ZalroDex.Migration.UserForm
 					VParam.ForceShutdown = bMigraForceShutdown;
 					VParam.LparName = parameter.cldSrc.Name;
 					VParam.Method = method_restore;
-					VParam.OpeType = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigOpeType.OnlyMigration : MigOpeType.MigrationAndShutdown;
+					VParam.OpeType = parameter.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ? MigOpeType.Migration : MigOpeType.Migration;
 					VParam.ProcGroupNo = parameter.ProcGroupNo;
 					VParam.ProcGroupNoSrc = parameter.cldSrc.ProcGroupNo;
 					VParam.SrcHvmId = parameter.chdSrc.HvmID;
@@ -902,7 +902,7 @@ namespace ZalroDex.Migration.UserForm
 					VirtResult uiRes = VirtEventHistory.AddEntry(VEntry);
 					if (uiRes.isError())	// Errors while writing history
 					{
-						VirtLog.OpeTrace(LogLevel.ERROR, "Err save Migration History : VirtEventHistory::AddEntry() : code=" + (int)(uiRes) + "(" + uiRes + ")");
+						VirtLog.OpeTrace(LogLevel.Error, "Err save Migration History : VirtEventHistory::AddEntry() : code=" + (int)(uiRes) + "(" + uiRes + ")");
 						MessageBox.Show("save migration history failed!\r\n" +
 							"Check your computer filesystem.", "Migration",
 							MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -911,12 +911,12 @@ namespace ZalroDex.Migration.UserForm
 				}
 
 
-				VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "    result " + (bResult ? "OK" : "NG"));
+				VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "    result " + (bResult ? "OK" : "NG"));
 			}
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationMain::btnDoMigra_Click()");
-				VirtLog.Trace(LogType.FILE, LogLevel.ERROR, VirtLog._FncLine()
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine()
 					+ "return Err=(Exception)" + ex.Message
 					+ ", Source=" + ex.Source
 					+ ", StackTrace=" + ex.StackTrace);
@@ -941,7 +941,7 @@ namespace ZalroDex.Migration.UserForm
 				lblMigraTitle.ContextMenuStrip = contextMenuStripGTI;
 			}
 
-			VirtLog.Trace(LogType.FILE, LogLevel.TRACE, VirtLog._FncLine() + "return");
+			VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return");
 		} // End of "MajorProcessMigration"
 	}
 }

@@ -151,20 +151,20 @@ namespace ZalroDex.Migration.UserForm
                 // 移行後のHVM操作
                 if (this.chkHVMShutdown.Checked && bSrcBackUpHvmShutdown != false)
                 {
-                    migraPara.AfterHvmAction = AfterHVMAction.SHUTDOWN;
+                    migraPara.AfterHvmAction = AfterHVMAction.Shutdown;
                 }
                 else if (this.chkHVMReboot.Checked && bSrcBackupHvmReboot != false)
                 {
-                    migraPara.AfterHvmAction = AfterHVMAction.REBOOT;
+                    migraPara.AfterHvmAction = AfterHVMAction.Reboot;
                 }
                 else
                 {
-                    migraPara.AfterHvmAction = AfterHVMAction.NONE;
+                    migraPara.AfterHvmAction = AfterHVMAction.None;
                 }
 
 
                 // Any text other than exactly "Windows", including an empty one, maps to LINUX.
-                migraPara.GuestType = (this.cmbOSType.Text == "Windows") ? OsTypeId.WINDOWS : OsTypeId.LINUX;
+                migraPara.GuestType = (this.cmbOSType.Text == "Windows") ? OsTypeId.OS_WINDOWS : OsTypeId.OS_LINUX;
                 migraPara.GuestIP = txtIP.Text;
                 migraPara.GuestID = txtUserID.Text;
                 migraPara.GuestPass = txtPassword.Text;
@@ -246,15 +246,15 @@ namespace ZalroDex.Migration.UserForm
 
                 switch (migraPara.AfterHvmAction)
                 {
-                    case AfterHVMAction.REBOOT:
+                    case AfterHVMAction.Reboot:
                         Item.bSrcReboot = true;
                         Item.bSrcShutdown = false;
                         break;
-                    case AfterHVMAction.SHUTDOWN:
+                    case AfterHVMAction.Shutdown:
                         Item.bSrcReboot = false;
                         Item.bSrcShutdown = true;
                         break;
-                    case AfterHVMAction.NONE:
+                    case AfterHVMAction.None:
                     default:
                         Item.bSrcReboot = false;
                         Item.bSrcShutdown = false;
@@ -305,13 +305,13 @@ namespace ZalroDex.Migration.UserForm
                     // explicitly on both paths.
                     if (!fc.IsDisposed) fc.Dispose();
 
-                    VirtLog.Trace(LogType.APILOG, LogLevel.FUNC,  VirtLog._FncLine() + "return Cancel");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Debug,  VirtLog._FncLine() + "return Cancel");
                     return false;
                 }
 
                 if (!fc.IsDisposed) fc.Dispose();
 
-                VirtLog.Trace(LogType.APILOG, LogLevel.FUNC, VirtLog._FncLine() + "<------- add Migration : " +
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "<------- add Migration : " +
                     "[Source] Chassis=" + ccdSrc.Name +
                     ", HVM=" + chdSrc.Name +
                     ", LPAR=#" + cldSrc.LparNo + " " + cldSrc.Name +
@@ -340,7 +340,7 @@ namespace ZalroDex.Migration.UserForm
                 // owner, or none, logs NG and returns false after the user has already confirmed.
                 if (fm == null)
                 {
-                    VirtLog.Trace(LogType.APILOG, LogLevel.FUNC,  VirtLog._FncLine() + "return NG");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Debug,  VirtLog._FncLine() + "return NG");
                     return false;
                 }
 
@@ -352,7 +352,7 @@ namespace ZalroDex.Migration.UserForm
                 // Any exception from building, confirming or adding the entry ends up here,
                 // including the Substring call above.
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain");
-                VirtLog.Trace(LogType.APILOG, LogLevel.ERR,  VirtLog._FncLine() + "return Err=(Exception)" + ex.Message +
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error,  VirtLog._FncLine() + "return Err=(Exception)" + ex.Message +
                     ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 MessageBox.Show("Failed !", VirtLog._Function(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -372,7 +372,7 @@ namespace ZalroDex.Migration.UserForm
             // Reached after a successful add and also after a handled exception, so both of those
             // paths return true.
             m_fmPolMain.Focus();
-            VirtLog.Trace(LogType.APILOG, LogLevel.FUNC,  VirtLog._FncLine() + "return");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Debug,  VirtLog._FncLine() + "return");
             return true;
         }
         #endregion

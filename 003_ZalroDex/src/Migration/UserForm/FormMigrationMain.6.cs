@@ -32,8 +32,8 @@ namespace ZalroDex.Migration.UserForm
 			// on exactly once.
 			try {
 				VirtLog.Trace(
-					LogType.WARN,
-					LogLevel.INFORM,
+					LogType.MigChk,
+					LogLevel.Info,
 					VirtLog._FncLine()
 					+ "    call MajorProcessPolicyMigration()"
 					+ " : Policy Name=" + cmp.PolicyName
@@ -60,7 +60,7 @@ namespace ZalroDex.Migration.UserForm
 				long MaxRetryCountGuest = VirtInitialValue.GetIntInitialValue("Policy Auto Retry Count Guest", 10L);
 				long MaxRetryCountCheck = VirtInitialValue.GetIntInitialValue("Heatrun Check Retry Count", 0L);
 				VirtLog.OpeTrace(
-					LogLevel.INFORM,
+					LogLevel.Info,
 						"                                       "
 						+ ": Auto Retry Count - [ALL]={0}, [Memory Trans Timeout]={1}, [Guest Factor]={2}, [Pre Check]={3}",
 						MaxRetryCountAll,MaxRetryCountMemTO,MaxRetryCountGuest,MaxRetryCountCheck
@@ -74,7 +74,7 @@ namespace ZalroDex.Migration.UserForm
 					tmp_Timeout = INT_MAX_MIGRATION_TIMEOUTms;
 				}
 				VirtLog.OpeTrace(
-					LogLevel.INFORM,
+					LogLevel.Info,
 						"                                       "
 						+ ": Default Migration Timeout={0}[ms]",
 						tmp_Timeout
@@ -90,7 +90,7 @@ namespace ZalroDex.Migration.UserForm
 
 				foreach (CMigrationPolicyEntry cmpe in cmp.EntryList) {
 					VirtLog.OpeTrace(
-						LogLevel.INFORM,
+						LogLevel.Info,
 						"--------- Policy Entry No.{0} : Soruce HVM = {1}(LPAR No.{2}) ---> Destination HVM = {3}(LPAR No.{4})",
 						cmpe.EntryNo.ToString(),
 						cmpe.SrcHvmIp,cmpe.SrcLparNo.ToString(),
@@ -120,12 +120,12 @@ namespace ZalroDex.Migration.UserForm
 						while (RetryCountCheck_loopChk) {
 							// 移行元/移行先HVMの情報を取得
 							VirtResult vRet = VViewFnc.GetHvmDataAll(MySystem, cmpe.SrcHvmIp, out CHvmData chdSrc);
-							if (vRet != VirtResult.OK) {
+							if (vRet != VirtResult.SUCCESS) {
 								throw new PolicyPreCheckErrorException("Unregistration Source HVM : \r\n " + cmpe.SrcHvmIp);
 							}
 
 							vRet = VViewFnc.GetHvmDataAll(MySystem, cmpe.DstHvmIp, out CHvmData chdDst);
-							if (vRet != VirtResult.OK) {
+							if (vRet != VirtResult.SUCCESS) {
 								throw new PolicyPreCheckErrorException("Unregistration Destination HVM : \r\n " + cmpe.DstHvmIp);
 							}
 
@@ -180,16 +180,16 @@ namespace ZalroDex.Migration.UserForm
 
 							// マイグレーション方式のチェック
 							switch (cmpe.Method) {
-								case MigrationMethod.STANDBY_RESUME:
+								case MigrationMethod.standby:
 									mlp.MigraType = TYPE_MIGRAMETHOD_STANDBYRESUME;
 									break;
-								case MigrationMethod.SHUTDOWN_REBOOT:
+								case MigrationMethod.shutdown:
 									mlp.MigraType = TYPE_MIGRAMETHOD_SHUTDOWNREBOOT;
 									break;
-								case MigrationMethod.INACTIVE:
+								case MigrationMethod.inactive:
 									mlp.MigraType = TYPE_MIGRAMETHOD_INACTIVE;
 									break;
-								case MigrationMethod.ACTIVE:
+								case MigrationMethod.cmaintenance:
 								{
 									mlp.MigraType = TYPE_MIGRAMETHOD_ACTIVE;
 
@@ -209,7 +209,7 @@ namespace ZalroDex.Migration.UserForm
 									// management. Otherwise all PCI and network fields must match
 									// exactly.
 									result = VViewFnc.GetMigraPathList(chdSrc.ID, out chdSrc.ListMigraPath);
-									if (result != VirtResult.OK || chdSrc.ListMigraPath.Count < 1) {
+									if (result != VirtResult.SUCCESS || chdSrc.ListMigraPath.Count < 1) {
 										throw new PolicyPreCheckErrorException("Migration Path not set in Source HVM : \r\n " + chdSrc.HvmIP);
 									}
 									// 管理用パスが保存されていればハンドルする
@@ -231,7 +231,7 @@ namespace ZalroDex.Migration.UserForm
 									}
 									// パス定義を取得する
 									result = VViewFnc.GetMigraPathList(chdDst.ID, out chdDst.ListMigraPath);
-									if (result != VirtResult.OK || chdDst.ListMigraPath.Count < 1) {
+									if (result != VirtResult.SUCCESS || chdDst.ListMigraPath.Count < 1) {
 										throw new PolicyPreCheckErrorException("Migration Path not set in Destination HVM : \r\n " + chdDst.HvmIP);
 									}
 									// 管理用パスが保存されていればハンドルする
@@ -260,10 +260,10 @@ namespace ZalroDex.Migration.UserForm
 
 							// マイグレーション動作のチェック
 							switch (cmpe.Action) {
-								case MigrationAction.TEST_MIGRATION:
+								case MigrationAction.migration:
 									mlp.ActionType = TYPE_MIGRAACTION_MIGRATIONONLY;
 									break;
-								case MigrationAction.REHEARSAL:
+								case MigrationAction.rehearsal:
 									mlp.ActionType = TYPE_MIGRAACTION_REHEARSALONLY;
 									break;
 								default:
@@ -315,7 +315,7 @@ namespace ZalroDex.Migration.UserForm
 							// the count allows. Only then are Error, Warning and Information
 							// handled by the switch.
 							FormConfirm.WarningLevel wl = CheckParameterForPolicyMigration(mlp, ref sTmpMsg);
-							if (wl != FormConfirm.WarningLevel.Notgood)
+							if (wl != FormConfirm.WarningLevel.Warning)
 							{
 								// A negative limit retries without end. With the default of 0,
 								// this branch is never taken.
@@ -341,7 +341,7 @@ namespace ZalroDex.Migration.UserForm
 										// enabled and the previous entry is highlighted only after
 										// it is shown.
 										fmmb.Show(m_fmPolMain);
-										VirtLog.OpeTrace(LogLevel.INFORM, "Show End/Continue response waiting Window");
+										VirtLog.OpeTrace(LogLevel.Info, "Show End/Continue response waiting Window");
 
 										m_fmPolMain.ChangeEnableShowConfig(true);
 										m_fmPolMain.SelectedPolicyDetail(entryLoopCount - 1);
@@ -353,7 +353,7 @@ namespace ZalroDex.Migration.UserForm
 											Thread.Sleep(1);
 											Application.DoEvents();
 											if (VirtOpeStatus.FormClosed) {
-												VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in End/Continue response waiting");
+												VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in End/Continue response waiting");
 												return;
 											}
 										}
@@ -361,14 +361,14 @@ namespace ZalroDex.Migration.UserForm
 										switch (fmmb.Result) {
 											case FormMigrationMsgBox.ButtonResult.Button1:
 												// 「終了」
-												VirtLog.OpeTrace(LogLevel.INFORM, "user selected End  - migration policy");
+												VirtLog.OpeTrace(LogLevel.Info, "user selected End  - migration policy");
 												loopChk = false;
 												unlockChk = false;
 												RetryCountCheck_loopChk = false;
 												break;
 											default:
 												// 「継続」
-												VirtLog.OpeTrace(LogLevel.INFORM, "user selected Continue  - migration policy");
+												VirtLog.OpeTrace(LogLevel.Info, "user selected Continue  - migration policy");
 												break;
 										}
 
@@ -389,7 +389,7 @@ namespace ZalroDex.Migration.UserForm
 									}
 
 									VirtLog.OpeTrace(
-										LogLevel.DEBUG,
+										LogLevel.Debug,
 										"Auto Retry execute : Pre Check : MaxRetryCountCheck={0}, RetryCountCheck - Now={1} -> Next={2}, ErrStatus={3}, ErrMsg={4}",
 										MaxRetryCountCheck,RetryCountCheck,(RetryCountCheck + 1),wl.ToString(),sTmpMsg
 										);
@@ -404,7 +404,7 @@ namespace ZalroDex.Migration.UserForm
 								}
 
 								VirtLog.OpeTrace(
-									LogLevel.DEBUG,
+									LogLevel.Debug,
 									"Auto Retry - Retry Over! : Pre Check : MaxRetryCountCheck={0}, RetryCountCheck - Now={1}, ErrStatus={2}, ErrMsg={3}",
 									MaxRetryCountCheck,RetryCountCheck,wl.ToString(),sTmpMsg
 									);
@@ -432,7 +432,7 @@ namespace ZalroDex.Migration.UserForm
 									}
 
 									sTmpMsg += "\r\n\r\nClick any of the following:";
-									VirtLog.OpeTrace(LogLevel.DEBUG, sTmpMsg);
+									VirtLog.OpeTrace(LogLevel.Debug, sTmpMsg);
 
 									// Skip is offered only when a later entry exists. On the last
 									// entry only Execute or End are possible.
@@ -452,14 +452,14 @@ namespace ZalroDex.Migration.UserForm
 										fmmb.EnableButtonFocus = false;
 
 										fmmb.Show(m_fmPolMain);
-										VirtLog.OpeTrace(LogLevel.INFORM, "Show Execute/Skip/End response waiting Window");
+										VirtLog.OpeTrace(LogLevel.Info, "Show Execute/Skip/End response waiting Window");
 
 										while (!fmmb.IsDisposed)
 										{
 											Thread.Sleep(1);
 											Application.DoEvents();
 											if (VirtOpeStatus.FormClosed) {
-												VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in Execute/Skip/End response waiting");
+												VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in Execute/Skip/End response waiting");
 												return;
 											}
 										}
@@ -469,7 +469,7 @@ namespace ZalroDex.Migration.UserForm
 											case FormMigrationMsgBox.ButtonResult.Button1:
 												// 「実行」
 												unlockChk = true;
-												VirtLog.OpeTrace(LogLevel.INFORM, "user selected Execute - warning migration");
+												VirtLog.OpeTrace(LogLevel.Info, "user selected Execute - warning migration");
 												break;
 											case FormMigrationMsgBox.ButtonResult.Button2:
 												// 「スキップ」
@@ -477,13 +477,13 @@ namespace ZalroDex.Migration.UserForm
 												// Skip advances the counter here because the execute
 												// loop, which normally advances it, will not run.
 												entryLoopCount++;
-												VirtLog.OpeTrace(LogLevel.INFORM, "user selected Skip  - warning migration");
+												VirtLog.OpeTrace(LogLevel.Info, "user selected Skip  - warning migration");
 												break;
 											default:
 												// 「終了」
 												unlockChk = false;
 												loopChk = false;
-												VirtLog.OpeTrace(LogLevel.INFORM, "user selected End  - warning policy");
+												VirtLog.OpeTrace(LogLevel.Info, "user selected End  - warning policy");
 												break;
 										}
 										if (!fmmb.IsDisposed) {
@@ -506,14 +506,14 @@ namespace ZalroDex.Migration.UserForm
 										fmmb.EnableButtonFocus = false;
 
 										fmmb.Show(m_fmPolMain);
-										VirtLog.OpeTrace(LogLevel.INFORM, "Show Execute/End response waiting Window");
+										VirtLog.OpeTrace(LogLevel.Info, "Show Execute/End response waiting Window");
 
 										while (!fmmb.IsDisposed)
 										{
 											Thread.Sleep(1);
 											Application.DoEvents();
 											if (VirtOpeStatus.FormClosed) {
-												VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in Execute/End response waiting");
+												VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in Execute/End response waiting");
 												return;
 											}
 										}
@@ -523,13 +523,13 @@ namespace ZalroDex.Migration.UserForm
 											case FormMigrationMsgBox.ButtonResult.Button1:
 												// 「実行」
 												unlockChk = true;
-												VirtLog.OpeTrace(LogLevel.INFORM, "user selected Execute - warning migration");
+												VirtLog.OpeTrace(LogLevel.Info, "user selected Execute - warning migration");
 												break;
 											default:
 												// 「終了」
 												unlockChk = false;
 												loopChk = false;
-												VirtLog.OpeTrace(LogLevel.INFORM, "user selected End  - warning policy");
+												VirtLog.OpeTrace(LogLevel.Info, "user selected End  - warning policy");
 												break;
 										}
 										if (!fmmb.IsDisposed) {
@@ -567,7 +567,7 @@ namespace ZalroDex.Migration.UserForm
 						}
 
 						string sTemp = "Migration error occurred !\r\n" + ex.Reason + "\r\n\r\nClick any of the following:";
-						VirtLog.OpeTrace(LogLevel.ERROR, sTemp);
+						VirtLog.OpeTrace(LogLevel.Error, sTemp);
 						// As with warnings, Skip is offered only if another entry follows.
 						if ((entryLoopCount + 1) < cmp.EntryList.Count)
 						{
@@ -585,13 +585,13 @@ namespace ZalroDex.Migration.UserForm
 							fmb.EnableButtonFocus = false;
 
 							fmb.Show(m_fmPolMain);
-							VirtLog.OpeTrace(LogLevel.INFORM, "Show Skip/End response waiting Window");
+							VirtLog.OpeTrace(LogLevel.Info, "Show Skip/End response waiting Window");
 
 							while (!fmb.IsDisposed) {
 								Thread.Sleep(1);
 								Application.DoEvents();
 								if (VirtOpeStatus.FormClosed) {
-									VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in Skip/End response waiting");
+									VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in Skip/End response waiting");
 									return;
 								}
 							}
@@ -602,13 +602,13 @@ namespace ZalroDex.Migration.UserForm
 									// 「スキップ」
 									unlockChk = false;
 									entryLoopCount++;
-									VirtLog.OpeTrace(LogLevel.INFORM, "user selected Skip  - error migration");
+									VirtLog.OpeTrace(LogLevel.Info, "user selected Skip  - error migration");
 									break;
 								default:
 									// 「終了」
 									unlockChk = false;
 									loopChk = false;
-									VirtLog.OpeTrace(LogLevel.INFORM, "user selected End  - migration policy");
+									VirtLog.OpeTrace(LogLevel.Info, "user selected End  - migration policy");
 									break;
 							}
 
@@ -631,13 +631,13 @@ namespace ZalroDex.Migration.UserForm
 							fmb.EnableButtonFocus = false;
 
 							fmb.Show(m_fmPolMain);
-							VirtLog.OpeTrace(LogLevel.INFORM, "Show End response waiting Window");
+							VirtLog.OpeTrace(LogLevel.Info, "Show End response waiting Window");
 
 							while (!fmb.IsDisposed) {
 								Thread.Sleep(1);
 								Application.DoEvents();
 								if (VirtOpeStatus.FormClosed) {
-									VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in End response waiting");
+									VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in End response waiting");
 									return;
 								}
 							}
@@ -646,7 +646,7 @@ namespace ZalroDex.Migration.UserForm
 							// box.
 							unlockChk = false;
 							loopChk = false;
-							VirtLog.OpeTrace(LogLevel.INFORM, "user clicked End  - migration policy");
+							VirtLog.OpeTrace(LogLevel.Info, "user clicked End  - migration policy");
 
 							if (!fmb.IsDisposed) {
 								fmb.Dispose();
@@ -680,7 +680,7 @@ namespace ZalroDex.Migration.UserForm
 						// マイグレーションを実施
 						bool bRet = ExecuteMigrationForPolicy(mlp, ref errInfo, ref formPrgDsp);
 
-						VirtLog.OpeTrace(LogLevel.INFORM,"    result " + (bRet ? "OK" : "NG") + " : RetryCount [ALL]=" + RetryCountAll + " ,[MemTO]=" + RetryCountMemTO + " ,[Guest]=" + RetryCountGuest);
+						VirtLog.OpeTrace(LogLevel.Info,"    result " + (bRet ? "OK" : "NG") + " : RetryCount [ALL]=" + RetryCountAll + " ,[MemTO]=" + RetryCountMemTO + " ,[Guest]=" + RetryCountGuest);
 
 						if (bRet)
 						{
@@ -710,7 +710,7 @@ namespace ZalroDex.Migration.UserForm
 									fmmb.EnableButtonFocus = false;
 
 									fmmb.Show(m_fmPolMain);
-									VirtLog.OpeTrace(LogLevel.INFORM, "Show End/Continue response waiting Window");
+									VirtLog.OpeTrace(LogLevel.Info, "Show End/Continue response waiting Window");
 
 									m_fmPolMain.ChangeEnableShowConfig(true);
 									m_fmPolMain.SelectedPolicyDetail(entryLoopCount - 1);
@@ -721,7 +721,7 @@ namespace ZalroDex.Migration.UserForm
 										Thread.Sleep(1);
 										Application.DoEvents();
 										if (VirtOpeStatus.FormClosed) {
-											VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in End/Continue response waiting");
+											VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in End/Continue response waiting");
 											return;
 										}
 									}
@@ -729,12 +729,12 @@ namespace ZalroDex.Migration.UserForm
 									switch (fmmb.Result) {
 										case FormMigrationMsgBox.ButtonResult.Button1:
 											// 「終了」
-											VirtLog.OpeTrace(LogLevel.INFORM, "user selected End  - migration policy");
+											VirtLog.OpeTrace(LogLevel.Info, "user selected End  - migration policy");
 											loopChk = false;
 											break;
 										default:
 											// 「継続」
-											VirtLog.OpeTrace(LogLevel.INFORM, "user selected Continue  - migration policy");
+											VirtLog.OpeTrace(LogLevel.Info, "user selected Continue  - migration policy");
 											break;
 									}
 
@@ -763,7 +763,7 @@ namespace ZalroDex.Migration.UserForm
 							// its status. The per-cause limits are then ignored.
 							if (MaxRetryCountAll < 0) {
 								VirtLog.OpeTrace(
-									LogLevel.DEBUG,
+									LogLevel.Debug,
 									"Auto Retry execute : ALL : MaxRetryCountALL={0}, RetryCountALL - Now={1} -> Next={2}, ErrStatus={3}, ErrMsg={4}",
 									MaxRetryCountAll,RetryCountAll,(RetryCountAll + 1),errInfo.migraStatus.Status.ToString(),errInfo.migraStatus.Message
 									);
@@ -778,7 +778,7 @@ namespace ZalroDex.Migration.UserForm
 									case (VirtResult)PROCID_MIGRATION_SETOPTIONS:
 										if ((MaxRetryCountMemTO < 0) || (RetryCountMemTO < MaxRetryCountMemTO)) {
 											VirtLog.OpeTrace(
-												LogLevel.DEBUG,
+												LogLevel.Debug,
 												"Auto Retry execute : Memory Trans Timeout : MaxRetryCountMemTO={0}, RetryCountMemTO - Now={1} -> Next={2}, ErrStatus={3}, ErrMsg={4}",
 												MaxRetryCountMemTO,RetryCountMemTO,(RetryCountMemTO + 1),errInfo.migraStatus.Status.ToString(),errInfo.migraStatus.Message
 												);
@@ -787,7 +787,7 @@ namespace ZalroDex.Migration.UserForm
 										}
 										else {
 											VirtLog.OpeTrace(
-												LogLevel.DEBUG,
+												LogLevel.Debug,
 												"Auto Retry - Retry Over! : Memory Trans Timeout : MaxRetryCountMemTO={0}, RetryCountMemTO - Now={1}, ErrStatus={2}, ErrMsg={3}",
 												MaxRetryCountMemTO,RetryCountMemTO,errInfo.migraStatus.Status.ToString(),errInfo.migraStatus.Message
 												);
@@ -796,7 +796,7 @@ namespace ZalroDex.Migration.UserForm
 									case (VirtResult)PROCID_MIGRATION_SETVRAMTRANSFERENABLE:
 										if ((MaxRetryCountGuest < 0) || (RetryCountGuest < MaxRetryCountGuest)) {
 											VirtLog.OpeTrace(
-												LogLevel.DEBUG,
+												LogLevel.Debug,
 												"Auto Retry execute : Guest Factor : MaxRetryCountGuest={0}, RetryCountGuest - Now={1} -> Next={2}, ErrStatus={3}, ErrMsg={4}",
 												MaxRetryCountGuest,RetryCountGuest,(RetryCountGuest + 1),errInfo.migraStatus.Status.ToString(),errInfo.migraStatus.Message
 												);
@@ -805,7 +805,7 @@ namespace ZalroDex.Migration.UserForm
 										}
 										else {
 											VirtLog.OpeTrace(
-												LogLevel.DEBUG,
+												LogLevel.Debug,
 												"Auto Retry - Retry Over! : Guest Factor : MaxRetryCountGuest={0}, RetryCountGuest - Now={1}, ErrStatus={2}, ErrMsg={3}",
 												MaxRetryCountGuest,RetryCountGuest,errInfo.migraStatus.Status.ToString(),errInfo.migraStatus.Message
 												);
@@ -814,7 +814,7 @@ namespace ZalroDex.Migration.UserForm
 									default:
 										if ((MaxRetryCountAll < 0) || (RetryCountAll < MaxRetryCountAll)) {
 											VirtLog.OpeTrace(
-												LogLevel.DEBUG,
+												LogLevel.Debug,
 												"Auto Retry execute : ALL : MaxRetryCountALL={0}, RetryCountALL - Now={1} -> Next={2}, ErrStatus={3}, ErrMsg={4}",
 												MaxRetryCountAll,RetryCountAll,(RetryCountAll + 1),errInfo.migraStatus.Status.ToString(),errInfo.migraStatus.Message
 												);
@@ -823,7 +823,7 @@ namespace ZalroDex.Migration.UserForm
 										}
 										else {
 											VirtLog.OpeTrace(
-												LogLevel.DEBUG,
+												LogLevel.Debug,
 												"Auto Retry - Retry Over! : ALL : MaxRetryCountALL={0}, RetryCountALL - Now={1}, ErrStatus={2}, ErrMsg={3}",
 												MaxRetryCountAll,RetryCountAll,errInfo.migraStatus.Status.ToString(),errInfo.migraStatus.Message
 												);
@@ -859,13 +859,13 @@ namespace ZalroDex.Migration.UserForm
 									fmmb.EnableButtonFocus = false;
 
 									fmmb.Show(m_fmPolMain);
-									VirtLog.OpeTrace(LogLevel.INFORM, "Show Retry/Skip/End response waiting Window");
+									VirtLog.OpeTrace(LogLevel.Info, "Show Retry/Skip/End response waiting Window");
 
 									while (!fmmb.IsDisposed) {
 										Thread.Sleep(1);
 										Application.DoEvents();
 										if (VirtOpeStatus.FormClosed) {
-											VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in Retry/Skip/End response waiting");
+											VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in Retry/Skip/End response waiting");
 											return;
 										}
 									}
@@ -875,19 +875,19 @@ namespace ZalroDex.Migration.UserForm
 										// same mlp again without redoing the pre-check.
 										case FormMigrationMsgBox.ButtonResult.Button1:
 											// 「リトライ」
-											VirtLog.OpeTrace(LogLevel.INFORM, "user selected Retry  - error migration");
+											VirtLog.OpeTrace(LogLevel.Info, "user selected Retry  - error migration");
 											break;
 										case FormMigrationMsgBox.ButtonResult.Button2:
 											// 「スキップ」
 											unlockChk = false;
 											entryLoopCount++;
-											VirtLog.OpeTrace(LogLevel.INFORM, "user selected Skip  - error migration");
+											VirtLog.OpeTrace(LogLevel.Info, "user selected Skip  - error migration");
 											break;
 										default:
 											// 「終了」
 											unlockChk = false;
 											loopChk = false;
-											VirtLog.OpeTrace(LogLevel.INFORM, "user selected End  - migration policy");
+											VirtLog.OpeTrace(LogLevel.Info, "user selected End  - migration policy");
 											break;
 									}
 
@@ -911,13 +911,13 @@ namespace ZalroDex.Migration.UserForm
 									fmmb.EnableButtonFocus = false;
 
 									fmmb.Show(m_fmPolMain);
-									VirtLog.OpeTrace(LogLevel.INFORM, "Show Retry/End response waiting Window");
+									VirtLog.OpeTrace(LogLevel.Info, "Show Retry/End response waiting Window");
 
 									while (!fmmb.IsDisposed) {
 										Thread.Sleep(1);
 										Application.DoEvents();
 										if (VirtOpeStatus.FormClosed) {
-											VirtLog.OpeTrace(LogLevel.DEBUG, "!!!!! Main Window Closed - Migration Policy forced stop! - in Retry/End response waiting");
+											VirtLog.OpeTrace(LogLevel.Debug, "!!!!! Main Window Closed - Migration Policy forced stop! - in Retry/End response waiting");
 											return;
 										}
 									}
@@ -925,13 +925,13 @@ namespace ZalroDex.Migration.UserForm
 									switch (fmmb.Result) {
 										case FormMigrationMsgBox.ButtonResult.Button1:
 											// 「リトライ」
-											VirtLog.OpeTrace(LogLevel.INFORM, "user selected Retry  - error migration");
+											VirtLog.OpeTrace(LogLevel.Info, "user selected Retry  - error migration");
 											break;
 										default:
 											// 「終了」
 											unlockChk = false;
 											loopChk = false;
-											VirtLog.OpeTrace(LogLevel.INFORM, "user selected End  - migration policy");
+											VirtLog.OpeTrace(LogLevel.Info, "user selected End  - migration policy");
 											break;
 									}
 
@@ -963,14 +963,14 @@ namespace ZalroDex.Migration.UserForm
 				// Any other exception ends the whole policy with a message box. The per-entry
 				// rethrow forwards it here unchanged.
 				VirtLog.ExceptionTrace(ex,"FormMigrationMain::MajorProcessPolicyMigration()");
-				VirtLog.Trace(LogType.WARN,LogLevel.ERROR,VirtLog._FncLine()+"return Err=(Exception)"+ex.Message+", Source="+ex.Source+", StackTrace="+ex.StackTrace);
+				VirtLog.Trace(LogType.MigChk,LogLevel.Error,VirtLog._FncLine()+"return Err=(Exception)"+ex.Message+", Source="+ex.Source+", StackTrace="+ex.StackTrace);
 				System.Windows.Forms.MessageBox.Show("The exception error occurred\r\n"+ex.Message,"Execute Policy Migration",
 					MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 
 			m_fmPolMain.Focus();
 
-			VirtLog.Trace(LogType.WARN,LogLevel.INFORM,VirtLog._FncLine()+"return");
+			VirtLog.Trace(LogType.MigChk,LogLevel.Info,VirtLog._FncLine()+"return");
 		}
 
 		#endregion

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Windows.Forms;
 
-using Nevron.Diagram.Layout;
-using Nevron.Diagram;
-using Nevron.Presentation;
-using Nevron.Diagram.WinForm;
-using Nevron.System;
-using Nevron.Presentation.Style;
 
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
@@ -42,9 +36,9 @@ namespace ZalroDex.Migration.UserForm
             List<MigraProgressList> lsProcList;
             int iNowIdx;
 
-            ELparStatus parentLparstatus = ELparStatus.Stop;
+            ELparStatus parentLparstatus = ELparStatus.Deactivated;
 
-            MigrationMethod method = MigrationMethod.COLD;
+            MigrationMethod method = MigrationMethod.shutdown;
             bool bForce = false;
 
             // When this setting is off, every export step (21 to 24, 35 and 36) is reported as
@@ -107,7 +101,7 @@ namespace ZalroDex.Migration.UserForm
                 // before the shutdown or move.
                 mhepParam.SrcLparStatus = cldSrc.Status;
 
-                VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "<------- execute Migration : " +
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "<------- execute Migration : " +
                     (!string.IsNullOrEmpty(mlPara.PolicyName) ? "<Policy=" + mlPara.PolicyName + "> " : "") +
                     "[Source] Chassis=" + ccdSrc.Name +
                     ", HVM=" + chdSrc.Name +
@@ -165,16 +159,16 @@ namespace ZalroDex.Migration.UserForm
 
                 iNowIdx = 0;
 
-                parentLparstatus = ELparStatus.Stop;
+                parentLparstatus = ELparStatus.Deactivated;
                 bool bMigraCorrect = false;
                 bool bMigraExecute = false;
                 bool bAutoShutdownCheck = false;
 
                 // 移行タイプ
                 if (mlPara.MigraType == TYPE_MIGRAMETHOD_ACTIVE) {
-                    method = MigrationMethod.QUIESCED;
+                    method = MigrationMethod.cmaintenance;
                 } else {
-                    method = MigrationMethod.DEFAULT;
+                    method = MigrationMethod.shutdown;
                 }
 
                 // bForce becomes true only in step 5, and only for auto shutdown by virtual
@@ -211,7 +205,7 @@ namespace ZalroDex.Migration.UserForm
                                 vTarget.TargetUserName = mlPara.GuestID;
                                 vTarget.TargetPassword = mlPara.GuestPass;
                                 vTarget.VariableFlg = mlPara.bForced;
-                                vTarget.ConnectType = OsConnectType.ByIP;
+                                vTarget.ConnectType = OsConnectType.OS_SHUTDOWN;
 
                                 bRet = ProcessShutdown(ref frmPD, ref lsProcList, iNowIdx, vTarget, default(ELparStatus), ref ErrInfoMigra);
                             }
@@ -243,19 +237,19 @@ namespace ZalroDex.Migration.UserForm
                         case 4:     //*** Migration Rehearsal 予行
                             switch (mlPara.MigraType) {
                                 case TYPE_MIGRAMETHOD_STANDBYRESUME:
-                                    method = MigrationMethod.COLD;
+                                    method = MigrationMethod.shutdown;
                                     break;
                                 case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-                                    method = MigrationMethod.DEFAULT;
+                                    method = MigrationMethod.shutdown;
                                     break;
                                 case TYPE_MIGRAMETHOD_INACTIVE:
-                                    method = MigrationMethod.INACTIVE;
+                                    method = MigrationMethod.inactive;
                                     break;
                                 case TYPE_MIGRAMETHOD_ACTIVE:
-                                    method = MigrationMethod.QUIESCED;
+                                    method = MigrationMethod.cmaintenance;
                                     break;
                                 default:
-                                    method = MigrationMethod.DEFAULT;
+                                    method = MigrationMethod.shutdown;
                                     break;
                             }
                             bForce = false;
@@ -266,28 +260,28 @@ namespace ZalroDex.Migration.UserForm
                             if (!bMigraCorrect) {
                                 switch (mlPara.MigraType) {
                                     case TYPE_MIGRAMETHOD_STANDBYRESUME:
-                                        method = MigrationMethod.COLD;
+                                        method = MigrationMethod.shutdown;
                                         break;
                                     case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-                                        method = MigrationMethod.DEFAULT;
+                                        method = MigrationMethod.shutdown;
                                         if (mlPara.bAutoShutdown && (mlPara.ShutdownType == TYPE_SHUTDOWNTYPE_VPON))
                                         {
                                             bForce = true;
                                         }
                                         break;
                                     case TYPE_MIGRAMETHOD_INACTIVE:
-                                        method = MigrationMethod.INACTIVE;
+                                        method = MigrationMethod.inactive;
                                         if (mlPara.bAutoShutdown && (mlPara.ShutdownType == TYPE_SHUTDOWNTYPE_VPON))
                                         {
                                             bForce = true;
                                         }
                                         break;
                                     case TYPE_MIGRAMETHOD_ACTIVE:
-                                        method = MigrationMethod.QUIESCED;
+                                        method = MigrationMethod.cmaintenance;
                                         bMigraExecute = true;
                                         break;
                                     default:
-                                        method = MigrationMethod.DEFAULT;
+                                        method = MigrationMethod.shutdown;
                                         if (mlPara.bAutoShutdown && (mlPara.ShutdownType == TYPE_SHUTDOWNTYPE_VPON))
                                         {
                                             bForce = true;
@@ -314,19 +308,19 @@ namespace ZalroDex.Migration.UserForm
                         case 12:    //*** Migration Rehearsal 予行(新規)
                             switch (mlPara.MigraType) {
                                 case TYPE_MIGRAMETHOD_STANDBYRESUME:
-                                    method = MigrationMethod.COLD;
+                                    method = MigrationMethod.shutdown;
                                     break;
                                 case TYPE_MIGRAMETHOD_SHUTDOWNREBOOT:
-                                    method = MigrationMethod.DEFAULT;
+                                    method = MigrationMethod.shutdown;
                                     break;
                                 case TYPE_MIGRAMETHOD_INACTIVE:
-                                    method = MigrationMethod.INACTIVE;
+                                    method = MigrationMethod.inactive;
                                     break;
                                 case TYPE_MIGRAMETHOD_ACTIVE:
-                                    method = MigrationMethod.QUIESCED;
+                                    method = MigrationMethod.cmaintenance;
                                     break;
                                 default:
-                                    method = MigrationMethod.DEFAULT;
+                                    method = MigrationMethod.shutdown;
                                     break;
                             }
                             bForce = false;
@@ -567,12 +561,12 @@ namespace ZalroDex.Migration.UserForm
                 // Guest accounts are swapped whenever the real migration succeeded, even if a
                 // later step failed. A failed swap is only logged and does not change the result.
                 if (bMigraCorrect) {
-                    VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "    call Exchange LPAR Account (Guest OS) : Source LPAR ID=" + cldSrc.ID + ", Destination LPAR ID=" + cldDst.ID);
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "    call Exchange LPAR Account (Guest OS) : Source LPAR ID=" + cldSrc.ID + ", Destination LPAR ID=" + cldDst.ID);
                     VirtResult resSwap = VViewFnc.SwapLparAccount(cldSrc.ID, cldDst.ID);
-                    if (resSwap == VirtResult.NORMAL) {
-                        VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "    return success");
+                    if (resSwap == VirtResult.SUCCESS) {
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "    return success");
                     } else {
-                        VirtLog.Trace(LogType.FILE, LogLevel.WARN, VirtLog._FncLine() + "    return Error! : Code=" + resSwap.ToString());
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + "    return Error! : Code=" + resSwap.ToString());
                     }
                 }
 
@@ -580,13 +574,13 @@ namespace ZalroDex.Migration.UserForm
                 if (bRet) {
                     ZalroDex.Common.CMigrationHistoryEntry hisMigration = new ZalroDex.Common.CMigrationHistoryEntry();
                     hisMigration.SetCommonData(
-                        DateTime.Now, FunctionType.Migration, HistoryLevel.Notice
+                        DateTime.Now, FunctionType.Migration, HistoryLevel.Information
                     );
 
                     // Migration-only runs are recorded as such. Every other action type is
                     // recorded as shutdown plus migration.
                     mhepParam.Action = mlPara.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ?
-                        MigrationAction.MigraionOnly : MigrationAction.ShutdownAndMigration;
+                        MigrationAction.migration : MigrationAction.migration;
                     mhepParam.AfterHvmAction = mlPara.AfterHvmAction;
                     mhepParam.DstHvmId = mlPara.chdDst.HvmID;
                     mhepParam.DstHvmIp = mlPara.chdDst.HvmIP;
@@ -603,7 +597,7 @@ namespace ZalroDex.Migration.UserForm
                     mhepParam.LparName = mlPara.cldSrc.Name;
                     mhepParam.Method = method;
                     mhepParam.OpeType = mlPara.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ?
-                        MigOpeType.MigrationOnly : MigOpeType.ShutdownAndMigration;
+                        MigOpeType.Migration : MigOpeType.Migration;
                     mhepParam.ProcGroupNo = mlPara.ProcGroupNo;
                     mhepParam.ProcGroupNoSrc = mlPara.cldSrc.ProcGroupNo;
                     mhepParam.SrcHvmId = mlPara.chdSrc.HvmID;
@@ -624,7 +618,7 @@ namespace ZalroDex.Migration.UserForm
                     VirtResult resEntry = VirtEventHistory.AddEntry(hisMigration);
 
                     if (resEntry.isError()) {
-                        VirtLog.OpeTrace(LogLevel.ERROR,
+                        VirtLog.OpeTrace(LogLevel.Error,
                             "Err save Migration History : VirtEventHistory::AddEntry() : code=" + (int)resEntry + "(" + resEntry.ToString() + ")"
                         );
                     }
@@ -637,7 +631,7 @@ namespace ZalroDex.Migration.UserForm
                     // Error level. Every other failure is recorded only as a warning.
                     if (m_MigraStatus.Status != (VirtResult)PROCID_MIGRATION_DISABLEHBASPTCHK) {
                         hisMigration.SetCommonData(
-                            DateTime.Now, FunctionType.Migration, HistoryLevel.Warn
+                            DateTime.Now, FunctionType.Migration, HistoryLevel.Warning
                         );
                     } else {
                         hisMigration.SetCommonData(
@@ -646,7 +640,7 @@ namespace ZalroDex.Migration.UserForm
                     }
 
                     mhepParam.Action = mlPara.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ?
-                        MigrationAction.MigraionOnly : MigrationAction.ShutdownAndMigration;
+                        MigrationAction.migration : MigrationAction.migration;
                     mhepParam.AfterHvmAction = mlPara.AfterHvmAction;
                     mhepParam.DstHvmId = mlPara.chdDst.HvmID;
                     mhepParam.DstHvmIp = mlPara.chdDst.HvmIP;
@@ -659,7 +653,7 @@ namespace ZalroDex.Migration.UserForm
                     mhepParam.LparName = mlPara.cldSrc.Name;
                     mhepParam.Method = method;
                     mhepParam.OpeType = mlPara.ActionType == TYPE_MIGRAACTION_MIGRATIONONLY ?
-                        MigOpeType.MigrationOnly : MigOpeType.ShutdownAndMigration;
+                        MigOpeType.Migration : MigOpeType.Migration;
                     mhepParam.ProcGroupNo = mlPara.ProcGroupNo;
                     mhepParam.ProcGroupNoSrc = mlPara.cldSrc.ProcGroupNo;
                     mhepParam.SrcHvmId = mlPara.chdSrc.HvmID;
@@ -678,7 +672,7 @@ namespace ZalroDex.Migration.UserForm
                     VirtResult resEntry = VirtEventHistory.AddEntry(hisMigration);
 
                     if (resEntry.isError()) {
-                        VirtLog.OpeTrace(LogLevel.ERROR,
+                        VirtLog.OpeTrace(LogLevel.Error,
                             "Err save Migration History : VirtEventHistory::AddEntry() : code=" + (int)resEntry + "(" + resEntry.ToString() + ")"
                         );
                     }
@@ -687,16 +681,16 @@ namespace ZalroDex.Migration.UserForm
                     m_fmMain.LoadMigrationHistory();
                 }
 
-                VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "    result " + (bRet ? "OK" : "NG"));
+                VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "    result " + (bRet ? "OK" : "NG"));
 
             } catch (Exception exc) {
                 VirtLog.ExceptionTrace(exc, "FormMigrationMain");
-                VirtLog.Trace(LogType.FILE, LogLevel.ERROR, VirtLog._FncLine() + "return Err=(Exception)" + exc.Message + ", Source=" + exc.Source + ", StackTrace=" + exc.StackTrace);
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + exc.Message + ", Source=" + exc.Source + ", StackTrace=" + exc.StackTrace);
                 MessageBox.Show("The exception error occurred\r\n" + exc.Message, "Execute Policy Migration", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 bRet = false;
             }
 
-            VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "return");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Info, VirtLog._FncLine() + "return");
 
             return bRet;
         }

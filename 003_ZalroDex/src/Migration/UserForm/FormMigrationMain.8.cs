@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 
 using ZalroDex.Common;
-using ZalroDex.Database;
 using ZalroDex.Adapter.OS;
-using ZalroDex.Adapter.SMP;
 using ZalroDex.Migration;
 using ZalroDex.Migration.Common;
 using ZalroDex.Migration.Function;
@@ -54,24 +52,24 @@ namespace ZalroDex.Migration.UserForm
                 strErrorMsg = "";
                 // Status stays INVALID unless the user aborts, so callers go by the return value
                 // and Message, not by Status, to tell success from failure.
-                m_MigraStatus.Status = ZalroDex.Common.VirtResult.INVALID;
+                m_MigraStatus.Status = ZalroDex.Common.VirtResult.INVALID_PARAM;
 
                 // Guard against an index past the list. The list entry and progress form are not
                 // touched on this path, because the entry does not exist.
                 if (mplst.Count <= lstIndex)
                 {
                     // 引数不正
-                    ErrInfoM.uiErrorCode = (uint)ZalroDex.Adapter.SMP.SmpResult.INVALID_PARAMETER;
-                    ErrInfoM.vRsult = ZalroDex.Common.VirtResult.FAILURE;
+                    ErrInfoM.uiErrorCode = (uint)ZalroDex.Common.VirtResult.INVALID_PARAM;
+                    ErrInfoM.vRsult = ZalroDex.Common.VirtResult.ERROR_RESPONSE;
                     ErrInfoM.strProcessName = "Unknown - " + ZalroDex.Common.VirtLog._Function();
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.ERROR,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error,
                         ZalroDex.Common.VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
 
                 // One-based position for the log only; lstIndex stays zero-based for list access.
                 iListNo = lstIndex + 1;
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                     ZalroDex.Common.VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iListNo.ToString() + "/" + mplst.Count.ToString() + ") : OSType=" + trgtInfo.OsId + ", IP=" + trgtInfo.TargetIPAddress.ToString() + ", ID=" + trgtInfo.TargetUserName.ToString() + ", Forced=" + trgtInfo.VariableFlg + " : NowLPARStatus=" + NowLparStatus);
                 ErrInfoM.strProcessName = mplst[lstIndex].strProcess;       // プロセス名セット
                 ErrInfoM.iProcessNo = mplst[lstIndex].iMigraProcID;         // プロセスNoセット
@@ -87,7 +85,7 @@ namespace ZalroDex.Migration.UserForm
 
 
                 // LPAR二重起動により、OSがデッドロックしないよう、現在のLPARが停止中かどうか確認
-                if (NowLparStatus == ZalroDex.Common.ELparStatus.ACTIVATED)
+                if (NowLparStatus == ZalroDex.Common.ELparStatus.Activated)
                 {
                     // OS通信結果 削除 
                     lock (syncHandlert) { m_iNowOpeProcFlg[4] = 0; }
@@ -100,7 +98,7 @@ namespace ZalroDex.Migration.UserForm
                         out srStatusObject);
 
                     // エラーチェック
-                    if (OSShutdownResult != ZalroDex.Adapter.OS.OsConnectResult.SUCCESS)
+                    if (OSShutdownResult != ZalroDex.Adapter.OS.OsConnectResult.Success)
                     {
                         GetErrorDetaile(OSShutdownResult, "", ref strErrorMsg);
 
@@ -114,9 +112,9 @@ namespace ZalroDex.Migration.UserForm
                         frmPD.SetMigrationList(mplst);
 
                         frmPD.SetMessage(strErrorMsg);
-                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR, strErrorMsg);
+                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error, strErrorMsg);
 
-                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                             ZalroDex.Common.VirtLog._FncLine() + "return false");
                         return false;
                     }
@@ -149,9 +147,9 @@ namespace ZalroDex.Migration.UserForm
                                     // counts as success with a warning: bFlag is cleared without
                                     // returning, so execution falls through to the COMPLETED
                                     // marking at the end.
-                                    if (m_srErrorCode != ZalroDex.Adapter.OS.OsConnectResult.OTHER)
+                                    if (m_srErrorCode != ZalroDex.Adapter.OS.OsConnectResult.OtherError)
                                     {
-                                        // m_srErrorCode =OsConnectResult.OTHER のときは強行設定した場合のみ発生するエラー
+                                        // m_srErrorCode =OsConnectResult.OtherError のときは強行設定した場合のみ発生するエラー
                                         // 強行設定はエラーとして扱わない。成功とする
                                         m_MigraStatus.Message = "Shutdown process failed :" + strErrorMsg;
                                         frmPD.SetDetaileMessage("[Err] shutdown process failed : Code=" + m_srErrorCode + ", Msg=" + m_ehErrorMsg);
@@ -163,9 +161,9 @@ namespace ZalroDex.Migration.UserForm
                                         frmPD.SetMessage(strErrorMsg);
                                         bFlag = false;
 
-                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR, strErrorMsg);
+                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error, strErrorMsg);
 
-                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                             ZalroDex.Common.VirtLog._FncLine() + "return false");
                                         return false;
                                     }
@@ -174,7 +172,7 @@ namespace ZalroDex.Migration.UserForm
                                         frmPD.SetDetaileMessage("shutdown process complete! (caution)");
                                         frmPD.SetMessage(strErrorMsg);
 
-                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.WARN, strErrorMsg);
+                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, strErrorMsg);
                                         bFlag = false;
                                     }
                                     break;
@@ -189,10 +187,10 @@ namespace ZalroDex.Migration.UserForm
                             // pressed at the same moment.
                             if ((bFlag == true) && (frmPD.IsDiscontinue == true))
                             {
-                                m_MigraStatus.Status = ZalroDex.Common.VirtResult.ABORT;
-                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.WARN, "<<< Abort ! >>>");
+                                m_MigraStatus.Status = ZalroDex.Common.VirtResult.ABORTED;
+                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, "<<< Abort ! >>>");
 
-                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                     ZalroDex.Common.VirtLog._FncLine() + "return false");
                                 return false;
 
@@ -202,7 +200,7 @@ namespace ZalroDex.Migration.UserForm
                     }
 
                 }
-                else if (NowLparStatus == ZalroDex.Common.ELparStatus.DEACTIVATED)
+                else if (NowLparStatus == ZalroDex.Common.ELparStatus.Deactivated)
                 {
                     // An LPAR that is already deactivated needs no OS connection and is treated as
                     // a successful shutdown.
@@ -220,8 +218,8 @@ namespace ZalroDex.Migration.UserForm
                     frmPD.SetMigrationList(mplst);
 
                     frmPD.SetMessage(strErrorMsg);
-                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR, strErrorMsg);
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error, strErrorMsg);
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                         ZalroDex.Common.VirtLog._FncLine() + "return false");
                     return false;
                 }
@@ -241,7 +239,7 @@ namespace ZalroDex.Migration.UserForm
                 frmPD.SetMessage(strErrorMessage);
                 m_MigraStatus.Message = "Shutdown process failed :" + strErrorMessage;
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                     ZalroDex.Common.VirtLog._FncLine() + "return false");
                 return false;
             }
@@ -253,7 +251,7 @@ namespace ZalroDex.Migration.UserForm
             mplst[lstIndex].dtEndTime = System.DateTime.Now;
             frmPD.SetMigrationList(mplst);
 
-            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                 ZalroDex.Common.VirtLog._FncLine() + "return true");
             return true;
 
@@ -301,13 +299,13 @@ namespace ZalroDex.Migration.UserForm
             try
             {
                 // ステータス初期化
-                m_MigraStatus.Status = ZalroDex.Common.VirtResult.INVALID;
+                m_MigraStatus.Status = ZalroDex.Common.VirtResult.INVALID_PARAM;
 
                 // 関数内変数初期化
                 if (mplst.Count <= lstIndex)
                 {
                     // 引数不正
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.ERROR,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error,
                         ZalroDex.Common.VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;
                 }
@@ -343,7 +341,7 @@ namespace ZalroDex.Migration.UserForm
                 }
 
                 iListNo = lstIndex + 1;
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                     ZalroDex.Common.VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess
                     + "\" (seq=" + iListNo.ToString() + "/" + mplst.Count.ToString()
                     + ") : HVM IP=" + HVMIP.ToString()
@@ -382,7 +380,7 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].dtEndTime = System.DateTime.Now;
                     frmPD.SetMigrationList(mplst);
 
-                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                         ZalroDex.Common.VirtLog._FncLine() + "return false");
                     return false;
                 }
@@ -408,7 +406,7 @@ namespace ZalroDex.Migration.UserForm
                                     // The hypervisor already reports DEACTIVATED, yet a fixed
                                     // extra wait follows before success is declared. The log calls
                                     // this the DEACT PEND to DEACT period of the OS shutdown.
-                                    case ZalroDex.Common.ELparStatus.DEACTIVATED:
+                                    case ZalroDex.Common.ELparStatus.DEACTIVATE_PEND:
 
                                         /* ここから、シャットダウン完了までのWait -------------------------*/
 
@@ -439,24 +437,24 @@ namespace ZalroDex.Migration.UserForm
                                             if (frmPD.IsDiscontinue == true)
                                             {
                                                 // [Abortが押された場合]
-                                                m_MigraStatus.Status = ZalroDex.Common.VirtResult.ABORT;
-                                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.WARN, "<<< Abort ! >>> in ProcessShutdownConfirm()");
+                                                m_MigraStatus.Status = ZalroDex.Common.VirtResult.ABORTED;
+                                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, "<<< Abort ! >>> in ProcessShutdownConfirm()");
 
-                                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRACE, "return false");
+                                                ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Debug, "return false");
                                                 return false;
                                             }
                                         }
                                         sw.Stop();
-                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.TRACE, "Slept ... for OS Shutdown (DEACT PEND -> DEACT) : Wait Time : elapsed={0}[ms], specified={1}[ms]",
+                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Debug, "Slept ... for OS Shutdown (DEACT PEND -> DEACT) : Wait Time : elapsed={0}[ms], specified={1}[ms]",
                                                                                                                        sw.ElapsedMilliseconds, wait_time);
                                         bFlag = false;
                                         break;
 
-                                    case ZalroDex.Common.ELparStatus.ACTIVATED:
+                                    case ZalroDex.Common.ELparStatus.Activated:
                                     // The guest is still running or stopping. The method polls
                                     // again after 1.5 s, until the total time since dtStartTime
                                     // passes the timeout.
-                                    case ZalroDex.Common.ELparStatus.DEACTIVATE_PEND:
+                                    case ZalroDex.Common.ELparStatus.Deactivated:
 
                                         // シャットダウン待ちタイムアウトの判定 >>>
                                         TimeSpan tsTime = System.DateTime.Now - mplst[lstIndex].dtStartTime;
@@ -477,12 +475,12 @@ namespace ZalroDex.Migration.UserForm
                                             frmPD.SetMessage(strErrorMessage);
                                             m_MigraStatus.Message = "Shutdown confirm process failed :" + strErrorMessage;
 
-                                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR,
+                                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error,
                                                 "shutdown waiting timeout : timeout=" + dbOsShutWaitTimeOut.ToString()
                                                 + "[m] : now LPAR satatus=" + m_enumLparStatus.ToString()
                                             );
 
-                                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                                         ZalroDex.Common.VirtLog._FncLine() + "return false");
                                             return false;
                                         }
@@ -519,7 +517,7 @@ namespace ZalroDex.Migration.UserForm
                                                 mplst[lstIndex].dtEndTime = System.DateTime.Now;
                                                 frmPD.SetMigrationList(mplst);
 
-                                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                                                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                                     ZalroDex.Common.VirtLog._FncLine() + "return false");
                                                 return false;
                                             }
@@ -539,9 +537,9 @@ namespace ZalroDex.Migration.UserForm
                                         frmPD.SetMigrationList(mplst);
                                         frmPD.SetMessage(strErrorMsg);
 
-                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR, strErrorMsg);
+                                        ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error, strErrorMsg);
 
-                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                             ZalroDex.Common.VirtLog._FncLine() + "return false");
                                         return false;
                                 }
@@ -567,15 +565,15 @@ namespace ZalroDex.Migration.UserForm
                                     frmPD.SetMessage(strErrorMessage);
                                     bFlag = false;
 
-                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR,
+                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error,
                                         "Get LPAR Status(VirtMigrationFunction::CheckLparStatus()) Error : Code=" + m_uiErrorCode.ToString() + " : total retry count=" + iErrorCount);
 
-                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR,
+                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error,
                                         "shutdown waiting timeout : timeout=" + dbOsShutWaitTimeOut.ToString()
                                                     + "[m]"
                                     );
 
-                                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                                    ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                                 ZalroDex.Common.VirtLog._FncLine() + "return false");
                                     return false;
                                 }
@@ -583,7 +581,7 @@ namespace ZalroDex.Migration.UserForm
                                 {
                                     // 取得エラーの場合にはエラーメッセージを表示し、再取得する
                                     frmPD.SetDetaileMessage("[Err] Get LPAR Status Error (ErrCode=" + m_uiErrorCode.ToString() + ") : retry execution (total retry count=" + iErrorCount + ")");
-                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.ERROR,
+                                    ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Error,
                                         "Get LPAR Status(VirtMigrationFunction::CheckLparStatus()) Error : Code=" + m_uiErrorCode.ToString() + " : total retry count=" + iErrorCount);
 
                                     // 1.5 秒間 Wait
@@ -618,7 +616,7 @@ namespace ZalroDex.Migration.UserForm
                                         mplst[lstIndex].dtEndTime = System.DateTime.Now;
                                         frmPD.SetMigrationList(mplst);
 
-                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                                        ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                             ZalroDex.Common.VirtLog._FncLine() + "return false");
                                         return false;
                                     }
@@ -635,10 +633,10 @@ namespace ZalroDex.Migration.UserForm
                         if ((bFlag == true) && (frmPD.IsDiscontinue == true))
                         {
                             // [Abortが押された場合]
-                            m_MigraStatus.Status = ZalroDex.Common.VirtResult.ABORT;
-                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.WARN, "<<< Abort ! >>>");
+                            m_MigraStatus.Status = ZalroDex.Common.VirtResult.ABORTED;
+                            ZalroDex.Common.VirtLog.OpeTrace(ZalroDex.Common.LogLevel.Warning, "<<< Abort ! >>>");
 
-                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                                 ZalroDex.Common.VirtLog._FncLine() + "return false");
                             return false;
 
@@ -653,7 +651,7 @@ namespace ZalroDex.Migration.UserForm
                 // here as a status error, and the list entry is marked Error.
                 ZalroDex.Common.VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessShutdownConfirm()");
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.ERROR,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error,
                     ZalroDex.Common.VirtLog._FncLine()
                     + "Get LPAR Status Error : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 frmPD.SetDetaileMessage("[Err] Get LPAR Status Error : Exception Occurred : Message=" + ex.Message + ", StackTrace=" + ex.StackTrace);
@@ -666,7 +664,7 @@ namespace ZalroDex.Migration.UserForm
                 frmPD.SetMessage(strErrorMessage);
                 m_MigraStatus.Message = "Shutdown confirm process failed :" + strErrorMessage;
 
-                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+                ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                     ZalroDex.Common.VirtLog._FncLine() + "return false");
                 return false;
             }
@@ -679,7 +677,7 @@ namespace ZalroDex.Migration.UserForm
             mplst[lstIndex].dtEndTime = System.DateTime.Now;
             frmPD.SetMigrationList(mplst);
 
-            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.LOCAL, ZalroDex.Common.LogLevel.TRACE,
+            ZalroDex.Common.VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug,
                 ZalroDex.Common.VirtLog._FncLine() + "return true");
             return true;
 

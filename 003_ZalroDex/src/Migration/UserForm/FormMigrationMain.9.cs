@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Migration.Function;
 using ZalroDex.Migration.Common;
-using ZalroDex.Migration.Utility;
 // ADD START VSAT 対応BV01-0111-0203 2012/11/20
-using ZalroDex.Setting;
 // ADD END VSAT 対応BV01-0111-0203 2012/11/20
 
 using System.Threading;
-using Nevron.Diagram;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -45,14 +42,14 @@ namespace ZalroDex.Migration.UserForm
             try
             {
                 // 2012.05.02 MOD START  m_uiErrorCodeが0と判定されるタイミングがCheckの終了なのか、初期化後にすぐなのか不明瞭のため修正
-                m_MigraStatus.Status = VirtResult.Exec_ProcessError;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                 // 2012.05.02 MOD END    m_uiErrorCodeが0と判定されるタイミングがCheckの終了なのか、初期化後にすぐなのか不明瞭のため修正
 
                 if (mplst.Count <= lstIndex)
                 {
                     // Only an index at or past the end of the list is rejected here. Nothing has
                     // been marked on screen yet, so the list shown to the user is unchanged.
-                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;	//終了
                 }
 
@@ -62,7 +59,7 @@ namespace ZalroDex.Migration.UserForm
                 // "seq=1/5".
                 iCnt = lstIndex + 1;
 
-                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine()
+                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine()
                     + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iCnt + "/" + mplst.Count + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo);
 
                 // 現在処理中の状態に"処理中"を設定
@@ -84,14 +81,14 @@ namespace ZalroDex.Migration.UserForm
                 ret = VMigraFnc.GetMngListHVM(HVMIP, new GetMigrationLparListHandler(ehGetMigrationLparList), out opMng);
                 // A non-zero return means the request never started, so there is nothing to poll.
                 // The row is marked as an error and the method returns without waiting.
-                if (ret != (uint)VirtResult.Success)	// 0
+                if (ret != (uint)VirtResult.SUCCESS)	// 0
                 {
                     frmPD.SetDetaileMessage("[Err] Check Source LPAR process failed : GetMngListHVM() return error : ErrorCode=" + ret.ToString());
                     mplst[lstIndex].iStateID = -1;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;	//終了
                 }
 
@@ -121,7 +118,7 @@ namespace ZalroDex.Migration.UserForm
                                 mmdi = m_mmdiMngListHVM.SearchLparInfo(HVMIP, LPARNo);
                                 if (mmdi == null)
                                 {
-                                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
+                                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
                                         + " Error \"" + mplst[lstIndex].strProcess + "\" : selected source LPAR undefined !");
 
                                     errmg = "Check the source LPAR status.\r\n  reason: The source LPAR is undefined.";
@@ -134,7 +131,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
                                     frmPD.SetMessage(errmg);
-                                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                     return false;	//終了
                                 }
 
@@ -143,7 +140,7 @@ namespace ZalroDex.Migration.UserForm
                                 // state.
                                 if (mmdi.NeedRecovery)
                                 {
-                                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
+                                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
                                         + " Error \"" + mplst[lstIndex].strProcess + "\" : selected source LPAR is necessary to recover!");
 
                                     errmg = "Check the source LPAR status.\r\n  reason: The source LPAR is necessary to recover.";
@@ -156,7 +153,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
                                     frmPD.SetMessage(errmg);
-                                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                     return false;	//終了
                                 }
 
@@ -184,7 +181,7 @@ namespace ZalroDex.Migration.UserForm
                                 errmg = "";
 
                                 // タグ・トレースコード追加 2011/01/14
-                                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
+                                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
                                     + " Error \"" + mplst[lstIndex].strProcess + "\" : failed GetMngListHVM(), ErrorCode=" + m_uiErrorCode.ToString() +
                                     ", Msg=" + ((m_mmdiMngListHVM.Message != null) ? m_mmdiMngListHVM.Message.ToString() : ""));
 
@@ -202,7 +199,7 @@ namespace ZalroDex.Migration.UserForm
                                 frmPD.SetMessage(errmg);
 
                                 ope_flg = false;
-                                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;	//終了
 
                             default:
@@ -221,11 +218,11 @@ namespace ZalroDex.Migration.UserForm
                                 // A user abort is recorded as Exec_Timeout rather than as a
                                 // process error. The row state is left as it was, still showing
                                 // Processing.
-                                m_MigraStatus.Status = VirtResult.Exec_Timeout;
+                                m_MigraStatus.Status = VirtResult.TIMEOUT;
 
                                 // タグ・トレースコード追加 2011/01/14
-                                VirtLog.OpeTrace(LogLevel.Warn, "<<< Abort ! >>>");
-                                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;	//終了
                             }
                         }
@@ -235,7 +232,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessCheckLPARSrc()");
-                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "Check Source LPAR process Error : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "Check Source LPAR process Error : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
                 frmPD.SetDetaileMessage("[Err] Check Source LPAR process Error : Exception Occurred : Message="
                     + ex.Message + ", StackTrace=" + ex.StackTrace);
@@ -251,12 +248,12 @@ namespace ZalroDex.Migration.UserForm
                 errmg = "The unexpected error occurred while executing it.\r\nReboot the program and retry.\r\n\r\n  detail: " + ex.Message;
                 frmPD.SetMessage(errmg);
                 m_MigraStatus.Message = "Check Source LPAR process failed :" + errmg;
-                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;	//終了
             }
 
             // 正常処理
-            VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
 
@@ -283,12 +280,12 @@ namespace ZalroDex.Migration.UserForm
             try
             {
                 // 2012.05.02 MOD START  m_uiErrorCodeが0と判定されるタイミングがCheckの終了なのか、初期化後にすぐなのか不明瞭のため修正
-                m_MigraStatus.Status = VirtResult.Exec_ProcessError;
+                m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                 // 2012.05.02 MOD END    m_uiErrorCodeが0と判定されるタイミングがCheckの終了なのか、初期化後にすぐなのか不明瞭のため修正
 
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false;	//終了
                 }
 
@@ -297,7 +294,7 @@ namespace ZalroDex.Migration.UserForm
                 // seq is 1-based. For example, lstIndex 1 in a list of four logs "seq=2/4".
                 iCnt = lstIndex + 1;
 
-                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine()
+                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine()
                     + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + iCnt + "/" + mplst.Count + ") : HVM IP=" + HVMIP.ToString() + ", LPAR No=" + LPARNo);
 
                 // 現在処理中の状態に"処理中"を設定
@@ -318,14 +315,14 @@ namespace ZalroDex.Migration.UserForm
                 ret = VMigraFnc.GetMngListHVM(HVMIP, new GetMigrationLparListHandler(ehGetMigrationLparList), out opMng);
                 // A synchronous failure means no callback will follow, so the method returns
                 // without polling.
-                if (ret != (uint)VirtResult.Success)	// 0
+                if (ret != (uint)VirtResult.SUCCESS)	// 0
                 {
                     frmPD.SetDetaileMessage("[Err] Check Destination LPAR process failed : GetMngListHVM() return error : ErrorCode=" + ret.ToString());
                     mplst[lstIndex].iStateID = -1;
                     mplst[lstIndex].strState = MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                     return false;	//終了
                 }
 
@@ -357,7 +354,7 @@ namespace ZalroDex.Migration.UserForm
                                     // be free.
                                     if (mmdi != null)
                                     {
-                                        VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
+                                        VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
                                             + " Error \"" + mplst[lstIndex].strProcess + "\" : selected destination LPAR not undefined !");
 
                                         errmg = "Check the destination LPAR status.\r\n  reason: The destination LPAR is defined.";
@@ -370,7 +367,7 @@ namespace ZalroDex.Migration.UserForm
                                         mplst[lstIndex].dtEndTime = DateTime.Now;
                                         frmPD.SetMigrationList(mplst);
                                         frmPD.SetMessage(errmg);
-                                        VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                        VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                         return false;	//終了
                                     }
                                 }
@@ -380,7 +377,7 @@ namespace ZalroDex.Migration.UserForm
                                     mmdiblade = m_mmdiMngListHVM.SearchBladeInfo(HVMIP);
                                     if (mmdiblade == null)
                                     {
-                                        VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
+                                        VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
                                             + " Error \"" + mplst[lstIndex].strProcess + "\" : selected destination HVM undefined !");
 
                                         errmg = "Check the destination HVM status.\r\n  reason: The destination HVM is undefined.";
@@ -393,7 +390,7 @@ namespace ZalroDex.Migration.UserForm
                                         mplst[lstIndex].dtEndTime = DateTime.Now;
                                         frmPD.SetMigrationList(mplst);
                                         frmPD.SetMessage(errmg);
-                                        VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                        VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                         return false;	//終了
                                     }
                                 }
@@ -417,7 +414,7 @@ namespace ZalroDex.Migration.UserForm
                                 errmg = "";
 
                                 // タグ・トレースコード追加 2011/01/14
-                                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
+                                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine()
                                     + " Error \"" + mplst[lstIndex].strProcess + "\" : failed GetMngListHVM(), ErrorCode=" + m_uiErrorCode.ToString() +
                                     ", Msg=" + ((m_mmdiMngListHVM.Message != null) ? m_mmdiMngListHVM.Message.ToString() : ""));
 
@@ -435,7 +432,7 @@ namespace ZalroDex.Migration.UserForm
                                 frmPD.SetMessage(errmg);
 
                                 ope_flg = false;
-                                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;	//終了
 
                             default:
@@ -451,11 +448,11 @@ namespace ZalroDex.Migration.UserForm
                             {
                                 // User abort is reported as Exec_Timeout. The row keeps its
                                 // Processing state.
-                                m_MigraStatus.Status = VirtResult.Exec_Timeout;
+                                m_MigraStatus.Status = VirtResult.TIMEOUT;
 
                                 // タグ・トレースコード追加 2011/01/14
-                                VirtLog.OpeTrace(LogLevel.Warn, "<<< Abort ! >>>");
-                                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                                VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
+                                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                                 return false;	//終了
                             }
                         }
@@ -465,7 +462,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessCheckLPARDst()");
-                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "Check Destination LPAR process Error : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Error, VirtLog._FncLine() + "Check Destination LPAR process Error : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
                 frmPD.SetDetaileMessage("[Err] Check Destination LPAR process Error : Exception Occurred : Message="
                     + ex.Message + ", StackTrace=" + ex.StackTrace);
@@ -480,12 +477,12 @@ namespace ZalroDex.Migration.UserForm
                 errmg = "The unexpected error occurred while executing it.\r\nReboot the program and retry.\r\n\r\n  detail: " + ex.Message;
                 frmPD.SetMessage(errmg);
                 m_MigraStatus.Message = "Check Destination LPAR process failed :" + errmg;
-                VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return false");
                 return false;	//終了
             }
 
             // 正常処理
-            VirtLog.Trace(ZalroDex.Common.LogType.AppLog, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Info, VirtLog._FncLine() + "return true");
             return true;
         }
     }

@@ -2,14 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZalroDex.Common;
-using VirtualBase.SessionManager;
 using System.ServiceProcess;
 using System.Text.RegularExpressions;
 using ZalroDex.Migration.Common;
 using Microsoft.Win32;
 using System.IO;
-using ZalroDex.Command;
-using ZalroDex.Migration.Define;
 
 namespace ZalroDex.Migration.UserForm
 {

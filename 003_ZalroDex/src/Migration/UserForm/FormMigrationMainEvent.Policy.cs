@@ -20,7 +20,7 @@ namespace ZalroDex.Migration.UserForm
 
             try
             {
-                VirtLog.Trace(LogType._FILE_LINE_, LogLevel.DEBUG, VirtLog._FncLine() + "Call " + VirtLog._Function());
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "Call " + VirtLog._Function());
 
                 Enabled = false;
 
@@ -88,7 +88,7 @@ namespace ZalroDex.Migration.UserForm
                     bool bret = ProcessGetMigrationList(ref m_MMSInfo);
                     if (bret == false)
                     {
-                        VirtLog.Trace(LogType._FILE_LINE_, LogLevel.DEBUG, VirtLog._FncLine() + "return NG : Err=" + "Failed Get Migration List (mms:ls)");
+                        VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return NG : Err=" + "Failed Get Migration List (mms:ls)");
 
                         MessageBox.Show("Failed Get Migration List (mms:ls)" + "\r\n\r\nCheck the following:\r\n 1. Is the HVM registered?\r\n 2. Is the power switch of the HVM turned on?\r\n 3. Is the network between HVM and your computer connected?\r\n 4. Is the Migration Service activated?\r\n   ( You can check the condition by clicking Setting-Option-Migration Service.)   ", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         Enabled = true;
@@ -297,7 +297,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::LoadMigrationSelectionForPolicy()");
-                VirtLog.Trace(LogType._FILE_LINE_, LogLevel.ERROR, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(LogType.MigChk, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
                 MessageBox.Show("Failed ! : " + VirtLog._Function(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Enabled = true;
@@ -305,7 +305,7 @@ namespace ZalroDex.Migration.UserForm
             }
             Enabled = true;
 
-            VirtLog.Trace(LogType._FILE_LINE_, LogLevel.DEBUG, VirtLog._FncLine() + "return OK");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return OK");
             return (true);
         }
         // Information Dispaly For History
@@ -325,21 +325,21 @@ namespace ZalroDex.Migration.UserForm
             List<CProcGroupData> ld = null;
 
             VirtResult result = VViewFnc.GetHvmList(cmhe.SrcHvmIp, out cSrcHData);
-            if (result != VirtResult.RESULT_OK) return (false);
+            if (result != VirtResult.SUCCESS) return (false);
             result = VViewFnc.GetHvmList(cmhe.DstHvmIp, out cDstHData);
-            if (result != VirtResult.RESULT_OK) return (false);
+            if (result != VirtResult.SUCCESS) return (false);
 
             CHvmData tmpHVM = null;
             foreach (CChassisData cd in m_ListInChassisData)
             {
                 result = VViewFnc.GetHvmDataByCidBno(cd.SerialNo, cDstHData.Location, out tmpHVM);
-                if (result == VirtResult.RESULT_OK && tmpHVM.HvmIP == cDstHData.HvmIP)
+                if (result == VirtResult.SUCCESS && tmpHVM.HvmIP == cDstHData.HvmIP)
                 {
                     cDstData = cd;
                     if (cSrcData != null) break;
                 }
                 result = VViewFnc.GetHvmDataByCidBno(cd.SerialNo, cSrcHData.Location, out tmpHVM);
-                if (result == VirtResult.RESULT_OK && tmpHVM.HvmIP == cSrcHData.HvmIP)
+                if (result == VirtResult.SUCCESS && tmpHVM.HvmIP == cSrcHData.HvmIP)
                 {
                     cSrcData = cd;
                     if (cDstData != null) break;
@@ -349,15 +349,15 @@ namespace ZalroDex.Migration.UserForm
 
 
             result = VViewFnc.GetLparList(MySystem, cDstHData.ID, out l);
-            if (result != VirtResult.RESULT_OK) return (false);
+            if (result != VirtResult.SUCCESS) return (false);
             result = VViewFnc.GetLparList(MySystem, cSrcHData.ID, out ls);
-            if (result != VirtResult.RESULT_OK) return (false);
+            if (result != VirtResult.SUCCESS) return (false);
             cDstLparData = l.Find(x => (x.LparNo == cmhe.DstLparNo));
             cSrcLparData = ls.Find(x => (x.LparNo == cmhe.SrcLparNo));
             if (cDstLparData == null || cSrcLparData == null) return (false);
 
             result = VViewFnc.GetProcGroupData(cSrcHData.ID, out ld);
-            if (result != VirtResult.RESULT_OK) return (false);
+            if (result != VirtResult.SUCCESS) return (false);
 
             TreeNode t1 = SearchTreeViewName(treeViewSrc, cDstData.ID, cDstHData.ID, cDstLparData.ID);
             TreeNode t2 = SearchTreeViewName(treeViewDst, cSrcData.ID, cSrcHData.ID, cSrcLparData.ID);
@@ -374,8 +374,7 @@ namespace ZalroDex.Migration.UserForm
 
             switch (cmhe.Method)
             {
-            case MigrationMethod.STANDBY_SHUTDOWN:
-            case MigrationMethod.ACTIVE_SHUTDOWN:
+            case MigrationMethod.shutdown:
                 {
                     rdbtnShutdown.Checked = true;
 
@@ -387,7 +386,7 @@ namespace ZalroDex.Migration.UserForm
                     if (cDstLparData.Status == STATUS_STR_LPAR_ACT)
                     {
                         if (!string.IsNullOrEmpty(cDstLparData.IPAddress) && !string.IsNullOrEmpty(cDstLparData.UserID) &&
-                            (cDstLparData.OsType == OsTypeId._OS_WINDOWS_ || cDstLparData.OsType == OsTypeId._OS_LINUX_))
+                            (cDstLparData.OsType == OsTypeId.OS_WINDOWS || cDstLparData.OsType == OsTypeId.OS_LINUX))
                         {
                             chkAutoShutdown.Checked = true;
 
@@ -402,13 +401,13 @@ namespace ZalroDex.Migration.UserForm
                     break;
                 }
 
-            case MigrationMethod.ACTIVE_ACTIVE:
+            case MigrationMethod.cmaintenance:
                 {
                     rdbtnActive.Checked = true;
                     break;
                 }
 
-            case MigrationMethod.STANDBY_ACTIVE:
+            case MigrationMethod.standby:
                 {
                     rdbtnStandby.Checked = true;
                     break;
@@ -428,7 +427,7 @@ namespace ZalroDex.Migration.UserForm
             Text = "Reverse Migration [" + cmhe.EventTime.ToString() + "] - Virtage Navigator";
             lblHisDate.Text = cmhe.EventTime.ToString("yyyy/MM/dd HH:mm:ss");
 
-            if (cmhe.OpeType == MigOpeType.MIGRATION || cmhe.OpeType == MigOpeType.CONCURRENT_MAINTE)
+            if (cmhe.OpeType == MigOpeType.Migration || cmhe.OpeType == MigOpeType.Migration)
             {
                 lblHisSrc.Text = "      " + cmhe.SrcHvmId.ToString() + " #" + cmhe.SrcLparNo.ToString() + " : " + cmhe.LparName
                     + ((!string.IsNullOrEmpty(cmhe.ProcGroupNoSrc) && string.Compare(cmhe.ProcGroupNoSrc.ToString(), "*") != 0) ? (" (Group#" + cmhe.ProcGroupNoSrc.ToString() + ")") : "")
@@ -449,8 +448,8 @@ namespace ZalroDex.Migration.UserForm
             }
 
             string strBuf = MigraTypeDtoV(cmhe.Method);
-            if (cmhe.Method != MigrationMethod.STANDBY_ACTIVE &&
-                cmhe.Method != MigrationMethod.ACTIVE_ACTIVE)
+            if (cmhe.Method != MigrationMethod.standby &&
+                cmhe.Method != MigrationMethod.cmaintenance)
             {
                 if (cmhe.GuestOSShutdown == true)
                 {
@@ -469,7 +468,7 @@ namespace ZalroDex.Migration.UserForm
                     else
                         strBuf += "(remote-?)";
                 }
-                if (cmhe.Method == MigrationMethod.ACTIVE_SHUTDOWN)
+                if (cmhe.Method == MigrationMethod.shutdown)
                 {
                     if (strBuf.Length > 0)
                         strBuf += ", ";
@@ -479,13 +478,13 @@ namespace ZalroDex.Migration.UserForm
 
             switch (cmhe.AfterHvmAction)
             {
-            case AfterHVMAction.REBOOT_SRC_HVM:
+            case AfterHVMAction.Reboot:
                 if (strBuf.Length > 0)
                     strBuf += ", ";
                 strBuf += "Reboot source HVM";
                 break;
 
-            case AfterHVMAction.SHUTDOWN_SRC_HVM:
+            case AfterHVMAction.Shutdown:
                 if (strBuf.Length > 0)
                     strBuf += ", ";
                 strBuf += "Shutdown source HVM";

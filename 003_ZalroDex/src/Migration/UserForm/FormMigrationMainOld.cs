@@ -6,12 +6,8 @@ using System.Windows.Forms;
 using ZalroDex;
 using ZalroDex.Common;
 using ZalroDex.Migration;
-using ZalroDex.Migration.Config;
 using ZalroDex.Migration.Function;
 using ZalroDex.Migration.Common;
-using Nevron.Diagram;
-using Nevron.Diagram.WinForm;
-using Nevron.Diagram.Shapes;
 
 
 namespace ZalroDex.Migration.UserForm
@@ -52,12 +48,12 @@ namespace ZalroDex.Migration.UserForm
                 // mplst[lstIndex].
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.Trace(LogType.File, LogLevel.Warning, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false; //-->
                 }
                 string strStatusDetaile = "";
                 int dispIndex = lstIndex + 1;
-                VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + dispIndex + "/" + mplst.Count +
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + dispIndex + "/" + mplst.Count +
                     ") : [Source] HVM IP=" + HVMIPSrc.ToString() + ", LPAR No=" + LPARNoSrc.ToString() +
                     ", Migration Path=" + (mlp.MPSrc == null ? "-" : mlp.MPSrc.Name + "(PCIAddr=" + FormMigrationPath.MakePCIAddress(mlp.MPSrc) + ",IPAddr=" + mlp.MPSrc.IPAddress + ",SubnetMask=" + mlp.MPSrc.SubMask + ",VLANID=" + mlp.MPSrc.VLanID + ")") + 
                     " => [Destination] HVM IP" + HVMDst.ToString() + ", LPAR No=" + LPARNoDst.ToString() + ", Processor Group No=" + ProcGrpDst.ToString() +
@@ -78,7 +74,7 @@ namespace ZalroDex.Migration.UserForm
                 string strRetErrMsg = "";
 
                 mr.method = method;
-                mr.action = MigrationAction.Rehearsal;
+                mr.action = MigrationAction.rehearsal;
                 mr.SrcIp = HVMIPSrc;
                 mr.SrcLpar = LPARNoSrc;
                 mr.DstIp = HVMDst;
@@ -91,7 +87,7 @@ namespace ZalroDex.Migration.UserForm
                 #region Set Network Path Handling
                 // Migration path settings are sent only for an online move; a null path on either
                 // side leaves that side's isSet flag false and its other fields unset.
-                if (method == MigrationMethod.Online)
+                if (method == MigrationMethod.cmaintenance)
                 {
                     if (mlp.MPSrc == null)
                     {
@@ -145,7 +141,7 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].strState        = FormMigrationMain.MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false"); 
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false"); 
                     return false; //-->
                 }
 
@@ -179,7 +175,7 @@ namespace ZalroDex.Migration.UserForm
                                                                             ", Stage=" + (m_MigraStatus.Stage != null ? m_MigraStatus.Stage.ToString() : "") +
                                                                             ", Code=" + m_uiErrorCode.ToString() +
                                                                             ", Msg=" + (m_MigraStatus.Message != null ? m_MigraStatus.Message.ToString() : "");
-                                    VirtLog.Trace(LogType.File, LogLevel.Warning, VirtLog._FncLine() + strRetErrMsg);
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + strRetErrMsg);
                                     GetErrorDetaile(m_uiErrorCode, m_MigraStatus, ref strStatusDetaile);
                                     frmPD.SetDetaileMessage("[Err] check process failed : Stage=" + (m_MigraStatus.Stage != null ? m_MigraStatus.Stage.ToString() : "") +
                                                                             ", Code=" + m_uiErrorCode.ToString() +
@@ -191,7 +187,7 @@ namespace ZalroDex.Migration.UserForm
                                     frmPD.SetMigrationList(mplst);
                                     frmPD.SetMessage(strStatusDetaile);
                                     loop = false;
-                                    VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false");
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
                                     return false; //-->
                                 }
                             case 1:
@@ -230,9 +226,9 @@ namespace ZalroDex.Migration.UserForm
 					        if (frmPD.IsDiscontinue == true)
 					        {
 						        // マイグレーション設定変更失敗（中断ボタン押下）                        
-						        m_MigraStatus.Status = VirtResult.INVALID_RESOURCE;
+						        m_MigraStatus.Status = VirtResult.INVALID_DATA;
 						        VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
-						        VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false");
+						        VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
 						        return false; //-->
 					        }
 					    }
@@ -245,7 +241,7 @@ namespace ZalroDex.Migration.UserForm
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessMigraRehearsal()");
 			    VirtLog.Trace(
-                      LogType.File,
+                      LogType.MigChk,
                       LogLevel.Warning,
                       VirtLog._FncLine() + "Check process Error : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace
                 );
@@ -260,11 +256,11 @@ namespace ZalroDex.Migration.UserForm
 
                 string msgbuf = "The unexpected error occurred while executing it.\r\nReboot the program and retry.\r\n\r\n  detail: " + ex.Message;
                 frmPD.SetMessage(msgbuf);
-                VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
                 return false; //-->
             }
 
-            VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return true");
 
             return true;
         }
@@ -306,12 +302,12 @@ namespace ZalroDex.Migration.UserForm
 
                 if (mplst.Count <= lstIndex)
                 {
-                    VirtLog.Trace(LogType.File, LogLevel.Warning, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + "return false : Invalid Parameter : MigraProgressList.Count=" + mplst.Count.ToString() + " <= ListIndex=" + lstIndex);
                     return false; //-->
                 }
                 string strStatusDetaile = "";
                 int dispIndex = lstIndex + 1;
-                VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + dispIndex + "/" + mplst.Count + 
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + " Start \"" + mplst[lstIndex].strProcess + "\" (seq=" + dispIndex + "/" + mplst.Count + 
                     ") : [Source] HVM IP=" + HVMIPSrc.ToString() + ", LPAR No=" + LPARNoSrc.ToString() +
                     ", Migration Path=" + (mlp.MPSrc == null ? "-" : mlp.MPSrc.Name + "(PCIAddr=" + FormMigrationPath.MakePCIAddress(mlp.MPSrc) + ",IPAddr=" + mlp.MPSrc.IPAddress + ",SubnetMask=" + mlp.MPSrc.SubMask + ",VLANID=" + mlp.MPSrc.VLanID + ")") +
                     " => [Destination] HVM IP" + HVMDst.ToString() + ", LPAR No=" + LPARNoDst.ToString() + ", Processor Group No=" + ProcGrpDst.ToString() +
@@ -332,7 +328,7 @@ namespace ZalroDex.Migration.UserForm
                 string strRetErrMsg = "";
 
                 mr.method = method;
-                mr.action = MigrationAction.Driving;
+                mr.action = MigrationAction.migration;
                 mr.SrcIp = HVMIPSrc;
                 mr.SrcLpar = LPARNoSrc;
                 mr.DstIp = HVMDst;
@@ -342,7 +338,7 @@ namespace ZalroDex.Migration.UserForm
                 mr.IgnoreCPUID = mlp.IgnoreCPUID;
 
                 #region Set Network Path Handling
-                if (method == MigrationMethod.Online)
+                if (method == MigrationMethod.cmaintenance)
                 {
                     if (mlp.MPSrc == null)
                     {
@@ -394,7 +390,7 @@ namespace ZalroDex.Migration.UserForm
                     mplst[lstIndex].strState = FormMigrationMain.MigraProcessState.Error.ToString();
                     mplst[lstIndex].dtEndTime = DateTime.Now;
                     frmPD.SetMigrationList(mplst);
-                    VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false");
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
                     return false; //-->
                 }
                 bool loop = true;                           // 処理継続状態
@@ -425,7 +421,7 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].strState = FormMigrationMain.MigraProcessState.Complete.ToString();
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
-                                    if (method == MigrationMethod.Online)
+                                    if (method == MigrationMethod.cmaintenance)
                                     {
                                         frmPD.CancelPossible(false);
                                         frmPD.ExtendPossible(false);
@@ -439,21 +435,21 @@ namespace ZalroDex.Migration.UserForm
                                                                             ", Stage=" + (m_MigraStatus.Stage != null ? m_MigraStatus.Stage.ToString() : "") +
                                                                             ", Code=" + m_uiErrorCode.ToString() +
                                                                             ", Msg=" + (m_MigraStatus.Message != null ? m_MigraStatus.Message.ToString() : "");
-                                    VirtLog.Trace(LogType.File, LogLevel.Warning, VirtLog._FncLine() + strRetErrMsg); 
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Warning, VirtLog._FncLine() + strRetErrMsg); 
                                     GetErrorDetaile(m_uiErrorCode, m_MigraStatus, ref strStatusDetaile);
 
                                     //***************************** Added by V10 Start *****************************
                                     if (lstCancelErrCode.Find(x => m_MigraStatus.Message != null && m_MigraStatus.Message.ToUpper().Contains(x.ToUpper())) != null)
                                     {
-                                        m_MigraStatus.Status = VirtResult.ERR_HBAINFO_CANCELMSG;
+                                        m_MigraStatus.Status = VirtResult.USER_CANCEL;
                                     }
                                     else if (lstMemTimoutErrCode.Find(x => m_MigraStatus.Message != null && m_MigraStatus.Message.ToUpper().Contains(x.ToUpper())) != null)
                                     {
-                                        m_MigraStatus.Status = VirtResult.ERR_MIGRATIONCONTROLSW_1;
+                                        m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                                     }
                                     else if (lstGuestFacotrErrCode.Find(x => m_MigraStatus.Message != null && m_MigraStatus.Message.ToUpper().Contains(x.ToUpper())) != null)
                                     {
-                                        m_MigraStatus.Status = VirtResult.ERR_MIGRATIONCONTROLSW_2;
+                                        m_MigraStatus.Status = VirtResult.ERROR_RESPONSE;
                                     }
 
                                     //***************************** Added by V10 End *****************************
@@ -470,13 +466,13 @@ namespace ZalroDex.Migration.UserForm
                                     mplst[lstIndex].dtEndTime = DateTime.Now;
                                     frmPD.SetMigrationList(mplst);
                                     frmPD.SetMessage(strStatusDetaile);
-                                    if (method == MigrationMethod.Online)
+                                    if (method == MigrationMethod.cmaintenance)
                                     {
                                         frmPD.CancelPossible(false);
                                         frmPD.ExtendPossible(false);
                                     }
                                     loop = false;
-                                    VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false");
+                                    VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
                                     return false; //-->
                                 }
                             case 1:
@@ -495,7 +491,7 @@ namespace ZalroDex.Migration.UserForm
                                     frmPD.SetMigrationList(mplst);
 
                                     // 経路切り替え時は、移行元連絡用Windowを開く
-                                    if (method == MigrationMethod.Online && bFormCreateSrc == false)
+                                    if (method == MigrationMethod.cmaintenance && bFormCreateSrc == false)
                                     {
                                         StartMigrationMonitor(mlp, mplst[lstIndex].dtStartTime, out frmMigMon, out frmMigMon2);
                                         if (frmMigMon != null)
@@ -506,7 +502,7 @@ namespace ZalroDex.Migration.UserForm
                                         }
                                     }
 
-                                    if (method == MigrationMethod.Online)
+                                    if (method == MigrationMethod.cmaintenance)
                                     {
                                         // Cancel and extend are offered only while the stage code
                                         // lies in the cancel-enabled range; bMemTransing makes the
@@ -530,7 +526,7 @@ namespace ZalroDex.Migration.UserForm
                                                     mplst[lstIndex].tsTimeoutValue = TimeSpan.FromMilliseconds(mlp.MigraTimeout);
                                                     mplst[lstIndex].dtTimeoutTime = dt1970 + mplst[lstIndex].tsTimeoutValue;
                                                     frmPD.SetMigrationList(mplst);
-                                                    VirtLog.OpeTrace(LogLevel.Trace, "Start MemTrans Timeout : Time={0}, Period={1}", mplst[lstIndex].dtTimeoutTime.ToString(), mplst[lstIndex].tsTimeoutValue.ToString());
+                                                    VirtLog.OpeTrace(LogLevel.Debug, "Start MemTrans Timeout : Time={0}, Period={1}", mplst[lstIndex].dtTimeoutTime.ToString(), mplst[lstIndex].tsTimeoutValue.ToString());
                                                 }
                                                 frmPD.CancelPossible(true);
                                                 frmPD.ExtendPossible(true);
@@ -551,7 +547,7 @@ namespace ZalroDex.Migration.UserForm
                                                 {
                                                     frmMigMon.EndMigrationMonitor();
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.Trace, "Stop MemTrans Timeout");
+                                                VirtLog.OpeTrace(LogLevel.Debug, "Stop MemTrans Timeout");
                                             }
                                         }
 
@@ -598,9 +594,9 @@ namespace ZalroDex.Migration.UserForm
                             if (frmPD.IsDiscontinue == true)
                             {
                                 // マイグレーション設定変更失敗（中断ボタン押下）                        
-                                m_MigraStatus.Status = VirtResult.INVALID_RESOURCE;
+                                m_MigraStatus.Status = VirtResult.INVALID_DATA;
                                 VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
-                                VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false");
+                                VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
                                 return false; //-->
                             }
                         }
@@ -619,7 +615,7 @@ namespace ZalroDex.Migration.UserForm
             {
                 VirtLog.ExceptionTrace(ex, "FormMigrationMain::ProcessMigraReal()");
                 VirtLog.Trace(
-                      LogType.File,
+                      LogType.MigChk,
                       LogLevel.Warning,
                       VirtLog._FncLine() + "Migration process Error : Exception Occurred ! : Msg=" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace
                 );
@@ -634,7 +630,7 @@ namespace ZalroDex.Migration.UserForm
 
                 string msgbuf = "The unexpected error occurred while executing it.\r\nReboot the program and retry.\r\n\r\n  detail: " + ex.Message;
                 frmPD.SetMessage(msgbuf);
-                VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return false");
+                VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return false");
                 return false; //-->
             }
             finally
@@ -663,7 +659,7 @@ namespace ZalroDex.Migration.UserForm
                 frmPD.CancelPossible(false);
             }
 
-            VirtLog.Trace(LogType.File, LogLevel.Trace, VirtLog._FncLine() + "return true");
+            VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine() + "return true");
 
             return isSuccess; //-->
         }

@@ -95,8 +95,8 @@ namespace ZalroDex.Migration.UserForm
 			this.ToolStripMenuItemSend75 = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemSend50 = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemSend25 = new System.Windows.Forms.ToolStripMenuItem();
-			this.graphControll1 = new ZalroDex.Common.Controls.GraphControll();
-			this.graphControll2 = new ZalroDex.Common.Controls.GraphControll();
+			this.graphControll1 = new global::ZalroDex.Common.Controls.GraphControll();
+			this.graphControll2 = new global::ZalroDex.Common.Controls.GraphControll();
 			this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.dataGridViewTextBoxColumn3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -849,9 +849,9 @@ namespace ZalroDex.Migration.UserForm
 		private System.Windows.Forms.SplitContainer splitContainer1;
 		private System.Windows.Forms.DataGridView dataGridView1;
 		private System.Windows.Forms.SplitContainer splitContainer2;
-		private Common.Controls.GraphControll graphControll1;
+		private global::ZalroDex.Common.Controls.GraphControll graphControll1;
 		private System.Windows.Forms.MenuStrip menuStrip2;
-		private Common.Controls.GraphControll graphControll2;
+		private global::ZalroDex.Common.Controls.GraphControll graphControll2;
 		private System.Windows.Forms.MenuStrip menuStrip3;
 		private System.Windows.Forms.ToolStripMenuItem horizontalLineToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemAllTOTime;

@@ -39,7 +39,7 @@ namespace ZalroDex.Migration.UserForm
 			{
 				TTime = value;
 				toolStripStatusLabel2.Text = "Timeout Time: " + TTime.ToString("yyyy/MM/dd HH:mm:ss");
-				VirtLog.MmdTrace(LogLevel.INF, "FormMigMon. MigTimeoutTime: " + TimeoutTime);
+				VirtLog.MmdTrace(LogLevel.Info, "FormMigMon. MigTimeoutTime: " + TimeoutTime);
 
 				//終了予定時刻へのチェックが入ってる場合のみ
 				if (ToolStripMenuItemAllTOTime.Checked)
@@ -217,7 +217,7 @@ namespace ZalroDex.Migration.UserForm
 			// and the charts start out agreeing.
 			MemoryYScaleValue = 8000;
 
-			VirtLog.SrvTrace(LogLevel.INF, "MemSize: " + SrcLparData.MemSize);
+			VirtLog.SrvTrace(LogLevel.Info, "MemSize: " + SrcLparData.MemSize);
 
 			SendYScaleValue = 250;
 
@@ -296,7 +296,7 @@ namespace ZalroDex.Migration.UserForm
 			Regex rex4 = new Regex("^LAST_SIZE");
 			Regex rex5 = new Regex("^ITE_CNT");
 
-			VirtLog.MmdTrace(LogLevel.INF, "dataGrid1: " + dataGridView1.Rows.Count
+			VirtLog.MmdTrace(LogLevel.Info, "dataGrid1: " + dataGridView1.Rows.Count
 										+ " srcDt: " + srcDt.Rows.Count);
 
 			// The grid gains at most one row per call, copied from the newest source row. Equal
@@ -547,7 +547,7 @@ namespace ZalroDex.Migration.UserForm
 			VirtResult retVal = MyFnc.startMigrationMonitor(HvmIp, HvmId, LparNo, MigID, link);
 			// Polling starts only when the monitor started normally. On any other result the
 			// caller gets it back with the timer off.
-			if (retVal == VirtResult.NORMAL)
+			if (retVal == VirtResult.SUCCESS)
 			{
 				timer1.Enabled = true;
 				timer1.Start();

@@ -2,13 +2,11 @@ using System;
 using System.Windows.Forms;
 
 using ZalroDex.Common;
-using ZalroDex.Common.Service;
 using ZalroDex.Migration.Function;
 using ZalroDex.Migration.UserForm;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
 using ZalroDex.Viewer.UserForm;
-using ZalroDex.Viewer.Function.VirtageInfo;
 using System.Windows.Forms.Layout;
 using ZalroDex.Common.UserForm;
 
@@ -29,7 +27,7 @@ namespace ZalroDex.Migration.UserForm
             // only shown first, and the operator then works from whatever _lstStorage holds.
             try
             {
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Click {0} Button", btSetPass.Text);
+                VirtLog.OpeTrace(LogLevel.Debug, "Click {0} Button", btSetPass.Text);
                 VirtErrInfo errInfo;
                 // Set to true only when saved passwords were found. It becomes the dialog's
                 // initial "save password" state, so a missing or unreadable password file starts
@@ -40,21 +38,21 @@ namespace ZalroDex.Migration.UserForm
                 //Virt_SUCCESS:保存値あり
                 //Virt_WRN_STORAGE_PASSWORD_NONEXIST:保存値なし(下層で処理継続)
                 //
-                VirtResult res = VMigraRegistWWNFnc.DeserializeStorageSecurity(ref _lstStorage);
+                VirtResult res = VMigraRegistWWNFnc.DeserializeStorageSecurity(ref _lstStorage, null, true);
                 // Success means stored values were loaded into _lstStorage. A "none exists" result
                 // is normal on first use and is passed over quietly; any other result is reported
                 // as a decode error.
-                if (res == VirtResult.Virt_SUCCESS)
+                if (res == VirtResult.SUCCESS)
                 {
                     b = true;
                 }
-                else if(res == VirtResult.Virt_WRN_STORAGE_PASSWORD_NONEXIST)
+                else if(res == VirtResult.NOT_FOUND)
                 {
                     //何もしない
                 }
                 else
                 {
-                    errInfo = new VirtErrInfo(VirtResult.VMW_ERR_MIG_GET_SECURITY_DECODE, eErrLevel.ERR, new object[] { }, new object[] { "\"Storage Password Setting - Virtage Navigator\"" });
+                    errInfo = new VirtErrInfo(VirtErrMsg.VMW_ERR_MIG_GET_SECURITY_DECODE, eErrLevel.err, new object[] { }, new object[] { "\"Storage Password Setting - Virtage Navigator\"" });
                     FormMessage.ShowDialog(this, ((Button)sender).Text, errInfo);
                 }
                 // The dialog gets the current storage list and returns the edited list in
@@ -84,19 +82,19 @@ namespace ZalroDex.Migration.UserForm
                 if (frmPass.IsSavePassword)
                 {
                     //パスワード暗号化・保存
-                    VirtResult resE = VMigraRegistWWNFnc.SerializeStorageSecurity(frmPass.ListStorage);
+                    VirtResult resE = VMigraRegistWWNFnc.SerializeStorageSecurity(frmPass.ListStorage, null, true);
                     // An encode failure is reported but does not stop the update below, so the
                     // form still uses the entered passwords for this session.
                     if (resE.isError())
                     {
-                        errInfo = new VirtErrInfo(VirtResult.VMW_ERR_MIG_SET_SECURITY_ENCODE, eErrLevel.ERR, new object[] {resE.ToString()}, new Object[] {});
+                        errInfo = new VirtErrInfo(VirtErrMsg.VMW_ERR_MIG_SET_SECURITY_ENCODE, eErrLevel.err, new object[] {resE.ToString()}, new Object[] {});
                         FormMessage.ShowDialog(this, ((Button)sender).Text, errInfo);
                     }
                 }
                 else
                 {
                     //パスワードファイル削除
-                    VMigraRegistWWNFnc.DeleteStorageSecurity();
+                    VMigraRegistWWNFnc.DeleteStorageSecurity(null);
                 }
                 //データ(ストレージ情報)更新
                 LiStoragePassword = frmPass.ListStorage;
@@ -108,7 +106,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception vEx)
             {
                 VirtLog.ExceptionTrace(vEx, "FormMigrationRegistWWN::btSetPass_Click()");
-                VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)" + vEx.Message + ", Source=" + vEx.Source
+                VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)" + vEx.Message + ", Source=" + vEx.Source
                     + ", StackTrace=" + vEx.StackTrace);
             }
         }
@@ -123,7 +121,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Click {0} Button", btnExportCSV.Text);
+                VirtLog.OpeTrace(LogLevel.Debug, "Click {0} Button", btnExportCSV.Text);
 
                 // The form is disabled while the save dialog and export run. The finally block
                 // re-enables it on every path, including cancel and exceptions.
@@ -149,10 +147,10 @@ namespace ZalroDex.Migration.UserForm
                 ZalroDex.Common.VirtResult rSave = VirtSaveOperation.ReadValue(out mgCtx);
                 // A failed read usually means no saved settings exist yet, so the desktop is
                 // offered as a starting folder after a warning.
-                if (rSave != VirtResult.Virt_SUCCESS)
+                if (rSave != VirtResult.SUCCESS)
                 {
                     //まだファイルが無い状態等を想定。パス指定されていないため、揮発性のデスクトップを指定。
-                    errInfo = new VirtErrInfo(VirtResult.VMW_ERR_FILE_CONVERT_FILE_READ, eErrLevel.WRN, new object[] { }, new object[] { });
+                    errInfo = new VirtErrInfo(VirtErrMsg.VMW_ERR_FILE_CONVERT_FILE_READ, eErrLevel.warn, new object[] { }, new object[] { });
                     FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", errInfo);
 
                     saveFileDlgCSVFile.InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
@@ -178,8 +176,8 @@ namespace ZalroDex.Migration.UserForm
                 //[キャンセル]押下時はここで終了
                 if (result != DialogResult.OK)
                 {
-                    VirtLog.OpeTrace(LogLevel.LV4_SEQ, "  Export Cancel");
-                    VirtLog.OpeTrace(LogLevel.LV4_SEQ, "return OK");
+                    VirtLog.OpeTrace(LogLevel.Debug, "  Export Cancel");
+                    VirtLog.OpeTrace(LogLevel.Debug, "return OK");
                     return;
                 }
 
@@ -189,24 +187,24 @@ namespace ZalroDex.Migration.UserForm
                 // Failures to remember the folder are warnings only; the export itself still
                 // proceeds.
                 VirtResult rSetSave = VirtSaveOperation.WriteValue(mgCtx);
-                if (rSetSave != VirtResult.Virt_SUCCESS)
+                if (rSetSave != VirtResult.SUCCESS)
                 {
                     //保存値設定失敗時は継続
-                    errInfo = new VirtErrInfo(VirtResult.VMW_ERR_FILE_CONVERT_VALUE_WRITE, eErrLevel.WRN, new object[] { });
+                    errInfo = new VirtErrInfo(VirtErrMsg.VMW_ERR_FILE_CONVERT_VALUE_WRITE, eErrLevel.warn, new object[] { });
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
                 }
                 // WriteValue only updates the stored value; this call persists it to the settings
                 // file.
                 VirtResult rSaveWF = VirtSaveOperation.WriteToFile();
-                if (rSaveWF != VirtResult.Virt_SUCCESS)
+                if (rSaveWF != VirtResult.SUCCESS)
                 {
                     //保存値ファイル書込み失敗時は継続
-                    errInfo = new VirtErrInfo(VirtResult.VMW_ERR_FILE_CONVERT_FILE_WRITE, eErrLevel.WRN, new object[] { });
+                    errInfo = new VirtErrInfo(VirtErrMsg.VMW_ERR_FILE_CONVERT_FILE_WRITE, eErrLevel.warn, new object[] { });
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
                 }
 
                 string savefileName = saveFileDlgCSVFile.FileName;
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "  Input CSV Filename=\"" + savefileName + "\"");
+                VirtLog.OpeTrace(LogLevel.Debug, "  Input CSV Filename=\"" + savefileName + "\"");
 
                 this.Cursor = Cursors.WaitCursor;
 
@@ -222,20 +220,20 @@ namespace ZalroDex.Migration.UserForm
                 }
 
                 //完了メッセージ
-                errInfo = new VirtErrInfo(VirtResult.VMW_WRN_VIEWER_FINISH_OUTPUT, eErrLevel.INFO);
+                errInfo = new VirtErrInfo(VirtErrMsg.VMW_WRN_VIEWER_FINISH_OUTPUT, eErrLevel.info);
 
                 FormMessage.ShowDialog(this, ((Button)sender).Text, errInfo);
 
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "return OK");
+                VirtLog.OpeTrace(LogLevel.Debug, "return OK");
             }
             catch (Exception vEx)
             {
                 VirtLog.ExceptionTrace(vEx, "FormMigrationRegistWWN::btnExportCSV_Click()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "Return Err=(Exception)" + vEx.Message + ",Source=" + vEx.Source);
+                VirtLog.OpeTrace(LogLevel.Error, "Return Err=(Exception)" + vEx.Message + ",Source=" + vEx.Source);
 
                 // Any failure during export, including writing the file, ends here and is shown to
                 // the operator as an output failure.
-                VirtErrInfo errInfo = new VirtErrInfo(VirtResult.VMW_ERR_VIEWER_FAILED_OUTPUT, eErrLevel.WRN, new object[] { vEx.Message });
+                VirtErrInfo errInfo = new VirtErrInfo(VirtErrMsg.VMW_ERR_VIEWER_FAILED_OUTPUT, eErrLevel.warn, new object[] { vEx.Message });
 
                 FormMessage.ShowDialog(this, ((Button)sender).Text, errInfo);
             }
@@ -258,7 +256,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Click " + chkDetail.Text + " CheckBox : Value=" + chkDetail.Checked.ToString());
+                VirtLog.OpeTrace(LogLevel.Debug, "Click " + chkDetail.Text + " CheckBox : Value=" + chkDetail.Checked.ToString());
                 //サーバ単位
                 ViewWWNListDetail(chkDetail.Checked);
                 // Button states depend on what the detail setting shows, so they are re-evaluated
@@ -268,7 +266,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception Ex)
             {
                 VirtLog.ExceptionTrace(Ex, "FormMigrationRegistWWN::chkDetail_CheckedChanged()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
+                VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
                     + ", StackTrace=" + Ex.StackTrace);
                 MessageBox.Show(Ex.Message, chkDetail.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
@@ -375,7 +373,7 @@ namespace ZalroDex.Migration.UserForm
             double sec2 = (double)stopWatch3.ElapsedTicks / System.Diagnostics.Stopwatch.Frequency;
             double sec3 = (double)stopWatch2.ElapsedTicks / System.Diagnostics.Stopwatch.Frequency;
             double sec4 = (double)stopWatch4.ElapsedTicks / System.Diagnostics.Stopwatch.Frequency;
-            VirtLog.Trace(ZalroDex.Common.LogType.PERFORMANCE, ZalroDex.Common.LogLevel.LV4_SEQ, "sec: " + sec.ToString("0.00") + " sec2: " + sec2.ToString("0.00") + " sec3: " + sec3.ToString("0.00") + " sec4: " + sec4.ToString("0.00"));
+            VirtLog.Trace(ZalroDex.Common.LogType.MigChk, ZalroDex.Common.LogLevel.Debug, "sec: " + sec.ToString("0.00") + " sec2: " + sec2.ToString("0.00") + " sec3: " + sec3.ToString("0.00") + " sec4: " + sec4.ToString("0.00"));
 
             this.Enabled = true;
             EnableButtons();
@@ -392,7 +390,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Click {0} Button", btnNicknameDef.Text);
+                VirtLog.OpeTrace(LogLevel.Debug, "Click {0} Button", btnNicknameDef.Text);
 
                 this.Cursor = Cursors.WaitCursor;
                 this.btnNicknameDef.Enabled = false;
@@ -426,12 +424,12 @@ namespace ZalroDex.Migration.UserForm
                     }
                 }
 
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Set default nickname value : Count={0}", apply);
+                VirtLog.OpeTrace(LogLevel.Debug, "Set default nickname value : Count={0}", apply);
             }
             catch (Exception Ex)
             {
                 VirtLog.ExceptionTrace(Ex, "FormMigrationRegistWWN::btnNicknameDef_Click()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
+                VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
                     + ", StackTrace=" + Ex.StackTrace);
                 MessageBox.Show(Ex.Message, btnNicknameDef.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
@@ -453,7 +451,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Click {0} Button", btnNicknameClr.Text);
+                VirtLog.OpeTrace(LogLevel.Debug, "Click {0} Button", btnNicknameClr.Text);
 
                 this.Cursor = Cursors.WaitCursor;
                 // Disabled while running; EnableButtons in the finally block decides its state
@@ -487,12 +485,12 @@ namespace ZalroDex.Migration.UserForm
                     }
                 }
 
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Clear nickname value : Count={0}", apply);
+                VirtLog.OpeTrace(LogLevel.Debug, "Clear nickname value : Count={0}", apply);
             }
             catch (Exception Ex)
             {
                 VirtLog.ExceptionTrace(Ex, "FormMigrationRegistWWN::btnNicknameClr_Click()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
+                VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
                     + ", StackTrace=" + Ex.StackTrace);
                 MessageBox.Show(Ex.Message, btnNicknameClr.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
@@ -512,7 +510,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Click {0} Button", btnNicknameRst.Text);
+                VirtLog.OpeTrace(LogLevel.Debug, "Click {0} Button", btnNicknameRst.Text);
 
                 this.Cursor = Cursors.WaitCursor;
                 // Disabled while running; EnableButtons in the finally block decides its state
@@ -546,12 +544,12 @@ namespace ZalroDex.Migration.UserForm
                     }
                 }
 
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Reset nickname value : Count={0}", apply);
+                VirtLog.OpeTrace(LogLevel.Debug, "Reset nickname value : Count={0}", apply);
             }
             catch (Exception Ex)
             {
                 VirtLog.ExceptionTrace(Ex, "FormMigrationRegistWWN::btnNicknameRst_Click()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
+                VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
                     + ", StackTrace=" + Ex.StackTrace);
                 MessageBox.Show(Ex.Message, btnNicknameRst.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
@@ -571,7 +569,7 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LV4_SEQ, "Click " + chkDetail.Text + " CheckBox : Value=" + chkDetail.Checked.ToString());
+                VirtLog.OpeTrace(LogLevel.Debug, "Click " + chkDetail.Text + " CheckBox : Value=" + chkDetail.Checked.ToString());
                 //req時は詳細表示
                 ViewWWNListModeChange(rbWWNMultiple.Checked);
 
@@ -626,7 +624,7 @@ namespace ZalroDex.Migration.UserForm
             catch (Exception Ex)
             {
                 VirtLog.ExceptionTrace(Ex, "FormMigrationRegistWWN::rbWWNMode_CheckedChanged()");
-                VirtLog.OpeTrace(LogLevel.ERROR, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
+                VirtLog.OpeTrace(LogLevel.Error, "return Err=(Exception)" + Ex.Message + ", Source=" + Ex.Source
                     + ", StackTrace=" + Ex.StackTrace);
                 MessageBox.Show(Ex.Message, chkDetail.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }

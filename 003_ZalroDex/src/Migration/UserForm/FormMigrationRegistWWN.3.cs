@@ -19,14 +19,14 @@ namespace ZalroDex.Migration.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.INFO, "{0}    call write_WWNInfo({1})",
+                VirtLog.OpeTrace(LogLevel.Info, "{0}    call write_WWNInfo({1})",
                                                 VirtLog._FncLine(), cmdtype.ToString());
 
                 string errUnitname = "";
                 List<string[]> errWWNDataList = new List<string[]>();
                 List<CStorageData> lstBFRData = new List<CStorageData>();   // for process before
                 List<CStorageData> lstAFTData = new List<CStorageData>();   // for process after
-                VirtResult result = VirtResult.OK;
+                VirtResult result = VirtResult.SUCCESS;
                 DateTime now = DateTime.Now;
                 int cnt = 0;
                 VirtErrInfo errinfo = VirtErrInfo.Success;
@@ -44,15 +44,15 @@ namespace ZalroDex.Migration.UserForm
                 switch (cmdtype)
                 {
                     case Cmd_type.Add:
-                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_DMES_USER_CONFIRMATION_BASE, eErrLevel.INFO,
+                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_DMES_USER_CONFIRMATION_BASE, eErrLevel.info,
                                             "WWNs will be added.");
                         break;
                     case Cmd_type.Deleate:
-                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_DMES_USER_CONFIRMATION_BASE, eErrLevel.INFO,
+                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_DMES_USER_CONFIRMATION_BASE, eErrLevel.info,
                                             "WWNs will be deleted.");
                         break;
                     case Cmd_type.ChangeNickname:
-                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_DMES_USER_CONFIRMATION_BASE, eErrLevel.INFO,
+                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_DMES_USER_CONFIRMATION_BASE, eErrLevel.info,
                                             "WWNs Nickname will be changed.");
                         break;
                 }
@@ -61,13 +61,13 @@ namespace ZalroDex.Migration.UserForm
                 var clickResult = FormMessage.ShowDialog(this, "Confirm", errinfo, 1, MsgButtonType.Cancel);
                 if (clickResult == DialogResult.Cancel)
                 {
-                    VirtLog.Trace(LogType.FILE, LogLevel.INFO,
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info,
                                   VirtLog._FncLine() + "Click DialogResult.Cancel");
                     return;
                 }
                 else
                 {
-                    VirtLog.Trace(LogType.FILE, LogLevel.INFO,
+                    VirtLog.Trace(LogType.MigChk, LogLevel.Info,
                                   VirtLog._FncLine() + "Click DialogResult.OK");
                 }
 
@@ -159,14 +159,14 @@ namespace ZalroDex.Migration.UserForm
                 {
                     // An empty list gets its own message. Every other refresh error gets the
                     // auto-status variant.
-                    if (result == VirtResult.NG_EMPTY_GRID_DSP_LIST)
+                    if (result == VirtResult.NOT_FOUND)
                     {
-                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_GETWWNINFO, eErrLevel.ERR,
+                        errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_GETWWNINFO, eErrLevel.err,
                                                   result);
                         FormMessage.ShowDialog(this, "Error -  Get WWNInfo", errinfo, 0);
                         return;
                     }
-                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_GETWWNINFO_AUTOSTS, eErrLevel.ERR,
+                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_GETWWNINFO_AUTOSTS, eErrLevel.err,
                                               result);
                     FormMessage.ShowDialog(this, "Error -  Get WWNInfo", errinfo, 0);
                     return;
@@ -221,10 +221,10 @@ namespace ZalroDex.Migration.UserForm
                             if (IsCancelUpdate == true)
                             {
                                 // Cancel
-                                errinfo = new VirtErrInfo(VirtErrMsg.WARN_PROC_CANCEL_CANCELED, eErrLevel.WARNING);
+                                errinfo = new VirtErrInfo(VirtErrMsg.WARN_PROC_CANCEL_CANCELED, eErrLevel.warn);
                                 FormMessage.ShowDialog(this, "Warning -  Get WWNInfo", errinfo, 0);
 
-                                VirtLog.OpeTrace(LogLevel.WARNING, "{0} - Get WWNInfo - return Warning - {1}",
+                                VirtLog.OpeTrace(LogLevel.Warning, "{0} - Get WWNInfo - return Warning - {1}",
                                                                    this.Text, errinfo.GetMsgWithEC());
 
                                 IsCancelUpdate = false;
@@ -236,7 +236,7 @@ namespace ZalroDex.Migration.UserForm
                             // login.
                             if (CheckLoginNeeds(unitName, secdata) == true)
                             {
-                                if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     result = DoSetScriptAccount(
                                                         unitName,                           // unit name
@@ -244,39 +244,39 @@ namespace ZalroDex.Migration.UserForm
                                                         out errUnitname                     // error Array Name
                                                     );
                                     // Check login result
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO, "succeeded DoSetScriptAccount()", unitName);
+                                        VirtLog.OpeTrace(LogLevel.Info, "succeeded DoSetScriptAccount()", unitName);
                                     }
                                     else
                                     {
                                         // A cancelled login is reported as a plain login error
                                         // without the unit name. Other failures carry the unit
                                         // name and the name returned in errUnitname.
-                                        if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                        if (result == VirtResult.USER_CANCEL)
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             result);
                                         }
                                         else
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_SETSCRIPTACCOUNT,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         unitName,
                                                                         result,
                                                                         errUnitname);
                                         }
                                         FormMessage.ShowDialog(this, "Error -  Set Script Account", errinfo, 0);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Set Script Account - return Error - Err={1}",
+                                        VirtLog.OpeTrace(LogLevel.Error, "{0} - Set Script Account - return Error - Err={1}",
                                                                          this.Text, errinfo.GetMsgWithEC());
                                         // Returning here skips the logout, since the login did not
                                         // complete.
                                         return;
                                     }
                                 }
-                                else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     result = DoLoginPasswordProtection(
                                                         unitName,                               // unit name
@@ -284,23 +284,23 @@ namespace ZalroDex.Migration.UserForm
                                                         out errUnitname                         // error Array Name
                                                     );
                                     // Check login result
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO, "succeeded DoLoginPasswordProtection()",
+                                        VirtLog.OpeTrace(LogLevel.Info, "succeeded DoLoginPasswordProtection()",
                                                                          unitName);
                                     }
                                     else
                                     {
-                                        if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                        if (result == VirtResult.USER_CANCEL)
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             result);
                                         }
                                         else
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGINPASSWDPROTECTION,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         unitName,
                                                                         result,
                                                                         errUnitname);
@@ -308,7 +308,7 @@ namespace ZalroDex.Migration.UserForm
 
                                         FormMessage.ShowDialog(this, "Error -  Login Password Protection", errinfo, 0);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR,
+                                        VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Login Password Protection - return Error - Err={1}",
                                                                 this.Text,
                                                                 errinfo.GetMsgWithEC());
@@ -334,9 +334,9 @@ namespace ZalroDex.Migration.UserForm
                             result = getWWNInfo(storageData, maxLoopRetryCntGetWWNInfo, out errUnitname);
 
                             // Check update result
-                            if (result == VirtResult.OK)
+                            if (result == VirtResult.SUCCESS)
                             {
-                                VirtLog.OpeTrace(LogLevel.INFO, "succeeded getWWNInfo() - Array Name ={0}",
+                                VirtLog.OpeTrace(LogLevel.Info, "succeeded getWWNInfo() - Array Name ={0}",
                                                                 storageData.UnitName);
                             }
                             else
@@ -344,63 +344,63 @@ namespace ZalroDex.Migration.UserForm
                                 // Each failure kind maps to a message that depends on the command.
                                 // The empty-list case and the other-user case each have one
                                 // message per command.
-                                if (result == VirtResult.NG_EMPTY_GRID_DSP_LIST)
+                                if (result == VirtResult.NOT_FOUND)
                                 {
                                     switch (cmdtype)
                                     {
                                         case Cmd_type.Add:
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_MIGRATION_ADD_WWN_EMPTY,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         storageData.UnitName,
                                                                         result,
                                                                         errUnitname);
                                             break;
                                         case Cmd_type.Deleate:
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_MIGRATION_DEL_WWN_EMPTY,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         storageData.UnitName,
                                                                         result,
                                                                         errUnitname);
                                             break;
                                         case Cmd_type.ChangeNickname:
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_MIGRATION_CHG_WWNNICKNAME_EMPTY,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         storageData.UnitName,
                                                                         result,
                                                                         errUnitname);
                                             break;
                                     }
                                 }
-                                else if (result == VirtResult.NG_STONAVI_USE_OTHER_USER)
+                                else if (result == VirtResult.ACCESS_CONFLICT)
                                 {
                                     switch (cmdtype)
                                     {
                                         case Cmd_type.Add:
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_MIGRATION_ADD_PORT_EMPTY,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         storageData.UnitName,
                                                                         result,
                                                                         errUnitname);
                                             break;
                                         case Cmd_type.Deleate:
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_MIGRATION_DEL_PORT_EMPTY,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         storageData.UnitName,
                                                                         result,
                                                                         errUnitname);
                                             break;
                                         case Cmd_type.ChangeNickname:
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_MIGRATION_CHG_PORT_EMPTY,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         storageData.UnitName,
                                                                         result,
                                                                         errUnitname);
                                             break;
                                     }
                                 }
-                                else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                else if (result == VirtResult.USER_CANCEL)
                                 {
-                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN, eErrLevel.ERR,
+                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN, eErrLevel.err,
                                                                 result);
                                 }
                                 else
@@ -408,7 +408,7 @@ namespace ZalroDex.Migration.UserForm
                                     // This numeric code is passed as it stands and covers every
                                     // fetch result not handled above.
                                     errinfo = new VirtErrInfo(1711276046UL,
-                                                                eErrLevel.ERR,
+                                                                eErrLevel.err,
                                                                 storageData.UnitName,
                                                                 result,
                                                                 errUnitname);
@@ -417,71 +417,71 @@ namespace ZalroDex.Migration.UserForm
                                 // returning, because the login above may have opened a session.
                                 FormMessage.ShowDialog(this, "Error -  Get WWNInfo", errinfo, 0);
 
-                                VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Get WWNInfo - return Error - Err={1}",
+                                VirtLog.OpeTrace(LogLevel.Error, "{0} - Get WWNInfo - return Error - Err={1}",
                                                                  this.Text, errinfo.GetMsgWithEC());
 
                                 // #de110 START
                                 // In case end processing, there is a need to log out again.
                                 if (CheckLogoutNeeds(unitName, secdata) == true)
                                 {
-                                    if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                    if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                     {
                                         result = DoRemoveScriptAccount(
                                                             unitName,                   // unit name
                                                             secdata,                    // Security Data
                                                             out errUnitname             // error Array Name
                                                         );
-                                        if (result == VirtResult.OK)
+                                        if (result == VirtResult.SUCCESS)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                            VirtLog.OpeTrace(LogLevel.Info,
                                                              "succeeded DoRemoveScriptAccount()",
                                                              unitName);
                                         }
                                         else
                                         {
-                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
                                             }
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Remove Script Account - return Error - Err={1}",
                                                                 this.Text,
                                                                 errinfo.GetMsgWithEC());
                                             return;
                                         }
                                     }
-                                    else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                    else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                     {
                                         result = DoLogoutPasswordProtection(
                                                                 unitName,                       // unit name
                                                                 secdata,                        // Security Data
                                                                 out errUnitname                 // error Array Name
                                                             );
-                                        if (result == VirtResult.OK)
+                                        if (result == VirtResult.SUCCESS)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                            VirtLog.OpeTrace(LogLevel.Info,
                                                               "succeeded DoLogoutPasswordProtection()",
                                                               unitName);
                                         }
                                         else
                                         {
-                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
-                                            else if (result == VirtResult.NG_STONAVI_USE_OTHER_USER
+                                            else if (result == VirtResult.ACCESS_CONFLICT
                                                   && errUnitname != null 
                                                   && errUnitname.StartsWith("DMES059537"))
                                             {
@@ -490,29 +490,29 @@ namespace ZalroDex.Migration.UserForm
                                                     case Cmd_type.Add:
                                                         errinfo = new VirtErrInfo(
                                                             VirtErrMsg.ERROR_PROC_STONAVI_ADD_WWN_USE_OTHER_USER,
-                                                            eErrLevel.ERR, unitName, result, errUnitname);
+                                                            eErrLevel.err, unitName, result, errUnitname);
                                                         break;
                                                     case Cmd_type.Deleate:
                                                         errinfo = new VirtErrInfo(
                                                             VirtErrMsg.ERROR_PROC_STONAVI_DEL_WWN_USE_OTHER_USER,
-                                                            eErrLevel.ERR, unitName, result, errUnitname);
+                                                            eErrLevel.err, unitName, result, errUnitname);
                                                         break;
                                                     case Cmd_type.ChangeNickname:
                                                         errinfo = new VirtErrInfo(
                                                             VirtErrMsg.ERROR_PROC_STONAVI_CHG_WWNNICKNAME_USE_OTHER_USER,
-                                                            eErrLevel.ERR, unitName, result, errUnitname);
+                                                            eErrLevel.err, unitName, result, errUnitname);
                                                         break;
                                                 }
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
                                             }
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                     "{0} - Logout Password Protection - return Error - Err={1}",
                                                                     this.Text,
                                                                     errinfo.GetMsgWithEC());
@@ -527,10 +527,10 @@ namespace ZalroDex.Migration.UserForm
                             // so this path logs out before returning.
                             if (IsCancelUpdate == true)
                             {
-                                errinfo = new VirtErrInfo(VirtErrMsg.WARN_PROC_CANCEL_CANCELED, eErrLevel.WARNING);
+                                errinfo = new VirtErrInfo(VirtErrMsg.WARN_PROC_CANCEL_CANCELED, eErrLevel.warn);
                                 FormMessage.ShowDialog(this, "Warning -  Get WWNInfo", errinfo, 0);
 
-                                VirtLog.OpeTrace(LogLevel.WARNING, "{0} - Get WWNInfo - return Warning - {1}",
+                                VirtLog.OpeTrace(LogLevel.Warning, "{0} - Get WWNInfo - return Warning - {1}",
                                                                    this.Text, errinfo.GetMsgWithEC());
                                 IsCancelUpdate = false;
 
@@ -538,76 +538,76 @@ namespace ZalroDex.Migration.UserForm
                                 // In case end processing, there is a need to log out again.
                                 if (CheckLogoutNeeds(unitName, secdata) == true)
                                 {
-                                    if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                    if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                     {
                                         result = DoRemoveScriptAccount(
                                                             unitName,                   // unit name
                                                             secdata,                    // Security Data
                                                             out errUnitname             // error Array Name
                                                         );
-                                        if (result == VirtResult.OK)
+                                        if (result == VirtResult.SUCCESS)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                            VirtLog.OpeTrace(LogLevel.Info,
                                                               "succeeded DoRemoveScriptAccount()",
                                                               unitName);
                                         }
                                         else
                                         {
-                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
                                             }
                                             FormMessage.ShowDialog(this, "Error -  Remove Script Account", errinfo, 0);
 
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Remove Script Account - return Error - Err={1}",
                                                                 this.Text,
                                                                 errinfo.GetMsgWithEC());
                                             return;
                                         }
                                     }
-                                    else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                    else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                     {
                                         result = DoLogoutPasswordProtection(
                                                                 unitName,                   // unit name
                                                                 secdata,                    // Security Data
                                                                 out errUnitname             // error Array Name
                                                             );
-                                        if (result == VirtResult.OK)
+                                        if (result == VirtResult.SUCCESS)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                            VirtLog.OpeTrace(LogLevel.Info,
                                                               "succeeded DoLogoutPasswordProtection()",
                                                               unitName);
                                         }
                                         else
                                         {
-                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
                                             }
                                             FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errinfo, 0);
 
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                     "{0} - Logout Password Protection - return Error - Err={1}",
                                                                     this.Text,
                                                                     errinfo.GetMsgWithEC());
@@ -627,101 +627,101 @@ namespace ZalroDex.Migration.UserForm
                                                 out errUnitname                 // error Array Name
                                             );
                             // Check update result
-                            if (result == VirtResult.OK)
+                            if (result == VirtResult.SUCCESS)
                             {
-                                VirtLog.OpeTrace(LogLevel.INFO, "succeeded DoBackupInfo() - Array Name ={0}",
+                                VirtLog.OpeTrace(LogLevel.Info, "succeeded DoBackupInfo() - Array Name ={0}",
                                                                 storageData.UnitName);
                             }
                             else
                             {
                                 // A backup failure ends the whole run after logout. No row is
                                 // written for any array once one array's backup has failed.
-                                if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                if (result == VirtResult.USER_CANCEL)
                                 {
-                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN, eErrLevel.ERR,
+                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN, eErrLevel.err,
                                                                 result);
                                 }
-                                else if (result == VirtResult.NG_STONAVI_USE_OTHER_USER)
+                                else if (result == VirtResult.ACCESS_CONFLICT)
                                 {
                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_BACKUP_USE_OTHER_USER,
-                                                                eErrLevel.ERR,
+                                                                eErrLevel.err,
                                                                 storageData.UnitName,
                                                                 result,
                                                                 errUnitname);
                                 }
                                 else
                                 {
-                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_BACKUP, eErrLevel.ERR,
+                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_BACKUP, eErrLevel.err,
                                                                 storageData.UnitName, result, errUnitname);
                                 }
                                 FormMessage.ShowDialog(this, "Error -  Backup Storage Info", errinfo, 0);
 
-                                VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Backup Storage Info - return Error - Err={1}",
+                                VirtLog.OpeTrace(LogLevel.Error, "{0} - Backup Storage Info - return Error - Err={1}",
                                                                  this.Text, errinfo.GetMsgWithEC());
 
                                 // #de110 START
                                 // In case end processing, there is a need to log out again.
                                 if (CheckLogoutNeeds(unitName, secdata) == true)
                                 {
-                                    if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                    if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                     {
                                         result = DoRemoveScriptAccount(
                                                             unitName,                   // unit name
                                                             secdata,                    // Security Data
                                                             out errUnitname             // error Array Name
                                                         );
-                                        if (result == VirtResult.OK)
+                                        if (result == VirtResult.SUCCESS)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                            VirtLog.OpeTrace(LogLevel.Info,
                                                               "succeeded DoRemoveScriptAccount()",
                                                               unitName);
                                         }
                                         else
                                         {
-                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
                                             }
 
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Remove Script Account - return Error - Err={1}",
                                                                 this.Text,
                                                                 errinfo.GetMsgWithEC());
                                             return;
                                         }
                                     }
-                                    else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                    else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                     {
                                         result = DoLogoutPasswordProtection(
                                                                 unitName,                   // unit name
                                                                 secdata,                    // Security Data
                                                                 out errUnitname             // error Array Name
                                                             );
-                                        if (result == VirtResult.OK)
+                                        if (result == VirtResult.SUCCESS)
                                         {
-                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                            VirtLog.OpeTrace(LogLevel.Info,
                                                               "succeeded DoLogoutPasswordProtection()",
                                                               unitName);
                                         }
                                         else
                                         {
-                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
-                                            else if (result == VirtResult.NG_STONAVI_USE_OTHER_USER
+                                            else if (result == VirtResult.ACCESS_CONFLICT
                                                   && errUnitname != null 
                                                   && errUnitname.StartsWith("DMES059537"))
                                             {
@@ -730,30 +730,30 @@ namespace ZalroDex.Migration.UserForm
                                                     case Cmd_type.Add:
                                                         errinfo = new VirtErrInfo(
                                                             VirtErrMsg.ERROR_PROC_STONAVI_ADD_WWN_USE_OTHER_USER,
-                                                            eErrLevel.ERR, unitName, result, errUnitname);
+                                                            eErrLevel.err, unitName, result, errUnitname);
                                                         break;
                                                     case Cmd_type.Deleate:
                                                         errinfo = new VirtErrInfo(
                                                             VirtErrMsg.ERROR_PROC_STONAVI_DEL_WWN_USE_OTHER_USER,
-                                                            eErrLevel.ERR, unitName, result, errUnitname);
+                                                            eErrLevel.err, unitName, result, errUnitname);
                                                         break;
                                                     case Cmd_type.ChangeNickname:
                                                         errinfo = new VirtErrInfo(
                                                             VirtErrMsg.ERROR_PROC_STONAVI_CHG_WWNNICKNAME_USE_OTHER_USER,
-                                                            eErrLevel.ERR, unitName, result, errUnitname);
+                                                            eErrLevel.err, unitName, result, errUnitname);
                                                         break;
                                                 }
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
                                             }
 
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                     "{0} - Logout Password Protection - return Error - Err={1}",
                                                                     this.Text,
                                                                     errinfo.GetMsgWithEC());
@@ -769,31 +769,31 @@ namespace ZalroDex.Migration.UserForm
                             // In case end processing, there is a need to log out again.
                             if (CheckLogoutNeeds(unitName, secdata) == true)
                             {
-                                if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     result = DoRemoveScriptAccount(
                                                         unitName,                   // unit name
                                                         secdata,                    // Security Data
                                                         out errUnitname             // error Array Name
                                                     );
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO,
+                                        VirtLog.OpeTrace(LogLevel.Info,
                                                           "succeeded DoRemoveScriptAccount()",
                                                           unitName);
                                     }
                                     else
                                     {
-                                        if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                        if (result == VirtResult.USER_CANCEL)
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             result);
                                         }
                                         else
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         unitName,
                                                                         result,
                                                                         errUnitname);
@@ -803,35 +803,35 @@ namespace ZalroDex.Migration.UserForm
                                         FormMessage.ShowDialog(this, "Error -  Remove Script Account", errinfo,
                                                                 0, MsgButtonType.Cancel);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR,
+                                        VirtLog.OpeTrace(LogLevel.Error,
                                                             "{0} - Remove Script Account - return Error - Err={1}",
                                                             this.Text,
                                                             errinfo.GetMsgWithEC());
                                         return;
                                     }
                                 }
-                                else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     result = DoLogoutPasswordProtection(
                                                             unitName,                   // unit name
                                                             secdata,                    // Security Data
                                                             out errUnitname             // error Array Name
                                                         );
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO,
+                                        VirtLog.OpeTrace(LogLevel.Info,
                                                           "succeeded DoLogoutPasswordProtection()",
                                                           unitName);
                                     }
                                     else
                                     {
-                                        if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                        if (result == VirtResult.USER_CANCEL)
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             result);
                                         }
-                                        else if (result == VirtResult.NG_STONAVI_USE_OTHER_USER
+                                        else if (result == VirtResult.ACCESS_CONFLICT
                                               && errUnitname != null 
                                               && errUnitname.StartsWith("DMES059537"))
                                         {
@@ -840,39 +840,39 @@ namespace ZalroDex.Migration.UserForm
                                                 case Cmd_type.Add:
                                                     errinfo = new VirtErrInfo(
                                                         VirtErrMsg.ERROR_PROC_STONAVI_ADD_WWN_USE_OTHER_USER,
-                                                        eErrLevel.ERR, unitName, result, errUnitname);
+                                                        eErrLevel.err, unitName, result, errUnitname);
                                                     break;
                                                 case Cmd_type.Deleate:
                                                     errinfo = new VirtErrInfo(
                                                         VirtErrMsg.ERROR_PROC_STONAVI_DEL_WWN_USE_OTHER_USER,
-                                                        eErrLevel.ERR, unitName, result, errUnitname);
+                                                        eErrLevel.err, unitName, result, errUnitname);
                                                     break;
                                                 case Cmd_type.ChangeNickname:
                                                     errinfo = new VirtErrInfo(
                                                         VirtErrMsg.ERROR_PROC_STONAVI_CHG_WWNNICKNAME_USE_OTHER_USER,
-                                                        eErrLevel.ERR, unitName, result, errUnitname);
+                                                        eErrLevel.err, unitName, result, errUnitname);
                                                     break;
                                             }
                                             FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errinfo,
                                                                     0, MsgButtonType.Cancel);
 
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                     "{0} - Logout Password Protection - return Error - Err={1}",
                                                                     this.Text,
                                                                     errinfo.GetMsgWithEC());
                                             return;
                                         }
-                                        else if (result == VirtResult.NG_WAIT_TIMERORBINDSIGNAL)
+                                        else if (result == VirtResult.TIMEOUT)
                                         {
                                             // This numeric code is passed as it stands for the
                                             // wait-timer or bind-signal result.
                                             errinfo = new VirtErrInfo(1711276073UL,
-                                                            eErrLevel.ERR, unitName, result, errUnitname);
+                                                            eErrLevel.err, unitName, result, errUnitname);
 
                                             FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errinfo,
                                                                     0, MsgButtonType.Cancel);
 
-                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Logout Password Protection - return Error - Err={1}",
                                                                 this.Text, errinfo.GetMsgWithEC());
                                             return;
@@ -880,7 +880,7 @@ namespace ZalroDex.Migration.UserForm
                                         else
                                         {
                                             errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         unitName,
                                                                         result,
                                                                         errUnitname);
@@ -888,7 +888,7 @@ namespace ZalroDex.Migration.UserForm
                                         FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errinfo,
                                                                 0, MsgButtonType.Cancel);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR,
+                                        VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Logout Password Protection - return Error - Err={1}",
                                                                 this.Text,
                                                                 errinfo.GetMsgWithEC());
@@ -1012,11 +1012,11 @@ namespace ZalroDex.Migration.UserForm
                                                 {
                                                     // Cancel
                                                     errinfo = new VirtErrInfo(VirtErrMsg.WARN_PROC_CANCEL_CANCELED,
-                                                                                eErrLevel.WARNING);
+                                                                                eErrLevel.warn);
                                                     FormMessage.ShowDialog(this, "Warning -  Access Storage Navigator",
                                                                            errinfo, 0);
 
-                                                    VirtLog.OpeTrace(LogLevel.WARNING,
+                                                    VirtLog.OpeTrace(LogLevel.Warning,
                                                                      "{0} - Access Storage Navigator - return Warning - {1}",
                                                                      this.Text, errinfo.GetMsgWithEC());
 
@@ -1060,7 +1060,7 @@ namespace ZalroDex.Migration.UserForm
                                                 //
                                                 if (CheckLoginNeeds(stData.unitname, secdata) == true)
                                                 {
-                                                    if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                                    if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                                     {
                                                         result = DoSetScriptAccount(
                                                                             storageName,                        // unit name
@@ -1068,9 +1068,9 @@ namespace ZalroDex.Migration.UserForm
                                                                             out errUnitname                     // error Array Name
                                                                         );
                                                         // Check login result
-                                                        if (result == VirtResult.OK)
+                                                        if (result == VirtResult.SUCCESS)
                                                         {
-                                                            VirtLog.OpeTrace(LogLevel.INFO, "succeeded DoSetScriptAccount()",
+                                                            VirtLog.OpeTrace(LogLevel.Info, "succeeded DoSetScriptAccount()",
                                                                              storageName);
                                                         }
                                                         else
@@ -1090,18 +1090,18 @@ namespace ZalroDex.Migration.UserForm
                                                             WWNList.SetLastExeData(stData0.ID, stData0.LastExeCmd,
                                                                                    stData0.LastExeStatus, stData0.LastError);
 
-                                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                            if (result == VirtResult.USER_CANCEL)
                                                             {
                                                                 errinfo = new VirtErrInfo(
                                                                                 VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                                             }
                                                             else
                                                             {
                                                                 errinfo = new VirtErrInfo(
                                                                                 VirtErrMsg.ERROR_PROC_STONAVI_SETSCRIPTACCOUNT,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 storageName,
                                                                                 result,
                                                                                 errUnitname);
@@ -1109,7 +1109,7 @@ namespace ZalroDex.Migration.UserForm
                                                             FormMessage.ShowDialog(this, "Error -  Set Script Account",
                                                                                    errinfo, 0);
 
-                                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                              "{0} - Set Script Account - return Error - Err={1}", 
                                                                              this.Text,
                                                                              errinfo.GetMsgWithEC());
@@ -1118,7 +1118,7 @@ namespace ZalroDex.Migration.UserForm
                                                             return;
                                                         }
                                                     }
-                                                    else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                                    else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                                     {
                                                         result = DoLoginPasswordProtection(
                                                                             storageName,                            // unit name
@@ -1126,9 +1126,9 @@ namespace ZalroDex.Migration.UserForm
                                                                             out errUnitname                         // error Array Name
                                                                         );
                                                         // Check login result
-                                                        if (result == VirtResult.OK)
+                                                        if (result == VirtResult.SUCCESS)
                                                         {
-                                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                                            VirtLog.OpeTrace(LogLevel.Info,
                                                                              "succeeded DoLoginPasswordProtection()",
                                                                              storageName);
                                                         }
@@ -1144,18 +1144,18 @@ namespace ZalroDex.Migration.UserForm
                                                             WWNList.SetLastExeData(stData0.ID, stData0.LastExeCmd,
                                                                                    stData0.LastExeStatus, stData0.LastError);
 
-                                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                            if (result == VirtResult.USER_CANCEL)
                                                             {
                                                                 errinfo = new VirtErrInfo(
                                                                                 VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                                             }
                                                             else
                                                             {
                                                                 errinfo = new VirtErrInfo(
                                                                                 VirtErrMsg.ERROR_PROC_STONAVI_LOGINPASSWDPROTECTION,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 storageName,
                                                                                 result,
                                                                                 errUnitname);
@@ -1164,7 +1164,7 @@ namespace ZalroDex.Migration.UserForm
                                                             FormMessage.ShowDialog(this, "Error -  Login Password Protection",
                                                                                    errinfo, 0);
 
-                                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                              "{0} - Login Password Protection - return Error - Err={1}",
                                                                              this.Text, errinfo.GetMsgWithEC());
                                                             return;
@@ -1204,73 +1204,73 @@ namespace ZalroDex.Migration.UserForm
                                                     // In case end processing, there is a need to log out again.
                                                     if (CheckLogoutNeeds(stData.unitname, secdata) == true)
                                                     {
-                                                        if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                                        if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                                         {
                                                             result = DoRemoveScriptAccount(
                                                                                 storageName,                    // unit name
                                                                                 secdata,                        // Security Data
                                                                                 out errUnitname                 // error Array Name
                                                                             );
-                                                            if (result == VirtResult.OK)
+                                                            if (result == VirtResult.SUCCESS)
                                                             {
-                                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                                   "succeeded DoRemoveScriptAccount()",
                                                                                   storageName);
                                                             }
                                                             else
                                                             {
-                                                                if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                                if (result == VirtResult.USER_CANCEL)
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                    eErrLevel.ERR,
+                                                                                                    eErrLevel.err,
                                                                                                     result);
                                                                 }
                                                                 else
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 storageName,
                                                                                                 result,
                                                                                                 errUnitname);
                                                                 }
 
-                                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                                     "{0} - Remove Script Account - return Error - Err={1}",
                                                                                     this.Text,
                                                                                     errinfo.GetMsgWithEC());
                                                                 return;
                                                             }
                                                         }
-                                                        else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                                        else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                                         {
                                                             result = DoLogoutPasswordProtection(
                                                                                     storageName,                    // unit name
                                                                                     secdata,                        // Security Data
                                                                                     out errUnitname                 // error Array Name
                                                                                 );
-                                                            if (result == VirtResult.OK)
+                                                            if (result == VirtResult.SUCCESS)
                                                             {
-                                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                                   "succeeded DoLogoutPasswordProtection()",
                                                                                   storageName);
                                                             }
                                                             else
                                                             {
-                                                                if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                                if (result == VirtResult.USER_CANCEL)
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                    eErrLevel.ERR,
+                                                                                                    eErrLevel.err,
                                                                                                     result);
                                                                 }
                                                                 else
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 storageName,
                                                                                                 result,
                                                                                                 errUnitname);
                                                                 }
-                                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                                         "{0} - Logout Password Protection - return Error - Err={1}",
                                                                                         this.Text,
                                                                                         errinfo.GetMsgWithEC());
@@ -1288,7 +1288,7 @@ namespace ZalroDex.Migration.UserForm
                                                 // ManageMode
                                                 //
                                                 string secPass = "";
-                                                if (secdata.ManageMode == StorageSecurityType.ManageModeEnabled)
+                                                if (secdata.ManageMode == StorageSecurityType.ManageMode)
                                                 {
                                                     secPass = secdata.MangeModePassword;
                                                 }
@@ -1348,16 +1348,16 @@ namespace ZalroDex.Migration.UserForm
                                                     // In case end processing, there is a need to log out again.
                                                     if (CheckLogoutNeeds(stData.unitname, secdata) == true)
                                                     {
-                                                        if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                                        if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                                         {
                                                             result = DoRemoveScriptAccount(
                                                                                 storageName,                    // unit name
                                                                                 secdata,                        // Security Data
                                                                                 out errUnitname                 // error Array Name
                                                                             );
-                                                            if (result == VirtResult.OK)
+                                                            if (result == VirtResult.SUCCESS)
                                                             {
-                                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                                   "succeeded DoRemoveScriptAccount()",
                                                                                   storageName);
                                                             }
@@ -1367,58 +1367,58 @@ namespace ZalroDex.Migration.UserForm
                                                                 // errinfo, so the check after the loop still sees
                                                                 // the failure.
                                                                 VirtErrInfo removeErrinfo;
-                                                                if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                                if (result == VirtResult.USER_CANCEL)
                                                                 {
                                                                     removeErrinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                    eErrLevel.ERR,
+                                                                                                    eErrLevel.err,
                                                                                                     result);
                                                                 }
                                                                 else
                                                                 {
                                                                     removeErrinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 storageName,
                                                                                                 result,
                                                                                                 errUnitname);
                                                                 }
 
-                                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                                     "{0} - Remove Script Account - return Error - Err={1}",
                                                                                     this.Text,
                                                                                     removeErrinfo.GetMsgWithEC());
                                                                 return;
                                                             }
                                                         }
-                                                        else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                                        else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                                         {
                                                             result = DoLogoutPasswordProtection(
                                                                                     storageName,                    // unit name
                                                                                     secdata,                        // Security Data
                                                                                     out errUnitname                 // error Array Name
                                                                                 );
-                                                            if (result == VirtResult.OK)
+                                                            if (result == VirtResult.SUCCESS)
                                                             {
-                                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                                   "succeeded DoLogoutPasswordProtection()",
                                                                                   storageName);
                                                             }
                                                             else
                                                             {
-                                                                if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                                if (result == VirtResult.USER_CANCEL)
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                    eErrLevel.ERR,
+                                                                                                    eErrLevel.err,
                                                                                                     result);
                                                                 }
                                                                 else
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 storageName,
                                                                                                 result,
                                                                                                 errUnitname);
                                                                 }
-                                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                                         "{0} - Logout Password Protection - return Error - Err={1}",
                                                                                         this.Text,
                                                                                         errinfo.GetMsgWithEC());
@@ -1491,74 +1491,74 @@ namespace ZalroDex.Migration.UserForm
                                                     // In case end processing, there is a need to log out again.
                                                     if (CheckLogoutNeeds(stData.unitname, secdata) == true)
                                                     {
-                                                        if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                                        if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                                         {
                                                             result = DoRemoveScriptAccount(
                                                                                 storageName,                    // unit name
                                                                                 secdata,                        // Security Data
                                                                                 out errUnitname                 // error Array Name
                                                                             );
-                                                            if (result == VirtResult.OK)
+                                                            if (result == VirtResult.SUCCESS)
                                                             {
-                                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                                   "succeeded DoRemoveScriptAccount()",
                                                                                   storageName);
                                                             }
                                                             else
                                                             {
-                                                                if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                                if (result == VirtResult.USER_CANCEL)
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                    eErrLevel.ERR,
+                                                                                                    eErrLevel.err,
                                                                                                     result);
                                                                 }
                                                                 else
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 storageName,
                                                                                                 result,
                                                                                                 errUnitname);
                                                                 }
 
-                                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                                     "{0} - Remove Script Account - return Error - Err={1}",
                                                                                     this.Text,
                                                                                     errinfo.GetMsgWithEC());
                                                                 return;
                                                             }
                                                         }
-                                                        else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                                        else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                                         {
                                                             result = DoLogoutPasswordProtection(
                                                                                     storageName,                    // unit name
                                                                                     secdata,                        // Security Data
                                                                                     out errUnitname                 // error Array Name
                                                                                 );
-                                                            if (result == VirtResult.OK)
+                                                            if (result == VirtResult.SUCCESS)
                                                             {
-                                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                                   "succeeded DoLogoutPasswordProtection()",
                                                                                   storageName);
                                                             }
                                                             else
                                                             {
-                                                                if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                                if (result == VirtResult.USER_CANCEL)
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                    eErrLevel.ERR,
+                                                                                                    eErrLevel.err,
                                                                                                     result);
                                                                 }
                                                                 else
                                                                 {
                                                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 storageName,
                                                                                                 result,
                                                                                                 errUnitname);
                                                                 }
 
-                                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                                         "{0} - Logout Password Protection - return Error - Err={1}",
                                                                                         this.Text,
                                                                                         errinfo.GetMsgWithEC());
@@ -1572,16 +1572,16 @@ namespace ZalroDex.Migration.UserForm
                                                 // In case end processing, there is a need to log out again.
                                                 if (CheckLogoutNeeds(stData.unitname, secdata) == true)
                                                 {
-                                                    if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                                    if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                                     {
                                                         result = DoRemoveScriptAccount(
                                                                             storageName,                    // unit name
                                                                             secdata,                        // Security Data
                                                                             out errUnitname                 // error Array Name
                                                                         );
-                                                        if (result == VirtResult.OK)
+                                                        if (result == VirtResult.SUCCESS)
                                                         {
-                                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                                            VirtLog.OpeTrace(LogLevel.Info,
                                                                               "succeeded DoRemoveScriptAccount()",
                                                                               storageName);
                                                         }
@@ -1601,39 +1601,39 @@ namespace ZalroDex.Migration.UserForm
                                                             WWNList.SetLastExeData(stData0.ID, stData0.LastExeCmd,
                                                                                     stData0.LastExeStatus, stData0.LastError);
 
-                                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                            if (result == VirtResult.USER_CANCEL)
                                                             {
                                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 result);
                                                             }
                                                             else
                                                             {
                                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                                            eErrLevel.ERR,
+                                                                                            eErrLevel.err,
                                                                                             storageName,
                                                                                             result,
                                                                                             errUnitname);
                                                             }
                                                             FormMessage.ShowDialog(this, "Error -  Remove Script Account", errinfo, 0);
 
-                                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                                 "{0} - Remove Script Account - return Error - Err={1}",
                                                                                 this.Text,
                                                                                 errinfo.GetMsgWithEC());
                                                             return;
                                                         }
                                                     }
-                                                    else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                                    else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                                     {
                                                         result = DoLogoutPasswordProtection(
                                                                                 storageName,                    // unit name
                                                                                 secdata,                        // Security Data
                                                                                 out errUnitname                 // error Array Name
                                                                             );
-                                                        if (result == VirtResult.OK)
+                                                        if (result == VirtResult.SUCCESS)
                                                         {
-                                                            VirtLog.OpeTrace(LogLevel.INFO,
+                                                            VirtLog.OpeTrace(LogLevel.Info,
                                                                               "succeeded DoLogoutPasswordProtection()",
                                                                               storageName);
                                                         }
@@ -1650,23 +1650,23 @@ namespace ZalroDex.Migration.UserForm
                                                             WWNList.SetLastExeData(stData0.ID, stData0.LastExeCmd,
                                                                                     stData0.LastExeStatus, stData0.LastError);
 
-                                                            if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                                            if (result == VirtResult.USER_CANCEL)
                                                             {
                                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                                eErrLevel.ERR,
+                                                                                                eErrLevel.err,
                                                                                                 result);
                                                             }
                                                             else
                                                             {
                                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                                            eErrLevel.ERR,
+                                                                                            eErrLevel.err,
                                                                                             storageName,
                                                                                             result,
                                                                                             errUnitname);
                                                             }
                                                             FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errinfo, 0);
 
-                                                            VirtLog.OpeTrace(LogLevel.ERROR,
+                                                            VirtLog.OpeTrace(LogLevel.Error,
                                                                                     "{0} - Logout Password Protection - return Error - Err={1}",
                                                                                     this.Text,
                                                                                     errinfo.GetMsgWithEC());
@@ -1687,7 +1687,7 @@ namespace ZalroDex.Migration.UserForm
                         // runs the finally with the "AFT" backup.
                         VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::write_WWNInfo()");
 
-                        VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)" + ex.Message
+                        VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)" + ex.Message
                                             + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
                         MessageBox.Show(ex.Message, this.Text + " - "
@@ -1739,21 +1739,21 @@ namespace ZalroDex.Migration.UserForm
                             //
                             if (CheckLoginNeeds(unitName, secdata) == true)
                             {
-                                if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     result = DoSetScriptAccount(
                                                         unitName,                           // unit name
                                                         secdata,                            // Script Account
                                                         out errUnitname                     // error Array Name
                                                     );
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO, "succeeded DoSetScriptAccount()", unitName);
+                                        VirtLog.OpeTrace(LogLevel.Info, "succeeded DoSetScriptAccount()", unitName);
                                     }
-                                    else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                    else if (result == VirtResult.USER_CANCEL)
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         result);
                                         // Inside finally, break leaves only this backup loop. The
                                         // result handling below still runs.
@@ -1762,43 +1762,43 @@ namespace ZalroDex.Migration.UserForm
                                     else
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_SETSCRIPTACCOUNT,
-                                                                    eErrLevel.ERR,
+                                                                    eErrLevel.err,
                                                                     unitName,
                                                                     result,
                                                                     errUnitname);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Set Script Account - return Error - Err={1}",
+                                        VirtLog.OpeTrace(LogLevel.Error, "{0} - Set Script Account - return Error - Err={1}",
                                                                          this.Text, errinfo.GetMsgWithEC());
                                     }
                                 }
-                                else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     result = DoLoginPasswordProtection(
                                                         unitName,                               // unit name
                                                         secdata,                                // Security Data
                                                         out errUnitname                         // error Array Name
                                                     );
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO, "succeeded DoLoginPasswordProtection()",
+                                        VirtLog.OpeTrace(LogLevel.Info, "succeeded DoLoginPasswordProtection()",
                                                                          unitName);
                                     }
-                                    else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                    else if (result == VirtResult.USER_CANCEL)
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         result);
                                         break;
                                     }
                                     else
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGINPASSWDPROTECTION,
-                                                                    eErrLevel.ERR,
+                                                                    eErrLevel.err,
                                                                     unitName,
                                                                     result,
                                                                     errUnitname);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR,
+                                        VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Login Password Protection - return Error - Err={1}",
                                                                 this.Text,
                                                                 errinfo.GetMsgWithEC());
@@ -1813,94 +1813,94 @@ namespace ZalroDex.Migration.UserForm
                                                 now,                            // DateTime
                                                 out errUnitname                 // error Array Name
                                             );
-                            if (result == VirtResult.OK)
+                            if (result == VirtResult.SUCCESS)
                             {
-                                VirtLog.OpeTrace(LogLevel.INFO, "succeeded DoBackupInfo() - Array Name ={0}",
+                                VirtLog.OpeTrace(LogLevel.Info, "succeeded DoBackupInfo() - Array Name ={0}",
                                                                 storageData.UnitName);
                             }
                             else
                             {
                                 // A backup failure is only logged here, with no dialog, so every
                                 // remaining array still gets its backup.
-                                if (result == VirtResult.NG_STONAVI_USE_OTHER_USER)
+                                if (result == VirtResult.ACCESS_CONFLICT)
                                 {
                                     errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_BACKUP_USE_OTHER_USER,
-                                                                eErrLevel.ERR,
+                                                                eErrLevel.err,
                                                                 storageData.UnitName,
                                                                 result,
                                                                 errUnitname);
                                 }
-                                else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                else if (result == VirtResult.USER_CANCEL)
                                 {
                                     // A cancelled backup logs out this array and then stops
                                     // backing up any remaining arrays.
-                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN, eErrLevel.ERR,
+                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN, eErrLevel.err,
                                                                 result);
 
                                     // In case end processing, there is a need to log out again.
                                     if (CheckLogoutNeeds(unitName, secdata) == true)
                                     {
-                                        if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                        if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                         {
                                             result = DoRemoveScriptAccount(
                                                                 unitName,                   // unit name
                                                                 secdata,                    // Security Data
                                                                 out errUnitname             // error Array Name
                                                             );
-                                            if (result == VirtResult.OK)
+                                            if (result == VirtResult.SUCCESS)
                                             {
-                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                   "succeeded DoRemoveScriptAccount()",
                                                                   unitName);
                                             }
-                                            else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            else if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
 
-                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                     "{0} - Remove Script Account - return Error - Err={1}",
                                                                     this.Text,
                                                                     errinfo.GetMsgWithEC());
                                             }
                                         }
-                                        else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                        else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                         {
                                             result = DoLogoutPasswordProtection(
                                                                     unitName,                   // unit name
                                                                     secdata,                    // Security Data
                                                                     out errUnitname             // error Array Name
                                                                 );
-                                            if (result == VirtResult.OK)
+                                            if (result == VirtResult.SUCCESS)
                                             {
-                                                VirtLog.OpeTrace(LogLevel.INFO,
+                                                VirtLog.OpeTrace(LogLevel.Info,
                                                                   "succeeded DoLogoutPasswordProtection()",
                                                                   unitName);
                                             }
-                                            else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                            else if (result == VirtResult.USER_CANCEL)
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                                eErrLevel.ERR,
+                                                                                eErrLevel.err,
                                                                                 result);
                                             }
                                             else
                                             {
                                                 errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                            eErrLevel.ERR,
+                                                                            eErrLevel.err,
                                                                             unitName,
                                                                             result,
                                                                             errUnitname);
 
-                                                VirtLog.OpeTrace(LogLevel.ERROR,
+                                                VirtLog.OpeTrace(LogLevel.Error,
                                                                         "{0} - Logout Password Protection - return Error - Err={1}",
                                                                         this.Text,
                                                                         errinfo.GetMsgWithEC());
@@ -1911,80 +1911,80 @@ namespace ZalroDex.Migration.UserForm
                                 }
                                 else
                                 {
-                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_BACKUP, eErrLevel.ERR,
+                                    errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_BACKUP, eErrLevel.err,
                                                                 storageData.UnitName, result, errUnitname);
                                 }
 
-                                VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Backup Storage Info - return Error - Err={1}",
+                                VirtLog.OpeTrace(LogLevel.Error, "{0} - Backup Storage Info - return Error - Err={1}",
                                                                  this.Text, errinfo.GetMsgWithEC());
                             }
 
                             // In case end processing, there is a need to log out again.
                             if (CheckLogoutNeeds(unitName, secdata) == true)
                             {
-                                if (secdata.SecurityType == StorageSecurityType.ScriptDefinedId)
+                                if (secdata.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     result = DoRemoveScriptAccount(
                                                         unitName,                   // unit name
                                                         secdata,                    // Security Data
                                                         out errUnitname             // error Array Name
                                                     );
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO,
+                                        VirtLog.OpeTrace(LogLevel.Info,
                                                           "succeeded DoRemoveScriptAccount()",
                                                           unitName);
                                     }
-                                    else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                    else if (result == VirtResult.USER_CANCEL)
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         result);
                                         break;
                                     }
                                     else
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT,
-                                                                    eErrLevel.ERR,
+                                                                    eErrLevel.err,
                                                                     unitName,
                                                                     result,
                                                                     errUnitname);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR,
+                                        VirtLog.OpeTrace(LogLevel.Error,
                                                             "{0} - Remove Script Account - return Error - Err={1}",
                                                             this.Text,
                                                             errinfo.GetMsgWithEC());
                                     }
                                 }
-                                else if (secdata.SecurityType == StorageSecurityType.LoginPasswordProtection)
+                                else if (secdata.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     result = DoLogoutPasswordProtection(
                                                             unitName,                   // unit name
                                                             secdata,                    // Security Data
                                                             out errUnitname             // error Array Name
                                                         );
-                                    if (result == VirtResult.OK)
+                                    if (result == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.INFO,
+                                        VirtLog.OpeTrace(LogLevel.Info,
                                                           "succeeded DoLogoutPasswordProtection()",
                                                           unitName);
                                     }
-                                    else if (result == VirtResult.NG_RESULT_PROC_CANCELED)
+                                    else if (result == VirtResult.USER_CANCEL)
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGIN,
-                                                                        eErrLevel.ERR,
+                                                                        eErrLevel.err,
                                                                         result);
                                         break;
                                     }
                                     else
                                     {
                                         errinfo = new VirtErrInfo(VirtErrMsg.ERROR_PROC_STONAVI_LOGOUTPASSWDPROTECTION,
-                                                                    eErrLevel.ERR,
+                                                                    eErrLevel.err,
                                                                     unitName,
                                                                     result,
                                                                     errUnitname);
 
-                                        VirtLog.OpeTrace(LogLevel.ERROR,
+                                        VirtLog.OpeTrace(LogLevel.Error,
                                                                 "{0} - Logout Password Protection - return Error - Err={1}",
                                                                 this.Text,
                                                                 errinfo.GetMsgWithEC());
@@ -2033,7 +2033,7 @@ namespace ZalroDex.Migration.UserForm
                         // The completion message reports errcnt, the number of rows that passed
                         // the after-compare.
                         VirtErrInfo msgInfo = new VirtErrInfo(VirtErrMsg.ERROR_DMES_PROC_COMPLETED_PARAM,
-                                                                eErrLevel.INFO, errcnt);
+                                                                eErrLevel.info, errcnt);
 
                         //Complete
                         FormMessage.ShowDialog(this, "Success", msgInfo, 0);
@@ -2062,7 +2062,7 @@ namespace ZalroDex.Migration.UserForm
                 // which lie outside the inner finally. No "AFT" backup runs for them.
                 VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::write_WWNInfo()");
 
-                VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)" + ex.Message
+                VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)" + ex.Message
                                     + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 
                 MessageBox.Show(ex.Message, this.Text + " - "

@@ -5,9 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using ZalroDex.Common;
-using ZalroDex.Common.Environment;
 using ZalroDex.Common.UserForm;
-using ZalroDex.Common.Define;
 using ZalroDex.Migration.Function;
 
 namespace ZalroDex.Migration.UserForm
@@ -43,8 +41,8 @@ namespace ZalroDex.Migration.UserForm
 					bool add_result = GetMigrationRegistStatus(cssd, _lstStorage_before);
 					if (add_result == true)
 					{
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220003, eErrLevel.ERR);
-						VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220003, eErrLevel.err);
+						VirtLog.OpeTrace(LogLevel.Error, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 						return ef_ret;
 					}
 					break;
@@ -54,8 +52,8 @@ namespace ZalroDex.Migration.UserForm
 					bool del_result = GetMigrationRegistStatus(cssd, _lstStorage_before);
 					if (del_result == false)
 					{
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220004, eErrLevel.ERR);
-						VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220004, eErrLevel.err);
+						VirtLog.OpeTrace(LogLevel.Error, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 						return ef_ret;
 					}
 					break;
@@ -79,7 +77,7 @@ namespace ZalroDex.Migration.UserForm
 		private VirtErrInfo DoWrite(Cmd_type cmdtype, List<CStorageData> _lstStorage_before, List<CStorageData> _lstStorage_after, StorageSettingData cssd, string pass)
 		{
 			VirtErrInfo ef_ret = VirtErrInfo.Success;
-			VirtResult Status = VirtResult.SUCCEEDED;
+			VirtResult Status = VirtResult.SUCCESS;
 			string ErrMsg = "";
 
 			// storage is read from the list taken before the write. It is used both for the
@@ -126,7 +124,7 @@ namespace ZalroDex.Migration.UserForm
 						VirtLog.ExceptionTrace(ex, "");
 						// An exception from the write becomes FAILED_Sytem, which falls through to
 						// the generic FCM2109225000 message below.
-						Status = VirtResult.FAILED_Sytem;
+						Status = VirtResult.ERROR_RESPONSE;
 						return;
 					}
 					finally
@@ -151,7 +149,7 @@ namespace ZalroDex.Migration.UserForm
 				// FAILED_USER_CANCEL, even if the write later completes on the array.
 				if (busy && FmPrgBar.DialogResult == DialogResult.Abort)
 				{
-					Status = VirtResult.FAILED_USER_CANCEL;
+					Status = VirtResult.USER_CANCEL;
 					break;
 				}
 				Application.DoEvents();
@@ -159,48 +157,48 @@ namespace ZalroDex.Migration.UserForm
 			}
 
 			// set message, Processing by result code
-			if (Status == VirtResult.FAILED_REQUEST && !string.IsNullOrEmpty(ErrMsg) && ErrMsg.StartsWith("DMED1F0023"))
+			if (Status == VirtResult.ERROR_RESPONSE && !string.IsNullOrEmpty(ErrMsg) && ErrMsg.StartsWith("DMED1F0023"))
 			{
 				switch (cmdtype)
 				{
 					// Registration of Migration WWN
 					case Cmd_type.Add:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225011, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225011, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 
 					// Deleteing Migration WWN
 					case Cmd_type.Deleate:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225012, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225012, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 
 					// Change Nickname
 					case Cmd_type.ChangeNickname:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225013, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225013, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 				}
-				VirtLog.OpeTrace(LogLevel.ERROR, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+				VirtLog.OpeTrace(LogLevel.Error, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 			}
-			else if ((Status == VirtResult.FAILED_REQUEST && !string.IsNullOrEmpty(ErrMsg)) && (ErrMsg.StartsWith("DMES059537") || ErrMsg.StartsWith("DMEC002147")))
+			else if ((Status == VirtResult.ERROR_RESPONSE && !string.IsNullOrEmpty(ErrMsg)) && (ErrMsg.StartsWith("DMES059537") || ErrMsg.StartsWith("DMEC002147")))
 			{
 				// storage comes from GetStorageByUnitName on the before-list, so this branch
 				// relies on cssd.unitname being present in that list.
-				if (storage.Security.SecurityType == StorageSecurityType.SCRIPT_ACCESS_REMOTE)
+				if (storage.Security.SecurityType == StorageSecurityType.AccountAuthentication)
 				{
 					switch (cmdtype)
 					{
 						// Registration of Migration WWN
 						case Cmd_type.Add:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225014, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225014, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 							break;
 
 						// Deleteing Migration WWN
 						case Cmd_type.Deleate:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225015, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225015, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 							break;
 
 						// Change Nickname
 						case Cmd_type.ChangeNickname:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225016, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225016, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 							break;
 					}
 				}
@@ -210,81 +208,81 @@ namespace ZalroDex.Migration.UserForm
 					{
 						// Registration of Migration WWN
 						case Cmd_type.Add:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225035, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225035, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 							break;
 
 						// Deleteing Migration WWN
 						case Cmd_type.Deleate:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225036, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225036, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 							break;
 
 						// Change Nickname
 						case Cmd_type.ChangeNickname:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225037, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225037, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 							break;
 					}
 				}
-				VirtLog.OpeTrace(LogLevel.ERROR, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+				VirtLog.OpeTrace(LogLevel.Error, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 			}
-			else if (Status == VirtResult.FAILED_REQUEST)
+			else if (Status == VirtResult.ERROR_RESPONSE)
 			{
 				// set message, Processing by result code
 				switch (cmdtype)
 				{
 					// Registration of Migration WWN
 					case Cmd_type.Add:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225005, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225005, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 
 					// Deleteing Migration WWN
 					case Cmd_type.Deleate:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225006, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225006, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 
 					// Change Nickname
 					case Cmd_type.ChangeNickname:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225007, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225007, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 				}
-				VirtLog.OpeTrace(LogLevel.ERROR, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+				VirtLog.OpeTrace(LogLevel.Error, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 			}
-			else if (Status == VirtResult.FAILED_MASTER_MAP_VERSION_NOT_MATCH)
+			else if (Status == VirtResult.INVALID_DATA)
 			{
 				// set message, Processing by result code
 				switch (cmdtype)
 				{
 					// Registration of Migration WWN
 					case Cmd_type.Add:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225022, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225022, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 
 					// Deleteing Migration WWN
 					case Cmd_type.Deleate:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225004, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225004, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 
 					// Change Nickname
 					case Cmd_type.ChangeNickname:
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225004, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225004, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
 						break;
 				}
-				VirtLog.OpeTrace(LogLevel.ERROR, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+				VirtLog.OpeTrace(LogLevel.Error, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 			}
-			else if (Status == VirtResult.FAILED_DEVICE_BUSY)
+			else if (Status == VirtResult.ACCESS_CONFLICT)
 			{
-				ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225023, eErrLevel.ERR, new object[] { Status });
-				VirtLog.OpeTrace(LogLevel.ERROR, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+				ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225023, eErrLevel.err, new object[] { Status });
+				VirtLog.OpeTrace(LogLevel.Error, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 			}
-			else if (Status == VirtResult.FAILED_BACKUP_REQUEST)
+			else if (Status == VirtResult.ERROR_RESPONSE)
 			{
-				ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225024, eErrLevel.ERR, new object[] { Status });
-				VirtLog.OpeTrace(LogLevel.ERROR, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+				ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225024, eErrLevel.err, new object[] { Status });
+				VirtLog.OpeTrace(LogLevel.Error, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 			}
-			else if (Status != VirtResult.SUCCEEDED)
+			else if (Status != VirtResult.SUCCESS)
 			{
 				// set message, Processing by result code
-				ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225000, eErrLevel.ERR, new object[] { cssd.unitname, Status, ErrMsg });
-				VirtLog.OpeTrace(LogLevel.ERROR, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+				ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225000, eErrLevel.err, new object[] { cssd.unitname, Status, ErrMsg });
+				VirtLog.OpeTrace(LogLevel.Error, "{0} - DoWrite - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 			}
 
 			return ef_ret;
@@ -301,7 +299,7 @@ namespace ZalroDex.Migration.UserForm
 		private VirtErrInfo DoCompareAfter(Cmd_type cmdtype, List<CStorageData> _lstStorage_after, StorageSettingData cssd, string pass)
 		{
 			VirtErrInfo ef_ret = VirtErrInfo.Success;
-			VirtResult Status = VirtResult.SUCCEEDED;
+			VirtResult Status = VirtResult.SUCCESS;
 
 			string ErrMsg = "";
 
@@ -313,46 +311,46 @@ namespace ZalroDex.Migration.UserForm
 				{
 					// Fetch storage arrangement network setting (registration or delete) information
 					Status = getWWNInfo(storage, 3, out ErrMsg);
-					if (Status == VirtResult.SUCCEEDED)
+					if (Status == VirtResult.SUCCESS)
 					{
-						VirtLog.OpeTrace(LogLevel.INTERNAL, "succeeded getWWNInfo() - Array Name ={0}", storage.UnitName);
+						VirtLog.OpeTrace(LogLevel.Debug, "succeeded getWWNInfo() - Array Name ={0}", storage.UnitName);
 					}
-					else if (Status == VirtResult.FAILED_GET_INFO)
+					else if (Status == VirtResult.ERROR_RESPONSE)
 					{
 						// set message, Processing by result code
 						switch (cmdtype)
 						{
 							// Registration of Migration WWN
 							case Cmd_type.Add:
-								ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225001, eErrLevel.ERR, new object[] { storage.UnitName, Status, ErrMsg });
+								ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225001, eErrLevel.err, new object[] { storage.UnitName, Status, ErrMsg });
 								break;
 
 							// Deleteing Migration WWN
 							case Cmd_type.Deleate:
-								ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225002, eErrLevel.ERR, new object[] { storage.UnitName, Status, ErrMsg });
+								ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225002, eErrLevel.err, new object[] { storage.UnitName, Status, ErrMsg });
 								break;
 
 							// Change Nickname
 							case Cmd_type.ChangeNickname:
-								ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225003, eErrLevel.ERR, new object[] { storage.UnitName, Status, ErrMsg }); ;
+								ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225003, eErrLevel.err, new object[] { storage.UnitName, Status, ErrMsg }); ;
 								break;
 						}
 						// A read failure is shown to the user here, but the method still goes on
 						// to the comparison below using whatever port data the storage holds.
 						FormMessage.ShowDialog(this, "Error -  Compare After", ef_ret, 0, MsgButtonType.None);
-						VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Compare After - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+						VirtLog.OpeTrace(LogLevel.Error, "{0} - Compare After - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 					}
-					else if (Status == VirtResult.FAILED_DEVICE_BUSY)
+					else if (Status == VirtResult.ACCESS_CONFLICT)
 					{
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225023, eErrLevel.ERR, new object[] { Status });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225023, eErrLevel.err, new object[] { Status });
 						FormMessage.ShowDialog(this, "Error -  Compare After", ef_ret, 0, MsgButtonType.None);
-						VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Compare After - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+						VirtLog.OpeTrace(LogLevel.Error, "{0} - Compare After - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 					}
 					else
 					{
-						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220038, eErrLevel.ERR, new object[] { storage.UnitName, Status, ErrMsg });
+						ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220038, eErrLevel.err, new object[] { storage.UnitName, Status, ErrMsg });
 						FormMessage.ShowDialog(this, "Error -  Compare After", ef_ret, 0, MsgButtonType.None);
-						VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Compare After - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+						VirtLog.OpeTrace(LogLevel.Error, "{0} - Compare After - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 					}
 				}
 			}
@@ -401,20 +399,20 @@ namespace ZalroDex.Migration.UserForm
 					{
 						// Registration of Migration WWN
 						case Cmd_type.Add:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220051, eErrLevel.WARN);
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220051, eErrLevel.warn);
 							break;
 
 						// Deleteing Migration WWN
 						case Cmd_type.Deleate:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220052, eErrLevel.WARN);
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220052, eErrLevel.warn);
 							break;
 
 						// Change Nickname
 						case Cmd_type.ChangeNickname:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220053, eErrLevel.WARN);
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109220053, eErrLevel.warn);
 							break;
 					}
-					VirtLog.OpeTrace( LogLevel.ERROR, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+					VirtLog.OpeTrace( LogLevel.Error, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 					return ef_ret;
 				}
 			}
@@ -427,20 +425,20 @@ namespace ZalroDex.Migration.UserForm
 					{
 						// Registration of Migration WWN
 						case Cmd_type.Add:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225019, eErrLevel.WARN);
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225019, eErrLevel.warn);
 							break;
 
 						// Deleteing Migration WWN
 						case Cmd_type.Deleate:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225020, eErrLevel.WARN);
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225020, eErrLevel.warn);
 							break;
 
 						// Change Nickname
 						case Cmd_type.ChangeNickname:
-							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225021, eErrLevel.WARN);
+							ef_ret = new VirtErrInfo(MessageCode.Code.FCM2109225021, eErrLevel.warn);
 							break;
 					}
-					VirtLog.OpeTrace(LogLevel.ERROR, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
+					VirtLog.OpeTrace(LogLevel.Error, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, ef_ret.GetMsgWithEC());
 					return ef_ret;
 				}
 			}
@@ -463,7 +461,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			Errmsg = "";
 			bool busy = true;
-			VirtResult Status = VirtResult.SUCCEEDED;
+			VirtResult Status = VirtResult.SUCCESS;
 			string Err = "";
 
 			Thread th_load = new Thread(
@@ -478,7 +476,7 @@ namespace ZalroDex.Migration.UserForm
 					catch (Exception ex)
 					{
 						VirtLog.ExceptionTrace(ex, "");
-						Status = VirtResult.FAILED_Sytem;
+						Status = VirtResult.ERROR_RESPONSE;
 						return;
 					}
 					finally
@@ -498,7 +496,7 @@ namespace ZalroDex.Migration.UserForm
 			{
 				if (busy && FmPrgBar.DialogResult == DialogResult.Abort)
 				{
-					Status = VirtResult.FAILED_USER_CANCEL;
+					Status = VirtResult.USER_CANCEL;
 					break;
 				}
 				Application.DoEvents();
@@ -506,18 +504,18 @@ namespace ZalroDex.Migration.UserForm
 			}
 			// Cancellation is reported before any failure from the worker, so an Abort always
 			// returns FAILED_USER_CANCEL.
-			if (Status == VirtResult.FAILED_USER_CANCEL)
+			if (Status == VirtResult.USER_CANCEL)
 			{
-				VirtLog.OpeTrace(LogLevel.INFORMATION, "<<< Abort ! >>>");
-				return VirtResult.FAILED_USER_CANCEL;
+				VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+				return VirtResult.USER_CANCEL;
 			}
-			if (Status != VirtResult.SUCCEEDED)
+			if (Status != VirtResult.SUCCESS)
 			{
 				Errmsg = Err;
-				VirtLog.OpeTrace(LogLevel.ERROR, "Status:" + Status + "\nErrMsg:" + Errmsg);
+				VirtLog.OpeTrace(LogLevel.Error, "Status:" + Status + "\nErrMsg:" + Errmsg);
 				return Status;
 			}
-			return VirtResult.SUCCEEDED;
+			return VirtResult.SUCCESS;
 		}
 
 		/// <summary>
@@ -538,7 +536,7 @@ namespace ZalroDex.Migration.UserForm
 			while (retry == true)
 			{
 				bool busy = true;
-				VirtResult Status = VirtResult.SUCCEEDED;
+				VirtResult Status = VirtResult.SUCCESS;
 				string Err = "";
 
 				Thread th_load = new Thread(
@@ -552,7 +550,7 @@ namespace ZalroDex.Migration.UserForm
 						catch (Exception ex)
 						{
 							VirtLog.ExceptionTrace(ex, "");
-							Status = VirtResult.FAILED_Sytem;
+							Status = VirtResult.ERROR_RESPONSE;
 							return;
 						}
 						finally
@@ -568,60 +566,60 @@ namespace ZalroDex.Migration.UserForm
 				{
 					if (busy && FmPrgBar.DialogResult == DialogResult.Abort)
 					{
-						Status = VirtResult.FAILED_USER_CANCEL;
+						Status = VirtResult.USER_CANCEL;
 						break;
 					}
 					Application.DoEvents();
 					System.Threading.Thread.Sleep(1);
 				}
-				if (Status == VirtResult.FAILED_USER_CANCEL)
+				if (Status == VirtResult.USER_CANCEL)
 				{
-					VirtLog.OpeTrace(LogLevel.INFORMATION, "<<< Abort ! >>>");
-					return VirtResult.FAILED_USER_CANCEL;
+					VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+					return VirtResult.USER_CANCEL;
 				}
 				// A result cancel reported by the worker is returned as is and is not retried.
-				if (Status == VirtResult.FAILED_USER_RESULT_CANCEL)
+				if (Status == VirtResult.USER_CANCEL)
 				{
-					VirtLog.OpeTrace(LogLevel.INFORMATION, "<<< Cancel ! >>>");
-					return VirtResult.FAILED_USER_RESULT_CANCEL;
+					VirtLog.OpeTrace(LogLevel.Info, "<<< Cancel ! >>>");
+					return VirtResult.USER_CANCEL;
 				}
 				// DMES0B9531
 				if (!string.IsNullOrEmpty(Err) && Err.StartsWith("DMES0B9531"))
 				{
 					Errmsg = Err;
-					storage.StorageStatus = StorageStatus.MAINTENANCE;
-					return VirtResult.FAILED_LOGIN_LIMIT_INVALID;
+					storage.StorageStatus = StorageStatus.UPDATEFAIL;
+					return VirtResult.LOGIN_ERROR;
 				}
 				// DMEC002152
 				if (!string.IsNullOrEmpty(Err) && Err.StartsWith("DMEC002152"))
 				{
 					Errmsg = Err;
-					storage.StorageStatus = StorageStatus.MAINTENANCE;
-					return VirtResult.FAILED_LOGIN_TIMEOUT;
+					storage.StorageStatus = StorageStatus.UPDATEFAIL;
+					return VirtResult.TIMEOUT;
 				}
 				// DMEC002147
 				if (!string.IsNullOrEmpty(Err) && Err.StartsWith("DMEC002147"))
 				{
 					Errmsg = Err;
-					storage.StorageStatus = StorageStatus.MAINTENANCE;
-					return VirtResult.FAILED_AUTH_ERROR;
+					storage.StorageStatus = StorageStatus.UPDATEFAIL;
+					return VirtResult.LOGIN_ERROR;
 				}
 				// Any other failure is retried until retry_cnt reaches retry_count. For example,
 				// with retry_count 3 the fourth failure returns the status and leaves the storage
 				// in MAINTENANCE.
-				if (Status != VirtResult.SUCCEEDED)
+				if (Status != VirtResult.SUCCESS)
 				{
 					Errmsg = Err;
-					VirtLog.OpeTrace(LogLevel.ERROR, "Status:" + Status + "\nErrMsg:" + Errmsg);
+					VirtLog.OpeTrace(LogLevel.Error, "Status:" + Status + "\nErrMsg:" + Errmsg);
 					if (retry_cnt < retry_count)
 					{
 						retry_cnt++;
-						VirtLog.OpeTrace(LogLevel.INTERNAL, "Retry getWWNInfo process. RetryCount :(" + retry_cnt.ToString() + " / " + retry_count + ")");
+						VirtLog.OpeTrace(LogLevel.Debug, "Retry getWWNInfo process. RetryCount :(" + retry_cnt.ToString() + " / " + retry_count + ")");
 					}
 					else
 					{
-						VirtLog.OpeTrace(LogLevel.INTERNAL, "Retry Over! : getWWNInfo process. RetryCount :(" + retry_cnt.ToString() + " / " + retry_count + ")");
-						storage.StorageStatus = StorageStatus.MAINTENANCE;
+						VirtLog.OpeTrace(LogLevel.Debug, "Retry Over! : getWWNInfo process. RetryCount :(" + retry_cnt.ToString() + " / " + retry_count + ")");
+						storage.StorageStatus = StorageStatus.UPDATEFAIL;
 						return Status;
 					}
 				}
@@ -633,7 +631,7 @@ namespace ZalroDex.Migration.UserForm
 			// NORMAL is set only after a successful read. Every failure path above leaves the
 			// storage in MAINTENANCE.
 			storage.StorageStatus = StorageStatus.NORMAL;
-			return VirtResult.SUCCEEDED;
+			return VirtResult.SUCCESS;
 		}
 		#endregion
 
@@ -649,7 +647,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			Errmsg = "";
 			bool busy = true;
-			VirtResult Status = VirtResult.SUCCEEDED;
+			VirtResult Status = VirtResult.SUCCESS;
 			string Err = "";
 			string Out = "";
 
@@ -665,7 +663,7 @@ namespace ZalroDex.Migration.UserForm
 					catch (Exception ex)
 					{
 						VirtLog.ExceptionTrace(ex, "");
-						Status = VirtResult.FAILED_Sytem;
+						Status = VirtResult.ERROR_RESPONSE;
 						return;
 					}
 					finally
@@ -683,25 +681,25 @@ namespace ZalroDex.Migration.UserForm
 			{
 				if (busy && FmPrgBar.DialogResult == DialogResult.Abort)
 				{
-					Status = VirtResult.FAILED_USER_CANCEL;
+					Status = VirtResult.USER_CANCEL;
 					break;
 				}
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(1);
 			}
-			if (Status == VirtResult.FAILED_USER_CANCEL)
+			if (Status == VirtResult.USER_CANCEL)
 			{
-				VirtLog.OpeTrace(LogLevel.INFORMATION, "<<< Abort ! >>>");
-				return VirtResult.FAILED_USER_CANCEL;
+				VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+				return VirtResult.USER_CANCEL;
 			}
-			if (Status != VirtResult.SUCCEEDED)
+			if (Status != VirtResult.SUCCESS)
 			{
 				Errmsg = Err;
-				VirtLog.OpeTrace(LogLevel.ERROR, "Status:" + Status + "\nErrMsg:" + Errmsg);
+				VirtLog.OpeTrace(LogLevel.Error, "Status:" + Status + "\nErrMsg:" + Errmsg);
 				return Status;
 			}
 
-			return VirtResult.SUCCEEDED;
+			return VirtResult.SUCCESS;
 		}
 
 		/// <summary>
@@ -715,7 +713,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			Errmsg = "";
 			bool busy = true;
-			VirtResult Status = VirtResult.SUCCEEDED;
+			VirtResult Status = VirtResult.SUCCESS;
 			string Err = "";
 			string Out = "";
 			Thread th_load = new Thread(
@@ -730,7 +728,7 @@ namespace ZalroDex.Migration.UserForm
 					catch (Exception ex)
 					{
 						VirtLog.ExceptionTrace(ex, "");
-						Status = VirtResult.FAILED_Sytem;
+						Status = VirtResult.ERROR_RESPONSE;
 						return;
 					}
 					finally
@@ -748,24 +746,24 @@ namespace ZalroDex.Migration.UserForm
 			{
 				if (busy && FmPrgBar.DialogResult == DialogResult.Abort)
 				{
-					Status = VirtResult.FAILED_USER_CANCEL;
+					Status = VirtResult.USER_CANCEL;
 					break;
 				}
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(1);
 			}
-			if (Status == VirtResult.FAILED_USER_CANCEL)
+			if (Status == VirtResult.USER_CANCEL)
 			{
-				VirtLog.OpeTrace(LogLevel.INFORMATION, "<<< Abort ! >>>");
-				return VirtResult.FAILED_USER_CANCEL;
+				VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+				return VirtResult.USER_CANCEL;
 			}
-			if (Status != VirtResult.SUCCEEDED)
+			if (Status != VirtResult.SUCCESS)
 			{
 				Errmsg = Err;
-				VirtLog.OpeTrace(LogLevel.ERROR, "Status:" + Status + "\nErrMsg:" + Errmsg);
+				VirtLog.OpeTrace(LogLevel.Error, "Status:" + Status + "\nErrMsg:" + Errmsg);
 				return Status;
 			}
-			return VirtResult.SUCCEEDED;
+			return VirtResult.SUCCESS;
 		}
 
 		/// <summary>
@@ -779,7 +777,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			Errmsg = "";
 			bool busy = true;
-			VirtResult Status = VirtResult.SUCCEEDED;
+			VirtResult Status = VirtResult.SUCCESS;
 			string Err = "";
 			string Out = "";
 
@@ -795,7 +793,7 @@ namespace ZalroDex.Migration.UserForm
 					catch (Exception ex)
 					{
 						VirtLog.ExceptionTrace(ex, "");
-						Status = VirtResult.FAILED_Sytem;
+						Status = VirtResult.ERROR_RESPONSE;
 						return;
 					}
 					finally
@@ -812,25 +810,25 @@ namespace ZalroDex.Migration.UserForm
 			{
 				if (busy && FmPrgBar.DialogResult == DialogResult.Abort)
 				{
-					Status = VirtResult.FAILED_USER_CANCEL;
+					Status = VirtResult.USER_CANCEL;
 					break;
 				}
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(1);
 			}
-			if (Status == VirtResult.FAILED_USER_CANCEL)
+			if (Status == VirtResult.USER_CANCEL)
 			{
-				VirtLog.OpeTrace(LogLevel.INFORMATION, "<<< Abort ! >>>");
-				return VirtResult.FAILED_USER_CANCEL;
+				VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+				return VirtResult.USER_CANCEL;
 			}
-			if (Status != VirtResult.SUCCEEDED)
+			if (Status != VirtResult.SUCCESS)
 			{
 				Errmsg = Err;
-				VirtLog.OpeTrace(LogLevel.ERROR, "Status:" + Status + "\nErrMsg:" + Errmsg);
+				VirtLog.OpeTrace(LogLevel.Error, "Status:" + Status + "\nErrMsg:" + Errmsg);
 				return Status;
 			}
 
-			return VirtResult.SUCCEEDED;
+			return VirtResult.SUCCESS;
 		}
 
 		/// <summary>
@@ -844,7 +842,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			Errmsg = "";
 			bool busy = true;
-			VirtResult Status = VirtResult.SUCCEEDED;
+			VirtResult Status = VirtResult.SUCCESS;
 			string Err = "";
 			string Out = "";
 
@@ -858,7 +856,7 @@ namespace ZalroDex.Migration.UserForm
 					catch (Exception ex)
 					{
 						VirtLog.ExceptionTrace(ex, "");
-						Status = VirtResult.FAILED_Sytem;
+						Status = VirtResult.ERROR_RESPONSE;
 						return;
 					}
 					finally
@@ -874,7 +872,7 @@ namespace ZalroDex.Migration.UserForm
 			{
 				if (busy && FmPrgBar.DialogResult == DialogResult.Abort)
 				{
-					Status = VirtResult.FAILED_USER_CANCEL;
+					Status = VirtResult.USER_CANCEL;
 					break;
 				}
 				Application.DoEvents();
@@ -888,22 +886,22 @@ namespace ZalroDex.Migration.UserForm
 			// status the worker returned.
 			if (!string.IsNullOrEmpty(Errmsg) && Errmsg.StartsWith("DMES059536"))
 			{
-				Status = VirtResult.FAILED_UNIT_NOT_LOGINED;
+				Status = VirtResult.NOT_LOGIN;
 			}
 			// Cancellation is checked after the prefix mapping, so an Abort still returns
 			// FAILED_USER_CANCEL.
-			if (Status == VirtResult.FAILED_USER_CANCEL)
+			if (Status == VirtResult.USER_CANCEL)
 			{
-				VirtLog.OpeTrace(LogLevel.INFORMATION, "<<< Abort ! >>>");
-				return VirtResult.FAILED_USER_CANCEL;
+				VirtLog.OpeTrace(LogLevel.Info, "<<< Abort ! >>>");
+				return VirtResult.USER_CANCEL;
 			}
-			if (Status != VirtResult.SUCCEEDED)
+			if (Status != VirtResult.SUCCESS)
 			{
-				VirtLog.OpeTrace(LogLevel.ERROR, "Status:" + Status + "\nErrMsg:" + Errmsg);
+				VirtLog.OpeTrace(LogLevel.Error, "Status:" + Status + "\nErrMsg:" + Errmsg);
 				return Status;
 			}
 
-			return VirtResult.SUCCEEDED;
+			return VirtResult.SUCCESS;
 		}
 		#endregion
 	}

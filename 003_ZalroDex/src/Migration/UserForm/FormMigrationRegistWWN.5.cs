@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
 using ZalroDex.Viewer.Common;
-using ZalroDex.XmlTool;
 using ZalroDex.Migration.Function;
 using ZalroDex.Properties;
 
@@ -54,7 +53,7 @@ namespace ZalroDex.Migration.UserForm
                 // error.
                 if (name.Length > MAXVALUE_NICKNAME)
                 {
-                    err_info = new VirtErrInfo((ulong)VirtErrCode.ERR_STRG_CMD_REGIST_WWPN_NICKNAME_INVALID_SIZE, eErrLevel.ERR, new object[] { name.Length }, new object[] { MAXVALUE_NICKNAME });
+                    err_info = new VirtErrInfo((ulong)VirtErrCode.ERR_STRG_CMD_REGIST_WWPN_NICKNAME_INVALID_SIZE, eErrLevel.err, new object[] { name.Length }, new object[] { MAXVALUE_NICKNAME });
                     return err_info;
 
                 }
@@ -64,7 +63,7 @@ namespace ZalroDex.Migration.UserForm
                     // reports that character.
                     if (!(lstValidCharNickname.FindIndex(x => x.CompareTo(item) == 0) >= 0))
                     {
-                        err_info = new VirtErrInfo((ulong)VirtErrCode.ERR_STRG_CMD_REGIST_WWPN_NICKNAME_INVALID_CHAR, eErrLevel.ERR, new object[] { item });
+                        err_info = new VirtErrInfo((ulong)VirtErrCode.ERR_STRG_CMD_REGIST_WWPN_NICKNAME_INVALID_CHAR, eErrLevel.err, new object[] { item });
                         return err_info;
                     }
                 }
@@ -108,7 +107,7 @@ namespace ZalroDex.Migration.UserForm
             List<CHvmData> checked_hvmdata;
             // The checked HVM nodes are captured before the tree is rebuilt, because CreateTree
             // replaces the nodes. They are checked again afterwards by matching on "ID".
-            this.GetTagsOfCheckedNodes<CHvmData>(tvTarget, out checked_hvmdata);
+            TreeViewExtender.GetTagsOfCheckedNodes<CHvmData>(tvTarget, out checked_hvmdata);
             GetAllData(_SysName,out _lstChassis);
             CreateTree(tvTarget, _lstChassis);
             TreeViewExtender.CheckNodesByNodeName<CHvmData>(

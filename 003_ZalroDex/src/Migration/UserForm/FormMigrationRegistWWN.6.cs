@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using WsModel.Model.ResponseModel;
-using WsModel.Base;
 using ZalroDex.Common.UserForm;
 using ZalroDex.Viewer.Common;
 
@@ -56,6 +54,7 @@ namespace ZalroDex.Migration.UserForm
             NotRegistered,
             Registered,
             Unknown,
+            Deleted,
         }
         #endregion
     }

@@ -7,7 +7,6 @@ using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
 using ZalroDex.Migration.Function;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Migration.Data;
 using System.Diagnostics;
 using System;
 
@@ -62,13 +61,13 @@ namespace ZalroDex.Migration.UserForm
             {
                 try
                 {
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "{0}    call write_WWNInfo({1})", VirtLog._FncLine(), cmdtype.ToString());
+                    VirtLog.OpeTrace(LogLevel.Debug, "{0}    call write_WWNInfo({1})", VirtLog._FncLine(), cmdtype.ToString());
 
                     string strErr = "";
                     List<CStorageData> lstBackupedStorage = new List<CStorageData>();
                     List<CStorageData> lstAfterBackupedStorage = new List<CStorageData>();
 
-                    VirtResult errCode = VirtResult.Success;
+                    VirtResult errCode = VirtResult.SUCCESS;
                     DateTime dateTimeNow = DateTime.Now;
 
                     int completeUnitCount = 0;
@@ -83,13 +82,13 @@ namespace ZalroDex.Migration.UserForm
                     switch (cmdtype)
                     {
                         case Cmd_type.Add:
-                            errInfo = new VirtErrInfo(268439557UL, eErrLevel.ERR_LEVEL_INFO, "WWNs will be added.");
+                            errInfo = new VirtErrInfo(268439557UL, eErrLevel.info, "WWNs will be added.");
                             break;
                         case Cmd_type.Deleate:
-                            errInfo = new VirtErrInfo(268439557UL, eErrLevel.ERR_LEVEL_INFO, "WWNs will be deleted.");
+                            errInfo = new VirtErrInfo(268439557UL, eErrLevel.info, "WWNs will be deleted.");
                             break;
                         case Cmd_type.ChangeNickname:
-                            errInfo = new VirtErrInfo(268439557UL, eErrLevel.ERR_LEVEL_INFO, "WWNs Nickname will be changed.");
+                            errInfo = new VirtErrInfo(268439557UL, eErrLevel.info, "WWNs Nickname will be changed.");
                             break;
                     }
                     // Cancel ends the method at once. Nothing has been sent to the storage yet,
@@ -98,10 +97,10 @@ namespace ZalroDex.Migration.UserForm
 
                     if (result == DialogResult.Cancel)
                     {
-                        VirtLog.Trace(LogType.OPERATION, LogLevel.DEBUG, VirtLog._FncLine() + "Click DialogResult.Cancel");
+                        VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click DialogResult.Cancel");
                         return;
                     }
-                    VirtLog.Trace(LogType.OPERATION, LogLevel.DEBUG, VirtLog._FncLine() + "Click DialogResult.OK");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click DialogResult.OK");
 
                     // エラーメッセージのタイトル
                     String strMsgScopy = "";
@@ -138,10 +137,10 @@ namespace ZalroDex.Migration.UserForm
                     List<CLparData> executeLparList = null;
                     // The LPARs checked in tvTarget and the storages checked in tvStorage together
                     // limit which checked grid rows can run.
-                    GetTagsOfCheckedNodes<CLparData>(tvTarget, out executeLparList);
+                    TreeViewExtender.GetTagsOfCheckedNodes<CLparData>(tvTarget, out executeLparList);
 
                     List<CStorageData> executeStorageList = null;
-                    GetTagsOfCheckedNodes<CStorageData>(tvStorage, out executeStorageList);
+                    TreeViewExtender.GetTagsOfCheckedNodes<CStorageData>(tvStorage, out executeStorageList);
 
                     List<string> ssdidList = new List<string>();
                     List<StorageSettingData> ssdList = new List<StorageSettingData>();
@@ -192,9 +191,9 @@ namespace ZalroDex.Migration.UserForm
 
                             // 項目を満たした場合だけ実行対象
                             if ((ssd.Security != null)
-                                && (ssd.Security.SecurityType != StorageSecurityType.NONE)
+                                && (ssd.Security.SecurityType != StorageSecurityType.None)
                                 && (ssd.vfcRgstStat != RegisteredStatus.Unknown)
-                                && (ssd.vfcRgstStat != RegisteredStatus.Unregistered)
+                                && (ssd.vfcRgstStat != RegisteredStatus.NotRegistered)
                                 && (ssd.unitname != "*")
                                 && (!String.IsNullOrEmpty(ssd.unitname))
                                 && (ssd.port_no != "*")
@@ -247,7 +246,7 @@ namespace ZalroDex.Migration.UserForm
                         }
                     }
 
-                    VirtLog.OpeTrace(LogLevel.DEBUG, "WriteWWNInfoSingleLine() : Target count(executeSSD) = {0} : Visible count(ssdidList) = {1}", executeSSD.Count, ssdidList.Count);
+                    VirtLog.OpeTrace(LogLevel.Debug, "WriteWWNInfoSingleLine() : Target count(executeSSD) = {0} : Visible count(ssdidList) = {1}", executeSSD.Count, ssdidList.Count);
 
                     // 処理対象のWWN行へ未実施アイコンを表示
                     foreach (StorageSettingData executeSsd in executeSSD)
@@ -285,13 +284,13 @@ namespace ZalroDex.Migration.UserForm
                     if (refreshResult.isError())
                     {
                         // ストレージ未登録エラー
-                        if (refreshResult == VirtResult.ErrStorageNotRegist)
+                        if (refreshResult == VirtResult.NOT_FOUND)
                         {
-                            errInfo = new VirtErrInfo(1711276102UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                            errInfo = new VirtErrInfo(1711276102UL, eErrLevel.info, errCode);
                             FormMessage.ShowDialog(this, "Error -  Get WWNInfo", errInfo, (Int16)0, MsgButtonType.None);
                             return;
                         }
-                        errInfo = new VirtErrInfo(1711276103UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                        errInfo = new VirtErrInfo(1711276103UL, eErrLevel.info, errCode);
                         FormMessage.ShowDialog(this, "Error -  Get WWNInfo", errInfo, (Int16)0, MsgButtonType.None);
                         return;
                     }
@@ -315,13 +314,13 @@ namespace ZalroDex.Migration.UserForm
                                 }
                                 break;
                             case Cmd_type.Deleate:
-                                if (executeSsd.migRgstStat == RegisteredStatus.Unregistered)
+                                if (executeSsd.migRgstStat == RegisteredStatus.NotRegistered)
                                 {
                                     continue;
                                 }
                                 break;
                             case Cmd_type.ChangeNickname:
-                                if (executeSsd.migRgstStat == RegisteredStatus.Unregistered)
+                                if (executeSsd.migRgstStat == RegisteredStatus.NotRegistered)
                                 {
                                     continue;
                                 }
@@ -358,9 +357,9 @@ namespace ZalroDex.Migration.UserForm
                             // 起動キャンセル
                             if (IsCancelUpdate == true)
                             {
-                                errInfo = new VirtErrInfo(1711276079UL, eErrLevel.ERR_LEVEL_WARNING);
+                                errInfo = new VirtErrInfo(1711276079UL, eErrLevel.warn);
                                 FormMessage.ShowDialog(this, "Warning -  Access Storage Navigator", errInfo, (Int16)0, MsgButtonType.None);
-                                VirtLog.OpeTrace(LogLevel.INFO, "{0} - Access Storage Navigator - return Warning - {1}", this.Text, errInfo.GetMsgWithEC());
+                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Access Storage Navigator - return Warning - {1}", this.Text, errInfo.GetMsgWithEC());
                                 IsCancelUpdate = false;
                                 return;
                             }
@@ -370,48 +369,48 @@ namespace ZalroDex.Migration.UserForm
                             if (CheckLoginNeeds(strUnitName, inStrageSecurity) == true)
                             {
                                 // スクリプト・ログイン
-                                if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     errCode = DoSetScriptAccount(
                                                 strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                 out strErr);
-                                    if (errCode != VirtResult.Success)
+                                    if (errCode != VirtResult.SUCCESS)
                                     {
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                         }
                                         else
                                         {
-                                            errInfo = new VirtErrInfo(1711276065UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276065UL, eErrLevel.info, strUnitName, errCode, strErr);
                                         }
                                         FormMessage.ShowDialog(this, "Error -  Set Script Account", errInfo, (Int16)0, MsgButtonType.None);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Set Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Set Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                         return;
                                     }
-                                    VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoSetScriptAccount()", strUnitName);
+                                    VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoSetScriptAccount()", strUnitName);
                                 }
                                 // パスワードプロテクション・ログイン
-                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     errCode = DoLoginPasswordProtection(
                                                 strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                 out strErr);
-                                    if (errCode != VirtResult.Success)
+                                    if (errCode != VirtResult.SUCCESS)
                                     {
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                         }
                                         else
                                         {
-                                            errInfo = new VirtErrInfo(1711276067UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276067UL, eErrLevel.info, strUnitName, errCode, strErr);
                                         }
                                         FormMessage.ShowDialog(this, "Error -  Login Password Protection", errInfo, (Int16)0, MsgButtonType.None);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Login Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Login Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                         return;
                                     }
-                                    VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLoginPasswordProtection()", strUnitName);
+                                    VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLoginPasswordProtection()", strUnitName);
                                 }
                             }
 
@@ -431,52 +430,52 @@ namespace ZalroDex.Migration.UserForm
 
                             errCode = getWWNInfo(BackupStorageData, intGetWWNRetryNum, out strErr);
 
-                            if (errCode == VirtResult.Success)
+                            if (errCode == VirtResult.SUCCESS)
                             {
-                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded getWWNInfo() - Array Name ={0}", BackupStorageData.UnitName);
+                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded getWWNInfo() - Array Name ={0}", BackupStorageData.UnitName);
                             }
                             else
                             {
-                                if (errCode == VirtResult.ErrOtherApp)
+                                if (errCode == VirtResult.ACCESS_CONFLICT)
                                 {
                                     switch (cmdtype)
                                     {
                                         case Cmd_type.Add:
-                                            errInfo = new VirtErrInfo(1711276057UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276057UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                             break;
                                         case Cmd_type.Deleate:
-                                            errInfo = new VirtErrInfo(1711276058UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276058UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                             break;
                                         case Cmd_type.ChangeNickname:
-                                            errInfo = new VirtErrInfo(1711276059UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276059UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                             break;
                                     }
                                 }
-                                else if (errCode == VirtResult.ErrOtherAppRunning)
+                                else if (errCode == VirtResult.ACCESS_CONFLICT)
                                 {
                                     switch (cmdtype)
                                     {
                                         case Cmd_type.Add:
-                                            errInfo = new VirtErrInfo(1711276054UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276054UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                             break;
                                         case Cmd_type.Deleate:
-                                            errInfo = new VirtErrInfo(1711276055UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276055UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                             break;
                                         case Cmd_type.ChangeNickname:
-                                            errInfo = new VirtErrInfo(1711276056UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276056UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                             break;
                                     }
                                 }
-                                else if (errCode == VirtResult.ErrAuthorityNp)
+                                else if (errCode == VirtResult.ACCESS_DENIED)
                                 {
-                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                 }
                                 else
                                 {
-                                    errInfo = new VirtErrInfo(1711276046UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                    errInfo = new VirtErrInfo(1711276046UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                 }
                                 FormMessage.ShowDialog(this, "Error -  Get WWNInfo", errInfo, (Int16)0, MsgButtonType.None);
-                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Get WWNInfo - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Get WWNInfo - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
 
                                 // When reading the WWN info fails, the method still logs out
                                 // first, then returns. A failed logout here is only logged, not
@@ -484,67 +483,67 @@ namespace ZalroDex.Migration.UserForm
                                 if (CheckLogoutNeeds(strUnitName, inStrageSecurity) == true)
                                 {
                                     // スクリプト・ログアウト
-                                    if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                    if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                     {
                                         errCode = DoRemoveScriptAccount(
                                                     strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                     out strErr);
-                                        if (errCode != VirtResult.Success)
+                                        if (errCode != VirtResult.SUCCESS)
                                         {
-                                            if (errCode == VirtResult.ErrAuthorityNp)
+                                            if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                             }
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                     }
                                     // パスワードプロテクション・ログアウト
-                                    else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                    else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                     {
                                         errCode = DoLogoutPasswordProtection(
                                                     strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                     out strErr);
-                                        if (errCode != VirtResult.Success)
+                                        if (errCode != VirtResult.SUCCESS)
                                         {
                                             // 他アプリケーションが起動中のため起動キャンセル
-                                            if ((errCode == VirtResult.ErrOtherAppRunning)
+                                            if ((errCode == VirtResult.ACCESS_CONFLICT)
                                                 && (String.IsNullOrEmpty(strErr) == false)
                                                 && (strErr.StartsWith("DMES059537")))
                                             {
                                                 switch (cmdtype)
                                                 {
                                                     case Cmd_type.Add:
-                                                        errInfo = new VirtErrInfo(1711276085UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276085UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                         break;
                                                     case Cmd_type.Deleate:
-                                                        errInfo = new VirtErrInfo(1711276086UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276086UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                         break;
                                                     case Cmd_type.ChangeNickname:
-                                                        errInfo = new VirtErrInfo(1711276087UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276087UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                         break;
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Access Storage Navigator - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                 return;
                                             }
 
-                                            if (errCode == VirtResult.ErrAuthorityNp)
+                                            if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                             }
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                     }
                                 }
                                 return;
@@ -553,55 +552,55 @@ namespace ZalroDex.Migration.UserForm
                             // 起動キャンセル
                             if (IsCancelUpdate == true)
                             {
-                                errInfo = new VirtErrInfo(1711276079UL, eErrLevel.ERR_LEVEL_WARNING);
+                                errInfo = new VirtErrInfo(1711276079UL, eErrLevel.warn);
                                 FormMessage.ShowDialog(this, "Warning -  Access Storage Navigator", errInfo, (Int16)0, MsgButtonType.None);
-                                VirtLog.OpeTrace(LogLevel.INFO, "{0} - Access Storage Navigator - return Warning - {1}", this.Text, errInfo.GetMsgWithEC());
+                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Access Storage Navigator - return Warning - {1}", this.Text, errInfo.GetMsgWithEC());
                                 IsCancelUpdate = false;
                                 if (CheckLogoutNeeds(strUnitName, inStrageSecurity) == true)
                                 {
                                     // スクリプト・ログアウト
-                                    if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                    if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                     {
                                         errCode = DoRemoveScriptAccount(
                                                     strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                     out strErr);
-                                        if (errCode != VirtResult.Success)
+                                        if (errCode != VirtResult.SUCCESS)
                                         {
-                                            if (errCode == VirtResult.ErrAuthorityNp)
+                                            if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                             }
                                             FormMessage.ShowDialog(this, "Error -  Remove Script Account", errInfo, (Int16)0, MsgButtonType.Cancel);
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                     }
                                     // パスワードプロテクション・ログアウト
-                                    else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                    else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                     {
                                         errCode = DoLogoutPasswordProtection(
                                                     strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                     out strErr);
-                                        if (errCode != VirtResult.Success)
+                                        if (errCode != VirtResult.SUCCESS)
                                         {
-                                            if (errCode == VirtResult.ErrAuthorityNp)
+                                            if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                             }
                                             FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errInfo, (Int16)0, MsgButtonType.Cancel);
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                     }
                                 }
                                 return;
@@ -609,88 +608,88 @@ namespace ZalroDex.Migration.UserForm
 
                             // ストレージ情報のバックアップ（作業前）
                             errCode = DoBackupStorageInfo(BackupStorageData, "BFR", dateTimeNow, out strErr);
-                            if (errCode == VirtResult.Success)
+                            if (errCode == VirtResult.SUCCESS)
                             {
-                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoBackupInfo() - Array Name ={0}", BackupStorageData.UnitName);
+                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoBackupInfo() - Array Name ={0}", BackupStorageData.UnitName);
                             }
                             else
                             {
-                                if (errCode == VirtResult.ErrAuthorityNp)
+                                if (errCode == VirtResult.ACCESS_DENIED)
                                 {
-                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                 }
-                                else if (errCode == VirtResult.ErrOtherAppRunning)
+                                else if (errCode == VirtResult.ACCESS_CONFLICT)
                                 {
-                                    errInfo = new VirtErrInfo(1711276048UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                    errInfo = new VirtErrInfo(1711276048UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                 }
                                 else
                                 {
-                                    errInfo = new VirtErrInfo(1711276049UL, eErrLevel.ERR_LEVEL_HIGH_INFO, BackupStorageData.UnitName, errCode, strErr);
+                                    errInfo = new VirtErrInfo(1711276049UL, eErrLevel.info, BackupStorageData.UnitName, errCode, strErr);
                                 }
                                 FormMessage.ShowDialog(this, "Error -  Backup Storage Info", errInfo, (Int16)0, MsgButtonType.None);
-                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Backup Storage Info - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Backup Storage Info - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
 
                                 if (CheckLogoutNeeds(strUnitName, inStrageSecurity) == true)
                                 {
                                     // スクリプト・ログアウト
-                                    if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                    if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                     {
                                         errCode = DoRemoveScriptAccount(
                                                     strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                     out strErr);
-                                        if (errCode != VirtResult.Success)
+                                        if (errCode != VirtResult.SUCCESS)
                                         {
-                                            if (errCode == VirtResult.ErrAuthorityNp)
+                                            if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                             }
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                     }
                                     // パスワードプロテクション・ログアウト
-                                    else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                    else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                     {
                                         errCode = DoLogoutPasswordProtection(
                                                     strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                     out strErr);
-                                        if (errCode != VirtResult.Success)
+                                        if (errCode != VirtResult.SUCCESS)
                                         {
-                                            if (errCode == VirtResult.ErrAuthorityNp)
+                                            if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             // 他アプリケーションが起動中のため起動キャンセル
-                                            else if ((errCode == VirtResult.ErrOtherAppRunning)
+                                            else if ((errCode == VirtResult.ACCESS_CONFLICT)
                                                 && (String.IsNullOrEmpty(strErr) == false)
                                                 && (strErr.StartsWith("DMES059537")))
                                             {
                                                 switch (cmdtype)
                                                 {
                                                     case Cmd_type.Add:
-                                                        errInfo = new VirtErrInfo(1711276085UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276085UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                         break;
                                                     case Cmd_type.Deleate:
-                                                        errInfo = new VirtErrInfo(1711276086UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276086UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                         break;
                                                     case Cmd_type.ChangeNickname:
-                                                        errInfo = new VirtErrInfo(1711276087UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276087UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                         break;
                                                 }
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                             }
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                     }
                                 }
                                 return;
@@ -701,78 +700,78 @@ namespace ZalroDex.Migration.UserForm
                             if (CheckLogoutNeeds(strUnitName, inStrageSecurity) == true)
                             {
                                 // スクリプト・ログアウト
-                                if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     errCode = DoRemoveScriptAccount(
                                                 strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                 out strErr);
-                                    if (errCode != VirtResult.Success)
+                                    if (errCode != VirtResult.SUCCESS)
                                     {
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                         }
                                         else
                                         {
-                                            errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                         }
                                         FormMessage.ShowDialog(this, "Error -  Remove Script Account", errInfo, (Int16)0, MsgButtonType.Cancel);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                         return;
                                     }
-                                    VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                    VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                 }
                                 // パスワードプロテクション・ログアウト
-                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     errCode = DoLogoutPasswordProtection(
                                                 strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                 out strErr);
-                                    if (errCode != VirtResult.Success)
+                                    if (errCode != VirtResult.SUCCESS)
                                     {
                                         // 他アプリケーションが起動中のため起動キャンセル
-                                        if ((errCode == VirtResult.ErrOtherAppRunning)
+                                        if ((errCode == VirtResult.ACCESS_CONFLICT)
                                             && (String.IsNullOrEmpty(strErr) == false)
                                             && (strErr.StartsWith("DMES059537")))
                                         {
                                             switch (cmdtype)
                                             {
                                                 case Cmd_type.Add:
-                                                    errInfo = new VirtErrInfo(1711276085UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                    errInfo = new VirtErrInfo(1711276085UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     break;
                                                 case Cmd_type.Deleate:
-                                                    errInfo = new VirtErrInfo(1711276086UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                    errInfo = new VirtErrInfo(1711276086UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     break;
                                                 case Cmd_type.ChangeNickname:
-                                                    errInfo = new VirtErrInfo(1711276087UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                    errInfo = new VirtErrInfo(1711276087UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     break;
                                             }
                                             FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errInfo, (Int16)0, MsgButtonType.Cancel);
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
                                         // スクリプト・システム権限エラー
-                                        if (errCode == VirtResult.ErrScriptSystemAuthority)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276073UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276073UL, eErrLevel.info, strUnitName, errCode, strErr);
                                             FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errInfo, (Int16)0, MsgButtonType.Cancel);
-                                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                            VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             return;
                                         }
                                         // 権限エラー
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                         }
                                         else
                                         {
-                                            errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                            errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                         }
                                         FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errInfo, (Int16)0, MsgButtonType.Cancel);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                         return;
                                     }
-                                    VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                    VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                 }
                             }
                         }
@@ -844,14 +843,14 @@ namespace ZalroDex.Migration.UserForm
                                             }
                                             break;
                                         case Cmd_type.Deleate:
-                                            if (executeSsd.migRgstStat == RegisteredStatus.Unregistered)
+                                            if (executeSsd.migRgstStat == RegisteredStatus.NotRegistered)
                                             {
                                                 executeSsd.LastExeStatus = FormMigrationMain.MigraProcessState.Complete;
                                                 continue;
                                             }
                                             break;
                                         case Cmd_type.ChangeNickname:
-                                            if (executeSsd.migRgstStat == RegisteredStatus.Unregistered)
+                                            if (executeSsd.migRgstStat == RegisteredStatus.NotRegistered)
                                             {
                                                 executeSsd.LastExeStatus = FormMigrationMain.MigraProcessState.Complete;
                                                 continue;
@@ -948,9 +947,9 @@ namespace ZalroDex.Migration.UserForm
                                     // 起動キャンセル
                                     if (IsCancelUpdate == true)
                                     {
-                                        errInfo = new VirtErrInfo(1711276079UL, eErrLevel.ERR_LEVEL_WARNING);
+                                        errInfo = new VirtErrInfo(1711276079UL, eErrLevel.warn);
                                         FormMessage.ShowDialog(this, "Warning -  Access Storage Navigator", errInfo, (Int16)0, MsgButtonType.None);
-                                        VirtLog.OpeTrace(LogLevel.INFO, "{0} - Access Storage Navigator - return Warning - {1}", this.Text, errInfo.GetMsgWithEC());
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Access Storage Navigator - return Warning - {1}", this.Text, errInfo.GetMsgWithEC());
                                         IsCancelUpdate = false;
                                         return;
                                     }
@@ -967,48 +966,48 @@ namespace ZalroDex.Migration.UserForm
                                     if (CheckLoginNeeds(pWWNInfoData.unitname, inStrageSecurity) == true)
                                     {
                                         // スクリプト・ログイン
-                                        if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                        if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                         {
                                             errCode = DoSetScriptAccount(
                                                         strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                         out strErr);
-                                            if (errCode != VirtResult.Success)
+                                            if (errCode != VirtResult.SUCCESS)
                                             {
-                                                if (errCode == VirtResult.ErrAuthorityNp)
+                                                if (errCode == VirtResult.ACCESS_DENIED)
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                 }
                                                 else
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276065UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                    errInfo = new VirtErrInfo(1711276065UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                 }
                                                 FormMessage.ShowDialog(this, "Error -  Set Script Account", errInfo, (Int16)0, MsgButtonType.None);
-                                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Set Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Set Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                 return;
                                             }
-                                            VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoSetScriptAccount()", strUnitName);
+                                            VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoSetScriptAccount()", strUnitName);
                                         }
                                         // パスワードプロテクション・ログイン
-                                        else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                        else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                         {
                                             errCode = DoLoginPasswordProtection(
                                                         strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                         out strErr);
-                                            if (errCode != VirtResult.Success)
+                                            if (errCode != VirtResult.SUCCESS)
                                             {
-                                                if (errCode == VirtResult.ErrAuthorityNp)
+                                                if (errCode == VirtResult.ACCESS_DENIED)
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                 }
                                                 else
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276067UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                    errInfo = new VirtErrInfo(1711276067UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                 }
                                                 FormMessage.ShowDialog(this, "Error -  Login Password Protection", errInfo, (Int16)0, MsgButtonType.None);
-                                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Login Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Login Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                 return;
                                             }
-                                            VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLoginPasswordProtection()", strUnitName);
+                                            VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLoginPasswordProtection()", strUnitName);
                                         }
                                     }
 
@@ -1028,46 +1027,46 @@ namespace ZalroDex.Migration.UserForm
                                         if (CheckLogoutNeeds(pWWNInfoData.unitname, inStrageSecurity) == true)
                                         {
                                             // スクリプト・ログアウト
-                                            if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                            if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                             {
                                                 errCode = DoRemoveScriptAccount(
                                                             strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                             out strErr);
-                                                if (errCode != VirtResult.Success)
+                                                if (errCode != VirtResult.SUCCESS)
                                                 {
-                                                    if (errCode == VirtResult.ErrAuthorityNp)
+                                                    if (errCode == VirtResult.ACCESS_DENIED)
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                     }
                                                     else
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     }
-                                                    VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                    VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                     return;
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                             }
                                             // パスワードプロテクション・ログアウト
-                                            else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                            else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                             {
                                                 errCode = DoLogoutPasswordProtection(
                                                             strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                             out strErr);
-                                                if (errCode != VirtResult.Success)
+                                                if (errCode != VirtResult.SUCCESS)
                                                 {
-                                                    if (errCode == VirtResult.ErrAuthorityNp)
+                                                    if (errCode == VirtResult.ACCESS_DENIED)
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                     }
                                                     else
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     }
-                                                    VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                    VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                     return;
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                             }
                                         }
                                         break;
@@ -1077,7 +1076,7 @@ namespace ZalroDex.Migration.UserForm
                                     // The manage-mode password is passed to the write and the
                                     // after-compare only when the security settings are in manage
                                     // mode. Otherwise an empty string is passed.
-                                    if (inStrageSecurity.ManageMode == StorageSecurityType.MANAGE_MODE)
+                                    if (inStrageSecurity.ManageMode == StorageSecurityType.ManageMode)
                                     {
                                         sscopy = inStrageSecurity.MangeModePassword;
                                     }
@@ -1117,46 +1116,46 @@ namespace ZalroDex.Migration.UserForm
                                         if (CheckLogoutNeeds(pWWNInfoData.unitname, inStrageSecurity) == true)
                                         {
                                             // スクリプト・ログアウト
-                                            if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                            if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                             {
                                                 errCode = DoRemoveScriptAccount(
                                                             strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                             out strErr);
-                                                if (errCode != VirtResult.Success)
+                                                if (errCode != VirtResult.SUCCESS)
                                                 {
-                                                    if (errCode == VirtResult.ErrAuthorityNp)
+                                                    if (errCode == VirtResult.ACCESS_DENIED)
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                     }
                                                     else
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     }
-                                                    VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                    VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                     return;
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                             }
                                             // パスワードプロテクション・ログアウト
-                                            else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                            else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                             {
                                                 errCode = DoLogoutPasswordProtection(
                                                             strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                             out strErr);
-                                                if (errCode != VirtResult.Success)
+                                                if (errCode != VirtResult.SUCCESS)
                                                 {
-                                                    if (errCode == VirtResult.ErrAuthorityNp)
+                                                    if (errCode == VirtResult.ACCESS_DENIED)
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                     }
                                                     else
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     }
-                                                    VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                    VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                     return;
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                             }
                                         }
                                         break;
@@ -1196,46 +1195,46 @@ namespace ZalroDex.Migration.UserForm
                                         if (CheckLogoutNeeds(pWWNInfoData.unitname, inStrageSecurity) == true)
                                         {
                                             // スクリプト・ログアウト
-                                            if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                            if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                             {
                                                 errCode = DoRemoveScriptAccount(
                                                             strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                             out strErr);
-                                                if (errCode != VirtResult.Success)
+                                                if (errCode != VirtResult.SUCCESS)
                                                 {
-                                                    if (errCode == VirtResult.ErrAuthorityNp)
+                                                    if (errCode == VirtResult.ACCESS_DENIED)
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                     }
                                                     else
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     }
-                                                    VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                    VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                     return;
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                             }
                                             // パスワードプロテクション・ログアウト
-                                            else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                            else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                             {
                                                 errCode = DoLogoutPasswordProtection(
                                                             strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                             out strErr);
-                                                if (errCode != VirtResult.Success)
+                                                if (errCode != VirtResult.SUCCESS)
                                                 {
-                                                    if (errCode == VirtResult.ErrAuthorityNp)
+                                                    if (errCode == VirtResult.ACCESS_DENIED)
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                        errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                     }
                                                     else
                                                     {
-                                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                     }
-                                                    VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                    VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                     return;
                                                 }
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                             }
                                         }
                                         break;
@@ -1245,7 +1244,7 @@ namespace ZalroDex.Migration.UserForm
                                     if (CheckLogoutNeeds(pWWNInfoData.unitname, inStrageSecurity) == true)
                                     {
                                         // スクリプト・ログアウト
-                                        if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                        if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                         {
                                             errCode = DoRemoveScriptAccount(
                                                         strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
@@ -1255,7 +1254,7 @@ namespace ZalroDex.Migration.UserForm
                                             // "CompareAfter" label and the errInfo from the
                                             // compare, which was a success, even though it has
                                             // already been counted in okCount.
-                                            if (errCode != VirtResult.Success)
+                                            if (errCode != VirtResult.SUCCESS)
                                             {
                                                 SetRowStatus(row, color_start_row, "Error", imgListProcState.Images["imgKeyError"]);
                                                 ssd.LastError = errInfo;
@@ -1263,27 +1262,27 @@ namespace ZalroDex.Migration.UserForm
                                                 ssd.LastExeStatus = FormMigrationMain.MigraProcessState.Error;
                                                 WWNList.SetLastExeData(ssd.ID, ssd.LastExeCmd, ssd.LastExeStatus, ssd.LastError);
 
-                                                if (errCode == VirtResult.ErrAuthorityNp)
+                                                if (errCode == VirtResult.ACCESS_DENIED)
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                 }
                                                 else
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                    errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                 }
                                                 FormMessage.ShowDialog(this, "Error -  Remove Script Account", errInfo, (Int16)0, MsgButtonType.None);
-                                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                 return;
                                             }
-                                            VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                            VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                         }
                                         // パスワードプロテクション・ログアウト
-                                        else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                        else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                         {
                                             errCode = DoLogoutPasswordProtection(
                                                         strUnitName, inStrageSecurity,  // ストレージユニット名, ストレージ認証情報
                                                         out strErr);
-                                            if (errCode != VirtResult.Success)
+                                            if (errCode != VirtResult.SUCCESS)
                                             {
                                                 SetRowStatus(row, color_start_row, "Error", imgListProcState.Images["imgKeyError"]);
                                                 ssd.LastError = errInfo;
@@ -1291,19 +1290,19 @@ namespace ZalroDex.Migration.UserForm
                                                 ssd.LastExeStatus = FormMigrationMain.MigraProcessState.Error;
                                                 WWNList.SetLastExeData(ssd.ID, ssd.LastExeCmd, ssd.LastExeStatus, ssd.LastError);
 
-                                                if (errCode == VirtResult.ErrAuthorityNp)
+                                                if (errCode == VirtResult.ACCESS_DENIED)
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                                 }
                                                 else
                                                 {
-                                                    errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
+                                                    errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
                                                 }
                                                 FormMessage.ShowDialog(this, "Error -  Logout Password Protection", errInfo, (Int16)0, MsgButtonType.None);
-                                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                                 return;
                                             }
-                                            VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                            VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                         }
                                     }
                                 }
@@ -1319,7 +1318,7 @@ namespace ZalroDex.Migration.UserForm
                         catch (Exception ex)
                         {
                             VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::write_WWNInfo()");
-                            VirtLog.OpeTrace(LogLevel.HIGH_INFO, this.Text + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                            VirtLog.OpeTrace(LogLevel.Info, this.Text + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                             MessageBox.Show(ex.Message, this.Text + " - " + btnRegister.Text
                                                            , MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -1361,99 +1360,99 @@ namespace ZalroDex.Migration.UserForm
                             if (CheckLoginNeeds(strUnitName, inStrageSecurity) == true)
                             {
                                 // スクリプト・ログイン
-                                if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     errCode = DoSetScriptAccount(strUnitName, inStrageSecurity, out strErr);
-                                    if (errCode == VirtResult.Success)
+                                    if (errCode == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoSetScriptAccount()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoSetScriptAccount()", strUnitName);
                                     }
                                     else
                                     {
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             // This break leaves the row loop, so the remaining
                                             // storages get no after-backup. The final result then
                                             // shows no success message.
                                             break;
                                         }
-                                        errInfo = new VirtErrInfo(1711276065UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Set Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        errInfo = new VirtErrInfo(1711276065UL, eErrLevel.info, strUnitName, errCode, strErr);
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Set Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                     }
                                 }
                                 // パスワードプロテクション・ログイン
-                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     errCode = DoLoginPasswordProtection(strUnitName, inStrageSecurity, out strErr);
-                                    if (errCode == VirtResult.Success)
+                                    if (errCode == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLoginPasswordProtection()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLoginPasswordProtection()", strUnitName);
                                     }
                                     else
                                     {
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             break;
                                         }
-                                        errInfo = new VirtErrInfo(1711276067UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Login Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        errInfo = new VirtErrInfo(1711276067UL, eErrLevel.info, strUnitName, errCode, strErr);
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Login Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                     }
                                 }
                             }
 
                             // ストレージ情報のバックアップ（作業後）
                             errCode = DoBackupStorageInfo(storage, "AFT", dateTimeNow, out strErr);
-                            if (errCode == VirtResult.Success)
+                            if (errCode == VirtResult.SUCCESS)
                             {
-                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoBackupInfo() - Array Name ={0}", storage.UnitName);
+                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoBackupInfo() - Array Name ={0}", storage.UnitName);
                             }
                             else
                             {
-                                if (errCode == VirtResult.ErrOtherAppRunning)
+                                if (errCode == VirtResult.ACCESS_CONFLICT)
                                 {
-                                    errInfo = new VirtErrInfo(1711276048UL, eErrLevel.ERR_LEVEL_HIGH_INFO, storage.UnitName, errCode, strErr);
+                                    errInfo = new VirtErrInfo(1711276048UL, eErrLevel.info, storage.UnitName, errCode, strErr);
                                 }
-                                else if (errCode == VirtResult.ErrAuthorityNp)
+                                else if (errCode == VirtResult.ACCESS_DENIED)
                                 {
-                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                    errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                     if (CheckLogoutNeeds(strUnitName, inStrageSecurity) == true)
                                     {
                                         // スクリプト・ログアウト
-                                        if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                        if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                         {
                                             errCode = DoRemoveScriptAccount(strUnitName, inStrageSecurity, out strErr);
-                                            if (errCode == VirtResult.Success)
+                                            if (errCode == VirtResult.SUCCESS)
                                             {
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                             }
-                                            else if (errCode == VirtResult.ErrAuthorityNp)
+                                            else if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
-                                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
+                                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             }
                                         }
                                         // パスワードプロテクション・ログアウト
-                                        else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                        else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                         {
                                             errCode = DoLogoutPasswordProtection(strUnitName, inStrageSecurity, out strErr);
-                                            if (errCode == VirtResult.Success)
+                                            if (errCode == VirtResult.SUCCESS)
                                             {
-                                                VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                                VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                             }
-                                            else if (errCode == VirtResult.ErrAuthorityNp)
+                                            else if (errCode == VirtResult.ACCESS_DENIED)
                                             {
-                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                                errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             }
                                             else
                                             {
-                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
-                                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                                errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
+                                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                             }
                                         }
                                     }
@@ -1461,49 +1460,49 @@ namespace ZalroDex.Migration.UserForm
                                 }
                                 else
                                 {
-                                    errInfo = new VirtErrInfo(1711276049UL, eErrLevel.ERR_LEVEL_HIGH_INFO, storage.UnitName, errCode, strErr);
+                                    errInfo = new VirtErrInfo(1711276049UL, eErrLevel.info, storage.UnitName, errCode, strErr);
                                 }
-                                VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Backup Storage Info - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                VirtLog.OpeTrace(LogLevel.Info, "{0} - Backup Storage Info - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                             }
 
                             if (CheckLogoutNeeds(strUnitName, inStrageSecurity) == true)
                             {
                                 // スクリプト・ログアウト
-                                if (inStrageSecurity.SecurityType == StorageSecurityType.SCRIPT_ACCOUNT)
+                                if (inStrageSecurity.SecurityType == StorageSecurityType.AccountAuthentication)
                                 {
                                     errCode = DoRemoveScriptAccount(strUnitName, inStrageSecurity, out strErr);
-                                    if (errCode == VirtResult.Success)
+                                    if (errCode == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoRemoveScriptAccount()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoRemoveScriptAccount()", strUnitName);
                                     }
                                     else
                                     {
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             break;
                                         }
-                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        errInfo = new VirtErrInfo(1711276066UL, eErrLevel.info, strUnitName, errCode, strErr);
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Remove Script Account - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                     }
                                 }
                                 // パスワードプロテクション・ログアウト
-                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PASSWORD_PROTECTION)
+                                else if (inStrageSecurity.SecurityType == StorageSecurityType.PasswordProtection)
                                 {
                                     errCode = DoLogoutPasswordProtection(strUnitName, inStrageSecurity, out strErr);
-                                    if (errCode == VirtResult.Success)
+                                    if (errCode == VirtResult.SUCCESS)
                                     {
-                                        VirtLog.OpeTrace(LogLevel.DEBUG, "succeeded DoLogoutPasswordProtection()", strUnitName);
+                                        VirtLog.OpeTrace(LogLevel.Debug, "succeeded DoLogoutPasswordProtection()", strUnitName);
                                     }
                                     else
                                     {
-                                        if (errCode == VirtResult.ErrAuthorityNp)
+                                        if (errCode == VirtResult.ACCESS_DENIED)
                                         {
-                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.ERR_LEVEL_HIGH_INFO, errCode);
+                                            errInfo = new VirtErrInfo(1711276100UL, eErrLevel.info, errCode);
                                             break;
                                         }
-                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.ERR_LEVEL_HIGH_INFO, strUnitName, errCode, strErr);
-                                        VirtLog.OpeTrace(LogLevel.HIGH_INFO, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
+                                        errInfo = new VirtErrInfo(1711276068UL, eErrLevel.info, strUnitName, errCode, strErr);
+                                        VirtLog.OpeTrace(LogLevel.Info, "{0} - Logout Password Protection - return Error - Err={1}", this.Text, errInfo.GetMsgWithEC());
                                     }
                                 }
                             }
@@ -1522,7 +1521,7 @@ namespace ZalroDex.Migration.UserForm
                         {
                             updateData();
                             this.Update();
-                            errInfo = new VirtErrInfo(1711276098UL, eErrLevel.ERR_LEVEL_INFO, okCount);
+                            errInfo = new VirtErrInfo(1711276098UL, eErrLevel.info, okCount);
                             FormMessage.ShowDialog(this, "Success", errInfo, (Int16)0);
                         }
                         else
@@ -1535,7 +1534,7 @@ namespace ZalroDex.Migration.UserForm
                 catch (Exception ex)
                 {
                     VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::write_WWNInfo()");
-                    VirtLog.OpeTrace(LogLevel.HIGH_INFO, this.Text + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                    VirtLog.OpeTrace(LogLevel.Info, this.Text + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                     MessageBox.Show(ex.Message, this.Text + " - " + btnRegister.Text
                                                    , MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

@@ -11,7 +11,6 @@ using ZalroDex.Common.UserForm;
 using ZalroDex.Migration.Function;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
-using ZalroDex.Migration.Control;
 
 namespace ZalroDex.Migration.UserForm
 {
@@ -78,7 +77,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::tvTarget_AfterCheck()");
-				VirtLog.Trace(LogType.Debug, LogLevel.ERROR, "[" + this.Name + "]tvTarget_AfterCheck" + ex.Message);
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, "[" + this.Name + "]tvTarget_AfterCheck" + ex.Message);
 			}
 		}
 
@@ -102,7 +101,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::tvStorage_AfterCheck()");
-				VirtLog.Trace(LogType.Debug, LogLevel.ERROR, "[" + this.Name + "]tvStorage_AfterCheck" + ex.Message);
+				VirtLog.Trace(LogType.MigChk, LogLevel.Error, "[" + this.Name + "]tvStorage_AfterCheck" + ex.Message);
 			}
 		}
 
@@ -298,7 +297,7 @@ namespace ZalroDex.Migration.UserForm
 							{
 								StorageSettingData tag = (StorageSettingData)row.Tag;
 								//「登録」のみ
-								if (tag.Security == null || tag.Security.SecurityType == StorageSecurityType.NotManagement || tag.vfcRgstStat == RegisteredStatus.Unknown || tag.vfcRgstStat == RegisteredStatus.Deleted)
+								if (tag.Security == null || tag.Security.SecurityType == StorageSecurityType.None || tag.vfcRgstStat == RegisteredStatus.Unknown || tag.vfcRgstStat == RegisteredStatus.Deleted)
 								{
 									continue;
 								}
@@ -306,7 +305,7 @@ namespace ZalroDex.Migration.UserForm
 								WWNList.SetChecked(tag.ID, this.dgvWWNList_SelAll);
 								// In simple mode, every row that GetSameVFcWWNSettingdata returns
 								// for this entry gets the same selection state.
-								if (this.rbWWNSimple.Checked && tag.Security != null && tag.Security.SecurityType != StorageSecurityType.NotManagement && tag.vfcRgstStat != RegisteredStatus.Unknown)
+								if (this.rbWWNSimple.Checked && tag.Security != null && tag.Security.SecurityType != StorageSecurityType.None && tag.vfcRgstStat != RegisteredStatus.Unknown)
 								{
 									var lstSameWWNSetting = GetSameVFcWWNSettingdata(tag, WWNList.ListStorageSettingData);
 									bool bValue = !this.dgvWWNList_SelAll;
@@ -315,7 +314,7 @@ namespace ZalroDex.Migration.UserForm
 										var tempSetting = (StorageSettingData)temp.Tag;
 										foreach (var templinq in lstSameWWNSetting)
 										{
-											if (templinq.Security != null && templinq.Security.SecurityType != StorageSecurityType.NotManagement && templinq.vfcRgstStat != RegisteredStatus.Unknown && templinq.vfcRgstStat != RegisteredStatus.Deleted && tempSetting.ID == templinq.ID)
+											if (templinq.Security != null && templinq.Security.SecurityType != StorageSecurityType.None && templinq.vfcRgstStat != RegisteredStatus.Unknown && templinq.vfcRgstStat != RegisteredStatus.Deleted && tempSetting.ID == templinq.ID)
 											{
 												temp.Cells[COL_NAME_SELECT].Value = !bValue;
 												WWNList.SetChecked(templinq.ID, !bValue);
@@ -332,7 +331,7 @@ namespace ZalroDex.Migration.UserForm
 					else if (this.rbWWNSimple.Checked)
 					{
 						StorageSettingData tag = (StorageSettingData)dgvWWNList.Rows[e.RowIndex].Tag;
-						if (tag.Security != null && tag.Security.SecurityType != StorageSecurityType.NotManagement && tag.vfcRgstStat != RegisteredStatus.Unknown)
+						if (tag.Security != null && tag.Security.SecurityType != StorageSecurityType.None && tag.vfcRgstStat != RegisteredStatus.Unknown)
 						{
 							var lstSameWWNSetting = GetSameVFcWWNSettingdata(tag, WWNList.ListStorageSettingData);
 							// When CellContentClick fires, the clicked checkbox's new value is not
@@ -344,7 +343,7 @@ namespace ZalroDex.Migration.UserForm
 								var tempSetting = (StorageSettingData)temp.Tag;
 								foreach (var templinq in lstSameWWNSetting)
 								{
-									if (templinq.Security != null && templinq.Security.SecurityType != StorageSecurityType.NotManagement && templinq.vfcRgstStat != RegisteredStatus.Unknown && templinq.vfcRgstStat != RegisteredStatus.Deleted && tempSetting.ID == templinq.ID)
+									if (templinq.Security != null && templinq.Security.SecurityType != StorageSecurityType.None && templinq.vfcRgstStat != RegisteredStatus.Unknown && templinq.vfcRgstStat != RegisteredStatus.Deleted && tempSetting.ID == templinq.ID)
 									{
 										temp.Cells[COL_NAME_SELECT].Value = !bValue;
 										WWNList.SetChecked(templinq.ID, !bValue);
@@ -540,7 +539,7 @@ namespace ZalroDex.Migration.UserForm
 		#region ボタンのイベントハンドラ
 		private void btnClose_Click(object sender, EventArgs e)
 		{
-			VirtLog.OpeTrace(LogLevel.Front_Button, "{0} - Click {1} Button", this.Text, this.btnClose.Text);
+			VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, this.btnClose.Text);
 
 			this.Close();
 		}
@@ -549,7 +548,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			try
 			{
-				VirtLog.OpeTrace(LogLevel.Front_Button, "{0} - Click {1} Button", this.Text, this.btnUpdate.Text);
+				VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, this.btnUpdate.Text);
 
 				updateData();
 
@@ -565,7 +564,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::btnUpdate_Click()");
-				VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)"
+				VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)"
 												  + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 				MessageBox.Show(ex.Message,
 							    Text + " - " + this.btnUnregister.Text,
@@ -578,7 +577,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			try
 			{
-				VirtLog.OpeTrace(LogLevel.Front_Button, "{0} - Click {1} Button", this.Text, this.btnRegister.Text);
+				VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, this.btnRegister.Text);
 
 				// Simple and detailed modes use separate write paths for the same command.
 				if (this.rbWWNSimple.Checked)
@@ -594,7 +593,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::btnRegister_Click()");
-				VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)"
+				VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)"
 												  + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 				MessageBox.Show(ex.Message,
 							    Text + " - " + this.btnUnregister.Text,
@@ -607,7 +606,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			try
 			{
-				VirtLog.OpeTrace(LogLevel.Front_Button, "{0} - Click {1} Button", this.Text, this.btnUnregister.Text);
+				VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, this.btnUnregister.Text);
 
 				if (this.rbWWNSimple.Checked)
 				{
@@ -622,7 +621,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::btnUnregister_Click()");
-				VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)"
+				VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)"
 												  + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 			}
 		}
@@ -634,7 +633,7 @@ namespace ZalroDex.Migration.UserForm
 
 			try
 			{
-				VirtLog.OpeTrace(LogLevel.Front_Button, "{0} - Click {1} Button", this.Text, this.btnChangeNickname.Text);
+				VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, this.btnChangeNickname.Text);
 
 				List<StorageSettingData> datasetting = new List<StorageSettingData>();
 
@@ -643,8 +642,8 @@ namespace ZalroDex.Migration.UserForm
 
 				if (rbWWNSimple.Checked)
 				{
-					this.GetTagsOfCheckedNodes<CLparData>(this.tvTarget, out lstChasschisInfo);           // チェックされたLPARツリー
-					this.GetTagsOfCheckedNodes<CStorageData>(this.tvStorage, out lstSetData);             // チェックされたSTRGツリー
+					TreeViewExtender.GetTagsOfCheckedNodes<CLparData>(this.tvTarget, out lstChasschisInfo);           // チェックされたLPARツリー
+					TreeViewExtender.GetTagsOfCheckedNodes<CStorageData>(this.tvStorage, out lstSetData);             // チェックされたSTRGツリー
 					foreach (DataGridViewRow rows in dgvWWNList.Rows)
 					{
 						if (rows.Cells[COL_NAME_SELECT].Value != null)
@@ -706,7 +705,7 @@ namespace ZalroDex.Migration.UserForm
 													continue;
 												}
 
-												if (ssd.Security != null && ssd.Security.SecurityType != StorageSecurityType.NotManagement && ssd.vfcRgstStat != RegisteredStatus.Unknown && ssd.vfcRgstStat != RegisteredStatus.Deleted)
+												if (ssd.Security != null && ssd.Security.SecurityType != StorageSecurityType.None && ssd.vfcRgstStat != RegisteredStatus.Unknown && ssd.vfcRgstStat != RegisteredStatus.Deleted)
 												{
 													datasetting.Add(ssd);
 												}
@@ -843,7 +842,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::btnChangeNickname_Click()");
-				VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)"
+				VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)"
 												  + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 			}
 			finally
@@ -865,7 +864,7 @@ namespace ZalroDex.Migration.UserForm
 		{
 			try
 			{
-				VirtLog.OpeTrace(LogLevel.Front_Button, "Click {0} Button", this.btnStorageAdd.Text);
+				VirtLog.OpeTrace(LogLevel.Info, "Click {0} Button", this.btnStorageAdd.Text);
 
 				VirtViewerFunction vFunc = new VirtViewerFunction();
 
@@ -886,7 +885,7 @@ namespace ZalroDex.Migration.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMigrationRegistWWN::btnStorageAdd_Click()");
-				VirtLog.OpeTrace(LogLevel.ERROR, this.Text + " - return Err=(Exception)"
+				VirtLog.OpeTrace(LogLevel.Error, this.Text + " - return Err=(Exception)"
 								  + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 			}
 

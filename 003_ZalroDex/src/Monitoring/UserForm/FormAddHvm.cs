@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ZalroDex.Common;
 
 using ZalroDex.Monitoring.Function.VirtFunction;
 using ZalroDex.Monitoring.Function.MonitorManage;
@@ -169,6 +170,13 @@ namespace ZalroDex.Monitoring.UserForm
                     MessageBox.Show("Please Run Discovery", "",
                          MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
+                }
+                VirtResult ret = this.fnc.AddHvm(this.HvmIp, this.HvmName, this.monitorMode);
+                if (ret != VirtResult.SUCCESS)
+                {
+                    MessageBox.Show("Failed! " + "\n" + "[Information]" + "\n" + ret.ToString(), "",
+                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.DialogResult = DialogResult.None;
                 }
             }
             catch (Exception ex)

@@ -864,7 +864,7 @@ namespace ZalroDex.Monitoring.UserForm
 		}
 		private void initVNaviMode()
 		{
-			if (VirtGlobal.VNaviMode == VNaviOperationMode.normal || VirtGlobal.VNaviMode == VNaviOperationMode.demo)
+			if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantHVMSetting)
 			{
 				this.btLogManageSave.Visible = true;
 				this.btAutoBackupSave.Visible = true;
@@ -883,12 +883,12 @@ namespace ZalroDex.Monitoring.UserForm
 		{
 			// The unsaved-changes prompt appears only once per change; TabChangeMsgFlg is re-armed
 			// only when the user cancels and stays on the previous tab.
-			if (this.SaveNecessaryFlg && this.TabChangeMsgFlg && (VirtGlobal.VNaviMode == VNaviOperationMode.normal || VirtGlobal.VNaviMode == VNaviOperationMode.demo))
+			if (this.SaveNecessaryFlg && this.TabChangeMsgFlg && (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantHVMSetting))
 			{
 				this.TabChangeMsgFlg = false;
 				if (MessageBox.Show(this, "Log Management setting unsaved.\r\nAre you sure ?", "Tab Change", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
 				{
-					VirtLog.OpeTrace(LogLevel.Debug3, "Cancel");
+					VirtLog.OpeTrace(LogLevel.Debug, "Cancel");
 					TabControl tabControl = this.tabctlOperation;
 					// tabPage holds the last accepted tab, so cancelling returns there.
 					tabControl.SelectedTab = this.tabPage;

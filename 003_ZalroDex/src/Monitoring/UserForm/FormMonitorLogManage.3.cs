@@ -7,8 +7,6 @@ using ZalroDex.Common.UserForm;
 using ZalroDex.Migration.Function;
 using ZalroDex.Monitoring.Function;
 using ZalroDex.Monitoring.Function.VirtFunction;
-using ZalroDex.Monitoring.Gui;
-using VirtDll.RegistWwnSWInfo;
 
 namespace ZalroDex.Monitoring.UserForm
 {
@@ -691,7 +689,7 @@ namespace ZalroDex.Monitoring.UserForm
         {
             string Out = "";
             string Err = "";
-            VirtResult Sta = VirtResult.FAIL;
+            VirtResult Sta = VirtResult.NOT_STARTED;
             ErrMsg = "";
 
             string MyMethodName = "Get Technical Information";
@@ -750,14 +748,14 @@ namespace ZalroDex.Monitoring.UserForm
                                 Out = Out.Substring(ix + Msg.Length);
                                 ix = Out.IndexOf("\r\n");
                                 Out = Out.Substring(0, ix);
-                                Sta = VirtResult.VIRT_RST_TECHINFO_NG;
+                                Sta = VirtResult.ERROR_RESPONSE;
                             }
                         }
                     }
                     catch (Exception e)
                     {
-                        VirtLog.ExceptionTrace(e);
-                        Sta = VirtResult.VIRT_RST_TECHINFO_SYNCERR;
+                        VirtLog.ExceptionTrace(e, "");
+                        Sta = VirtResult.EXCEPTION;
                     }
                     finally
                     {
@@ -783,9 +781,9 @@ namespace ZalroDex.Monitoring.UserForm
             }
             catch (Exception e1)
             {
-                VirtLog.ExceptionTrace(e1);
+                VirtLog.ExceptionTrace(e1, "");
 
-                return VirtResult.VIRT_RST_TECHINFO_SYNCERR;
+                return VirtResult.EXCEPTION;
             }
         }
 
@@ -1049,7 +1047,7 @@ namespace ZalroDex.Monitoring.UserForm
             if (SaveNecessaryFlg == true)
             {
 
-                if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.Recovery)
+                if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantHVMSetting)
                 {    // ノーマルモードならば
                     // ユーザに保存しないで閉じていいか確認する
                     DialogResult result = MessageBox.Show(this, "Log Management setting unsaved.\r\nAre you sure ?", "Close",
@@ -1118,7 +1116,7 @@ namespace ZalroDex.Monitoring.UserForm
             {
                 // Only the radio button that becomes checked updates logFileType. The handler for
                 // the one being unchecked leaves it unchanged.
-                this.logFileType = MonitorLogFileType.Period;
+                this.logFileType = MonitorLogFileType.Interval;
             }
             ButtonEnableControl();
         }
@@ -1127,7 +1125,7 @@ namespace ZalroDex.Monitoring.UserForm
         {
             if (this.rbSelectionMinutes.Checked == true)
             {
-                this.logFileType = MonitorLogFileType.Min;
+                this.logFileType = MonitorLogFileType.Min5Ave;
             }
             ButtonEnableControl();
         }
@@ -1136,7 +1134,7 @@ namespace ZalroDex.Monitoring.UserForm
         {
             if (this.rbSelectionHour.Checked == true)
             {
-                this.logFileType = MonitorLogFileType.Hour;
+                this.logFileType = MonitorLogFileType.HourAve;
             }
             ButtonEnableControl();
         }
@@ -1145,7 +1143,7 @@ namespace ZalroDex.Monitoring.UserForm
         {
             if (this.rbSelectionUser.Checked == true)
             {
-                this.logFileType = MonitorLogFileType.User;
+                this.logFileType = MonitorLogFileType.UserAve;
             }
             ButtonEnableControl();
         }
@@ -1163,7 +1161,7 @@ namespace ZalroDex.Monitoring.UserForm
         {
             if (this.rbClearInterval.Checked == true)
             {
-                this.logFileType = MonitorLogFileType.Period;
+                this.logFileType = MonitorLogFileType.Interval;
             }
             ButtonEnableControl();
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.IO;
-using Nevron.Diagram.WinForm;
 using System.Linq;
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
@@ -41,10 +40,10 @@ namespace ZalroDex.Monitoring.UserForm
                 VirtResult loadret = VirtSaveOperation.ReadValue(out tmpre);
                 // If reading the saved value fails, tmpre keeps whatever the read left in it, and
                 // that object is still written back below with only AutoBackupPath changed.
-                if (loadret != VirtResult.NORMAL)
+                if (loadret != VirtResult.SUCCESS)
                 {
                     // エラー発生時ログを出して手動選択させる
-                    VirtErrInfo Err = new VirtErrInfo(0x10002001UL, eErrLevel.eERROR, new object[0], new object[0]);
+                    VirtErrInfo Err = new VirtErrInfo(0x10002001UL, eErrLevel.err, new object[0], new object[0]);
                     FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", Err);
                     folderBrowserDialogLogManage.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 }
@@ -83,18 +82,18 @@ namespace ZalroDex.Monitoring.UserForm
                 // A failed write is reported but does not stop the steps that follow. The text box
                 // is still updated and the form is still marked as needing a save.
                 VirtResult WriteRet = VirtSaveOperation.WriteValue(tmpre);
-                if (WriteRet != VirtResult.NORMAL)
+                if (WriteRet != VirtResult.SUCCESS)
                 {
-                    VirtErrInfo Err = new VirtErrInfo(0x10002002UL, eErrLevel.eERROR, new object[0]);
+                    VirtErrInfo Err = new VirtErrInfo(0x10002002UL, eErrLevel.err, new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", Err);
                 }
 
                 // WriteValue only stages the value; this call saves it to the file, so both calls
                 // are needed.
                 WriteRet = VirtSaveOperation.WriteToFile();
-                if (WriteRet != VirtResult.NORMAL)
+                if (WriteRet != VirtResult.SUCCESS)
                 {
-                    VirtErrInfo Err = new VirtErrInfo(0x10002004UL, eErrLevel.eERROR, new object[0]);
+                    VirtErrInfo Err = new VirtErrInfo(0x10002004UL, eErrLevel.err, new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", Err);
                 }
 
@@ -147,7 +146,7 @@ namespace ZalroDex.Monitoring.UserForm
             // not cancelled.
             if (SaveNecessaryFlg == true)
             {
-                if (VirtGlobal.VNaviMode == VNaviOperationMode.eNORMAL || VirtGlobal.VNaviMode == VNaviOperationMode.eVIRT_4_3_UPDATE)
+                if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantHVMSetting)
                 {
                     DialogResult res;
                     // The default button is Cancel (Button2), so pressing Enter keeps the form
@@ -155,7 +154,7 @@ namespace ZalroDex.Monitoring.UserForm
                     res = MessageBox.Show(this, "Log Management setting unsaved.\r\nAre you sure ?", "Close", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     if (res != DialogResult.OK)
                     {
-                        VirtLog.OpeTrace(LogLevel.eINFORMATION, "Cancel");
+                        VirtLog.OpeTrace(LogLevel.Info, "Cancel");
                         e.Cancel = true;
                     }
                 }
@@ -173,7 +172,7 @@ namespace ZalroDex.Monitoring.UserForm
         /// <param name="e"></param>
         private void btAutoAverageLogSave_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
             const string TITLE = "Save History Log Setting";
 
             if (UseBackUpMode == true)
@@ -233,11 +232,11 @@ namespace ZalroDex.Monitoring.UserForm
                     {
                         ClearMode = MyFnc.getLogAutoClearMode(HvmId);
                     }
-                    VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, "Auto Clear:" + AutoClearEnable + " Days:" + AutoClearInterval + " Mode: " + ClearMode);
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, "Auto Clear:" + AutoClearEnable + " Days:" + AutoClearInterval + " Mode: " + ClearMode);
                     MyFnc.setLogAutoClearEnable(HvmId, AutoClearEnable, AutoClearInterval, ClearMode);
 					
                     // Auto Averageログ関連
-                    VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, "Auto Average:" + AutoAverageEnable + " Time:" + AutoAverageTime);
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, "Auto Average:" + AutoAverageEnable + " Time:" + AutoAverageTime);
                     if (cbEnableAutoAverageLog.CheckState == CheckState.Checked)
                     {
                         AutoAverageEnable = true;
@@ -257,7 +256,7 @@ namespace ZalroDex.Monitoring.UserForm
                     MyFnc.setThresholdUpdate(HvmId, true);
 
                     // Phsical　CPUログ出力設定
-                    VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, "Physical CPU:" + PhysicalCpuLogEnable);
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, "Physical CPU:" + PhysicalCpuLogEnable);
                     if (cbEnablePhysicalCpuLog.CheckState == CheckState.Checked)
                     {
                         PhysicalCpuLogEnable = true;
@@ -283,18 +282,18 @@ namespace ZalroDex.Monitoring.UserForm
                     if (rbGetPerfMode.Checked == true)
                     {
                         MonitoringMode = "GetPerf";
-                        VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, "GetPerfMode Enable.");
+                        VirtLog.Trace(LogType.Ope, LogLevel.Info, "GetPerfMode Enable.");
                     }
                     else if (rbHvmShMode.Checked == true)
                     {
                         MonitoringMode = "HvmSh";
-                        VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, "HvmShMode Enable.");
+                        VirtLog.Trace(LogType.Ope, LogLevel.Info, "HvmShMode Enable.");
                     }
                     else
                     {
                         MonitoringMode = MyFnc.getMonitoringMode(HvmId);
                     }
-                    VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, "Monitoring Mode:" + MonitoringMode);
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, "Monitoring Mode:" + MonitoringMode);
                     MyFnc.setMonitoringMode(HvmId, MonitoringMode);
                 }
 
@@ -318,7 +317,7 @@ namespace ZalroDex.Monitoring.UserForm
         /// <param name="e"></param>
         private void button2_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
             const string title = "Save History Log Setting";
 
             if (UseBackUpMode == true)
@@ -502,7 +501,7 @@ namespace ZalroDex.Monitoring.UserForm
                         backupMode.Column = false;
                     }
 
-                    VirtLog.Trace(LogType.eNORMAL, LogLevel.eINFORMATION, "Auto Backup:" + BackupEnable + " Days:" + BackupInterval + " Path:" + BackUpPath);
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, "Auto Backup:" + BackupEnable + " Days:" + BackupInterval + " Path:" + BackUpPath);
                     MyFnc.setLogAutoBackUpEnable(HvmId, BackupEnable, BackupInterval);
 
                     if (BackupEnable == true)

@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
-using ZalroDex.Common.Dialog;
-using ZalroDex.Common.Function.CommonFunction;
-using ZalroDex.Common.Function.Log;
 using ZalroDex.Common.UserForm;
 using ZalroDex.Monitoring.Function;
-using ZalroDex.Monitoring.Function.CommonData;
-using ZalroDex.Monitoring.Function.ResourceSetup;
 using ZalroDex.Monitoring.Function.VirtFunction;
 
 namespace ZalroDex.Monitoring.UserForm

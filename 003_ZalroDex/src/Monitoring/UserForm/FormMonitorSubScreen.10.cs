@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading;
 using ZalroDex.Common;
-using ZalroDex.BusinessLib;
 using System.Runtime;
 
 

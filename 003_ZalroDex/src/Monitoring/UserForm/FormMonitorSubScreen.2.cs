@@ -6,11 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
-using Nevron.Diagram;
-using Nevron.Diagram.Shapes;
 using System.Windows.Forms.DataVisualization.Charting;
-using Nevron.Diagram.WinForm;
-using ZalroDex.Monitoring.Parts;
 #endregion
 
 namespace ZalroDex.Monitoring.UserForm
@@ -28,7 +24,7 @@ namespace ZalroDex.Monitoring.UserForm
             string DrawStyle = "Cylinder";
             string PointWidth = "0.7";
             int UseDataPoint = 0;
-            if (VMode == ViewMode.sView)
+            if (VMode == ViewMode.RealTime)
             {
                  UseDataPoint = srcDt.Rows.Count - 1;
             }

@@ -282,7 +282,7 @@ namespace ZalroDex.Monitoring.UserForm
 
             DateTime axSetMax = DateTime.MinValue;
 
-            if (this.VMode == ViewMode.PMode)
+            if (this.VMode == ViewMode.RealTime)
             {
                 // In this mode only the last interval is shown: the axis starts GetInterval
                 // minutes before the newest sample. For example, an interval of 5 gives a

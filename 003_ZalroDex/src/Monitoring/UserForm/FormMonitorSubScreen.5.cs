@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using ZalroDex.Monitoring.UserData;
 using System.Text.RegularExpressions;
 
 namespace ZalroDex.Monitoring.UserForm
@@ -40,7 +39,7 @@ namespace ZalroDex.Monitoring.UserForm
             // In navigation mode the newest row, which is the last one, is drawn. Otherwise the
             // row chosen by clicking a bar in the history chart is drawn, and its column 0 is
             // shown as the date.
-            if (this.VMode == VirtageBasisViewMode.VSCR_VNAV_ON)
+            if (this.VMode == ViewMode.RealTime)
             {
                 cnt = srcDt.Rows.Count - 1;
             }

@@ -9,8 +9,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.VisualBasic.CompilerServices;
-using Virtage.Graph;
-using Nevron.Diagram.Shapes;
 
 namespace ZalroDex.Monitoring.UserForm
 {
@@ -42,42 +40,42 @@ namespace ZalroDex.Monitoring.UserForm
 			this.ct.Series.Clear();
 			Series seriesMm1 = new Series(FormMonitorSubScreen.Xmm1Str)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogMm1Index]),
+				Color = (this.PProcColorDic[this.LogMm1Index]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesMm2 = new Series(FormMonitorSubScreen.Xmm2Str)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogMm2Index]),
+				Color = (this.PProcColorDic[this.LogMm2Index]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesMm3 = new Series(FormMonitorSubScreen.Xmm3Str)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogMm3Index]),
+				Color = (this.PProcColorDic[this.LogMm3Index]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesIop = new Series(FormMonitorSubScreen.XiopStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogIopIndex]),
+				Color = (this.PProcColorDic[this.LogIopIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesIpi = new Series(FormMonitorSubScreen.XipiStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogIpiIndex]),
+				Color = (this.PProcColorDic[this.LogIpiIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesExtg = new Series(FormMonitorSubScreen.XextgStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogExtgIndex]),
+				Color = (this.PProcColorDic[this.LogExtgIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
@@ -85,125 +83,125 @@ namespace ZalroDex.Monitoring.UserForm
 			Series seriesExth = new Series(FormMonitorSubScreen.XexthStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogExthIndex]),
+				Color = (this.PProcColorDic[this.LogExthIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesHalt1 = new Series(FormMonitorSubScreen.Xhalt1Str)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogHalt1Index]),
+				Color = (this.PProcColorDic[this.LogHalt1Index]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesHalt2 = new Series(FormMonitorSubScreen.Xhalt2Str)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogHalt2Index]),
+				Color = (this.PProcColorDic[this.LogHalt2Index]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesOth = new Series(FormMonitorSubScreen.XothStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogOthIndex]),
+				Color = (this.PProcColorDic[this.LogOthIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesCpuid = new Series(FormMonitorSubScreen.XcpuidStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogCpuidIndex]),
+				Color = (this.PProcColorDic[this.LogCpuidIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesExcept = new Series(FormMonitorSubScreen.XexceptStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogExceptIndex]),
+				Color = (this.PProcColorDic[this.LogExceptIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesExtint = new Series(FormMonitorSubScreen.XextintStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogExtintIndex]),
+				Color = (this.PProcColorDic[this.LogExtintIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesMsr = new Series(FormMonitorSubScreen.XmsrStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogMsrIndex]),
+				Color = (this.PProcColorDic[this.LogMsrIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesVmcall = new Series(FormMonitorSubScreen.XvmcallStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogVmcallIndex]),
+				Color = (this.PProcColorDic[this.LogVmcallIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesVmx = new Series(FormMonitorSubScreen.XvmxStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogVmxIndex]),
+				Color = (this.PProcColorDic[this.LogVmxIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesEpt = new Series(FormMonitorSubScreen.XeptStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogEptIndex]),
+				Color = (this.PProcColorDic[this.LogEptIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesFast = new Series(FormMonitorSubScreen.FastStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogFastIndex]),
+				Color = (this.PProcColorDic[this.LogFastIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesFastTimer = new Series(FormMonitorSubScreen.FastTimerStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogFastTimIndex]),
+				Color = (this.PProcColorDic[this.LogFastTimIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesFastNic = new Series(FormMonitorSubScreen.FastNicStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogFastNicIndex]),
+				Color = (this.PProcColorDic[this.LogFastNicIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesFastHba = new Series(FormMonitorSubScreen.FastHbaStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogFastHbaIndex]),
+				Color = (this.PProcColorDic[this.LogFastHbaIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesFastIpi = new Series(FormMonitorSubScreen.FastIpiStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogFastIpiIndex]),
+				Color = (this.PProcColorDic[this.LogFastIpiIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesFastWini = new Series(FormMonitorSubScreen.FastWiniStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogFastWiniIndex]),
+				Color = (this.PProcColorDic[this.LogFastWiniIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			Series seriesFastOth = new Series(FormMonitorSubScreen.FastOthStr)
 			{
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.LogFastOthIndex]),
+				Color = (this.PProcColorDic[this.LogFastOthIndex]),
 				ChartType = SeriesChartType.Line,
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
@@ -211,141 +209,141 @@ namespace ZalroDex.Monitoring.UserForm
 			Series seriesAll = new Series(FormMonitorSubScreen.AllStr)
 			{
 				ChartType = SeriesChartType.Line,
-				Color = (FormMonitorSubScreen.PProcColorDic[FormMonitorSubScreen.AllIndex]),
+				Color = (this.PProcColorDic[this.AllIndex]),
 				BorderWidth = 3,
 				MarkerStyle = MarkerStyle.None
 			};
 			// dicSeriesEnable is static and so is shared by every instance of this form. A kind
 			// seen for the first time defaults to shown, and an entry the user already switched
 			// off keeps its value.
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xmm1Str))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xmm1Str))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.Xmm1Str, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.Xmm1Str, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xmm2Str))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xmm2Str))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.Xmm2Str, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.Xmm2Str, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xmm3Str))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xmm3Str))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.Xmm3Str, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.Xmm3Str, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XiopStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XiopStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XiopStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XiopStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XipiStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XipiStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XipiStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XipiStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XextgStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XextgStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XextgStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XextgStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XexthStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XexthStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XexthStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XexthStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xhalt1Str))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xhalt1Str))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.Xhalt1Str, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.Xhalt1Str, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xhalt2Str))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.Xhalt2Str))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.Xhalt2Str, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.Xhalt2Str, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XothStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XothStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XothStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XothStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XcpuidStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XcpuidStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XcpuidStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XcpuidStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XexceptStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XexceptStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XexceptStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XexceptStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XextintStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XextintStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XextintStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XextintStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XmsrStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XmsrStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XmsrStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XmsrStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XvmcallStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XvmcallStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XvmcallStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XvmcallStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XvmxStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XvmxStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XvmxStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XvmxStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XeptStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.XeptStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.XeptStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.XeptStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.FastStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.FastStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastTimerStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastTimerStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.FastTimerStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.FastTimerStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastNicStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastNicStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.FastNicStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.FastNicStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastHbaStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastHbaStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.FastHbaStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.FastHbaStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastIpiStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastIpiStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.FastIpiStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.FastIpiStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastWiniStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastWiniStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.FastWiniStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.FastWiniStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastOthStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.FastOthStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.FastOthStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.FastOthStr, true);
 			}
-			if (!FormMonitorSubScreen.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.AllStr))
+			if (!this.dicSeriesEnable.ContainsKey(FormMonitorSubScreen.AllStr))
 			{
-				FormMonitorSubScreen.dicSeriesEnable.Add(FormMonitorSubScreen.AllStr, true);
+				this.dicSeriesEnable.Add(FormMonitorSubScreen.AllStr, true);
 			}
 			// IsVisibleInLegend does double duty as the per-kind on/off switch. A switched-off
 			// series is still added to the chart, so name lookups keep working, but the row loop
 			// gives it no points.
-			seriesMm1.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.Xmm1Str];
-			seriesMm2.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.Xmm2Str];
-			seriesMm3.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.Xmm3Str];
-			seriesIop.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XiopStr];
-			seriesIpi.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XipiStr];
-			seriesExtg.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XextgStr];
-			seriesExth.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XexthStr];
-			seriesHalt1.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.Xhalt1Str];
-			seriesHalt2.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.Xhalt2Str];
-			seriesOth.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XothStr];
-			seriesCpuid.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XcpuidStr];
-			seriesExcept.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XexceptStr];
-			seriesExtint.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XextintStr];
-			seriesMsr.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XmsrStr];
-			seriesVmcall.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XvmcallStr];
-			seriesVmx.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XvmxStr];
-			seriesEpt.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.XeptStr];
-			seriesFast.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.FastStr];
-			seriesFastTimer.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.FastTimerStr];
-			seriesFastNic.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.FastNicStr];
-			seriesFastHba.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.FastHbaStr];
-			seriesFastIpi.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.FastIpiStr];
-			seriesFastWini.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.FastWiniStr];
-			seriesFastOth.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.FastOthStr];
-			seriesAll.IsVisibleInLegend = FormMonitorSubScreen.dicSeriesEnable[FormMonitorSubScreen.AllStr];
+			seriesMm1.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.Xmm1Str];
+			seriesMm2.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.Xmm2Str];
+			seriesMm3.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.Xmm3Str];
+			seriesIop.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XiopStr];
+			seriesIpi.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XipiStr];
+			seriesExtg.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XextgStr];
+			seriesExth.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XexthStr];
+			seriesHalt1.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.Xhalt1Str];
+			seriesHalt2.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.Xhalt2Str];
+			seriesOth.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XothStr];
+			seriesCpuid.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XcpuidStr];
+			seriesExcept.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XexceptStr];
+			seriesExtint.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XextintStr];
+			seriesMsr.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XmsrStr];
+			seriesVmcall.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XvmcallStr];
+			seriesVmx.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XvmxStr];
+			seriesEpt.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.XeptStr];
+			seriesFast.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.FastStr];
+			seriesFastTimer.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.FastTimerStr];
+			seriesFastNic.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.FastNicStr];
+			seriesFastHba.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.FastHbaStr];
+			seriesFastIpi.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.FastIpiStr];
+			seriesFastWini.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.FastWiniStr];
+			seriesFastOth.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.FastOthStr];
+			seriesAll.IsVisibleInLegend = this.dicSeriesEnable[FormMonitorSubScreen.AllStr];
 			// In the combined view only the single fast-path series is added. In the breakdown
 			// view its six parts are added instead. The two sets are never on the chart together.
 			if (fastNormalView)
@@ -901,7 +899,7 @@ namespace ZalroDex.Monitoring.UserForm
 			// sample. The window is GetInterval(HvmIp) * 60 seconds, so a value of 5 gives 300
 			// seconds. The data minimum is replaced by the window start, so older rows fall off
 			// the left edge.
-			if (this.VMode == FormMonitorSubScreen.Mode.Sampling)
+			if (this.VMode == ViewMode.RealTime)
 			{
 				startTime = maxTime - TimeSpan.FromSeconds((double)(MyFnc.GetInterval(this.HvmIp) * 60));
 				minTime = startTime;

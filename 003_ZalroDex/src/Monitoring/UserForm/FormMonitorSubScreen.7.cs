@@ -8,7 +8,6 @@ using System.Data;
 using System.Text.RegularExpressions;
 using ZalroDex.Monitoring;
 using ZalroDex.Common;
-using SWIFT.VA.Management;
 
 
 namespace ZalroDex.Monitoring.UserForm
@@ -28,7 +27,7 @@ namespace ZalroDex.Monitoring.UserForm
             // picked while browsing history is drawn and its first column is shown as the date.
             // Both need srcDt to have at least one row, and HistoryBarDataPoint must be a valid
             // row index or Rows[] throws.
-            if (this.VMode == ButtonMode)
+            if (this.VMode == ViewMode.RealTime)
             {
                 BarDataAddress = srcDt.Rows.Count - 1;
             }

@@ -498,7 +498,7 @@ namespace ZalroDex.Monitoring.UserForm
                 DateTime maxX = (DateTime)srcDt.Compute("MAX(" + srcDt.Columns[0] + ")", "");
                 DateTime minXn = DateTime.MinValue;
 
-                if (this.VMode == VMODE.REAL)
+                if (this.VMode == ViewMode.RealTime)
                 {
                     // In live mode the axis is a sliding window ending at the newest time stamp.
                     // For example, an interval of 5 gives 5 * 60 = 300 seconds, so a max of

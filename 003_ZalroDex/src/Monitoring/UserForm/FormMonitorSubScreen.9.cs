@@ -7,15 +7,10 @@ using System.Text.RegularExpressions;
 using Microsoft.VisualBasic.FileIO;
 using Microsoft.VisualBasic.ApplicationServices;
 using System.Windows.Forms.DataVisualization.Charting;
-using Nevron.Diagram;
-using Nevron.Diagram.Shapes;
 using System.Security.Cryptography;
 using System.Runtime;
 using System.Data.SqlClient;
-using ZalroDex.Monitoring.NativeHst;
-using ZalroDex.ChargeBack.Calculation;
 using ZalroDex.Monitoring;
-using Nevron.Diagram.Export;
 
 namespace ZalroDex.Monitoring.UserForm
 {
@@ -36,7 +31,7 @@ namespace ZalroDex.Monitoring.UserForm
             string strPointWidth = "0.7";
             int to = 0;
             //ドリルダウンによるモードの選択
-            if (VMode == VirtMonConst.ViewMode.Live)
+            if (VMode == ViewMode.RealTime)
             {
                 // Live mode draws the newest row. History mode draws the row chosen by
                 // HistoryBarDataPoint and shows that row's first column as the date.

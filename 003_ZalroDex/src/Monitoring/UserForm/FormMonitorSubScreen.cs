@@ -413,7 +413,7 @@ namespace ZalroDex.Monitoring.UserForm
         public void SettingViewMode(ZalroDex.Common.VirtComConst.EachCpuMode _mode)
         {
             mode = _mode;
-            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.Normal || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastUsedPer || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastAvePer)
+            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.EachCpu || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuDetail || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuFastAve)
             {
                 HorAxisChg_Main.Visible = true;
                 HorAxisChg_MainInte.Visible = false;
@@ -431,7 +431,7 @@ namespace ZalroDex.Monitoring.UserForm
                 HorizontalAxisChg_Min_Main.Visible = true;
                 LineMode_Main.Visible = true;
                 LineMode_Main.Visible = true;
-                if (mode != ZalroDex.Common.VirtComConst.EachCpuMode.PhyInterrupt)
+                if (mode != ZalroDex.Common.VirtComConst.EachCpuMode.PhysicalInterrupt)
                 {
                     FastView_Main.Visible = true;
                 }
@@ -441,7 +441,7 @@ namespace ZalroDex.Monitoring.UserForm
                 }
                 // Count modes start with a y-axis maximum of 10000. Microsecond modes start at
                 // 100. The dummy text is what DrawChartWithDT later reads as the maximum.
-                if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhyInterrupt || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogDetail)
+                if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhysicalInterrupt || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalDetail)
                 {
                     this.HorAxisChg_MainInte_Dummy.Text = "10000";
                     this.HorAxisChg_MainInte_1000000.Checked = false;
@@ -465,7 +465,7 @@ namespace ZalroDex.Monitoring.UserForm
                     this.HorAxisChg_MainInte_100.Checked = true;
                     this.HorAxisChg_MainInte_Other.Checked = false;
                 }
-                if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastAvePer)
+                if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuFastAve)
                 {
                     ViewMode_Main.Visible = true;
                 }
@@ -481,19 +481,19 @@ namespace ZalroDex.Monitoring.UserForm
 
         void SetFormTitle()
         {
-            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.Normal)
+            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.EachCpu)
             {
             }
-            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhyInterrupt)
+            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhysicalInterrupt)
             {
             }
-            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogDetail)
+            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalDetail)
             {
             }
-            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastUsedPer)
+            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuDetail)
             {
             }
-            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastAvePer)
+            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuFastAve)
             {
             }
 
@@ -605,7 +605,7 @@ namespace ZalroDex.Monitoring.UserForm
         public void DrawChartWithDT()
         {
 
-            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogDetail)
+            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalDetail)
             {
                 ViewDt = null;
 
@@ -625,7 +625,7 @@ namespace ZalroDex.Monitoring.UserForm
                         lbShowDate.Text = dr[0].ToString();
                     }
                 }
-            }else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastUsedPer || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastAvePer)
+            }else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuDetail || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuFastAve)
             {
                 ViewDt = null;
 
@@ -671,12 +671,12 @@ namespace ZalroDex.Monitoring.UserForm
             PhySerList.Clear();
 
 
-            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.Normal)
+            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.EachCpu)
             {
                 BarChartChange(ViewDt);
 
             }
-            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhyInterrupt)
+            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhysicalInterrupt)
             {
 
                 if (LineMode_Main_Line.Checked)
@@ -699,7 +699,7 @@ namespace ZalroDex.Monitoring.UserForm
 
 
             }
-            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogDetail)
+            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalDetail)
             {
 
                 if (LineMode_Main_Line.Checked)
@@ -721,7 +721,7 @@ namespace ZalroDex.Monitoring.UserForm
                 }
 
             }
-            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastUsedPer)
+            else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuDetail)
             {
 
                 if (LineMode_Main_Line.Checked)
@@ -796,7 +796,7 @@ namespace ZalroDex.Monitoring.UserForm
             double MinVal = 10;
 
             //縦軸の範囲を規定
-            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.Normal || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastUsedPer || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastAvePer)
+            if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.EachCpu || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuDetail || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuFastAve)
             {
                 Val = this.HorAxisChg_Main_Dummy.Text;
 
@@ -807,11 +807,11 @@ namespace ZalroDex.Monitoring.UserForm
             {
                 Val = this.HorAxisChg_MainInte_Dummy.Text;
 
-                if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogFastUsedPer)
+                if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalCpuDetail)
                 {
                     ct.ChartAreas[0].AxisY.Title = "%";
                 }
-                else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhyInterrupt || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogDetail)
+                else if (mode == ZalroDex.Common.VirtComConst.EachCpuMode.PhysicalInterrupt || mode == ZalroDex.Common.VirtComConst.EachCpuMode.LogicalDetail)
                 {
                     ct.ChartAreas[0].AxisY.Title = "Count";
 

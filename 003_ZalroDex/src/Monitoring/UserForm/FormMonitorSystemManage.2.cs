@@ -7,7 +7,6 @@ using ZalroDex.Common;
 namespace ZalroDex.Monitoring.UserForm
 {
     using System.Data;
-    using ZalroDex.Monitoring.DialogForm;
 
     /// <summary>
     /// VNavigator Monitor SettingManage Form<BR>
@@ -988,7 +987,7 @@ namespace ZalroDex.Monitoring.UserForm
         /// <param name="e">EventArgs</param>
         private void btMailSettingSave_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.Click, LogLevel.DEBUG, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
             string sCaption = "Save MailReport Setting";
 
@@ -1013,7 +1012,7 @@ namespace ZalroDex.Monitoring.UserForm
                 {
                     sWkOnOff = "ON";
 
-                    VirtLog.Trace(LogType.Click, LogLevel.DEBUG, "MailReport Enable.");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Debug, "MailReport Enable.");
 
                     // The same ON or OFF value is sent to every target HVM, using the second
                     // column of each Hvm entry as its ID.
@@ -1025,7 +1024,7 @@ namespace ZalroDex.Monitoring.UserForm
                 }
                 else
                 {
-                    VirtLog.Trace(LogType.Click, LogLevel.DEBUG, "MailReport Disenable.");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Debug, "MailReport Disenable.");
 
                     sWkOnOff = "OFF";
 
@@ -1066,7 +1065,7 @@ namespace ZalroDex.Monitoring.UserForm
                 }
 
                 // ***** メールサーバ送信元 *****
-                VirtLog.Trace(LogType.Click, LogLevel.DEBUG,
+                VirtLog.Trace(LogType.Ope, LogLevel.Debug,
                     "MailReport Enable. Address:" + saValue[0]
                     + " ServerIp:" + saValue[1]
                     + " ServerPort:" + iSettingValue);
@@ -1104,7 +1103,7 @@ namespace ZalroDex.Monitoring.UserForm
             {
                 // Any failure is logged and shown in a message box, and the unsaved flags are left
                 // unchanged.
-                VirtLog.ExceptionTrace(ex);
+                VirtLog.ExceptionTrace(ex, "");
 
                 MessageBox.Show(
                                 "Error\n Reason: \n " + ex.Message.ToString(),

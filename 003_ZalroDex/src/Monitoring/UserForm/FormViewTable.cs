@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using ZalroDex.Monitoring.Library.ConvertRawDataCPU;
 
 namespace ZalroDex.Monitoring.UserForm
 {
@@ -16,7 +15,7 @@ namespace ZalroDex.Monitoring.UserForm
             // Works on a copy so that trimming rows here never changes the caller's table.
             DataTable rd = dt.Copy();
 
-            if (VMode == Virtage.MonitoringMode.Normal)
+            if (VMode == ViewMode.RealTime)
             {
                 // In normal mode only the ten newest rows are kept, dropping from the front
                 // (oldest first). Other modes keep every row.

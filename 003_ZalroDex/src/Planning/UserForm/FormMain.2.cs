@@ -11,21 +11,11 @@ using System.Collections;
 using ZalroDex.Viewer.UserForm;
 using ZalroDex.Viewer.Function;
 using ZalroDex.Common;
-using ZalroDex.Common.Structure;
-using ZalroDex.Common.Function;
-using ZalroDex.Common.Analysis;
-using ZalroDex.Common.Transmission;
-using ZalroDex.Common.ServiceStartStop;
-using ZalroDex.Common.Collection;
 using ZalroDex.Common.UserForm;
-using ZalroDex.Common.Command;
-using ZalroDex.Common.MemoryMapped;
 using ZalroDex.Monitoring.UserForm;
-using ZalroDex.Monitoring.Structure;
 using ZalroDex.Monitoring.Function;
 using ZalroDex.Monitoring.Function.VirtFunction;
 using ZalroDex.Viewer;
-using ZalroDex.Report.UserForm;
 using ZalroDex.Planning.UserForm;
 
 namespace ZalroDex.Planning.UserForm
@@ -78,11 +68,11 @@ namespace ZalroDex.Planning.UserForm
         // viwer 更新中止
         private void UpdateCancelViewer()
         {
-            VirtLog.OpeTrace(LogLevel.DEBUG4, "start");
+            VirtLog.OpeTrace(LogLevel.Debug, "start");
             // Disabling the button prevents a second cancel request until UpdateCompleteViewer
             // restores it.
             btnViewRefresh.Enabled = false;
-            VirtLog.OpeTrace(LogLevel.DEBUG4, "return");
+            VirtLog.OpeTrace(LogLevel.Debug, "return");
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using System.Threading;
 using Microsoft.VisualBasic;
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
-using ZalroDex.Common.Xml;
 using ZalroDex.Monitoring.Function.VirtFunction;
 using ZalroDex.Monitoring.UserForm;
 
@@ -233,7 +232,7 @@ namespace ZalroDex.Planning.UserForm
 
                     // Disable the whole group so no other row or button can start an operation
                     // while this host is being changed.
-                    VirtLog.Trace(LogType.OPERATION, LogLevel.MEDIUM, VirtLog._FncLine() + "HVMIP:" + HvmIp + " Click Monitor Start Button");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "HVMIP:" + HvmIp + " Click Monitor Start Button");
 
                     DataGridViewButtonDisableCell Btn1 = (DataGridViewButtonDisableCell)this.dgvMonHvmList.Rows[e.RowIndex].Cells[ClmId_MonStart];
 
@@ -251,21 +250,21 @@ namespace ZalroDex.Planning.UserForm
                             case RunStr:
                             case FailStr:
                                 result = fnc.MonitorStopStateChange(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Stop";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     break;
                                 }
                                 result = fnc.MonitoringStopEndCheck(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Stop";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     break;
                                 }
                                 result = fnc.MonitorStop(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Stop";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -276,17 +275,17 @@ namespace ZalroDex.Planning.UserForm
                             // steps and then started again, so the button acts as a restart.
                             case ErrorStr:
                                 result = fnc.MonitorStopStateChange(HvmIp);
-                                if (result == VirtResult.NORMAL)
+                                if (result == VirtResult.SUCCESS)
                                 {
                                     result = fnc.MonitoringStopEndCheck(HvmIp);
-                                    if (result != VirtResult.NORMAL)
+                                    if (result != VirtResult.SUCCESS)
                                     {
                                         string title = "Monitor Stop";
                                         MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                         break;
                                     }
                                     result = fnc.MonitorStop(HvmIp);
-                                    if (result != VirtResult.NORMAL)
+                                    if (result != VirtResult.SUCCESS)
                                     {
                                         string title = "Monitor Start";
                                         MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -297,7 +296,7 @@ namespace ZalroDex.Planning.UserForm
                                     // graphs begin from the new run.
                                     realtimeViewModeReset(HvmIp);
                                     result = fnc.MonitorStart(HvmIp);
-                                    if (result != VirtResult.NORMAL)
+                                    if (result != VirtResult.SUCCESS)
                                     {
                                         string title = "Monitor Start";
                                         MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -314,7 +313,7 @@ namespace ZalroDex.Planning.UserForm
                             case StopStr:
                                 realtimeViewModeReset(HvmIp);
                                 result = fnc.MonitorStart(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Start";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -322,7 +321,7 @@ namespace ZalroDex.Planning.UserForm
                                 }
                                 break;
                             default:
-                                VirtLog.Trace(LogType.ERR, LogLevel.LOW, VirtLog._FncLine() + string.Format("CurrStatus Invalid:[{0}]", CurrState_Str));
+                                VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + string.Format("CurrStatus Invalid:[{0}]", CurrState_Str));
                                 break;
                         }
 
@@ -346,7 +345,7 @@ namespace ZalroDex.Planning.UserForm
                     // 多重操作防止
                     gMonHvmList.Enabled = false;
 
-                    VirtLog.Trace(LogType.OPERATION, LogLevel.MEDIUM, VirtLog._FncLine() + "HVMIP:" + HvmIp + " Click Monitor Stop Button");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "HVMIP:" + HvmIp + " Click Monitor Stop Button");
 
                     DataGridViewButtonDisableCell Btn1 = (DataGridViewButtonDisableCell)this.dgvMonHvmList.Rows[e.RowIndex].Cells[ClmId_MonStop];
 
@@ -367,14 +366,14 @@ namespace ZalroDex.Planning.UserForm
                                 // disabled for a host that still shows Run.
                                 monitorStoppingFlg = true;
                                 result = fnc.MonitorStopStateChange(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Stop";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     break;
                                 }
                                 result = fnc.MonitoringStopEndCheck(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Stop";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -386,7 +385,7 @@ namespace ZalroDex.Planning.UserForm
                                 Application.DoEvents();
                                 Thread.Sleep(100);
                                 result = fnc.MonitorStop(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Stop";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -401,7 +400,7 @@ namespace ZalroDex.Planning.UserForm
                             case StopStr:
                                 realtimeViewModeReset(HvmIp);
                                 result = fnc.MonitorStart(HvmIp);
-                                if (result != VirtResult.NORMAL)
+                                if (result != VirtResult.SUCCESS)
                                 {
                                     string title = "Monitor Start";
                                     MessageBox.Show(string.Format("{0} [{1}]\n\n", HvmName, HvmIp) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -409,7 +408,7 @@ namespace ZalroDex.Planning.UserForm
                                 }
                                 break;
                             default:
-                                VirtLog.Trace(LogType.ERR, LogLevel.LOW, VirtLog._FncLine() + string.Format("CurrStatus Invalid:[{0}]", CurrState_Str));
+                                VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + string.Format("CurrStatus Invalid:[{0}]", CurrState_Str));
                                 break;
                         }
 
@@ -513,7 +512,7 @@ namespace ZalroDex.Planning.UserForm
 
         private void btAddHvm_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.OPERATION, LogLevel.MEDIUM, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
             FormAddHvm frm = new FormAddHvm(this);
             frm.fnc = fnc;
             frm.ShowDialog();
@@ -522,7 +521,7 @@ namespace ZalroDex.Planning.UserForm
 
         private void btDelHvm_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.OPERATION, LogLevel.MEDIUM, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
             DataGridView dgv = this.dgvMonHvmList;
             List<string[]> lstCtrl = new List<string[]>();
             List<string[]> lstRun = new List<string[]>();
@@ -713,7 +712,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.OPERATION, LogLevel.MEDIUM, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
                 this.gMonHvmList.Enabled = false;
                 VirtResult result;
                 DataGridView dgv = this.dgvMonHvmList;
@@ -767,7 +766,7 @@ namespace ZalroDex.Planning.UserForm
                 {
                     return;
                 }
-                VirtLog.Trace(LogType.OPERATION, LogLevel.MEDIUM, VirtLog._FncLine() + "Click DialogResult.OK");
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click DialogResult.OK");
                 foreach (string[] str in lst)
                 {
                     // A host in Error is stopped first so that the start begins from a clean
@@ -775,7 +774,7 @@ namespace ZalroDex.Planning.UserForm
                     if (str[2] == ErrorStr)
                     {
                         result = fnc.MonitorStop(str[1]);
-                        if (result != VirtResult.NORMAL)
+                        if (result != VirtResult.SUCCESS)
                         {
                             MessageBox.Show(string.Format("{0} [{1}]\n\n", str[0], str[1]) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             // The first failure ends the loop, so the hosts after it in the list
@@ -785,7 +784,7 @@ namespace ZalroDex.Planning.UserForm
                     }
                     realtimeViewModeReset(str[1]);
                     result = fnc.MonitorStart(str[1]);
-                    if (result != VirtResult.NORMAL)
+                    if (result != VirtResult.SUCCESS)
                     {
                         MessageBox.Show(string.Format("{0} [{1}]\n\n", str[0], str[1]) + "Failed:" + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         break;
@@ -795,7 +794,7 @@ namespace ZalroDex.Planning.UserForm
             }
             catch (System.Exception ex)
             {
-                VirtLog.ExceptionTrace(LogType.OPERATION, ex, "");
+                VirtLog.ExceptionTrace(LogType.Ope, ex, "");
             }
             finally
             {

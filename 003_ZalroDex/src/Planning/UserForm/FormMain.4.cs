@@ -7,7 +7,6 @@ namespace ZalroDex.Planning.UserForm
     using System.Threading;
     using System.Windows.Forms;
     using ZalroDex.Common;
-    using ZalroDex.Common.Record;
     using ZalroDex.Common.UserForm;
     using ZalroDex.Monitoring.Function.VirtFunction;
     using ZalroDex.Monitoring.UserForm;
@@ -24,7 +23,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
                 gMonHvmList.Enabled = false;
 
                 string title = "Monitor Stop";
@@ -81,7 +80,7 @@ namespace ZalroDex.Planning.UserForm
 
                     if (DResult != DialogResult.OK)
                         return;
-                    VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click DialogResult.OK");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click DialogResult.OK");
                 }
 
                 // The first pass only changes each host's state. On the first failure it shows the
@@ -90,7 +89,7 @@ namespace ZalroDex.Planning.UserForm
                 foreach (var item in list)
                 {
                     result = fnc.MonitorStopStateChange(item[1]);
-                    if (result != VirtResult.OK)
+                    if (result != VirtResult.SUCCESS)
                     {
                         MessageBox.Show(string.Format("{0} [{1}]\n\n", item[0], item[1]) + "Failed:" + result, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
@@ -106,7 +105,7 @@ namespace ZalroDex.Planning.UserForm
                 foreach (var item in list)
                 {
                     result = fnc.MonitorStop(item[1]);
-                    if (result != VirtResult.OK)
+                    if (result != VirtResult.SUCCESS)
                     {
                         MessageBox.Show(string.Format("{0} [{1}]\n\n", item[0], item[1]) + "Failed:" + result, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
@@ -117,7 +116,7 @@ namespace ZalroDex.Planning.UserForm
             }
             catch (Exception ex)
             {
-                VirtLog.ExceptionTrace(LogType.AP, ex);
+                VirtLog.ExceptionTrace(LogType.Ope, ex);
             }
             finally
             {
@@ -132,7 +131,7 @@ namespace ZalroDex.Planning.UserForm
         /// </summary>
         private void btRTView_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
             // 対象の選択
             var dgv = dgvMonHvmList;
@@ -196,7 +195,7 @@ namespace ZalroDex.Planning.UserForm
         /// </summary>
         private void btHTView_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
             string title = "View History Monitor";
 
             // 対象の選択
@@ -260,16 +259,16 @@ namespace ZalroDex.Planning.UserForm
         /// </summary>
         private void btFromFileHTView_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
             string title = "View History Monitor";
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 
             var readContents = new MonitoringRecordContents();
             //最後に指定したパスをファイルから復元
             VirtResult result1 = VirtSaveOperation.ReadValue(out readContents);
-            if (result1 != VirtResult.OK)
+            if (result1 != VirtResult.SUCCESS)
             {
-                VirtErrInfo errInfo = new VirtErrInfo(0x10002001UL, eErrLevel.FORM,
+                VirtErrInfo errInfo = new VirtErrInfo(0x10002001UL, eErrLevel.err,
                                                new object[0], new object[0]);
                 FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", errInfo);
 
@@ -305,16 +304,16 @@ namespace ZalroDex.Planning.UserForm
             // GetInfoFromPath rejects becomes the next default. A failure to save shows a message
             // and does not stop the view from opening.
             VirtResult result2 = VirtSaveOperation.WriteValue(readContents);
-            if (result2 != VirtResult.OK)
+            if (result2 != VirtResult.SUCCESS)
             {
-                VirtErrInfo errInfo = new VirtErrInfo(0x10002002UL, eErrLevel.FORM,
+                VirtErrInfo errInfo = new VirtErrInfo(0x10002002UL, eErrLevel.err,
                                                new object[0]);
                 FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
             }
             VirtResult result3 = VirtSaveOperation.WriteToFile();
-            if (result3 != VirtResult.OK)
+            if (result3 != VirtResult.SUCCESS)
             {
-                VirtErrInfo errInfo = new VirtErrInfo(0x10002004UL, eErrLevel.FORM, new object[0]);
+                VirtErrInfo errInfo = new VirtErrInfo(0x10002004UL, eErrLevel.err, new object[0]);
                 FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
             }
 
@@ -398,7 +397,7 @@ namespace ZalroDex.Planning.UserForm
 
         private void btSetIntvl_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
             // 対象の選択
             var dgv = dgvMonHvmList;
@@ -439,7 +438,7 @@ namespace ZalroDex.Planning.UserForm
 
         private void btMonLogManage_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
             // 対象の選択
             var dgv = dgvMonHvmList;
@@ -478,7 +477,7 @@ namespace ZalroDex.Planning.UserForm
         /// </summary>
         private void btSystemSetting_Click(object sender, EventArgs e)
         {
-            VirtLog.Trace(LogType.AP, LogLevel.MaxLevel, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
             // 対象の選択
             var dgv = dgvMonHvmList;

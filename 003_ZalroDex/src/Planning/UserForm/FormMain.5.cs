@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Nevron.Diagram;
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
-using ZalroDex.FWUpdate.UC;
 
 namespace ZalroDex.Planning.UserForm
 {
@@ -84,12 +83,12 @@ namespace ZalroDex.Planning.UserForm
 			catch (Exception ex)
 			{
 				VirtLog.ExceptionTrace(ex, "FormMain_FWUpdateTab::InitializeFWUpdate()");
-				VirtLog.OpeTrace(LogLevel.Sev, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+				VirtLog.OpeTrace(LogLevel.Critical, "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
 			}
 
 			// Success is returned even after a logged exception, so callers cannot tell a failed
 			// rebuild.
-			return VirtResult.Success;
+			return VirtResult.SUCCESS;
 		}
 
 		#endregion

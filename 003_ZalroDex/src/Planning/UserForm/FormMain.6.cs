@@ -23,7 +23,7 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				string sizingActionName = cmbSizingActionName.Text;
@@ -31,7 +31,7 @@ namespace ZalroDex.Planning.UserForm
 				// with a warning.
 				if (sizingActionName.Length < 1)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
 
 					MessageBox.Show("Input Sizing Project Name !",
@@ -39,7 +39,7 @@ namespace ZalroDex.Planning.UserForm
 					return;
 				}
 
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "    selected Sizing Action Name=" + sizingActionName);
 
 
@@ -148,12 +148,12 @@ namespace ZalroDex.Planning.UserForm
 					grpBoxSizing.Enabled = true;
 					grpBoxServerGroupList.Enabled = true;
 				}
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "return OK");
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -178,13 +178,13 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				string sizingActionName = cmbSizingActionName.Text;
 				if (sizingActionName.Length < 1)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
 
 					MessageBox.Show("Input Sizing Project Name !",
@@ -213,9 +213,9 @@ namespace ZalroDex.Planning.UserForm
 				{
 					VirtResult retVal = fmInputSzgCdt.GetSizingCondition(ref condition);
 					// WARNING is accepted as well as OK; only other results stop the save.
-					if (retVal != VirtResult.OK && retVal != VirtResult.WARNING)
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
 					{
-						VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");
 
 						MessageBox.Show("Failed !",
@@ -228,9 +228,9 @@ namespace ZalroDex.Planning.UserForm
 				if (frmSelSzgRsrc != null)
 				{
 					VirtResult retVal = frmSelSzgRsrc.GetSizingResource(ref condition);
-					if (retVal != VirtResult.OK && retVal != VirtResult.WARNING)
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
 					{
-						VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");
 
 						MessageBox.Show("Failed !",
@@ -249,7 +249,7 @@ namespace ZalroDex.Planning.UserForm
 				// 保存
 				VirtResult result = VirtFunc.SaveSizingAction(sizingActionName, selectedActionInfo.strActionName,
 					ref dtServerList, condition, dtResult, details, true);
-				if (result == VirtResult.OK)
+				if (result == VirtResult.SUCCESS)
 				{
 					selectedActionInfo.oldActionName = selectedActionInfo.strActionName;
 					selectedActionInfo.strActionName = sizingActionName;
@@ -260,12 +260,12 @@ namespace ZalroDex.Planning.UserForm
 					MessageBox.Show("success",
 						((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return OK");
 				}
 				else
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+					VirtLog.Trace(LogType.Ope, LogLevel.Error,
 						VirtLog._FncLine() + "return Err=(VirtFunc.SaveSizingAction)" + result.ToString());
 
 					MessageBox.Show("Failed Save Sizing Action ! Err=" + result.ToString(),
@@ -274,7 +274,7 @@ namespace ZalroDex.Planning.UserForm
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -289,13 +289,13 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				string sizingActionName = cmbSizingActionName.Text;
 				if (sizingActionName.Length < 1)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
 
 					MessageBox.Show("Input Sizing Project Name !",
@@ -311,9 +311,9 @@ namespace ZalroDex.Planning.UserForm
 					this.Cursor = Cursors.WaitCursor;
 
 					VirtResult result = VirtFunc.DeleteSizingAction(sizingActionName);
-					if (result != VirtResult.OK)
+					if (result != VirtResult.SUCCESS)
 					{
-						VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=(VirtFunc.DeleteSizingAction)" + result.ToString());
 
 						// The cursors are reset before the message box so the wait cursor is not
@@ -333,15 +333,15 @@ namespace ZalroDex.Planning.UserForm
 				}
 				else
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "    Delete Cancel");
 				}
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "return OK");
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -361,13 +361,13 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				string sizingActionName = cmbSizingActionName.Text;
 				if (sizingActionName.Length < 1)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
 
 					MessageBox.Show("Input Sizing Project Name !",
@@ -380,22 +380,22 @@ namespace ZalroDex.Planning.UserForm
 				DialogResult dil = folderBrowserDialogServerList.ShowDialog();
 				if (dil != DialogResult.OK)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "    Import Cancel");
 
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return OK");
 					return; // 途中で中断
 				}
 
 				string FolderPath = folderBrowserDialogServerList.SelectedPath;
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "    Selected Folder=\"" + FolderPath + "\"");
 
 				// An OK result can still come with no folder selected; nothing is imported then.
 				if (FolderPath.Length == 0)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return OK");
 					return;
 				}
@@ -423,9 +423,9 @@ namespace ZalroDex.Planning.UserForm
 				if (fmInputSzgCdt != null)
 				{
 					VirtResult retVal = fmInputSzgCdt.GetSizingCondition(ref condition);
-					if (retVal != VirtResult.OK && retVal != VirtResult.WARNING)
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
 					{
-						VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");
 
 						MessageBox.Show("Failed !",
@@ -438,9 +438,9 @@ namespace ZalroDex.Planning.UserForm
 				if (frmSelSzgRsrc != null)
 				{
 					VirtResult retVal = frmSelSzgRsrc.GetSizingResource(ref condition);
-					if (retVal != VirtResult.OK && retVal != VirtResult.WARNING)
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
 					{
-						VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");
 
 						MessageBox.Show("Failed !",
@@ -464,7 +464,7 @@ namespace ZalroDex.Planning.UserForm
 				// 保存
 				VirtResult result = VirtFunc.SaveSizingAction(sizingActionName, selectedActionInfo.strActionName,
 					ref dtServerList, condition, dtResult, details, true);
-				if (result == VirtResult.OK)
+				if (result == VirtResult.SUCCESS)
 				{
 					selectedActionInfo.oldActionName = selectedActionInfo.strActionName;
 					selectedActionInfo.strActionName = sizingActionName;
@@ -476,7 +476,7 @@ namespace ZalroDex.Planning.UserForm
 					dtGrdVwServerGroupList.Cursor = Cursors.Default;
 					dgvDetail.Cursor = Cursors.Default;
 
-					VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+					VirtLog.Trace(LogType.Ope, LogLevel.Error,
 						VirtLog._FncLine() + "return Err=(VirtFunc.SaveSizingAction)" + result.ToString());
 
 					MessageBox.Show("Failed Save Sizing Action ! Err=" + result.ToString(),
@@ -490,13 +490,13 @@ namespace ZalroDex.Planning.UserForm
 					// project that already exists under this name with the current grid,
 					// conditions and results.
 					VirtResult result2 = VirtFunc.RegisterImportFile(FolderPath, sizingActionName, ref dtServerList, condition, dtResult, true);
-					if (result2 != VirtResult.OK)
+					if (result2 != VirtResult.SUCCESS)
 					{
 						this.Cursor = Cursors.Default;
 						dtGrdVwServerGroupList.Cursor = Cursors.Default;
 						dgvDetail.Cursor = Cursors.Default;
 
-						VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+						VirtLog.Trace(LogType.Ope, LogLevel.Error,
 							VirtLog._FncLine() + "return Err=(VirtFunc.RegisterImportFile)" + result2.ToString());
 
 						MessageBox.Show("Failed Import Server List !",
@@ -530,12 +530,12 @@ namespace ZalroDex.Planning.UserForm
 
 					AddItemComboBox(ref cmbSizingActionName, sizingActionName);
 				}
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "return OK");
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -551,13 +551,13 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				string sizingActionName = cmbSizingActionName.Text;
 				if (sizingActionName.Length < 1)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
 
 					MessageBox.Show("Input Sizing Project Name !",
@@ -578,12 +578,12 @@ namespace ZalroDex.Planning.UserForm
 				}
 				dtGrdVwServerGroupList.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "return OK");
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -593,13 +593,13 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				string sizingActionName = cmbSizingActionName.Text;
 				if (sizingActionName.Length < 1)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
 
 					MessageBox.Show("Input Sizing Project Name !",
@@ -615,12 +615,12 @@ namespace ZalroDex.Planning.UserForm
 
 				dtGrdVwServerGroupList.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "return OK");
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -630,13 +630,13 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				string sizingActionName = cmbSizingActionName.Text;
 				if (sizingActionName.Length < 1)
 				{
-					VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+					VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 						VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
 
 					MessageBox.Show("Input Sizing Project Name !",
@@ -676,12 +676,12 @@ namespace ZalroDex.Planning.UserForm
 				// 最大列幅に合わせて
 				dtGrdVwServerGroupList.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "return OK");
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -691,7 +691,7 @@ namespace ZalroDex.Planning.UserForm
 		{
 			try
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
 				// ============================================
@@ -708,12 +708,12 @@ namespace ZalroDex.Planning.UserForm
 				// later clicks.
 				fmInputSzgCdt.Show(); // （モードレス）
 
-				VirtLog.Trace(LogType.NORMAL, LogLevel.DBGPRINT,
+				VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 					VirtLog._FncLine() + "return OK");
 			}
 			catch (Exception ex)
 			{
-				VirtLog.Trace(LogType.NORMAL, LogLevel.ERROR,
+				VirtLog.Trace(LogType.Ope, LogLevel.Error,
 					VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 				MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}

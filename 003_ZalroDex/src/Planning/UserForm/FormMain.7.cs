@@ -8,7 +8,6 @@ using System.Windows.Forms.VisualStyles;
 using ZalroDex.Common;
 using ZalroDex.Common.VirtException;
 using ZalroDex.Common.UserForm;
-using ZalroDex.Control;
 using ZalroDex.Planning.Function;
 using System.Linq;
 using ZalroDex.Planning.UserForm;
@@ -23,12 +22,12 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 string strSetActionName = cmbSizingActionName.Text;
                 if (strSetActionName.Length < 1)
                 {
-                    VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
+                    VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
                     MessageBox.Show("Input Sizing Project Name !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -45,11 +44,11 @@ namespace ZalroDex.Planning.UserForm
                 }
                 frmSelSzgRsrc.Show();
 
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return OK");
             }
             catch (Exception ex)
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -65,7 +64,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 // The edit dialog gets a copy of the grid's table, so changes made in the dialog
                 // do not reach the grid.
@@ -76,11 +75,11 @@ namespace ZalroDex.Planning.UserForm
                 frmStgEdit.Owner = this;
                 frmStgEdit.ShowDialog();
 
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return OK");
             }
             catch (Exception ex)
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -88,12 +87,12 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 string strSetActionName = cmbSizingActionName.Text;
                 if (strSetActionName.Length < 1)
                 {
-                    VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
+                    VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
                     MessageBox.Show("Input Sizing Project Name !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -101,7 +100,7 @@ namespace ZalroDex.Planning.UserForm
                 // because the conditions are read from that form instance.
                 if (fmInputSzgCdt == null)
                 {
-                    VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Conditon !");
+                    VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Conditon !");
                     MessageBox.Show("Input Sizing Conditon !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -111,14 +110,14 @@ namespace ZalroDex.Planning.UserForm
                 VirtResult setResVirtFunc = fmInputSzgCdt.GetSizingCondition(ref setSetsizingCond);
                 switch (setResVirtFunc)
                 {
-                    case VirtResult.OK:
+                    case VirtResult.SUCCESS:
                         break;
-                    case VirtResult.CAN:
-                        VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Conditon !");
+                    case VirtResult.USER_CANCEL:
+                        VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Conditon !");
                         MessageBox.Show("Input Sizing Conditon !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     default:
-                        VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
+                        VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
                         MessageBox.Show("Failed !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                 }
@@ -131,11 +130,11 @@ namespace ZalroDex.Planning.UserForm
                     VirtResult setResVirtFuncLR = frmSelSzgRsrc.GetSizingResource(ref setSetsizingCond);
                     switch (setResVirtFuncLR)
                     {
-                        case VirtResult.OK:
-                        case VirtResult.CAN:
+                        case VirtResult.SUCCESS:
+                        case VirtResult.USER_CANCEL:
                             break;
                         default:
-                            VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
+                            VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
                             MessageBox.Show("Failed !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                     }
@@ -151,12 +150,12 @@ namespace ZalroDex.Planning.UserForm
                 VirtResult setResDoSizing = VirtFunc.DoSizing(setSetsizingCond, dtTrgtServerList, out dsSizingResult);
                 // The cursors are reset before the message box so the wait cursor is not shown
                 // while the dialog waits. The finally block resets them again.
-                if (setResDoSizing != VirtResult.OK)
+                if (setResDoSizing != VirtResult.SUCCESS)
                 {
                     this.Cursor = Cursors.Default;
                     this.dtGrdVwServerGroupList.Cursor = Cursors.Default;
                     this.dgvDetail.Cursor = Cursors.Default;
-                    VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=(DoSizing)" + setResDoSizing.ToString() + " : Failed Sizing !");
+                    VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=(DoSizing)" + setResDoSizing.ToString() + " : Failed Sizing !");
                     MessageBox.Show("Failed Sizing ! Err=" + setResDoSizing.ToString(), ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -193,11 +192,11 @@ namespace ZalroDex.Planning.UserForm
                 {
                     frmSzgResult.frmSzgResChart = frmSzgRltChart;
                 }
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return OK");
             }
             catch (Exception ex)
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -211,13 +210,13 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 // Sizing must have run once, because the result form exists only after the first
                 // run.
                 if (frmSzgResult == null)
                 {
-                    VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=Sizing has not been executed yet !");
+                    VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=Sizing has not been executed yet !");
                     MessageBox.Show("Sizing has not been executed yet !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -225,11 +224,11 @@ namespace ZalroDex.Planning.UserForm
                 {
                     frmSzgRltChart.Show();
                 }
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return OK");
             }
             catch (Exception ex)
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -237,7 +236,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 // The NIC dialog works on a copy of the grid table. Only its interface detail list
                 // is brought back when it closes.
@@ -250,11 +249,11 @@ namespace ZalroDex.Planning.UserForm
                 // dialog was closed.
                 InitDetailList(frmNicDtlList.m_ifdtlList);
 
-                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return OK");
             }
             catch (Exception ex)
             {
-                VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -364,7 +363,7 @@ namespace ZalroDex.Planning.UserForm
             {
                 try
                 {
-                    VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "Drop " + ((DataGridView)sender).Text + " : FileDrop");
+                    VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "Drop " + ((DataGridView)sender).Text + " : FileDrop");
 
                     //　Set選択分 Import
                     string[] strDropFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
@@ -374,7 +373,7 @@ namespace ZalroDex.Planning.UserForm
                     // rejected before anything is read or saved.
                     if (strSetActionName.Length < 1)
                     {
-                        VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
+                        VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
                         MessageBox.Show("Input Sizing Project Name !", "Drop", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
@@ -400,11 +399,11 @@ namespace ZalroDex.Planning.UserForm
                         VirtResult setResInputSzgCdt = this.fmInputSzgCdt.GetSizingCondition(ref setSetsizingCond);
                         switch (setResInputSzgCdt)
                         {
-                            case VirtResult.OK:
-                            case VirtResult.CAN:
+                            case VirtResult.SUCCESS:
+                            case VirtResult.USER_CANCEL:
                                 break;
                             default:
-                                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
+                                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
                                 MessageBox.Show("Failed !", "Drop", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                         }
@@ -415,12 +414,12 @@ namespace ZalroDex.Planning.UserForm
                         VirtResult setResGetSzgRsrc = frmSelSzgRsrc.GetSizingResource(ref setSetsizingCond);
                         switch (setResGetSzgRsrc)
                         {
-                            case VirtResult.OK:
-                            case VirtResult.CAN:
+                            case VirtResult.SUCCESS:
+                            case VirtResult.USER_CANCEL:
                                 // 取得したリソース格納用リストの中身は　FormSelectSizingResourceで保持
                                 break;
                             default:
-                                VirtLog.Trace(LogType.UserAction, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
+                                VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return Err=Failed !");
                                 MessageBox.Show("Failed !", "Drop", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                         }
@@ -433,7 +432,7 @@ namespace ZalroDex.Planning.UserForm
                     // The action is saved before any file is imported. If the save fails, nothing
                     // is imported and the grid is left as it was.
                     VirtResult setResSaveSzgAct = VirtFunc.SaveSizingAction(strSetActionName, selectedActionInfo.strActionName, ref dtTrgtServerList, setSetsizingCond, dtSizingResult, true);
-                    if (setResSaveSzgAct == VirtResult.OK)
+                    if (setResSaveSzgAct == VirtResult.SUCCESS)
                     {
                         //Successful
                         //Actionマスタの存在チェックの更新成功時はActionマスタ名称テーブルのリソースに反映させる
@@ -445,7 +444,7 @@ namespace ZalroDex.Planning.UserForm
                     else
                     {
                         this.Cursor = Cursors.Default;
-                        VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(VirtFunc.SaveSizingAction)" + setResSaveSzgAct.ToString());
+                        VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(VirtFunc.SaveSizingAction)" + setResSaveSzgAct.ToString());
                         MessageBox.Show("Failed Save Sizing Action ! Err=" + setResSaveSzgAct.ToString(), "Drop", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
@@ -458,10 +457,10 @@ namespace ZalroDex.Planning.UserForm
                         {
                             // ドロップした対象から対象Sysmteレコードを生成し[適合化対象一覧]に登録
                             VirtResult setResRegImportFile = VirtFunc.RegisterImportFile(strDropFiles[i], strSetActionName, ref dtTrgtServerList, setSetsizingCond, dtSizingResult, true);
-                            if (setResRegImportFile != VirtResult.OK)
+                            if (setResRegImportFile != VirtResult.SUCCESS)
                             {
                                 this.Cursor = Cursors.Default;
-                                VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(VirtFunc.RegisterImportFile)" + setResRegImportFile.ToString());
+                                VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(VirtFunc.RegisterImportFile)" + setResRegImportFile.ToString());
                                 MessageBox.Show("Failed Import Server List !", "Drop", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                             }
@@ -486,7 +485,7 @@ namespace ZalroDex.Planning.UserForm
                 }
                 catch (Exception ex)
                 {
-                    VirtLog.Trace(LogType.UserAction, LogLevel.Err, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                    VirtLog.Trace(LogType.Usr, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
                     MessageBox.Show(ex.Message, "Drop", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally 

@@ -8,8 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
-using ZalroDex.Common.DataBase;
-using ZalroDex.Common.VirtDataFile;
 using ZalroDex.Planning.Function;
 using ZalroDex.Planning.UserForm;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -199,15 +197,15 @@ namespace ZalroDex.Planning.UserForm
                     return;
                 }
 
-                VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "Select Project : " + cmbActionName.Text);
+                VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "Select Project : " + cmbActionName.Text);
                 string selSzgActionName = cmbActionName.Text;
                 // An empty project name loads nothing and leaves the menus as they were.
                 if (selSzgActionName.Length < 1)
                 {
-                    VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
+                    VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
                     return;
                 }
-                VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "    selected Sizing Action Name=" + selSzgActionName);
+                VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "    selected Sizing Action Name=" + selSzgActionName);
 
 
                 Cursor = Cursors.WaitCursor;
@@ -310,11 +308,11 @@ namespace ZalroDex.Planning.UserForm
                 // The comment notes the list cannot be scrolled unless the control has focus.
                 cmbActionName.Focus();  // フォーカスを当てないとスクロールできないので
 
-                VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return OK");
             }
             catch (Exception ex)
             {
-                VirtLog.Trace(LogType.FILE, LogLevel.ERR, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                VirtLog.Trace(LogType.Dat, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
 
                 // The dialog title is the project name taken from the sender.
                 MessageBox.Show(ex.Message, ((ComboBox)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -665,7 +663,7 @@ namespace ZalroDex.Planning.UserForm
                 }
             }
 
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
         //******************************************************************
@@ -684,7 +682,7 @@ namespace ZalroDex.Planning.UserForm
                 }
             }
 
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
         public VirtResult ReflectDragAndDrop(DataTable dtResultBuff)
@@ -695,7 +693,7 @@ namespace ZalroDex.Planning.UserForm
 
             MatchChassisBladeNo(dtResultBuff, ref dtListBuff);
 
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
         /// <summary>
@@ -709,7 +707,7 @@ namespace ZalroDex.Planning.UserForm
                 string selSzgActionName = cmbSizingActionName.Text;
                 if (selSzgActionName.Length < 1)
                 {
-                    VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
+                    VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
                     return VirtResult.NG;
                 }
                 // サーバ一覧取得
@@ -733,13 +731,13 @@ namespace ZalroDex.Planning.UserForm
                     resSzgCnd = fmInputSzgCdt.GetSizingCondition(ref outSzgCnd);    // ref Sizing Condition
                     switch (resSzgCnd)
                     {
-                        case VirtResult.OK:
+                        case VirtResult.SUCCESS:
                         // NG from the condition form is still accepted, and the report goes on
                         // with whatever it filled in. Any other result stops the report.
                         case VirtResult.NG:     // 処理上貸し出しでおｋ
                             break;
                         default:
-                            VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "return Err=Failed !");
+                            VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Failed !");
                             return VirtResult.NG;
                     }
                 }
@@ -751,13 +749,13 @@ namespace ZalroDex.Planning.UserForm
                     resSzgRsrc = frmSelSzgRsrc.GetSizingResource(ref outSzgCnd);
                     switch (resSzgRsrc)
                     {
-                        case VirtResult.OK:
+                        case VirtResult.SUCCESS:
                         // NG from the resource form is still accepted, like the condition form.
                         // Only other results stop the report.
                         case VirtResult.NG:     // 処理上貸し出しでおｋ
                             break;
                         default:
-                            VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "return Err=Failed !");
+                            VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Failed !");
                             return VirtResult.NG;
                     }
                 }
@@ -768,9 +766,9 @@ namespace ZalroDex.Planning.UserForm
                 // レポート出力
                 VirtAppXMLFunction xml = new VirtAppXMLFunction();
                 VirtResult res = xml.SaveSizingReportOutput(strPath, dtListBuff, outSzgCnd, dtResult, ref chartBuff);
-                if (res != VirtResult.OK)
+                if (res != VirtResult.SUCCESS)
                 {
-                    VirtLog.Trace(LogType.FILE, LogLevel.INFO, VirtLog._FncLine() + "return Err=Failed !");
+                    VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Failed !");
                     return VirtResult.NG;
                 }
             }
@@ -779,7 +777,7 @@ namespace ZalroDex.Planning.UserForm
                 VirtLog.ExceptionTrace(ex);
                 return VirtResult.ERR_UNKNOWN;
             }
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
         /// <summary>
@@ -812,7 +810,7 @@ namespace ZalroDex.Planning.UserForm
             catch (Exception ex)
             {
                 // Exceptions are only logged, so the grid may be left partly updated.
-                VirtLog.Trace(LogType.FILE, LogLevel.ERR, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
+                VirtLog.Trace(LogType.Dat, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ",Source=" + ex.Source);
             }
         }
         #endregion

@@ -8,15 +8,10 @@ using System.Diagnostics;
 using System.Linq;
 
 using ZalroDex.Common;
-using ZalroDex.Common.WCFClient;
-using ZalroDex.Common.WCFClient.Controller;
-using ZalroDex.Common.WCFClient.Controller.Entity;
 
 using Microsoft.Win32;
 using ZalroDex.Common.UserForm;
 
-using ZalroDex.Planning.UserForm.Control;
-using ZalroDex.Planning.UserForm.Control.Entity;
 
 namespace ZalroDex.Planning.UserForm
 {
@@ -36,11 +31,11 @@ namespace ZalroDex.Planning.UserForm
             // a Button.
             try
             {
-                VirtLog.Trace( LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "Click " +((Button) sender).Text + " Button" );
+                VirtLog.Trace( LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " +((Button) sender).Text + " Button" );
             }
             catch (Exception err)
             {
-                VirtLog.Trace(LogType.Common, LogLevel.ERROR, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
                 System.Windows.Forms.MessageBox.Show(err.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -57,11 +52,11 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
             }
             catch (Exception err)
             {
-                VirtLog.Trace(LogType.Common, LogLevel.ERROR, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
                 System.Windows.Forms.MessageBox.Show(err.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -121,7 +116,7 @@ namespace ZalroDex.Planning.UserForm
                 }
             }
 
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
 
@@ -402,14 +397,14 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 string actionName;
 
                 actionName = this.cmbSizingActionName.Text;
                 if (actionName.Length < 1)
                 {
-                    VirtLog.Trace(LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "return Err=" + "Input Sizing Project Name !");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "return Err=" + "Input Sizing Project Name !");
                     System.Windows.Forms.MessageBox.Show("Input Sizing Project Name !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -492,12 +487,12 @@ namespace ZalroDex.Planning.UserForm
                     }
                 }
 
-                VirtLog.Trace(LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "return OK");
 
             }
             catch (Exception err)
             {
-                VirtLog.Trace(LogType.Common, LogLevel.ERROR, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
                 System.Windows.Forms.MessageBox.Show(err.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -509,7 +504,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 //フォルダ設定
                 string actionName;
@@ -517,7 +512,7 @@ namespace ZalroDex.Planning.UserForm
                 actionName = this.cmbSizingActionName.Text;
                 if (actionName.Length < 1)
                 {
-                    VirtLog.Trace(LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "return Err=" + "Input Sizing Project Name !");
+                    VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "return Err=" + "Input Sizing Project Name !");
                     System.Windows.Forms.MessageBox.Show("Input Sizing Project Name !", ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -560,12 +555,12 @@ namespace ZalroDex.Planning.UserForm
                         dgvDetail.Rows.RemoveAt(slIdx);
                     }
                 }
-                VirtLog.Trace(LogType.Common, LogLevel.PROC, VirtLog._FncLine() + "return OK");
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "return OK");
 
             }
             catch (Exception err)
             {
-                VirtLog.Trace(LogType.Common, LogLevel.ERROR, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
                 System.Windows.Forms.MessageBox.Show(err.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

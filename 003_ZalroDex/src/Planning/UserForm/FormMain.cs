@@ -8,31 +8,19 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Management;
-using EnvironmentalViewer.Properties;
-using SSHincCSharp;
 using ZalroDex.Cloud.Common;
 using ZalroDex.Cloud.UserForm;
-using SshDllWrap;
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
-using ZalroDex.Common.Office;
-using ZalroDex.Common.UIUnits;
-using ZalroDex.Common.VirtService;
 using ZalroDex.Common.VirtLicense;
 using ZalroDex.FWUpdate;
 using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Viewer.DataCollect;
 using ZalroDex.Viewer.Function;
 using ZalroDex.Viewer.ViewerInfo;
 using ZalroDex.Viewer.UserForm;
-using ZalroDex.Migration.Util;
 using ZalroDex.Migration.UserForm;
 using ZalroDex.LparConf;
-using ZalroDex.LparOpe.UserForm;
-using ZalroDex.Viewer.Sizing.UserForm;
-using ZalroDex.Viewer.compositon;
-using ZalroDex.Viewer.Common.CompFunction;
 
 
 namespace ZalroDex.Planning.UserForm
@@ -102,14 +90,14 @@ namespace ZalroDex.Planning.UserForm
         private ZalroDex.Viewer.UserForm.FormProfile formProfile;
         private ZalroDex.Viewer.UserForm.FormViewer formMainViewer;
         public CreateObj CCreateobj;
-        private ZalroDex.Viewer.Sizing.UserForm.FormSelectSizingResource frmSelSzgRsrc;
+        private FormSelectSizingResource frmSelSzgRsrc;
         private bool IsSelectedAllTrgtSrv;
 
         // SSHInc libray use 
         public bool SshDllNotFound;
 
         // sizing result chart
-        public ZalroDex.Viewer.Sizing.UserForm.FormSizingResultChart frmSzgRltChart;
+        public FormSizingResultChart frmSzgRltChart;
         private FormServerStatisticMain serverst;
 
         // Icon status
@@ -126,7 +114,7 @@ namespace ZalroDex.Planning.UserForm
         private FormInputSizingCondition fmInputSzgCdt = null;
 
         // from sizing result
-        private ZalroDex.Viewer.Sizing.UserForm.FormSizingResult frmSzgResult = null;
+        private FormSizingResult frmSzgResult = null;
         private int BeforeTab = 0;
         private int w = 0, h = 0;
 
@@ -422,7 +410,7 @@ namespace ZalroDex.Planning.UserForm
             // success, so callers cannot tell a skipped setup from a completed one.
             if (!VirtLicense.isViewerEnable())
             {
-                return VirtResult.NORMAL;
+                return VirtResult.SUCCESS;
             }
             try
             {
@@ -449,7 +437,7 @@ namespace ZalroDex.Planning.UserForm
                 btnViewEdit.Enabled = false;
                 btnViewRefresh.Enabled = false;
                 VirtLog.ExceptionTrace(ex);
-                return VirtResult.NEVERON_LIBRARY_ERROR;
+                return VirtResult.NOT_READY;
             }
             // A blank run of spaces, not an empty string, clears an earlier "Necessary Component
             // Not Found" warning while keeping the label's room on the status strip.
@@ -532,7 +520,7 @@ namespace ZalroDex.Planning.UserForm
             // initialisation, so a rebuilt viewer follows the mode that is now set.
             ReflectVNaviOpeModeViewer(VirtGlobal.VNaviMode);
             // Zero is returned here as the success value, where the early return above uses
-            // VirtResult.NORMAL.
+            // VirtResult.SUCCESS.
             return 0;
         }
 
@@ -550,13 +538,13 @@ namespace ZalroDex.Planning.UserForm
             {
                 // 落ちることを承知で無理やりNeveronを生成してみます
                 Nevron.Diagram.NGroup view = new Nevron.Diagram.NGroup();
-                return VirtResult.NORMAL;
+                return VirtResult.SUCCESS;
             }
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex);
                 CCreateobj = null;
-                return VirtResult.NEVERON_LIBRARY_ERROR;
+                return VirtResult.NOT_READY;
             }
         }
 
@@ -783,7 +771,7 @@ namespace ZalroDex.Planning.UserForm
                     break;
             }
 
-            VirtLog.OpeTrace(LogLevel.TRACE + 3, "FormMain(Viewer) - Reflect VNaviOperationMode : Mode={0}", mode.ToString());
+            VirtLog.OpeTrace(LogLevel.Debug + 3, "FormMain(Viewer) - Reflect VNaviOperationMode : Mode={0}", mode.ToString());
 
         }
 
@@ -798,7 +786,7 @@ namespace ZalroDex.Planning.UserForm
                 // One button both starts and cancels an update. Its current caption decides which
                 // action runs, so the caption must match bt_UPDATE_TEXT exactly.
                 Button bt = sender as Button;
-                VirtLog.OpeTrace(LogLevel.TRACE + 3, "start [" + bt.Text + "]");
+                VirtLog.OpeTrace(LogLevel.Debug + 3, "start [" + bt.Text + "]");
                 if (bt.Text == bt_UPDATE_TEXT)
                 {
                     StartUpdate(cboSystem.Text, eUpdateType.Viewer);
@@ -813,7 +801,7 @@ namespace ZalroDex.Planning.UserForm
             {
                 // The return trace is written in finally so every start trace has a matching end
                 // trace. Exceptions are not caught here and still reach the caller.
-                VirtLog.OpeTrace(LogLevel.TRACE + 3, "return");
+                VirtLog.OpeTrace(LogLevel.Debug + 3, "return");
             }
         }
 

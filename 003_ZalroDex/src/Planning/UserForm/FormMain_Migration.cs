@@ -7,19 +7,11 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using ZalroDex.Common;
-using ZalroDex.Common.Function;
 using ZalroDex.Common.UserForm;
-using ZalroDex.CompositionSet.Function;
-using ZalroDex.CompositionSet.Parser;
-using ZalroDex.CompositionSet.UserForm;
 
-using ZalroDex.Communicate;
-using ZalroDex.Communicate.Function;
-using ZalroDex.Communicate.Parser;
 
 using ZalroDex.Migration;
 using ZalroDex.Migration.Function;
-using ZalroDex.Migration.Parser;
 using ZalroDex.Migration.UserForm;
 
 using ZalroDex.Viewer.Function;
@@ -40,7 +32,7 @@ namespace ZalroDex.Planning.UserForm
 
             try
             {
-                VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 // All migration buttons and radio buttons are disabled while the window is being
                 // built, so that a second click cannot open a second window. The finally block
@@ -104,7 +96,7 @@ namespace ZalroDex.Planning.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMain_MigrationTab");
-                VirtLog.Trace(LogType.Operation, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -124,7 +116,7 @@ namespace ZalroDex.Planning.UserForm
                 SetMigraBtnEnable();
             }
 
-            VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "return");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "return");
         }
         #endregion
 
@@ -138,7 +130,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 btnSetMigraPath.Enabled = false;
                 this.Cursor = Cursors.WaitCursor;
@@ -183,7 +175,7 @@ namespace ZalroDex.Planning.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMain_MigrationTab");
-                VirtLog.Trace(LogType.Operation, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -196,7 +188,7 @@ namespace ZalroDex.Planning.UserForm
                 SetMigraBtnEnable();
             }
 
-            VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "return");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "return");
         }
         #endregion
 
@@ -246,15 +238,15 @@ namespace ZalroDex.Planning.UserForm
                     List<CStorageData> lstStorageSession = null;
                     VirtMigrationRegistWWNFunction clsFunction = new VirtMigrationRegistWWNFunction();
                     string strRet = "";
-                    VirtResult ret = VirtResult.SUCCEED;
+                    VirtResult ret = VirtResult.SUCCESS;
                     ret = clsFunction.GetStorageInfo(out lstStorageSession, out strRet);
 
                     #region Retがリモート接続エラーの時のエラーダイアログ
                     // A connection failure is tested before the general failure check so that the
                     // user gets the remote-connection message rather than the response-error one.
-                    if (ret == VirtResult.FAILED_CONNECTION)
+                    if (ret == VirtResult.CONNECT_ERROR)
                     {
-                        ret_err = new VirtErrInfo(1711276100UL, eErrLevel.eErrLv_Error, new object[] { ret }, new object[0]);
+                        ret_err = new VirtErrInfo(1711276100UL, eErrLevel.err, new object[] { ret }, new object[0]);
                         VirtLog.OpeTrace(LogLevel.Error, "{0} - Access Storage Navigator - return Error - Err={1}",
                             this.Text, ret_err.GetMsgWithEC());
                         FormMessage.ShowDialog(this, "Error - Access Storage Navigator", ret_err, 0, MsgButtonType.None);
@@ -268,7 +260,7 @@ namespace ZalroDex.Planning.UserForm
                     // credentials. Any other failed result ends the click.
                     if ((!ret.isSuccess()) && (!strRet.StartsWith("DMEC002006")))
                     {
-                        ret_err = new VirtErrInfo(1711277393UL, eErrLevel.eErrLv_Error, new object[] { ret, strRet }, new object[0]);
+                        ret_err = new VirtErrInfo(1711277393UL, eErrLevel.err, new object[] { ret, strRet }, new object[0]);
                         FormMessage.ShowDialog(this, "Error - Access Storage Navigator", ret_err, 0, MsgButtonType.Cancel);
                         return;
                     }
@@ -300,9 +292,9 @@ namespace ZalroDex.Planning.UserForm
                         #region Retがリモート接続エラーの時のエラーダイアログ
                         // On this second fetch, the connection failure dialog uses a Cancel
                         // button, while the first fetch uses no button type.
-                        if (ret == VirtResult.FAILED_CONNECTION)
+                        if (ret == VirtResult.CONNECT_ERROR)
                         {
-                            ret_err = new VirtErrInfo(1711276100UL, eErrLevel.eErrLv_Error, new object[] { ret }, new object[0]);
+                            ret_err = new VirtErrInfo(1711276100UL, eErrLevel.err, new object[] { ret }, new object[0]);
                             VirtLog.OpeTrace(LogLevel.Error, "{0} - Access Storage Navigator - return Error - Err={1}",
                                 this.Text, ret_err.GetMsgWithEC());
                             FormMessage.ShowDialog(this, "Error - Access Storage Navigator", ret_err, 0, MsgButtonType.Cancel);
@@ -315,7 +307,7 @@ namespace ZalroDex.Planning.UserForm
                         // authentication error DMEC002006 falls through to the next check.
                         if ((!ret.isSuccess()) && (!strRet.StartsWith("DMEC002006")))
                         {
-                            ret_err = new VirtErrInfo(1711277393UL, eErrLevel.eErrLv_Error, new object[] { ret, strRet }, new object[0]);
+                            ret_err = new VirtErrInfo(1711277393UL, eErrLevel.err, new object[] { ret, strRet }, new object[0]);
                             FormMessage.ShowDialog(this, "Error - Access Storage Navigator", ret_err, 0, MsgButtonType.Cancel);
                             return;
                         }
@@ -326,7 +318,7 @@ namespace ZalroDex.Planning.UserForm
                         if ((!ret.isSuccess()) && (strRet.StartsWith("DMEC002006")))
                         {
                             // WWN登録・設定を継続しない
-                            ret_err = new VirtErrInfo(1711277395UL, eErrLevel.eErrLv_Error, new object[] { ret, strRet }, new object[0]);
+                            ret_err = new VirtErrInfo(1711277395UL, eErrLevel.err, new object[] { ret, strRet }, new object[0]);
                             FormMessage.ShowDialog(this, "Error - Access Storage Navigator", ret_err, 0, MsgButtonType.Cancel);
                             return;
                         }
@@ -340,7 +332,7 @@ namespace ZalroDex.Planning.UserForm
                     // Any other failure gives a warning, but the flow continues.
                     bool isSavePass = false;
                     ret = clsFunction.DeserializeStorageSecurity(ref lstStorageSession, null, true);
-                    if (ret == VirtResult.SUCCEED)
+                    if (ret == VirtResult.SUCCESS)
                     {
                         //パスワードを保持している場合
                         isSavePass = true;
@@ -348,7 +340,7 @@ namespace ZalroDex.Planning.UserForm
                     else if (ret != VirtResult.ATTENTION_NOTFIND_FILE)
                     {
                         //パスファイルは存在しないが想定外エラー
-                        ret_err = new VirtErrInfo(1711276074UL, eErrLevel.eErrLv_Warning, new object[0], new object[] { "\"Storage Password Setting - Virtage Navigator\"" });
+                        ret_err = new VirtErrInfo(1711276074UL, eErrLevel.warn, new object[0], new object[] { "\"Storage Password Setting - Virtage Navigator\"" });
                         FormMessage.ShowDialog(this, ((Button)sender).Text, ret_err);
                     }
 
@@ -376,7 +368,7 @@ namespace ZalroDex.Planning.UserForm
                         ret = clsFunction.SerializeStorageSecurity(fm_pass.ListStorage, null, true);
                         if (ret.isError())
                         {
-                            ret_err = new VirtErrInfo(1711276075UL, eErrLevel.eErrLv_Warning, new object[] { ret.ToString() }, new object[0]);
+                            ret_err = new VirtErrInfo(1711276075UL, eErrLevel.warn, new object[] { ret.ToString() }, new object[0]);
                             FormMessage.ShowDialog(this, ((Button)sender).Text, ret_err);
                         }
                     }
@@ -625,7 +617,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 // rbtnShutdown and rbtnCMainte are not disabled here, unlike in the policy and
                 // path handlers.
@@ -692,7 +684,7 @@ namespace ZalroDex.Planning.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMain_MigrationTab");
-                VirtLog.Trace(LogType.Operation, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -705,7 +697,7 @@ namespace ZalroDex.Planning.UserForm
                 SetMigraBtnEnable();
             }
 
-            VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "return");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "return");
         }
         #endregion
 
@@ -719,7 +711,7 @@ namespace ZalroDex.Planning.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
+                VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "Click " + ((Button)sender).Text + " Button");
 
                 bool bRet = true;
                 btnCMainte.Enabled = false;
@@ -793,7 +785,7 @@ namespace ZalroDex.Planning.UserForm
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex, "FormMain_MigrationTab");
-                VirtLog.Trace(LogType.Operation, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=(Exception)" + ex.Message + ", Source=" + ex.Source + ", StackTrace=" + ex.StackTrace);
                 MessageBox.Show(ex.Message, ((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -806,7 +798,7 @@ namespace ZalroDex.Planning.UserForm
                 SetMigraBtnEnable();
             }
 
-            VirtLog.Trace(LogType.Operation, LogLevel.Debug, VirtLog._FncLine() + "return");
+            VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + "return");
         }
         #endregion
 

@@ -1,14 +1,9 @@
 namespace ZalroDex.Viewer.UC
 {
     using Nevron.Diagram;
-    using Nevron.Diagram.Grouping;
     using Nevron.Diagram.Shapes;
-    using Nevron.Diagram.Tools;
     using Nevron.Diagram.WinForm;
-    using Nevron.Dom;
-    using Nevron.FileFormat;
     using Nevron.GraphicsCore;
-    using Nevron.PropertyGrid;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -16,8 +11,6 @@ namespace ZalroDex.Viewer.UC
     using System.Windows.Forms;
     using ZalroDex.Common;
     using ZalroDex.Viewer.Common;
-    using ZalroDex.Viewer.PreView;
-    using VirtDll.Common;
     using ZalroDex.Viewer;
 
 
@@ -89,7 +82,7 @@ namespace ZalroDex.Viewer.UC
         /// <param name="_SystemName"></param>
         public void CreateView(string _SystemName)
         {
-            VirtLog.Trace(ZalroDex.Common.LogType.LOGTYPE_THREAD, LogLevel.LOGLEVEL_INFO, "ViewDocument:System Configuraiton Create");
+            VirtLog.Trace(ZalroDex.Common.LogType.Ope, LogLevel.Info, "ViewDocument:System Configuraiton Create");
             SystemName = _SystemName;
             CreateView();
         }
@@ -102,7 +95,7 @@ namespace ZalroDex.Viewer.UC
         /// <param name="_ChassisCount"></param>
         public void CreateView(CChassisData _Chassies, int _ChassisCount)
         {
-            VirtLog.Trace(ZalroDex.Common.LogType.LOGTYPE_THREAD, LogLevel.LOGLEVEL_INFO, "ViewDocument:Chassis Configuraiton Create");
+            VirtLog.Trace(ZalroDex.Common.LogType.Ope, LogLevel.Info, "ViewDocument:Chassis Configuraiton Create");
             chassis = _Chassies;
             ChassisCount = _ChassisCount;
             CreateView();
@@ -116,7 +109,7 @@ namespace ZalroDex.Viewer.UC
         /// <param name="_ListLpar"></param>
         public void CreateView(CHvmData _hvm, List<CLparData> _ListLpar)
         {
-            VirtLog.Trace(ZalroDex.Common.LogType.LOGTYPE_THREAD, LogLevel.LOGLEVEL_INFO, "ViewDocument:HVM Configuraiton Create");
+            VirtLog.Trace(ZalroDex.Common.LogType.Ope, LogLevel.Info, "ViewDocument:HVM Configuraiton Create");
             hvm = _hvm;
             ListLpar = _ListLpar;
             CreateView();
@@ -475,7 +468,7 @@ namespace ZalroDex.Viewer.UC
         /// <param name="_SystemName"></param>
         public void UpdateView(string _SystemName)
         {
-            VirtLog.Trace(ZalroDex.Common.LogType.LOGTYPE_THREAD, LogLevel.LOGLEVEL_INFO, "ViewDocument:System Configuraiton Update");
+            VirtLog.Trace(ZalroDex.Common.LogType.Ope, LogLevel.Info, "ViewDocument:System Configuraiton Update");
             SystemName = _SystemName;
             UpdateViewSetting();
         }
@@ -488,7 +481,7 @@ namespace ZalroDex.Viewer.UC
         /// <param name="_ChassisCount"></param>
         public void UpdateView(CChassisData _Chassies, int _ChassisCount)
         {
-            VirtLog.Trace(ZalroDex.Common.LogType.LOGTYPE_THREAD, LogLevel.LOGLEVEL_INFO, "ViewDocument:Chassis Configuraiton Update");
+            VirtLog.Trace(ZalroDex.Common.LogType.Ope, LogLevel.Info, "ViewDocument:Chassis Configuraiton Update");
             chassis = _Chassies;
             ChassisCount = _ChassisCount;
             UpdateViewSetting();

@@ -295,7 +295,7 @@ namespace ZalroDex.Viewer.UserForm
             try
             {
                 //ログ
-                VirtLog.OpeTrace(LogLevel.INFO, "[" + Name + "] Close Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + Name + "] Close Click");
 
                 //閉じるボタンを押したらform terminate す
                 Close();
@@ -317,7 +317,7 @@ namespace ZalroDex.Viewer.UserForm
             try
             {
                 //ログ
-                VirtLog.OpeTrace(LogLevel.INFO, "[" + Name + "] Export Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + Name + "] Export Click");
 
                 //クリック後一旦無効化（この画面無操作）
                 Enabled = false;
@@ -644,7 +644,7 @@ namespace ZalroDex.Viewer.UserForm
             try
             {
                 //ログ
-                VirtLog.OpeTrace(LogLevel.INFO, "[" + Name + "] Select Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + Name + "] Select Click");
 
                 //フォルダ選択開始時にダイアログ表示設定
                 folderBrowserDialogLogManage.Description = "Select Export CSV Folder";
@@ -656,10 +656,10 @@ namespace ZalroDex.Viewer.UserForm
                 VirtResult result = VirtSaveOperation.ReadValue(out record);
                 // If the saved record cannot be read, or the saved folder no longer exists, the
                 // dialog starts at the desktop instead.
-                if (result != VirtResult.NORMAL)
+                if (result != VirtResult.SUCCESS)
                 {
                     //エラー例：ファイルが取得できませんでした
-                    VirtErrInfo error = new VirtErrInfo(0x10002001UL, eErrLevel.ERR_LEVEL_2_ERROR, new object[0], new object[0]);
+                    VirtErrInfo error = new VirtErrInfo(0x10002001UL, eErrLevel.err, new object[0], new object[0]);
                     FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", error);
                     folderBrowserDialogLogManage.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 }
@@ -691,20 +691,20 @@ namespace ZalroDex.Viewer.UserForm
                 record.SelectSysInfoPath = folderBrowserDialogLogManage.SelectedPath;
                 //情報をなんちゃらの方に格納
                 result = VirtSaveOperation.WriteValue(record);
-                if (result != VirtResult.NORMAL)
+                if (result != VirtResult.SUCCESS)
                 {
                     //エラー例：書き込みできませんでした
-                    VirtErrInfo error = new VirtErrInfo(0x10002002UL, eErrLevel.ERR_LEVEL_2_ERROR, new object[0]);
+                    VirtErrInfo error = new VirtErrInfo(0x10002002UL, eErrLevel.err, new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", error);
                 }
 
                 // This runs even if WriteValue failed, so the file may be saved without the new
                 // path.
                 result = VirtSaveOperation.WriteToFile();
-                if (result != VirtResult.NORMAL)
+                if (result != VirtResult.SUCCESS)
                 {
                     //エラー例：設定ファイルの保存に失敗しました
-                    VirtErrInfo err = new VirtErrInfo(0x10002004UL, eErrLevel.ERR_LEVEL_2_ERROR, new object[0]);
+                    VirtErrInfo err = new VirtErrInfo(0x10002004UL, eErrLevel.err, new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", err);
                 }
 

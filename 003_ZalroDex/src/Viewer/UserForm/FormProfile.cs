@@ -690,7 +690,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.Trace(LogType.SE_ERR, LogLevel.LEVEL_6, "TreeGridSync baseNode:" + baseNode.Name);
+                VirtLog.Trace(LogType.Ope, LogLevel.Debug, "TreeGridSync baseNode:" + baseNode.Name);
                 // Setting TreeNode.Checked inside this method fires AfterCheck again for every
                 // node touched. The flag makes those nested calls return, so only the outermost
                 // call cascades the checks and resyncs the grid.
@@ -880,7 +880,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]SortReset Clik");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]SortReset Clik");
 
                 dgvVirtageProfile.Sort(dgvVirtageProfile.Columns[C_SortID], ListSortDirection.Ascending);
 
@@ -902,7 +902,7 @@ namespace ZalroDex.Viewer.UserForm
 
             try
             {
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]Export Clik");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Export Clik");
                 
                 // Rebuilt on every click so it reflects the tree at that moment.
                 TreeCheckedList.Clear();
@@ -932,7 +932,7 @@ namespace ZalroDex.Viewer.UserForm
             try
             {
 
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]Show List Clik");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Show List Clik");
                 TreeCheckedList.Clear();
                 TreeNode bs = FormMain.ViewCom.FindNodeByNodeName(treeView1, "BladeServer");
                 CreateChekedNodeList(bs, ref TreeCheckedList);
@@ -1004,7 +1004,7 @@ namespace ZalroDex.Viewer.UserForm
                 // Raised so chkALL_CheckedChanged only records its bit while ReflectCheckBox
                 // restores the boxes. The finally block always clears it.
                 isChangingCboType = true;
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]SelectedIndexChanged:" + cboType.Text);
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]SelectedIndexChanged:" + cboType.Text);
                 switch (cboType.Text)
                 {
                     case "HVM":
@@ -1197,7 +1197,7 @@ namespace ZalroDex.Viewer.UserForm
 
             try
             {
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]" + chkExpNo1.Text + " CheckedChanged");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + chkExpNo1.Text + " CheckedChanged");
                 CheckboxStateSave(chkExpNo1, 2);
                 ShowListAllOFF();
             }
@@ -1217,7 +1217,7 @@ namespace ZalroDex.Viewer.UserForm
 
             try
             {
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]" + chkExpNo2.Text + " CheckedChanged");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + chkExpNo2.Text + " CheckedChanged");
                 CheckboxStateSave(chkExpNo2, 4);
                 ShowListAllOFF();
             }
@@ -1237,7 +1237,7 @@ namespace ZalroDex.Viewer.UserForm
 
             try
             {
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]" + chkExpNo3.Text + " CheckedChanged");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + chkExpNo3.Text + " CheckedChanged");
                 CheckboxStateSave(chkExpNo3, 8);
                 ShowListAllOFF();
             }
@@ -1258,7 +1258,7 @@ namespace ZalroDex.Viewer.UserForm
             try
             {
 
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]" + chkExpNo4.Text + " CheckedChanged");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + chkExpNo4.Text + " CheckedChanged");
                 CheckboxStateSave(chkExpNo4, 16);
                 ShowListAllOFF();
             }
@@ -1279,7 +1279,7 @@ namespace ZalroDex.Viewer.UserForm
             try
             {
 
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]" + chkALL.Text + " CheckedChanged");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + chkALL.Text + " CheckedChanged");
                 CheckboxStateSave(chkALL, 1);
 
                 // ReflectCheckBox sets chkALL while the combo is switching. Without this return,
@@ -1569,7 +1569,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.LEVEL_5, "[" + this.Name + "]Close Clik");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Close Clik");
                 Close();
             }
             catch (Exception ex)

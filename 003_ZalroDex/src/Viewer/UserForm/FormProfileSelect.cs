@@ -13,7 +13,6 @@ using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
-using ZalroDex.Viewer.Protocol.ArmMgr;
 using ZalroDex.Planning.UserForm;
 
 namespace ZalroDex.Viewer.UserForm

@@ -204,7 +204,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]SelectedIndex:" + this.cboAllSystem.Text);
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]SelectedIndex:" + this.cboAllSystem.Text);
                 // Setting cboAllSystem.Text below raises this event again. ChangeF stays true
                 // around that assignment, so the nested call returns at once and does not prompt a
                 // second time or rebuild the trees.
@@ -727,7 +727,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]> Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]> Click");
                 TreeAdd(this.treeAllSystem, this.treeSelectedSystem);
                 this.SysSaveF = false;
                 // Remembering the current name as NewSysName lets a Cancel in the selection
@@ -761,7 +761,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]< Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]< Click");
                 // TreeDel returns false when the system is left with no servers, so saving an
                 // empty system is disabled.
                 if (TreeDel(this.treeSelectedSystem, this.treeAllSystem))
@@ -801,7 +801,7 @@ namespace ZalroDex.Viewer.UserForm
             {
                 string errmsg = "";
 
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]Save Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Save Click");
 
                 // The saved state is set before the save calls. If either call fails, the form
                 // still counts as saved.
@@ -818,12 +818,12 @@ namespace ZalroDex.Viewer.UserForm
                 vSystem.Note = "";
                 // The system entry is registered first and its tree is saved under the same name
                 // afterwards. If registering fails, the tree is not written.
-                if (AppMsg.ReturnMsg(this.VFnc.SetSystem(vSystem), out errmsg) != VirtResult.NORMAL)
+                if (AppMsg.ReturnMsg(this.VFnc.SetSystem(vSystem), out errmsg) != VirtResult.SUCCESS)
                 {
                     MessageBox.Show(errmsg, "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
-                if (AppMsg.ReturnMsg(FormMain.ViewCom.SaveTree(this.treeSelectedSystem, this.cboAllSystem.Text), out errmsg) != VirtResult.NORMAL)
+                if (AppMsg.ReturnMsg(FormMain.ViewCom.SaveTree(this.treeSelectedSystem, this.cboAllSystem.Text), out errmsg) != VirtResult.SUCCESS)
                 {
                     MessageBox.Show(errmsg, "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -841,7 +841,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]Delete Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Delete Click");
 
                 if (this.cboAllSystem.Text != "")
                 {
@@ -880,7 +880,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]New Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]New Click");
                 if (this.SysSaveF == false)
                 {
                     DialogResult result;
@@ -936,7 +936,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]Save As Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Save As Click");
                 string errmsg;
 
                 FormInputBox fb = new FormInputBox("Save As", "Input a new name for the configuration being edited.");
@@ -956,7 +956,7 @@ namespace ZalroDex.Viewer.UserForm
                 ZalroDex.Viewer.Common.CSystemData vSystem = new CSystemData();
                 vSystem.SystemName = fb.InputText;
                 vSystem.Note = "";
-                if (AppMsg.ReturnMsg(this.VFnc.SetSystem(vSystem), out errmsg) != VirtResult.NORMAL)
+                if (AppMsg.ReturnMsg(this.VFnc.SetSystem(vSystem), out errmsg) != VirtResult.SUCCESS)
                 {
                     MessageBox.Show(errmsg, "Save As Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -973,7 +973,7 @@ namespace ZalroDex.Viewer.UserForm
                 //保存状態にします。
                 this.SysSaveF = true;
                 this.NewSysF = false;
-                if (AppMsg.ReturnMsg(FormMain.ViewCom.SaveTree(this.treeSelectedSystem, fb.InputText), out errmsg) != VirtResult.NORMAL)
+                if (AppMsg.ReturnMsg(FormMain.ViewCom.SaveTree(this.treeSelectedSystem, fb.InputText), out errmsg) != VirtResult.SUCCESS)
                 {
                     MessageBox.Show(errmsg, "Save As Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -1000,7 +1000,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]Config List Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Config List Click");
 
                 ZalroDex.Planning.UserForm.FormMain.ViewCom.ViewformNo = "01";
                 // The profile form is reused while it is open. Only a closed or disposed one is
@@ -1079,7 +1079,7 @@ namespace ZalroDex.Viewer.UserForm
         //閉じるをクリック
         private void btnClose_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]Close Click");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Close Click");
             this.Close();
         }
 
@@ -1137,7 +1137,7 @@ namespace ZalroDex.Viewer.UserForm
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.inf, "[" + this.Name + "]Config View Click");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Config View Click");
                 ZalroDex.Planning.UserForm.FormMain.ViewCom.ViewformNo = "00";
                 // Only one viewer window is kept through createobj. Opening another first closes
                 // the current one, or brings it to the front if the user cancels.

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using ZalroDex.Common;
 using System.Linq;
 
+using static ZalroDex.Monitoring.Function.MonitorManage.MonitorManage;
+
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {
     /// <summary>

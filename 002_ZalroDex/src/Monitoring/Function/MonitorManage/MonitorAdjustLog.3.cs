@@ -1,3 +1,5 @@
+using static ZalroDex.Monitoring.Function.MonitorManage.MonitorManage;
+
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {
     using System;

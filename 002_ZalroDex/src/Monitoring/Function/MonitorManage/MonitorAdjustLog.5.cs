@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 
+using static ZalroDex.Monitoring.Function.MonitorManage.MonitorManage;
+
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {
     public partial class MonitorAdjustLog

@@ -3,6 +3,8 @@ using System.Linq;
 using System.IO;
 
 
+using static ZalroDex.Monitoring.Function.MonitorManage.MonitorManage;
+
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {
     public partial class MonitorAdjustLog

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 using ZalroDex.Common;
 
+using static ZalroDex.Monitoring.Function.MonitorManage.MonitorManage;
+
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {
     public partial class MonitorAdjustLog

@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
+using static ZalroDex.Monitoring.Function.MonitorManage.MonitorManage;
+
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {
     public partial class MonitorAdjustLog

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.IO;
 using ZalroDex.Common;
-using VirtFunction;
+using ZalroDex.Monitoring.Function.VirtFunction;
 
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {

@@ -35,8 +35,8 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             int iVal;
             string strdt = "";
             //Sys, LParＲＥＣＯＲＤを編集
-            var query = from Sys in (List<StSysHead>)stDataStruct.sysHead
-                        join LHd in (List<StLprHead>)stDataStruct.lprHead
+            var query = from Sys in stDataStruct.sysHead
+                        join LHd in stDataStruct.lprHead
                         on new { f1 = Sys.GetDate, f2 = Sys.GetTime, f3 = Sys.HvmName } equals new { f1 = LHd.GetDate, f2 = LHd.GetTime, f3 = LHd.HvmName }
                         select new
                         {

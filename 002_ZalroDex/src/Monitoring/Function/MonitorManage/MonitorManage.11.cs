@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 
 using ZalroDex.Common;
-using VirtageException;
-using ZalroDex.Setting;
-using Tamir.SharpSsh;
-using Tamir.SharpSsh.jsch;
 
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {

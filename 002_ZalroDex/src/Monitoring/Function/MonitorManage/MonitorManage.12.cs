@@ -7,10 +7,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Windows.Forms;
 using ZalroDex.Common;
-using ZalroDex.Data;
-using ZalroDex.Data.DataSet;
-using ZalroDex.Data.DataSet.DataSetTableAdapters;
-using ZalroDex.Data.Base.DataSet.DataSetBaseTableAdapters;
 
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {

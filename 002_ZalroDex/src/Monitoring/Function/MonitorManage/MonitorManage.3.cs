@@ -457,7 +457,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 join PCu in stDataStruct.phyCpu
                     on new { Sys.GetDate, Sys.GetTime, Sys.HvmName } equals new { PCu.GetDate, PCu.GetTime, PCu.HvmName }
                 into ps
-                from p in ps.DefaultIfEmpty()
+                from p in ps.DefaultIfEmpty(new StPhyCpu())
                 select new
                 {
                     Sel_HvmName = Sys.HvmName,

@@ -4,7 +4,6 @@ using System.IO.Ports;
 using System.Threading;
 
 using ZalroDex.Common;
-using ZalroDex.Monitoring.ComUse;
 
 
 namespace ZalroDex.Monitoring.Function.MonitorManage

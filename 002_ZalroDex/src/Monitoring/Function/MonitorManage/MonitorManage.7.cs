@@ -79,7 +79,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
           // LockToMSec it throws ApplicationException, and then ReleaseWriterLock must not run
           // because the lock is not held. Moving the call inside the try would attempt to release
           // a lock that was never taken.
-          this.rwLockDtHistory.AcquireWriterLock(this.LockToMSec);
+          this.rwLockDtHistory.AcquireWriterLock(LockToMSec);
           try
           {
             // A record is accepted only when LparNo is not "0" or "0000", parses as an int no
@@ -759,7 +759,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
           dataTable2.BeginInit();
           // This lock acquisition is also outside the try block. A timeout throws before the try
           // block, so the finally block never releases a lock that is not held.
-          this.rwLockDtHistory.AcquireWriterLock(this.LockToMSec);
+          this.rwLockDtHistory.AcquireWriterLock(LockToMSec);
           try
           {
             // A group boundary is a change of LparNo between consecutive records. The rows of the

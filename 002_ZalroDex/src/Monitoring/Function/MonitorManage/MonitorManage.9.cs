@@ -67,7 +67,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     {
                         rtnDataStruct = null;
                         GC.Collect();
-                        throw new VirtException.VirtMemoryAlertException("Memory shortage occurred.");
+                        throw new Common.VirtException.VirtMemoryAlertException("Memory shortage occurred.");
                     }
 
                     //Log CSV File
@@ -257,7 +257,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
 
                 if (!di.Exists)
                 {
-                    VirtLog.Trace(LogType.Dat, LogLevel.Warn, ErrHead + " HistoryDir Not Exists : \nFilePath=" + di.FullName + "\n" + VirtLog._FncLine());
+                    VirtLog.Trace(LogType.Dat, LogLevel.Warning, ErrHead + " HistoryDir Not Exists : \nFilePath=" + di.FullName + "\n" + VirtLog._FncLine());
                     return;
                 }
 

@@ -65,11 +65,11 @@ namespace ZalroDex.Planning.Function.VirtInputData
             ServiceAppConf srvAppConf = new ServiceAppConf();
             UserRootPath = srvAppConf.UserDataRootPath;
 
-            SysFt = new StFileTbl("_System", (int)EDataType.TYPE_SYSTEM);
-            CpuFt = new StFileTbl("_CPU", (int)EDataType.TYPE_CPU);
-            MemFt = new StFileTbl("_Memory", (int)EDataType.TYPE_MEM);
-            NicFt = new StFileTbl("_NIC", (int)EDataType.TYPE_NIC);
-            DskFt = new StFileTbl("_Disk", (int)EDataType.TYPE_DSK);
+            SysFt = new StFileTbl("_System", VirtInputData.DT_SYS_INFO);
+            CpuFt = new StFileTbl("_CPU", VirtInputData.DT_CPU_PERF);
+            MemFt = new StFileTbl("_Memory", VirtInputData.DT_MEM_PERF);
+            NicFt = new StFileTbl("_NIC", VirtInputData.DT_NIC_PERF);
+            DskFt = new StFileTbl("_Disk", VirtInputData.DT_DSK_PERF);
 
             ServGroup = new VirtInputData(actionName, GroupName, ServName, OsType);
         }
@@ -256,12 +256,12 @@ namespace ZalroDex.Planning.Function.VirtInputData
 
             for (int i = 0; i < stockRes.DiskName.Count; i++)
             {
-                ServGroup.regSvData(VirtInputData.EXTRA_DATA_TYPE, VirtInputData.DISK_HARDWARE_ID, stockRes.OSType.ToString());
-                ServGroup.regSvData(VirtInputData.EXTRA_DATA_TYPE, VirtInputData.DISK_NAME, stockRes.DiskName[i]);
-                ServGroup.regSvData(VirtInputData.EXTRA_DATA_TYPE, VirtInputData.DISK_CAPACITY, stockRes.DiskCapacity[i]);
-                ServGroup.regSvData(VirtInputData.EXTRA_DATA_TYPE, VirtInputData.DISK_FREESPACE, stockRes.DiskAvailable[i]);
+                ServGroup.regSvData(VirtInputData.DT_FS_INFO, VirtInputData.DS_FS_OSTYPE, stockRes.OSType.ToString());
+                ServGroup.regSvData(VirtInputData.DT_FS_INFO, VirtInputData.DS_FS_FSNAME, stockRes.DiskName[i]);
+                ServGroup.regSvData(VirtInputData.DT_FS_INFO, VirtInputData.DS_FS_FSTOTAL, stockRes.DiskCapacity[i]);
+                ServGroup.regSvData(VirtInputData.DT_FS_INFO, VirtInputData.DS_FS_FSAVAILABLE, stockRes.DiskAvailable[i]);
 
-                ServGroup.InportSvDataToDsByIdv(VirtInputData.EXTRA_DATA_TYPE);
+                ServGroup.InportSvDataToDsByIdv(VirtInputData.DT_FS_INFO);
             }
 
             // Nothing imported above is kept unless this commit succeeds. On failure, the whole
@@ -403,19 +403,19 @@ namespace ZalroDex.Planning.Function.VirtInputData
                         // disk. Type 0, the system info, gets no HARDWARE_ID.
                         if (dataType == 1)//DataType:1 CPU
                         {
-                            ServGroup.regSvData(dataType, (int)nCpuCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                            ServGroup.regSvData(dataType, VirtInputData.DS_CPU_OSTYPE, stockRes.OSType.ToString());
                         }
                         else if (dataType == 2)//DataType:2 Memory
                         {
-                            ServGroup.regSvData(dataType, (int)nMemCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                            ServGroup.regSvData(dataType, VirtInputData.DS_MEM_OSTYPE, stockRes.OSType.ToString());
                         }
                         else if (dataType == 3)//DataType:3 Nic
                         {
-                            ServGroup.regSvData(dataType, (int)nNicCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                            ServGroup.regSvData(dataType, VirtInputData.DS_NIC_OSTYPE, stockRes.OSType.ToString());
                         }
                         else if (dataType == 4)//DataType:4 Disk
                         {
-                            ServGroup.regSvData(dataType, (int)nDskCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                            ServGroup.regSvData(dataType, VirtInputData.DS_DSK_OSTYPE, stockRes.OSType.ToString());
                         }
 
                         int parts = ServGroup.DataPullOutFromStrLine(dataType, line);   // Data extraction from the string line
@@ -561,11 +561,11 @@ namespace ZalroDex.Planning.Function.VirtInputData
 
                                 for (int j = 0; j < instNameList.Count; j++)
                                 {
-                                    ServGroup.regSvData(dataType, (int)nNicCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_NIC_OSTYPE, stockRes.OSType.ToString());
                                     string str1 = parentstrs[0];
-                                    ServGroup.regSvData(dataType, (int)nNicCapFmt.SERVER_LABEL, str1);
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_XXX_DTALL, str1);
                                     str1 = instNameList[j];
-                                    ServGroup.regSvData(dataType, (int)nNicCapFmt.NIC_INSTANCE, str1);
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_NIC_IFNAME, str1);
 
                                     for (int k = 0; k < NUMOF_PARMITEMS_NIC; k++)
                                     {
@@ -575,19 +575,19 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                         switch (k)
                                         {
                                             case 0://Bytes_Sent_per_sec
-                                                colindex = (int)nNicCapFmt.BYTES_SENT_DURING_SAMP;
+                                                colindex = VirtInputData.DS_NIC_TXBYTE;
                                                 break;
                                             case 1://Bytes_Received_per_sec
-                                                colindex = (int)nNicCapFmt.BYTES_RECV_DURING_SAMP;
+                                                colindex = VirtInputData.DS_NIC_RXBYTE;
                                                 break;
                                             case 2://Packets_Sent_per_sec
-                                                colindex = (int)nNicCapFmt.PACK_SENT_DURING_SAMP;
+                                                colindex = VirtInputData.DS_NIC_TXPCK;
                                                 break;
                                             case 3://Packets_Received_per_sec
-                                                colindex = (int)nNicCapFmt.PACK_RECV_DURING_SAMP;
+                                                colindex = VirtInputData.DS_NIC_RXPCK;
                                                 break;
                                             case 4://Bytes total per sec
-                                                colindex = (int)nNicCapFmt.BYTE_TOTAL_DURING_SAMP;
+                                                colindex = VirtInputData.DS_NIC_BANDWIDTH;
                                                 break;
                                         }
 
@@ -621,9 +621,9 @@ namespace ZalroDex.Planning.Function.VirtInputData
 
                                 for (int j = 0; j < driveNameList.Count; j++)
                                 {
-                                    ServGroup.regSvData(dataType, (int)nDskCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_DSK_OSTYPE, stockRes.OSType.ToString());
                                     string str1 = parentstrs[0];
-                                    ServGroup.regSvData(dataType, (int)nDskCapFmt.SERVER_LABEL, str1);
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_XXX_DTALL, str1);
                                     str1 = driveNameList[j];
 
                                     #region    //Find the Disk Total Capacity of the drive name by referring to the stock resource data.
@@ -635,9 +635,9 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                     {
                                         if (driveNameList[j] == stockRes.DiskName[l])
                                         {
-                                            ServGroup.regSvData(dataType, (int)nDskCapFmt.DRIVE_NAME, str1);
+                                            ServGroup.regSvData(dataType, VirtInputData.DS_DSK_DEVNAME, str1);
 
-                                            ServGroup.regSvData(dataType, (int)nDskCapFmt.DISK_TOTAL_CAP, stockRes.DiskCapacity[l]);
+                                            ServGroup.regSvData(dataType, VirtInputData.DS_DSK_CAPACITY, stockRes.DiskCapacity[l]);
 
                                         }
                                     }
@@ -652,28 +652,28 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                         switch (k)
                                         {
                                             case 0://% Disk Read Time
-                                                colindex = (int)nDskCapFmt.READ_PER_SEC_DURING_SAMPLE;
+                                                colindex = VirtInputData.DS_DSK_IOPSRD;
                                                 break;
                                             case 1://% Disk Write Time
-                                                colindex = (int)nDskCapFmt.WRITE_PER_SEC_DURING_SAMPLE;
+                                                colindex = VirtInputData.DS_DSK_IOPSWT;
                                                 break;
                                             case 2://Disk Read Bytes/sec
-                                                colindex = (int)nDskCapFmt.BYTE_TRANSFER_SEC_READ_DURING_SAMPLE;
+                                                colindex = VirtInputData.DS_DSK_IOPSRKB;
                                                 break;
                                             case 3://Disk Write Bytes/sec
-                                                colindex = (int)nDskCapFmt.BYTE_TRANSFER_SEC_WRITE_DURING_SAMPLE;
+                                                colindex = VirtInputData.DS_DSK_IOPSWKB;
                                                 break;
                                             case 4://Idle Time
-                                                colindex = (int)nDskCapFmt.IDLE_TIME_DURING_SAMPLE;
+                                                colindex = VirtInputData.DS_DSK_IOBUSY;
                                                 break;
                                             case 5://Avg. Disk Queue Length
-                                                colindex = (int)nDskCapFmt.AVE_DISK_QUEUE_LENGTH;
+                                                colindex = VirtInputData.DS_DSK_AVGQUSZ;
                                                 break;
                                             case 6://Avg. Disk sec/Transfer
-                                                colindex = (int)nDskCapFmt.AVE_DISK_SEC_TRANS;
+                                                colindex = VirtInputData.DS_DSK_TRANSFER_TIME;
                                                 break;
                                             case 7://Avg. Disk sec/Read
-                                                colindex = (int)nDskCapFmt.AVE_DISK_SEC_READ;
+                                                colindex = VirtInputData.DS_DSK_BYTE_PER_TIME;
                                                 break;
                                         }
 
@@ -692,14 +692,14 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                 // Put the vm memory maximum value.
                                 if (dataType == 1)//DataType:1 CPU
                                 {
-                                    ServGroup.regSvData(dataType, (int)nCpuCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_CPU_OSTYPE, stockRes.OSType.ToString());
                                 }
                                 else if (dataType == 2)//DataType:2 Memory
                                 {
-                                    ServGroup.regSvData(dataType, (int)nMemCapFmt.HARDWARE_ID, stockRes.OSType.ToString());
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_MEM_OSTYPE, stockRes.OSType.ToString());
                                     // For memory rows, the total memory comes from the system
                                     // info, not from the CSV.
-                                    ServGroup.regSvData(dataType, (int)nMemCapFmt.TOTAL_MEMORY, stockRes.TotalMemory);
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_MEM_TOTAL, stockRes.TotalMemory);
                                 }
 
                                 retRes = ServGroup.WinCsvDataTaking(dataType, line, ref csvHeadSearch);

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using ZalroDex.Common;
-using ZalroDex.Common.VirtSvrPowerCalc;
 using ZalroDex.Planning.Function.VirtSizingDataSet;
-using ZalroDex.Planning.Function.VirtSizingDataSet.VirtSizingDataSetTableAdapters;
 
 
 namespace ZalroDex.Planning.Function.VirtSizing
@@ -917,7 +915,7 @@ namespace ZalroDex.Planning.Function.VirtSizing
 					foreach (SzfSrcWorkTable drw in bldrws)
 					{
 						VirtSizingDataSet.DtSizingResultRow dwResult = ds.DtSizingResult.NewDtSizingResultRow();
-						dwResult.DataType = (short)VirtDefineSizing.SzResultDataType.ByBalToPhP;
+						dwResult.DataType = (short)SzRsltTyp.SZRSLT_LPAR;
 						dwResult.ChassisNo = (short)i;
 						// Back to the zero-based blade number used in the input.
 						dwResult.BladeNo = (short)(j - 1);
@@ -955,7 +953,7 @@ namespace ZalroDex.Planning.Function.VirtSizing
 
 					//小計
 					VirtSizingDataSet.DtSizingResultRow dwTotal = ds.DtSizingResult.NewDtSizingResultRow();
-					dwTotal.DataType = (short)VirtDefineSizing.SzResultDataType.ByBalTolTt;
+					dwTotal.DataType = (short)SzRsltTyp.SZRSLT_TOTAL;
 					dwTotal.ChassisNo = (short)i;
 					dwTotal.BladeNo = (short)(j - 1);
 					dwTotal.LparNo = 0;
@@ -984,7 +982,7 @@ namespace ZalroDex.Planning.Function.VirtSizing
 
 					//残り
 					VirtSizingDataSet.DtSizingResultRow dwRemain = ds.DtSizingResult.NewDtSizingResultRow();
-					dwRemain.DataType = (short)VirtDefineSizing.SzResultDataType.ByBalToRem;
+					dwRemain.DataType = (short)SzRsltTyp.SZRSLT_REMAIN;
 					dwRemain.ChassisNo = (short)i;
 					dwRemain.BladeNo = (short)(j - 1);
 					dwRemain.LparNo = 0;

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalroDex.ModApi.Component;
 using ZalroDex.Common.UserForm.OptionControl;
-using VirtDll;
-using VirtDll.Utility;
 using System;
 using System.Drawing;
 using ZalroDex.Migration;
@@ -183,7 +180,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 				this.cbSrcIp.Items.Add(HvmShSrcIpDef);
 				this.cbSrcIp.Enabled = true;
                 List<string> ips;
-				if (VirtLib.GetLocalIpList(out ips) == VirtResult.OK)
+				if (VirtLib.GetLocalIpList(out ips) == VirtResult.SUCCESS)
 				{
                     foreach (string ip in ips)
 					{
@@ -318,7 +315,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 					// Relies on isCheckOK having allowed saving, so the text is a number within
 					// 1..3600.
 					int TO = int.Parse(this.txtHvmShTO.Text);
-					VirtLog.OpeTrace(LogLevel.Mini, "[" + base.Name + "]Change HvmSh TO:[" + this.HvmShTO.ToString() + "]->[" + this.txtHvmShTO.Text + "]");
+					VirtLog.OpeTrace(LogLevel.Info, "[" + base.Name + "]Change HvmSh TO:[" + this.HvmShTO.ToString() + "]->[" + this.txtHvmShTO.Text + "]");
                     MFnc.SetHvmShTO(TO);
 					this.HvmShTO = TO;
 				}

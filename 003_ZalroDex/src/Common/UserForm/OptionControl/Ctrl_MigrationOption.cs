@@ -471,7 +471,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 double inTimeOut = double.Parse(txtMigOsShutWaitTimeOut.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigOsShutWaitTimeOut TO:[{1}]->[{2}]"
                                     , this.Name, MigOsShutWaitTimeOut.ToString(), txtMigOsShutWaitTimeOut.Text));
 
@@ -485,7 +485,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 int inTimeOut = int.Parse(txtMigHbaLoginTimeOut.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigHbaLoginTimeOut TO:[{1}]->[{2}]"
                                     , this.Name, MigHbaLoginTimeOut.ToString(), txtMigHbaLoginTimeOut.Text));
 
@@ -499,7 +499,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 int inTimeOut = int.Parse(txtMigHbaLoginDelayTime.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigLoginDelayTime TO:[{1}]->[{2}]"
                                     , this.Name, MigLoginDelayTime.ToString(), txtMigHbaLoginDelayTime.Text));
 
@@ -513,7 +513,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 int inTimeOut = int.Parse(txtMigHbaLogoutDelayTime.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigLogoutDelayTime TO:[{1}]->[{2}]"
                                     , this.Name, MigLogoutDelayTime.ToString(), txtMigHbaLogoutDelayTime.Text));
 
@@ -527,7 +527,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 int inRetryCount = int.Parse(txtMigHbaRetryCount.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigCommandRetryCount Count:[{1}]->[{2}]"
                                     , this.Name, MigCommandRetryCount.ToString(), txtMigHbaRetryCount.Text));
 
@@ -541,7 +541,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 int inRetryInterval = int.Parse(txtMigHbaRetryInterval.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigCommandRetryInterval Interval:[{1}]->[{2}]"
                                     , this.Name, MigCommandRetryInterval.ToString(), txtMigHbaRetryInterval.Text));
 
@@ -555,7 +555,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 int inTimeOut = int.Parse(txtMigMemTransferTime.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigMemTransferTime TO:[{1}]->[{2}]"
                                     , this.Name, MigMemTransferTime.ToString(), txtMigMemTransferTime.Text));
 
@@ -571,7 +571,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 bool mcbMigMemTransfEnable = cbMigMemTransferEnable.Checked;
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change MigVRAMTransferEnable Enable:[{1}]->[{2}]"
                                     , this.Name, MigVRAMTransferEnable.ToString(), cbMigMemTransferEnable.Text));
 
@@ -585,7 +585,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Change
                 int inTimeOut = int.Parse(txtSNMTO.Text);
 
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change StonaviTimeOut TO:[{1}]->[{2}]" 
                                     , this.Name, StonaviTimeOut.ToString(), txtSNMTO.Text));
 
@@ -597,7 +597,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             if (txtSNMPath.Text != StonaviPath)
             {
                 // Change
-                VirtLog.OpeTrace(LogLevel.Information, String.Format(
+                VirtLog.OpeTrace(LogLevel.Info, String.Format(
                                     "[{0}]Change StonaviPath :[{1}]->[{2}]"
                                     , this.Name, StonaviPath, txtSNMPath.Text));
 
@@ -617,7 +617,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 
         private void btOpen_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.Information, "[" + this.Name + "] Open Click");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "] Open Click");
             DialogResult retDlg;
             // The dialog is disposed before its SelectedPath is read. Reading it afterwards still
             // returns the last selection.
@@ -644,7 +644,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Setting Text raises TextChanged, which checks the new folder again.
                 txtSNMPath.Text = FileDialog.SelectedPath;
             }
-            VirtLog.OpeTrace(LogLevel.Information, "[" + this.Name + "] Open. DialogResult:" + retDlg.ToString() + " FileName:" + FileDialog.SelectedPath);
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "] Open. DialogResult:" + retDlg.ToString() + " FileName:" + FileDialog.SelectedPath);
         }
 
         private void txtMigHbaLoginDelayTime_TextChanged(object sender, EventArgs e)

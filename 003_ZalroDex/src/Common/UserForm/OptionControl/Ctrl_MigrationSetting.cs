@@ -17,12 +17,12 @@ namespace ZalroDex.Common.UserForm.OptionControl
         {
             InitializeComponent();
 
-            txtMmsStatus.Text = eMmsStatus.STARTING.ToString();
+            txtMmsStatus.Text = eMmsStatus.Starting.ToString();
             refreshMmsStatus();
             // refreshMmsStatus leaves the text untouched while the service reports STARTING or the
             // query fails. One more query is made so the page shows a settled status if one is
             // available.
-            if(txtMmsStatus.Text == eMmsStatus.STARTING.ToString())
+            if(txtMmsStatus.Text == eMmsStatus.Starting.ToString())
             {
                 //!< コンストラクタ終了前に画面を操作されないようにするので再取得する
                 refreshMmsStatus();
@@ -36,8 +36,8 @@ namespace ZalroDex.Common.UserForm.OptionControl
 
         private void Ctrl_MigrationSetting_Load(object sender, EventArgs e)
         {
-            // Stop and Restart are offered only in Admin and AdminServer modes.
-            if (VirtGlobal.VNaviMode == VNaviOperationMode.Admin || VirtGlobal.VNaviMode == VNaviOperationMode.AdminServer)
+            // Stop and Restart are offered only in Normal and CantHVMSetting modes.
+            if (VirtGlobal.VNaviMode == VNaviOperationMode.Normal || VirtGlobal.VNaviMode == VNaviOperationMode.CantHVMSetting)
             {
                 btMmsStop.Visible = true;
                 btMmsRestart.Visible = true;
@@ -208,7 +208,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             }
 
             MFnc.SetMmsPort(txtMmsPort.Text);
-            VirtLog.OpeTrace(LogLevel.Standard, "[" + this.Name + "]Change MMS Port:[" + Mmsport.ToString() + "]->[" + txtMmsPort.Text + "]");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change MMS Port:[" + Mmsport.ToString() + "]->[" + txtMmsPort.Text + "]");
             // Updating the saved value makes hasValueDirty and isChanged return false until the
             // text is edited again.
             Mmsport = int.Parse(txtMmsPort.Text);
@@ -259,7 +259,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 
                 // PROCESSING stays visible until the worker's refreshMmsStatus shows the real
                 // status.
-                txtMmsStatus.Text = eMmsStatus.PROCESSING.ToString();
+                txtMmsStatus.Text = eMmsStatus.Processing.ToString();
                 bool busy = true;
                 // The service call runs off the UI thread. Any exception is logged rather than
                 // thrown, so busy is always cleared and the loop below always ends.
@@ -303,7 +303,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
         {
             CtrlDisable();
 
-            txtMmsStatus.Text = eMmsStatus.PROCESSING.ToString();
+            txtMmsStatus.Text = eMmsStatus.Processing.ToString();
             bool busy = true;
             Thread stopThread = new Thread(() =>
             {
@@ -359,7 +359,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             {
                 // STARTING is not shown. The previous text stays as it was and true is returned,
                 // as it is when the query fails.
-                if (status == eMmsStatus.STARTING)
+                if (status == eMmsStatus.Starting)
                 {
                     return true;
                 }
@@ -393,7 +393,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             }
 
             UInt32 ret = VirtMessage.MSG_COMMON_SUCCESSFUL;
-            VirtLog.OpeTrace(LogLevel.Standard, "[" + this.Name + "] Mms Restart Click");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "] Mms Restart Click");
             ret = MFnc.MmsReStart();
 
             if (ret != VirtMessage.MSG_COMMON_SUCCESSFUL)
@@ -412,7 +412,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                         mes = "Internal error occurred. \nErrorCode:[" + ret.ToString("X8") + "].";
                         break;
                 }
-                VirtLog.OpeTrace(LogLevel.Standard, "[" + this.Name + "] Mms Restart Err Info:" + mes);
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "] Mms Restart Err Info:" + mes);
                 MessageBox.Show(mes, title);
             }
         }
@@ -426,7 +426,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             }
 
             UInt32 ret = VirtMessage.MSG_COMMON_SUCCESSFUL;
-            VirtLog.OpeTrace(LogLevel.Standard, "[" + this.Name + "] Mms Stop Click");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "] Mms Stop Click");
             ret = MFnc.MmsStop();
 
             if (ret != VirtMessage.MSG_COMMON_SUCCESSFUL)
@@ -443,7 +443,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                         mes = "Internal error occurred. \nErrorCode:[" + ret.ToString("X8") + "].";
                         break;
                 }
-                VirtLog.OpeTrace(LogLevel.Standard, "[" + this.Name + "] Mms Stop Err Info:" + mes);
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "] Mms Stop Err Info:" + mes);
                 MessageBox.Show(mes, title);
                 return false;
             }

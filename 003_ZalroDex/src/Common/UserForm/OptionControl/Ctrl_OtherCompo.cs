@@ -11,7 +11,6 @@ using System.IO;
 using ZalroDex.Migration.Function;
 using ZalroDex.Common;
 using ZalroDex.Common.VirtException;
-using ZalroDex.Common.Log;
 using ZalroDex.HvmSecurity.Function;
 
 namespace ZalroDex.Common.UserForm.OptionControl
@@ -283,15 +282,15 @@ namespace ZalroDex.Common.UserForm.OptionControl
             // Saves in the order SSH, terminal, authentication file. Each cached value is updated
             // only after its own save succeeds, so if a later save throws, the earlier ones stay
             // saved and isChanged still reports the unsaved ones.
-            VirtResult ret = VirtResult.NORMAL;
+            VirtResult ret = VirtResult.SUCCESS;
 
             if (txtSSHPath.Text != SshExePath)
             {
-                VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + "Change SshExePath :[" + SshExePath + "]->[" + txtSSHPath.Text + "]");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change SshExePath :[" + SshExePath + "]->[" + txtSSHPath.Text + "]");
                 ret = MFnc.SetSshExePath(txtSSHPath.Text);
                 if (ret.isError())
                 {
-                    VirtLog.OpeTrace(LogLevel.ERR, "[{0}] Change SshExePath Error : {1}", this.Name, ret);
+                    VirtLog.OpeTrace(LogLevel.Error, "[{0}] Change SshExePath Error : {1}", this.Name, ret);
                     // The error is already logged here; the exception only tells the caller that
                     // saving stopped.
                     throw new VirtDummyException("");
@@ -300,11 +299,11 @@ namespace ZalroDex.Common.UserForm.OptionControl
             }
             if (txtTeraterm.Text != TeraTermPath)
             {
-                VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + "Change TeraTermPath :[" + TeraTermPath + "]->[" + txtTeraterm.Text + "]");
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change TeraTermPath :[" + TeraTermPath + "]->[" + txtTeraterm.Text + "]");
                 ret = VirtLib.SetTeraTermPath(txtTeraterm.Text);
                 if (ret.isError())
                 {
-                    VirtLog.OpeTrace(LogLevel.ERR, "[{0}] Change TeraTermPath Error : {1}", this.Name, ret);
+                    VirtLog.OpeTrace(LogLevel.Error, "[{0}] Change TeraTermPath Error : {1}", this.Name, ret);
                     throw new VirtDummyException("");
                 }
                 TeraTermPath = txtTeraterm.Text;
@@ -314,11 +313,11 @@ namespace ZalroDex.Common.UserForm.OptionControl
             {
                 if (txtAuthPath.Text != AuthInfoFilePath)
                 {
-                    VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + "Change Authenticate Information File Path :[" + AuthInfoFilePath + "]->[" + txtAuthPath.Text + "]");
+                    VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + "Change Authenticate Information File Path :[" + AuthInfoFilePath + "]->[" + txtAuthPath.Text + "]");
                     ret = NFnc.SetAuthInfoFilePath(txtAuthPath.Text);
                     if (ret.isError())
                     {
-                        VirtLog.OpeTrace(LogLevel.ERR, "[{0}] Change Authenticate Information File Path Error : {1}", this.Name, ret);
+                        VirtLog.OpeTrace(LogLevel.Error, "[{0}] Change Authenticate Information File Path Error : {1}", this.Name, ret);
                         throw new VirtDummyException("");
                     }
                     AuthInfoFilePath = txtAuthPath.Text;
@@ -393,7 +392,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
         /// <param name="e">Event</param>
         private void btOpen_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + " Open Click");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + " Open Click");
 
             // Starts from the last saved SSH path, not the text box, falling back to the desktop
             // when it is null or the file is missing.
@@ -418,7 +417,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // Setting Text raises TextChanged, which revalidates and updates the OK button.
                 txtSSHPath.Text = openFileDialog1.FileName;
             }
-            VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + " Open. DialogResult:" + ret + ", FileName:" + openFileDialog1.FileName);
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + " Open. DialogResult:" + ret + ", FileName:" + openFileDialog1.FileName);
         }
 
         /// <summary>
@@ -428,7 +427,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
         /// <param name="e">Event</param>
         private void btTeraterm_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + " Open Click");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + " Open Click");
 
             // Same rule as the SSH browse: the saved path's folder if the file exists, else the
             // desktop.
@@ -452,7 +451,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             {
                 txtTeraterm.Text = openFileDialog2.FileName;
             }
-            VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + " Open. DialogResult:" + ret + ", FileName:" + openFileDialog2.FileName);
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + " Open. DialogResult:" + ret + ", FileName:" + openFileDialog2.FileName);
         }
 
         /// <summary>
@@ -462,7 +461,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
         /// <param name="e">Event</param>
         private void btnAuth_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + " Open Click");
+            VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + " Open Click");
 
             // openFileDialog1 is shared with the SSH browse button. Its CheckFileExists and Title
             // are changed here and restored in finally so the SSH dialog keeps its own behavior.
@@ -516,7 +515,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 {
                     txtAuthPath.Text = openFileDialog1.FileName;
                 }
-                VirtLog.OpeTrace(LogLevel.INF, "[" + this.Name + "]" + " Open. DialogResult:" + ret + ", FileName:" + openFileDialog1.FileName);
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]" + " Open. DialogResult:" + ret + ", FileName:" + openFileDialog1.FileName);
             }
             catch (Exception exp)
             {

@@ -41,7 +41,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             this.cbTcpColudEnable.Checked = TcpCloudEnable;
             this.txtTcpPort.Text = TcpPort.ToString();
             //BFVT01L016
-            if(this.UserType == TcpClientType.cAll)
+            if(this.UserType == TcpClientType.All)
             {
                 // TCP 接続許可ユーザタイプ : 全てのユーザを許可
                 this.rbAll.Checked = true;
@@ -81,7 +81,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             // クラウドサービスが動作しているかどうかで、画面の使用可否を制御する
             ZalroDex.Cloud.Function.VirtCloudFunction cFnc = new ZalroDex.Cloud.Function.VirtCloudFunction();
             ZalroDex.Cloud.Service.eServiceStatus cStat = cFnc.isCloudServiceStarted();
-            if (cStat == ZalroDex.Cloud.Service.eServiceStatus.StartServiceSuccess)
+            if (cStat == ZalroDex.Cloud.Service.eServiceStatus.Started)
             {
                 // クラウドサービスが動作しているとき
                 // クラウドサービスと通信に使ポートが閉塞すると復旧作業ができないため、設定オプションを変更できないように保護する。
@@ -114,8 +114,8 @@ namespace ZalroDex.Common.UserForm.OptionControl
         /// These starting values match the defaults printed in the labels; the constructor replaces
         /// them with the stored settings.
         /// </summary>
-        private TcpClientType UserType = TcpClientType.cAll;
-        private TcpClientType tmpUserType = TcpClientType.cAll;
+        private TcpClientType UserType = TcpClientType.All;
+        private TcpClientType tmpUserType = TcpClientType.All;
 
         private int TcpMaxUser = 1;
         private int TcpTimeOut = 5;
@@ -354,7 +354,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             if (this.cbTcpColudEnable.Checked != TcpCloudEnable)
             {
                 // ログ出力
-                VirtLog.OpeTrace(LogLevel.cInfo, "[" + this.Name + "]Change Cloud Enable ["
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change Cloud Enable ["
                     + TcpCloudEnable.ToString() + "]->["
                     + cbTcpColudEnable.Checked + "]");
 
@@ -369,7 +369,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             if (this.txtTcpPort.Text != TcpPort.ToString())
             {
                 // ログ出力
-                VirtLog.OpeTrace(LogLevel.cInfo, "[" + this.Name + "]Change TCP Port ["
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change TCP Port ["
                     + TcpPort.ToString() + "]->["
                     + txtTcpPort.Text + "]");
 
@@ -384,7 +384,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             if (tmpUserType != UserType)
             {
                 // ログ出力
-                VirtLog.OpeTrace(LogLevel.cInfo, "[" + this.Name + "]Change User Type ["
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change User Type ["
                     + UserType.ToString() + "]->["
                     + tmpUserType + "]");
                 VirtLib.SetTcpUserType(tmpUserType);
@@ -400,7 +400,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 
             {
                 // ログ出力
-                VirtLog.OpeTrace(LogLevel.cInfo, "[" + this.Name + "]Change IP Addr ["
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change IP Addr ["
                     + lstSrvIP[0] + "]->["
                     + txtTcpIpAddr1.Text + "] ["
                     + lstSrvIP[1] + "]->["
@@ -425,7 +425,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             if (this.txtMaxUserCount.Text != TcpMaxUser.ToString())
             {
                 // ログ出力
-                VirtLog.OpeTrace(LogLevel.cInfo, "[" + this.Name + "]Change TCP Max Value ["
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change TCP Max Value ["
                     + TcpMaxUser.ToString() + "]->["
                     + txtMaxUserCount.Text + "]");
 
@@ -440,7 +440,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 int tmp = int.Parse(this.txtTcpTimeout.Text);
 
                 // ログ出力
-                VirtLog.OpeTrace(LogLevel.cInfo, "[" + this.Name + "]Change TCP T.O ["
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change TCP T.O ["
                     + TcpTimeOut.ToString() + "]->["
                     + txtTcpTimeout.Text + "]");
 
@@ -453,7 +453,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 int tmp = int.Parse(this.txtMaxEventCount.Text);
 
                 // ログ出力
-                VirtLog.OpeTrace(LogLevel.cInfo, "[" + this.Name + "]Change TCP Max Event ["
+                VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Change TCP Max Event ["
                     + TcpMaxEvent.ToString() + "]->["
                     + txtMaxEventCount.Text + "]");
 
@@ -551,7 +551,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             // isCheckOK updates, so the port box is never flagged in that state; the status is
             // queried on every change, including the constructor's first assignment.
             ZalroDex.Cloud.Service.eServiceStatus cStat = cFnc.isCloudServiceStarted();
-            if (cStat == ZalroDex.Cloud.Service.eServiceStatus.StartServiceSuccess)
+            if (cStat == ZalroDex.Cloud.Service.eServiceStatus.Started)
             {
                 // クラウドサービスが動作しているとき
                 // クラウドサービスと通信に使ポートが閉塞すると復旧作業ができないため、設定オプションを変更できないように保護する。
@@ -668,7 +668,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             this.txtTcpIpAddr4.ReadOnly = true;
             // tmpUserType holds the pending choice; UserType changes only in DoSave, and the two
             // differing is what isChanged reports.
-            this.tmpUserType = TcpClientType.cAll;
+            this.tmpUserType = TcpClientType.All;
         }
 
         /// <summary>
@@ -682,7 +682,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             this.txtTcpIpAddr2.ReadOnly = false;
             this.txtTcpIpAddr3.ReadOnly = false;
             this.txtTcpIpAddr4.ReadOnly = false;
-            this.tmpUserType = TcpClientType.cAssign;
+            this.tmpUserType = TcpClientType.Assign;
         }
 
     }

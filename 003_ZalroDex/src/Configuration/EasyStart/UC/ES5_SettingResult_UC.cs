@@ -258,7 +258,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
                         if (rs.iLastOpeStatus == OPE_STATUS_SKIP)
                         {
                             //戻るを押した時にラベルがブランクで出る対策
-                            rs.Msg = new VirtErrInfo(ERR_RESULT_SKIP, eErrLevel.Information, new object[] { objCListData.ReleaseSelectStep.ToString() });
+                            rs.Msg = new VirtErrInfo(ERR_RESULT_SKIP, eErrLevel.info, new object[] { objCListData.ReleaseSelectStep.ToString() });
                         }
                     }
                     else
@@ -319,9 +319,9 @@ namespace ZalroDex.Configuration.EasyStart.UC
             catch (Exception e)
             {
                 VirtLog.ExceptionTrace(e, "ES5_SettingResult_UC::SetFWUpdateInfo()");
-                return VirtResult.NG_UC_SetFWUpdateInfoError;
+                return VirtResult.EXCEPTION;
             }
-            return VirtResult.OK;
+            return VirtResult.SUCCESS;
         }
 
         #endregion テキスト表示関係の処理
@@ -504,7 +504,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
             var pf = this.ParentForm as FormEasyStartMain;
             if (pf == null)
             {
-                VirtLog.OpeTrace(LogLevel.WARN, "failed SetDataGridByOpeStatus() - [{0}] ParentForm is Null",
+                VirtLog.OpeTrace(LogLevel.Warning, "failed SetDataGridByOpeStatus() - [{0}] ParentForm is Null",
                                  FunctionName);
                 return;
             }
@@ -688,14 +688,14 @@ namespace ZalroDex.Configuration.EasyStart.UC
 
             try
             {
-                VirtLog.OpeTrace(LogLevel.INFO, "Call PreCanClose - [{0}]", FunctionName);
+                VirtLog.OpeTrace(LogLevel.Info, "Call PreCanClose - [{0}]", FunctionName);
 
                 // The unsaved prompt appears only until Finish has written the evidence. Any
                 // answer but OK keeps the page open.
                 if (!bEvidence)
                 {
                     //キャンセル処理か確認する
-                    VirtErrInfo objErrInfo = new VirtErrInfo(ERR_CLOSE_FORM_NoSave, eErrLevel.Confirm, new object[] { }, new object[] { EasyStartWords.WINTITLE_EASYSTART });
+                    VirtErrInfo objErrInfo = new VirtErrInfo(ERR_CLOSE_FORM_NoSave, eErrLevel.info, new object[] { }, new object[] { EasyStartWords.WINTITLE_EASYSTART });
                     DialogResult dr = FormMessage.ShowDialog(this, "Close " + this.Text, objErrInfo, 1, MsgButtonType.None);
                     if (dr != DialogResult.OK)
                     {
@@ -729,7 +729,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
             {
                 // Runs on every exit, including the early return, so the log always shows the
                 // outcome.
-                VirtLog.OpeTrace(LogLevel.INFO, "[{0}] End PreCanClose:{1}", FunctionName, ret);
+                VirtLog.OpeTrace(LogLevel.Info, "[{0}] End PreCanClose:{1}", FunctionName, ret);
             }
         }
 
@@ -763,7 +763,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
         /// <param name="e"></param>
         private void btBack_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INFO, "{0} - Click {1} Button", FunctionName, btBack.Text);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", FunctionName, btBack.Text);
 
             FormWizard pf = ParentForm as FormWizard;
             if (pf != null)
@@ -779,7 +779,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
         /// <param name="e"></param>
         private void btNext_Click(object sender, EventArgs e)
         {
-            VirtLog.OpeTrace(LogLevel.INFO, "{0} - Click {1} Button", FunctionName, btNext.Text);
+            VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", FunctionName, btNext.Text);
 
             FormWizard pf = ParentForm as FormWizard;
             if (pf != null)
@@ -800,15 +800,15 @@ namespace ZalroDex.Configuration.EasyStart.UC
         {
             try
             {
-                VirtLog.OpeTrace(LogLevel.INFO, "{0} - Click {1} Button", FunctionName, btCancel.Text);
+                VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", FunctionName, btCancel.Text);
 
                 //終了確認を行う
-                VirtErrInfo objErrInfo = new VirtErrInfo(ERR_CLOSE_FORM, eErrLevel.Information, new object[] { EasyStartWords.WINTITLE_EASYSTART });
+                VirtErrInfo objErrInfo = new VirtErrInfo(ERR_CLOSE_FORM, eErrLevel.info, new object[] { EasyStartWords.WINTITLE_EASYSTART });
                 DialogResult dr = FormMessage.ShowDialog(this, "Confirm - " + btCancel.Text, objErrInfo, 1, MsgButtonType.None);
                 // Declining here writes nothing and leaves the page open.
                 if (dr != DialogResult.OK)
                 {
-                    VirtLog.OpeTrace(LogLevel.INFO, "{0} - return Cancel - {1} Button", FunctionName, btCancel.Text);
+                    VirtLog.OpeTrace(LogLevel.Info, "{0} - return Cancel - {1} Button", FunctionName, btCancel.Text);
                     return;
                 }
 
@@ -848,7 +848,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
                     {
                         CConfFileData cfg;
                         VirtResult vRst = subConv.MakeConfFileData(objCListData.HvmData, new[]{0},
-                                                                               GeneratorProgram.ADVCFG,
+                                                                               GeneratorProgram.EasyStart,
                                                                                objCListData.ExtData,
                                                                                out cfg
                                 );
@@ -856,7 +856,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
                         // a log entry.
                         if (vRst.isError())
                         {
-                            VirtLog.OpeTrace(LogLevel.WARN,
+                            VirtLog.OpeTrace(LogLevel.Warning,
                                              "failed MakeConfFileData() - HVM IP={0}",
                                              objCListData.HvmData.HvmIP
                                              );
@@ -912,7 +912,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
                 // Set once the loop ends, even if some servers produced no files. An exception
                 // before this keeps it false, so the unsaved prompt still appears.
                 bEvidence = true;
-                VirtErrInfo objErrInfo2 = new VirtErrInfo(ERR_EVIDENCE_NORMAL, eErrLevel.Information, new object[] { pathRoot.Remove( pathRoot.Length-1)});
+                VirtErrInfo objErrInfo2 = new VirtErrInfo(ERR_EVIDENCE_NORMAL, eErrLevel.info, new object[] { pathRoot.Remove( pathRoot.Length-1)});
                 // The answer is not checked; the wizard closes after the dialog either way.
                 FormMessage.ShowDialog(this, "Confirm - " + btCancel.Text, objErrInfo2, 0, MsgButtonType.None);
                 {
@@ -930,7 +930,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
                 // Files written before the exception remain. The page stays open, and pressing
                 // Finish again writes a new set with a new timestamp.
                 VirtLog.ExceptionTrace(ex, "ES5_SettingResult_UC::btCancel_Click()");
-                VirtLog.OpeTrace(LogLevel.WARN, FunctionName + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source
+                VirtLog.OpeTrace(LogLevel.Warning, FunctionName + " - return Err=(Exception)" + ex.Message + ", Source=" + ex.Source
                                                         + ", StackTrace=" + ex.StackTrace);
 
                 MessageBox.Show(ex.Message, FunctionName + " - " + btCancel.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
