@@ -640,7 +640,7 @@ namespace ZalroDex
                 VirtResult rtn = VirtSaveOperation.ReadValue(out helpContents);
                 if (rtn != VirtResult.SUCCESS)
                 {
-                    VirtErrInfo err = new VirtErrInfo((uint)0x10002001, eErrLevel.Warn);
+                    VirtErrInfo err = new VirtErrInfo((uint)0x10002001, eErrLevel.warn);
                     FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", err);
                     fbDialog.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 }
@@ -672,13 +672,13 @@ namespace ZalroDex
                 rtn = VirtSaveOperation.WriteValue(helpContents);
                 if (rtn != VirtResult.SUCCESS)
                 {
-                    VirtErrInfo err = new VirtErrInfo((uint)0x10002002, eErrLevel.Warn);
+                    VirtErrInfo err = new VirtErrInfo((uint)0x10002002, eErrLevel.warn);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", err);
                 }
                 rtn = VirtSaveOperation.WriteToFile();
                 if (rtn != VirtResult.SUCCESS)
                 {
-                    VirtErrInfo err = new VirtErrInfo((uint)0x10002004, eErrLevel.Warn);
+                    VirtErrInfo err = new VirtErrInfo((uint)0x10002004, eErrLevel.warn);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", err);
                 }
                 fbDialog.Dispose();
@@ -1023,24 +1023,24 @@ namespace ZalroDex
                 VirtErrInfo Err = VirtErrInfo.Success;
                 if (FncRslt == VirtResult.SUCCESS)
                 {
-                    Err = new VirtErrInfo((uint)0x10000034, eErrLevel.Info);
+                    Err = new VirtErrInfo((uint)0x10000034, eErrLevel.info);
                     VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Success.");
                 }
                 else if (FncRslt == VirtResult.NG_OTHER)
                 {
-                    Err = new VirtErrInfo((uint)0x10000035, eErrLevel.Info, ErrMsg.Replace("。", "．"));
+                    Err = new VirtErrInfo((uint)0x10000035, eErrLevel.info, ErrMsg.Replace("。", "．"));
                 }
                 else if (FncRslt == VirtResult.NG_TIMEOUT)
                 {
-                    Err = new VirtErrInfo((uint)0x1000003F, eErrLevel.Info);
+                    Err = new VirtErrInfo((uint)0x1000003F, eErrLevel.info);
                 }
                 else if (FncRslt == VirtResult.NG_SRV_MEMR)
                 {
-                    Err = new VirtErrInfo((uint)0x10000037, eErrLevel.Info);
+                    Err = new VirtErrInfo((uint)0x10000037, eErrLevel.info);
                 }
                 else
                 {
-                    Err = new VirtErrInfo((uint)0x10000036, eErrLevel.Info);
+                    Err = new VirtErrInfo((uint)0x10000036, eErrLevel.info);
                 }
                 // No dialog appears when the user pressed Stop or is closing the form. The owner
                 // is null because this runs on the worker thread.

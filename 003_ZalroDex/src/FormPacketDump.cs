@@ -334,7 +334,7 @@ namespace ZalroDex
 							HvmIp + "_" +
 							fileDt.ToString("yyyyMMddHHmmssfff") +
 							"_PacketDump.cap";
-					VirtErrInfo errInfo_s = new VirtErrInfo(268435509UL, eErrLevel.INFO, new object[0], new object[0]);
+					VirtErrInfo errInfo_s = new VirtErrInfo(268435509UL, eErrLevel.info, new object[0], new object[0]);
 					timer1.Start();
 
 					res1 = tMgr.GetPacketDumpData(HvmIp, FileNo, outFile, out req, out res);
@@ -372,7 +372,7 @@ namespace ZalroDex
 					tMgr.SetPacketDumpRemove(HvmIp, FileNo, out req, out res);
 					
 					SetText("Success");
-					VirtErrInfo errInfo_e = new VirtErrInfo(268435508UL, eErrLevel.INFO, new object[0], new object[0]);
+					VirtErrInfo errInfo_e = new VirtErrInfo(268435508UL, eErrLevel.info, new object[0], new object[0]);
 					VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Success.");
 					FormMessage.ShowDialog(null, GetLogsTitle, errInfo_e);
 
@@ -500,7 +500,7 @@ namespace ZalroDex
 				VirtResult res = VirtSaveOperation.ReadValue(out wkTrblRecord);
 				if (res != VirtResult.SUCCESS) 
 				{
-					VirtErrInfo errInfo = new VirtErrInfo(268443649UL, eErrLevel.WARNING, new object[0], new object[0]);
+					VirtErrInfo errInfo = new VirtErrInfo(268443649UL, eErrLevel.warn, new object[0], new object[0]);
 					FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", errInfo);
 					// If the saved path cannot be read or no longer exists, the dialog starts at
 					// the desktop.
@@ -531,13 +531,13 @@ namespace ZalroDex
 				res = VirtSaveOperation.WriteValue(wkTrblRecord);
 				if (res != VirtResult.SUCCESS) 
 				{
-					VirtErrInfo errInfo = new VirtErrInfo(268443650UL, eErrLevel.WARNING, new object[0]);
+					VirtErrInfo errInfo = new VirtErrInfo(268443650UL, eErrLevel.warn, new object[0]);
 					FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
 				}
 				VirtResult res1 = VirtSaveOperation.WriteToFile();
 				if (res1 != VirtResult.SUCCESS) 
 				{
-					VirtErrInfo errInfo = new VirtErrInfo(268443652UL, eErrLevel.WARNING, new object[0]);
+					VirtErrInfo errInfo = new VirtErrInfo(268443652UL, eErrLevel.warn, new object[0]);
 					FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
 				}
 				fBDialog.Dispose();

@@ -13,7 +13,6 @@ using ZalroDex.Monitoring.Function;
 
 using ZalroDex.Common.VirtLicense;
 
-using ZalroDex.Viewer.Constant;
 
 namespace ZalroDex.Resource
 {

@@ -10,11 +10,9 @@ using System.IO;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Resource.Data;
 using ZalroDex.Common;
-using ZalroDex.Util;
 using ZalroDex.Adapter;
 using ZalroDex.Adapter.HVM;
 using ZalroDex.HvmSecurity.Function;
-using ZalroDex.NAS.Data;
 namespace ZalroDex.Resource  
 {
     partial class CResource

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using ZalroDex.Common;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Viewer.Common.Data;
 using ZalroDex.Resource.Data;
 using System.Management;
 

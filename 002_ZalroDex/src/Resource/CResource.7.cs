@@ -7,7 +7,6 @@ using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer;
 using Microsoft.SqlServer.Server;
 using System.Runtime.CompilerServices;
-using ZalroDex.Utilities.Log;
 
 namespace ZalroDex.Resource
 {

@@ -5,11 +5,8 @@ using System.Linq;
 using System.Threading;
 using ZalroDex.Adapter.HVM;
 using ZalroDex.Common;
-using ZalroDex.InfoCollect.WebCalling;
 using ZalroDex.Resource.Data;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Viewer.Common.menu;
-using ZalroDex.Viewer.DSC;
 using Tamir.SharpSsh.jsch;
 using System.Web.UI.WebControls;
 

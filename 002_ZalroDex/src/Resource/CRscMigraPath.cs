@@ -1,10 +1,7 @@
 using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
-using ZalroDex.BaseHandler;
 using ZalroDex.Adapter;
-using ZalroDex.Adapter.Common;
 using ZalroDex.Adapter.HVM;
-using ZalroDex.Instance;
 
 namespace ZalroDex.Resource
 {

@@ -93,6 +93,8 @@ namespace ZalroDex.Adapter.HVM
         public string PASSWD_EXPIRY;
         public string SafeMode;
         public string ManagePathDiagnose;
+        // HVM状態取得の条件 (GetHvmStaType)
+        public string GetHvmStaCondition;
     }
 
     /// <summary>

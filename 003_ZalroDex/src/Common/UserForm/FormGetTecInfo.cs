@@ -520,9 +520,9 @@ namespace ZalroDex.Common.UserForm
                 VirtResult ret = ZalroDex.Common.VirtSaveOperation.ReadValue(out HelpRecCont);
                 if (ret != VirtResult.SUCCESS)
                 {
-                    ZalroDex.Viewer.Common.VirtErrInfo errInfo = new ZalroDex.Viewer.Common.VirtErrInfo(
+                    VirtErrInfo errInfo = new VirtErrInfo(
                         0x10002001UL,
-                        eErrLevel.ERR_LEVEL_WARNING,
+                        eErrLevel.warn,
                         new object[0],
                         new object[0]);
                     FormMessage.ShowDialog(this, "Failed to load folder path specified last time.", errInfo);
@@ -551,9 +551,9 @@ namespace ZalroDex.Common.UserForm
                 ret = ZalroDex.Common.VirtSaveOperation.WriteValue(HelpRecCont);
                 if (ret != VirtResult.SUCCESS)
                 {
-                    ZalroDex.Viewer.Common.VirtErrInfo error = new ZalroDex.Viewer.Common.VirtErrInfo(
+                    VirtErrInfo error = new VirtErrInfo(
                         0x10002002UL,
-                        eErrLevel.ERR_LEVEL_WARNING,
+                        eErrLevel.warn,
                         new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", error);
                 }
@@ -563,9 +563,9 @@ namespace ZalroDex.Common.UserForm
                 ret = ZalroDex.Common.VirtSaveOperation.WriteToFile();
                 if (ret != VirtResult.SUCCESS)
                 {
-                    ZalroDex.Viewer.Common.VirtErrInfo error = new ZalroDex.Viewer.Common.VirtErrInfo(
+                    VirtErrInfo error = new VirtErrInfo(
                         0x10002004UL,
-                        eErrLevel.ERR_LEVEL_WARNING,
+                        eErrLevel.warn,
                         new object[0]);
                     FormMessage.ShowDialog(this, "Failed to save specified folder path.", error);
                 }
@@ -645,7 +645,7 @@ namespace ZalroDex.Common.UserForm
                 //------------------------------------------------------------------
                 if (VirtResultExtension.isSuccess(rtn))
                 {
-                    FormMessage.ShowDialog(this, this.title, ZalroDex.Viewer.Common.VirtErrInfo.Success, 0);
+                    FormMessage.ShowDialog(this, this.title, VirtErrInfo.Success, 0);
                 }
                 else
                 {
@@ -978,7 +978,7 @@ namespace ZalroDex.Common.UserForm
                                             // This is reached only if more threads run than
                                             // entries exist. ctm stays null, so nothing is
                                             // recorded.
-                                            rtn = VirtResult.E_NAVI_GET_TECHINFO_TRGT_NOT_FOUND;
+                                            rtn = VirtResult.NOT_FOUND;
                                             return;
                                         }
 
@@ -1011,7 +1011,7 @@ namespace ZalroDex.Common.UserForm
                                             case STR_ITEM_HvmDump:
                                                 // Set before the long call. The final result
                                                 // replaces it at the SetResult below.
-                                                ctm.SetResult(cmd, VirtResult.NOT_INITIALIZED);
+                                                ctm.SetResult(cmd, VirtResult.PROCESSING);
                                                 ProgTxt = trg + " : HVM Dump excuting...";
                                                 // The file names repeat the run timestamp and add
                                                 // the HvmID, so each server's files in one run stay
@@ -1027,10 +1027,10 @@ namespace ZalroDex.Common.UserForm
 
                                             #region System_Logs
                                             case STR_ITEM_SysLogs:
-                                                ctm.SetResult(cmd, VirtResult.NOT_INITIALIZED);
+                                                ctm.SetResult(cmd, VirtResult.PROCESSING);
                                                 ProgTxt = trg + " : System Logs excuting...";
                                                 string OutPathSysLog = folder + StartTime.ToString("yyyyMMddHHmmss") + "_" + hvmdata.HvmID + "_SYSLOG.txt";
-                                                rtn = vhf.GetSystemLogs(trg, ZalroDex.Adapter.HVM.GetSysLogType.SERIALIZED_EVENT_LOG,
+                                                rtn = vhf.GetSystemLogs(trg, ZalroDex.Adapter.HVM.GetSysLogType.sys,
                                                                         OutPathSysLog, 
                                                                         out error,
                                                                         ctm.StopReq);
@@ -1066,7 +1066,7 @@ namespace ZalroDex.Common.UserForm
                                             VirtLog.OpeTrace(LogLevel.Warning,
                                                 "ProcGTIforMig (in delegate) Canceled : HvmIp={0}",
                                                 trg);
-                                            rtn = VirtResult.E_NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED;
+                                            rtn = VirtResult.PROCESS_USER_CANCEL;
                                             return;
                                         }
                                     }
@@ -1074,7 +1074,7 @@ namespace ZalroDex.Common.UserForm
                                 catch (Exception ex)
                                 {
                                     VirtLog.ExceptionTrace(ex, "ProcGTIforMig (in delegate) : HvmIp=" + trg);
-                                    rtn = VirtResult.E_NAVI_UNDEFINED_ERROR;
+                                    rtn = VirtResult.EXCEPTION;
                                 }
                                 finally
                                 {
@@ -1122,16 +1122,16 @@ namespace ZalroDex.Common.UserForm
                             {
                                 VirtLog.ExceptionTrace(ex, "ProcGTIforMig  (in thread start)");
                                 VirtLog.OpeTrace(LogLevel.Error, "ProcGTIforMig (in thread start) Error : rtn={0}",
-                                		VirtResult.E_NAVI_UNDEFINED_ERROR );
+                                		VirtResult.EXCEPTION );
                                 lock (this.LockTMAccess)
                                 {
                                     CThreadManageGTI ctm = lstHvms.Find(x => x.target == HvmIp.target);
                                     if (ctm != null)
                                     {
-                                        ctm.SetResultInNotStartedAndProgress(VirtResult.E_NAVI_UNDEFINED_ERROR);
+                                        ctm.SetResultInNotStartedAndProgress(VirtResult.EXCEPTION);
                                     }
                                 }
-                                return VirtResult.E_NAVI_UNDEFINED_ERROR;
+                                return VirtResult.EXCEPTION;
                             }
 #pragma warning restore 168
                         }
@@ -1152,10 +1152,10 @@ namespace ZalroDex.Common.UserForm
                                 VirtLog.OpeTrace(LogLevel.Warning, "<<< Abort ! >>>");
                                 VirtLog.OpeTrace(LogLevel.Info,
                                                 "ProcGTIforMig (in Thread wait) Abort : rtn={0}",
-                                                VirtResult.NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED);
+                                                VirtResult.PROCESS_USER_CANCEL);
                                 // This returns without waiting. The finally at StopThread(100)
                                 // does the waiting.
-                                return VirtResult.NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED;
+                                return VirtResult.PROCESS_USER_CANCEL;
                             }
                             long etime = sw.ElapsedMilliseconds;
                             // Targets run in parallel, so the limit is the largest per-target sum
@@ -1174,7 +1174,7 @@ namespace ZalroDex.Common.UserForm
                                 VirtLog.OpeTrace(LogLevel.Error, 
                                                 "ProcGTIforMig (in Thread wait) Error - Timeout : TimeoutTime={0}[ms], Elapsed={1}[ms]",
                                                 TimeoutOffset, etime);
-                                return VirtResult.E_NAVI_TIMEOUT;
+                                return VirtResult.PROCESS_TIMEOUT;
                             }
 
                             bool existProcess = false;
@@ -1237,8 +1237,8 @@ namespace ZalroDex.Common.UserForm
                     {
                         VirtLog.ExceptionTrace(ex, "ProcGTIforMig (in HvmDump & SysLogs)");
                         VirtLog.OpeTrace(LogLevel.Error, "ProcGTIforMig (in Hvms proc) Error : rtn={0}",
-                                        VirtResult.E_NAVI_UNDEFINED_ERROR);
-                        return VirtResult.E_NAVI_UNDEFINED_ERROR;
+                                        VirtResult.EXCEPTION);
+                        return VirtResult.EXCEPTION;
                     }
                     finally
                     {
@@ -1276,7 +1276,7 @@ namespace ZalroDex.Common.UserForm
                             this.toolStripProgressBarGTI.Value = pgbrCnt;
                         }
                         this.toolStripStatusLabelGTI.Text = "Technical Information excuting...";
-                        ctmNavi.lstResult[i] = VirtResult.NOT_INITIALIZED;
+                        ctmNavi.lstResult[i] = VirtResult.PROCESSING;
                         try
                         {
                             string Exe = VirtLib.GetExeDir() + "\\VirtGetLogs.exe";
@@ -1324,13 +1324,13 @@ namespace ZalroDex.Common.UserForm
                                         Out = Out.Substring(index + fined.Length);
                                         index = Out.IndexOf("\r\n");
                                         Out = Out.Substring(0, index);
-                                        Sta = VirtResult.NAVI_CATCH_INTERNAL_EXCEPTION;
+                                        Sta = VirtResult.EXCEPTION;
                                     }
                                 }
                                 catch (Exception ex)
                                 {
                                     VirtLog.ExceptionTrace(ex, "ProcGTIforMig (in delegate) : Technical Information");
-                                    Sta = VirtResult.E_NAVI_UNDEFINED_ERROR;
+                                    Sta = VirtResult.EXCEPTION;
                                 }
                                 finally
                                 {
@@ -1370,8 +1370,8 @@ namespace ZalroDex.Common.UserForm
 
                                     VirtLog.OpeTrace(LogLevel.Info,
                                                     "ProcGTIforMig (in Process wait) Abort : rtn={0}",
-                                                    VirtResult.NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED);
-                                    Sta = VirtResult.NAVI_UNDER_MIGRATION_OPERATION_USER_CANCELED;
+                                                    VirtResult.PROCESS_USER_CANCEL);
+                                    Sta = VirtResult.PROCESS_USER_CANCEL;
                                     busy = true;
                                     break;
                                 }
@@ -1391,7 +1391,7 @@ namespace ZalroDex.Common.UserForm
                         catch (Exception ex)
                         {
                             VirtLog.ExceptionTrace(ex, "ProcGTIforMig (in GetTechInfo)");
-                            Sta = VirtResult.E_NAVI_UNDEFINED_ERROR;
+                            Sta = VirtResult.EXCEPTION;
                             return Sta;
                         }
                         finally

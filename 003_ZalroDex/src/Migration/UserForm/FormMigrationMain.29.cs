@@ -256,7 +256,7 @@ namespace ZalroDex.Migration.UserForm
                 default:
                     // Debug.Assert fires only in debug builds. In release an unknown policy
                     // returns the list unfiltered.
-                    Debug.Assert(false, "未定義のMakeListPolicyが指定されました。");
+                    System.Diagnostics.Debug.Assert(false, "未定義のMakeListPolicyが指定されました。");
                     break;
             }
 
@@ -385,7 +385,7 @@ namespace ZalroDex.Migration.UserForm
                 case MakeListPolicy.All:
                     break;
                 default:
-                    Debug.Assert(false, mlPolicy.ToString() + " is not implemented in FormMigrationMain.MakeLPARList.");
+                    System.Diagnostics.Debug.Assert(false, mlPolicy.ToString() + " is not implemented in FormMigrationMain.MakeLPARList.");
                     break;
             }
             // Sorted by LPAR number after filtering, so list order does not follow the order

@@ -187,6 +187,15 @@ namespace ZalroDex.Monitoring.UserForm
             lbStatus.Text = "Status : " + MyFnc.GetMonitorStatus(HvmIp);
         }
 
+        /// <summary>
+        /// 閾値超過の表示 (Mode: 1 注意, 2 以上 危険)
+        /// </summary>
+        public void SetThresholdMessage(string Time, int Mode)
+        {
+            lbStatus.Text = "Threshold over : " + Time + ((Mode >= 2) ? " <<ERROR>>" : " <<CAUTION>>");
+            lbStatus.ForeColor = (Mode >= 2) ? System.Drawing.Color.Red : System.Drawing.Color.DarkOrange;
+        }
+
         private void timer1_Tick(object sender, EventArgs e)
         {
             try
