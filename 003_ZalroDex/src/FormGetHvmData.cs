@@ -584,8 +584,8 @@ namespace ZalroDex
             {
                 cBTargetHvmIp.Items.Add(hvm.HvmIP);
                 VViewFnc.GetHvmDataFacility("", hvm.ID, out Hvm);
-                rtn = Hvm.isFacEnable(FacilityName.HvmZapAnalysis);
-                VirtLog.Trace(LogType.API, LogLevel.Info, "HvmIp: " + hvm.HvmIP + "rtn: " + rtn);
+                rtn = Hvm.isFacEnable(FacilityName.GetHvmDumpData);
+                VirtLog.Trace(LogType.AdpHvm, LogLevel.Info, "HvmIp: " + hvm.HvmIP + "rtn: " + rtn);
                 if (!dicFacility.ContainsKey(hvm.HvmIP))
                 {
                     dicFacility.Add(hvm.HvmIP, rtn);
@@ -852,7 +852,7 @@ namespace ZalroDex
                             // CountMax.
                             if (ReTryCnt > ReTryMax)
                             {
-                                VirtLog.Trace(LogType.API, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + " Msg : " + ErrMsg);
+                                VirtLog.Trace(LogType.AdpHvm, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + " Msg : " + ErrMsg);
                                 break;
                             }
 
@@ -865,7 +865,7 @@ namespace ZalroDex
                                 // case-sensitive. This group retries without touching any file.
                                 if (ErrMsg.Contains("0x101f0001") || ErrMsg.Contains("0x101f0002") || ErrMsg.Contains("0x101F0001") || ErrMsg.Contains("0x101F0002"))
                                 {
-                                    VirtLog.Trace(LogType.SRV, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
+                                    VirtLog.Trace(LogType.Srv, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
 
                                     if (NextTime <= DateTime.Now)
                                     {
@@ -879,7 +879,7 @@ namespace ZalroDex
                                 }
                                 else if (ErrMsg.Contains("0x101F001") || ErrMsg.Contains("0x101f001") || ErrMsg.Contains("0x101F002") || ErrMsg.Contains("0x101f002"))
                                 {
-                                    VirtLog.Trace(LogType.SRV, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
+                                    VirtLog.Trace(LogType.Srv, LogLevel.Error, VirtLog._FncLine() + "HvmIp:" + TargetHvmIp + " ReTyrCnt:" + ReTryCnt + "nextTime:" + NextTime + " Msg : " + ErrMsg);
 
                                     if (System.IO.File.Exists(BinPath))
                                     {
@@ -971,7 +971,7 @@ namespace ZalroDex
                     if (MaxTime < Span)
                     {
                         MaxTime = Span;
-                        VirtLog.Trace(LogType.API, LogLevel.Info, "MaxTime= " + MaxTime);
+                        VirtLog.Trace(LogType.AdpHvm, LogLevel.Info, "MaxTime= " + MaxTime);
                     }
                     dgvGroupView1.Rows[MaxTimeRowIdx].Cells[1].Value = MaxTime.ToString("0.00");
                     dgvGroupView1.Rows[NowTimeRowIdx].Cells[1].Value = Span.ToString("0.0000");
@@ -984,13 +984,13 @@ namespace ZalroDex
                     {
                         _DoStop = true;
                     }
-                    // Reaching the limit is reported through NG_OTHER. For example, a limit of 1
+                    // Reaching the limit is reported through OUTOF_RESOURCE. For example, a limit of 1
                     // GB stops the run once the folder holds at least 1073741824 bytes.
                     if (size >= LimitSize)
                     {
                         _DoStop = true;
                         SetText("Limit Size Over");
-                        FncRslt = VirtResult.NG_OTHER;
+                        FncRslt = VirtResult.OUTOF_RESOURCE;
                     }
 
                     #endregion						//HVMDump結果取得
@@ -1026,15 +1026,15 @@ namespace ZalroDex
                     Err = new VirtErrInfo((uint)0x10000034, eErrLevel.info);
                     VirtLog.OpeTrace(LogLevel.Info, GetLogsTitle + " Success.");
                 }
-                else if (FncRslt == VirtResult.NG_OTHER)
+                else if (FncRslt == VirtResult.OUTOF_RESOURCE)
                 {
                     Err = new VirtErrInfo((uint)0x10000035, eErrLevel.info, ErrMsg.Replace("。", "．"));
                 }
-                else if (FncRslt == VirtResult.NG_TIMEOUT)
+                else if (FncRslt == VirtResult.TIMEOUT)
                 {
                     Err = new VirtErrInfo((uint)0x1000003F, eErrLevel.info);
                 }
-                else if (FncRslt == VirtResult.NG_SRV_MEMR)
+                else if (FncRslt == VirtResult.OUT_OF_MEMORY)
                 {
                     Err = new VirtErrInfo((uint)0x10000037, eErrLevel.info);
                 }
@@ -1333,8 +1333,8 @@ namespace ZalroDex
 
         /// <summary>
         /// Polls GetCmdResult every Interval ms, at most Term times, while the host still reports
-        /// NG_SRV_RUN. It returns STOP_REQUEST as soon as StopReq.DoStop is set, NG_SRV_TIMEOVER if
-        /// every poll was still running, and NG_TIMEOUT with a message if any exception occurs.
+        /// PROCESSING. It returns USER_CANCEL as soon as StopReq.DoStop is set, PROCESS_TIMEOUT if
+        /// every poll was still running, and TIMEOUT with a message if any exception occurs.
         /// With Interval 1000 and Term 1200 the wait is about 1200 s, plus the time the calls
         /// themselves take.
         /// </summary>
@@ -1355,20 +1355,20 @@ namespace ZalroDex
                 {
                     if (StopReq.DoStop)
                     {
-                        return VirtResult.STOP_REQUEST;
+                        return VirtResult.USER_CANCEL;
                     }
                     rt = cAdp.GetCmdResult(HVM_IP, SrcIp, iAccept, out Err);
-                    if (rt != VirtResult.NG_SRV_RUN)
+                    if (rt != VirtResult.PROCESSING)
                     {
                         break;
                     }
                     System.Threading.Thread.Sleep(Interval);
                 }
                 // i reaches Term only when the loop never broke, meaning every poll returned
-                // NG_SRV_RUN.
+                // PROCESSING.
                 if (i >= Term)
                 {
-                    rt = VirtResult.NG_SRV_TIMEOVER;
+                    rt = VirtResult.PROCESS_TIMEOUT;
                     return rt;
                 }
                 if (rt != VirtResult.SUCCESS)
@@ -1378,7 +1378,7 @@ namespace ZalroDex
             }
             catch (System.Exception e)
             {
-                rt = VirtResult.NG_TIMEOUT;
+                rt = VirtResult.TIMEOUT;
                 Err = "Error occurred by the configuration3 information preservation. " + "\n" + "Message    : " + e.Message;
                 VirtLog.ExceptionTrace(e, Err);
                 return rt;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalroDex.Common;
-using ZalroDex.Common.FileFormat;
 using ZalroDex.Trouble;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;

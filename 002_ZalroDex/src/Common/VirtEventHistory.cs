@@ -99,6 +99,18 @@ namespace ZalroDex.Common
             return VirtResult.SUCCESS;
         }
 
+        /// <summary>
+        /// 指定機能の履歴一覧を取得する（記録順のコピー）
+        /// </summary>
+        /// <param name="Type">機能種別</param>
+        public static List<VirtEventHistoryEntry> GetEntryList(FunctionType Type)
+        {
+            lock (syncObj)
+            {
+                return GetList().FindAll(e => e.FncType == Type);
+            }
+        }
+
         #endregion
 
         #region 内部処理

@@ -941,7 +941,7 @@ namespace ZalroDex.Resource
         public VirtResult CheckAddHvmLimit(String HvmIP)
         {
             List<MonitorList> monitorList = null;
-            VirtResult retStatus = VirtFunction.VirtMonitorFunction.GetMonitorList(out monitorList);
+            VirtResult retStatus = ZalroDex.Monitoring.Function.VirtFunction.VirtMonitorFunction.GetMonitorList(out monitorList);
             // NOT_FOUND is allowed to pass. After it, monitorList is used as is, so an empty
             // monitor list must not be null here.
             if (retStatus.isError() && retStatus != VirtResult.NOT_FOUND)

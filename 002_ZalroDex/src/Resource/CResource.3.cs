@@ -320,7 +320,7 @@ namespace ZalroDex.Resource
 				// The license flag is read on this thread before the worker starts. The migration
 				// service is updated on a separate thread, so its result never affects `ret`. Its
 				// exceptions are only logged.
-				bool MigEnable = VirtLicense.VirtLicense.isMigrationEnable();
+				bool MigEnable = ZalroDex.Common.VirtLicense.VirtLicense.isMigrationEnable();
 				Thread MMSThread = new Thread(delegate()
 				{
 					try
@@ -437,7 +437,7 @@ namespace ZalroDex.Resource
 			}
 
 			// MMS設定ファイル更新
-			bool MigEnable = VirtLicense.VirtLicense.isMigrationEnable();
+			bool MigEnable = ZalroDex.Common.VirtLicense.VirtLicense.isMigrationEnable();
 			mms.RemoveHvmFromConfig(OldIP);
 			uint ret2 = mms.AddHvmToConfig(NewIp);
 			// The restart is skipped when AddHvmToConfig returns this code, or when migration is

@@ -69,15 +69,6 @@ namespace ZalroDex.Common
     }
 }
 
-namespace ZalroDex._temp.WizardSample
-{
-
-    public class CSampleInputData
-    {
-        public string ComMsg;
-    }
-}
-
 namespace ZalroDex.LparConf.HVM_Screen
 {
 

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ZalroDex.Viewer.Function;
-using VirtDll; 
 #endregion
 
 namespace ZalroDex.Common

@@ -85,4 +85,20 @@ namespace ZalroDex.Common {
 			}
 		}
 	}
+
+	/// <summary>
+	/// 項目 (ScrollGalleryItem) を並べるギャラリー。項目の大きさは ItemSize で揃える。
+	/// </summary>
+	public class ScrollGallery : FlowLayoutPanel {
+		private Size	_itemSize = new Size(40, 40);
+
+		public Size ItemSize {
+			get { return _itemSize; }
+			set { _itemSize = value; }
+		}
+
+		public ScrollGallery() {
+			this.AutoScroll = true;
+		}
+	}
 }

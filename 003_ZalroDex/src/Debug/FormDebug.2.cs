@@ -15,7 +15,6 @@ using ZalroDex.Common;
 using System.Collections.Generic;
 using ZalroDex.Adapter.HVM;
 using ZalroDex.Viewer.Common;
-using ZalroDex.Monitoring.Function.Data;
 using Nevron.Diagram.Shapes;
 
 namespace ZalroDex.Debug
@@ -483,6 +482,9 @@ namespace ZalroDex.Debug
         #endregion
 
         #region モニタリング中断
+        /// <summary>モニタリング変換の中断要求</summary>
+        private bool MonitorDoStop = false;
+
         private void btPathSelect_Click(object sender, EventArgs e)
         {
             var dlg = new FolderBrowserDialog();
@@ -686,6 +688,12 @@ namespace ZalroDex.Debug
         #endregion
 
         #region API実行デバッグ
+        /// <summary>API実行の標準出力/標準エラー出力</summary>
+        private StringBuilder strStdOut;
+        private StringBuilder strStdErr;
+        /// <summary>API実行中フラグ</summary>
+        private bool chkFlg = false;
+
         /// <summary>
         /// Runs test.bat from the mms folder with the API jar, the logging jar and test.txt as
         /// arguments, gathering stdout and stderr into the two builders.

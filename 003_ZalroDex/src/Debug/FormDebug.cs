@@ -7,6 +7,7 @@ using ZalroDex.Cloud.Function;
 using ZalroDex.Cloud.Common;
 using ZalroDex.Common;
 using ZalroDex.Properties;
+using ZalroDex.Viewer.Common;
 using System.Reflection;
 namespace ZalroDex.Debug {
 	public partial class FormDebug : Form {
@@ -15,6 +16,41 @@ namespace ZalroDex.Debug {
 		/// This text is used as the caption of every result message box on this screen.
 		/// </summary>
 		private const string TrialNoticeCaption = "\r\n・Virtage Navigator体験版をご利用いただきありがとうございます．\r\n\r\n・このVirtage Navigator体験版は，現在ご使用中のPC上にVirtageプラットフォーム模擬環境を作成することで，Virtageプラットフォームが無い環境でも，ツールとしてのVirtage Navigatorの機能・動作を理解していただくことを目的に作成されたものです．\r\n\r\n・本体験版は，ツールのデモンストレーション等を主な目的としています．そのため，製品版と比較した場合，一部の機能に制限があります．\r\n\r\n・本体験版では，実際のBladeSymphony上に構築されたVirtageプラットフォームを操作対象にすることはできません．\r\n\r\n・製品版Virtage Navigatorは，Virtageプラットフォームを稼動させるためのBladeSymphonyと共に提供されます．したがって，製品版Virtage Navigatorをご利用の際は，BladeSymphony環境が構築されていることが前提となります．\r\n\r\n・上記事項をご理解の上，ご利用いただきますようお願い申し上げます．";
+
+		/// <summary>クラウド機能 (クラウドユーザ・重複LPAR名のデバッグ操作)</summary>
+		private VirtCloudFunction vcf = new VirtCloudFunction();
+
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		public FormDebug() {
+			InitializeComponent();
+			// HVMAPI動作確認のコマンド一覧 : HVMAdapterの公開メソッド (プロパティを除く)
+			foreach (MethodInfo mi in typeof(ZalroDex.Adapter.HVM.HVMAdapter).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
+				if (mi.IsSpecialName) continue;
+				this.cmbCmdH.Items.Add(new CmbItem(mi));
+			}
+		}
+
+		/// <summary>
+		/// 全シャーシのHVM IPをコンボに設定する
+		/// </summary>
+		/// <param name="cmb">設定先のコンボ</param>
+		/// <returns>HVM数</returns>
+		private int CmbHvmIpRef(ComboBox cmb) {
+			cmb.Items.Clear();
+			ZalroDex.Viewer.Function.VirtViewerFunction vvf = new ZalroDex.Viewer.Function.VirtViewerFunction();
+			List<ZalroDex.Viewer.Common.CChassisData> clist;
+			vvf.GetChassisList(out clist);
+			List<ZalroDex.Viewer.Common.CHvmData> hlist;
+			foreach (var chs in clist) {
+				vvf.GetHvmListAll("", chs.ID, out hlist);
+				foreach (var hvm in hlist) {
+					ComboBoxExtender.SaftyAdd(cmb, hvm.HvmIP);
+				}
+			}
+			return cmb.Items.Count;
+		}
 
 		/// <summary>
 		/// クラウドユーザ全取得（クラウドサービス側押しつぶし）
@@ -27,7 +63,7 @@ namespace ZalroDex.Debug {
 				// The returned VirtResult is shown as text in every case, including success.
 				MessageBox.Show(rtn.ToString(), TrialNoticeCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} catch (Exception err) {
-				VirtLog.Trace(LogType.UI, LogLevel.Error, "The exception error occurred");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, "The exception error occurred");
 				VirtLog.ExceptionTrace(err);
 				MessageBox.Show(Resources.MSG_ERROR_INTERNAL, Resources.MSG_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -56,7 +92,7 @@ namespace ZalroDex.Debug {
 				rtn = vcf.SetCloudUserAll(work);
 				MessageBox.Show(rtn.ToString(), TrialNoticeCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} catch (Exception err) {
-				VirtLog.Trace(LogType.UI, LogLevel.Error, "The exception error occurred");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, "The exception error occurred");
 				VirtLog.ExceptionTrace(err);
 				MessageBox.Show(Resources.MSG_ERROR_INTERNAL, Resources.MSG_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -68,7 +104,7 @@ namespace ZalroDex.Debug {
 				rtn = vcf.GetRepeatedLparInfo(out rep);
 				MessageBox.Show(rtn.ToString(), TrialNoticeCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} catch (Exception err) {
-				VirtLog.Trace(LogType.UI, LogLevel.Error, "The exception error occurred");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, "The exception error occurred");
 				VirtLog.ExceptionTrace(err);
 				MessageBox.Show(Resources.MSG_ERROR_INTERNAL, Resources.MSG_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -82,7 +118,7 @@ namespace ZalroDex.Debug {
 				rtn = vcf.RemoveCloudUser(ユーザ1.Text);
 				MessageBox.Show(rtn.ToString(), TrialNoticeCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} catch (Exception err) {
-				VirtLog.Trace(LogType.UI, LogLevel.Error, "The exception error occurred");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, "The exception error occurred");
 				VirtLog.ExceptionTrace(err);
 				MessageBox.Show(Resources.MSG_ERROR_INTERNAL, Resources.MSG_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -94,64 +130,64 @@ namespace ZalroDex.Debug {
 			// Sample history entries are written with consecutive codes starting at 0x71000000,
 			// spread across service and operation records with differing levels and message
 			// arguments.
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Lock, new VirtErrInfo(0x71000000UL, eErrLevel.None));
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000001UL, eErrLevel.None));
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000002UL, eErrLevel.InternalMessage2, "eramessage"));
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000003UL, eErrLevel.InternalMessage2, "eramessage"));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Lock, new VirtErrInfo(0x71000000UL, eErrLevel.info));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000001UL, eErrLevel.info));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000002UL, eErrLevel.err, "eramessage"));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000003UL, eErrLevel.err, "eramessage"));
 
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, new VirtErrInfo(0x71000004UL, eErrLevel.InternalMessage2, "eramessage"));
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000005UL, eErrLevel.InternalMessage2, "eramessage"));
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, new VirtErrInfo(0x71000006UL, eErrLevel.InternalMessage2, "127.0.0.1"));
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Lock, new VirtErrInfo(0x71000007UL, eErrLevel.InternalMessage2));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "LPAR1", new VirtErrInfo(0x71000008UL, eErrLevel.InternalMessage2, "aaaaaaaaaaaaaaaaaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.RemoteExec, "LPAR1", new VirtErrInfo(0x71000009UL, eErrLevel.InternalMessage2));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, new VirtErrInfo(0x71000004UL, eErrLevel.err, "eramessage"));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Unlock, new VirtErrInfo(0x71000005UL, eErrLevel.err, "eramessage"));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, new VirtErrInfo(0x71000006UL, eErrLevel.err, "127.0.0.1"));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Lock, new VirtErrInfo(0x71000007UL, eErrLevel.err));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "LPAR1", new VirtErrInfo(0x71000008UL, eErrLevel.err, "aaaaaaaaaaaaaaaaaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.RemoteExec, "LPAR1", new VirtErrInfo(0x71000009UL, eErrLevel.err));
 			// The message argument array holds an LPAR name and the converted request value.
 			object[] param = { "Lparaaaaa", VirtCloudFunction.ChgCloudRequest_DtoG(ZalroDex.Cloud.Common.eCloudRequest.HBAzanEmergenySwitchover) };
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.HvmConfigExec, "LPAR1", new VirtErrInfo(0x7100000AUL, eErrLevel.InternalMessage2, param));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.HvmConfigExec, "LPAR1", new VirtErrInfo(0x7100000AUL, eErrLevel.err, param));
 
 			// A fresh array is built for the next entry instead of changing the one already handed
 			// over.
 			param = new object[] { "Lparaaaaa", VirtCloudFunction.ChgCloudRequest_DtoG(ZalroDex.Cloud.Common.eCloudRequest.HBAzanEmergenySwitchover) };
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ChassisConfigExec, "LPAR1", new VirtErrInfo(0x7100000BUL, eErrLevel.InternalMessage2, param));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ChassisConfigExec, "LPAR1", new VirtErrInfo(0x7100000BUL, eErrLevel.err, param));
 
 			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100000CUL));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100000DUL, eErrLevel.InternalMessage2, "adsfasf"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100000DUL, eErrLevel.err, "adsfasf"));
 			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100000EUL));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100000FUL, eErrLevel.InternalMessage2, "asdfasf"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100000FUL, eErrLevel.err, "asdfasf"));
 
 			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000011UL));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000012UL, eErrLevel.InternalMessage2, "asdfasf"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000012UL, eErrLevel.err, "asdfasf"));
 
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000013UL, eErrLevel.None, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000014UL, eErrLevel.InternalMessage2, "lparaa", "asdfa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000015UL, eErrLevel.None, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000016UL, eErrLevel.InternalMessage2, "lparaa", "asdfafd"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000017UL, eErrLevel.None, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000018UL, eErrLevel.InternalMessage2, "lparaa", "asdfaf"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000019UL, eErrLevel.None, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001AUL, eErrLevel.InternalMessage2, "lparaa", "asfdafa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001BUL, eErrLevel.None, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001CUL, eErrLevel.InternalMessage2, "lparaa", "afsdafda"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000013UL, eErrLevel.info, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000014UL, eErrLevel.err, "lparaa", "asdfa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000015UL, eErrLevel.info, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000016UL, eErrLevel.err, "lparaa", "asdfafd"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000017UL, eErrLevel.info, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000018UL, eErrLevel.err, "lparaa", "asdfaf"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000019UL, eErrLevel.info, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001AUL, eErrLevel.err, "lparaa", "asfdafa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001BUL, eErrLevel.info, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001CUL, eErrLevel.err, "lparaa", "afsdafda"));
 			// This entry passes a number instead of a string as its message argument.
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001DUL, eErrLevel.InternalMessage2, 0));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x7100001DUL, eErrLevel.err, 0));
 			param = new object[] { "asdfasdfa", VirtCloudFunction.ChgCloudRequest_DtoG(ZalroDex.Cloud.Common.eCloudRequest.OnlineNextHBADataCreate), "eramessage" };
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.LparHBAConfigExec, "LPAR1", new VirtErrInfo(0x7100001EUL, eErrLevel.InternalMessage2, param));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.LparHBAConfigExec, "LPAR1", new VirtErrInfo(0x7100001EUL, eErrLevel.err, param));
 
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, new VirtErrInfo(0x7100001FUL, eErrLevel.InternalMessage2, "asdfasfa"));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, new VirtErrInfo(0x7100001FUL, eErrLevel.err, "asdfasfa"));
 
 			// Input error entries use no operation division and an empty LPAR name.
 			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, "test00", ZalroDex.Cloud.Service.operationDivision.None, "", new VirtErrInfo(0x71000020UL));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, "test00", ZalroDex.Cloud.Service.operationDivision.None, "", new VirtErrInfo(0x71000021UL, eErrLevel.InternalMessage2, "asdfasfdafa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, "test00", ZalroDex.Cloud.Service.operationDivision.None, "", new VirtErrInfo(0x71000021UL, eErrLevel.err, "asdfasfdafa"));
 
-			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, new VirtErrInfo(0x71000021UL, eErrLevel.InternalMessage2, "asdfasfas"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000022UL, eErrLevel.InternalMessage1));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000023UL, eErrLevel.InternalMessage1));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000024UL, eErrLevel.InternalMessage2, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000025UL, eErrLevel.InternalMessage1, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000026UL, eErrLevel.InternalMessage1, "lparaa"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, "test00", ZalroDex.Cloud.Service.operationDivision.None, "", new VirtErrInfo(0x71000027UL, eErrLevel.InternalMessage1));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, "test00", ZalroDex.Cloud.Service.operationDivision.None, "", new VirtErrInfo(0x71000028UL, eErrLevel.InternalMessage2, "てすとメッセージ"));
-			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000029UL, eErrLevel.InternalMessage2, "lparaa"));
+			obj.ServiceInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, new VirtErrInfo(0x71000021UL, eErrLevel.err, "asdfasfas"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000022UL, eErrLevel.warn));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000023UL, eErrLevel.warn));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000024UL, eErrLevel.err, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000025UL, eErrLevel.warn, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000026UL, eErrLevel.warn, "lparaa"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, "test00", ZalroDex.Cloud.Service.operationDivision.None, "", new VirtErrInfo(0x71000027UL, eErrLevel.warn));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.InputError, "test00", ZalroDex.Cloud.Service.operationDivision.None, "", new VirtErrInfo(0x71000028UL, eErrLevel.err, "てすとメッセージ"));
+			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "lpar1", new VirtErrInfo(0x71000029UL, eErrLevel.err, "lparaa"));
 			obj.OperationInfo(ZalroDex.Cloud.Service.eServiceInfoPoint.Logout, "test00", ZalroDex.Cloud.Service.operationDivision.ConfigExec, "", new VirtErrInfo(0x7100002BUL));
 		}
 
@@ -198,7 +234,7 @@ namespace ZalroDex.Debug {
 				this.txtResult.Text = "";
 				ZalroDex.EasyLpar.Function.VirtEasyLparFunction vef = new ZalroDex.EasyLpar.Function.VirtEasyLparFunction();
 				VirtErrInfo errInfo;
-				VirtResult ret = VirtResult.FAILURE;
+				VirtResult ret = VirtResult.ERROR_RESPONSE;
 				VirtStopReq sp = new VirtStopReq();
 				int ntp = 0;
 				// The time zone must parse as an int. If it does not, the method returns before
@@ -228,7 +264,7 @@ namespace ZalroDex.Debug {
 				this.txtResult.Text = "";
 				ZalroDex.EasyLpar.Function.VirtEasyLparFunction vef = new ZalroDex.EasyLpar.Function.VirtEasyLparFunction();
 				VirtErrInfo errInfo;
-				VirtResult ret = VirtResult.FAILURE;
+				VirtResult ret = VirtResult.ERROR_RESPONSE;
 				VirtStopReq sp = new VirtStopReq();
 				// This applies only the time import setting, without the NTP or time zone values.
 				ret = vef.SetSystemTimeImportConfig(this.cmbHvmIp.Text, this.txtImport.Text, out errInfo, sp);
@@ -305,7 +341,7 @@ namespace ZalroDex.Debug {
 					VirtErrInfo info;
 					// Results go only to the console; the form shows nothing unless an exception
 					// occurs.
-					VirtResult ret = vmc.CheckHbaFwMinVer(hvm, hvm.ListPHba[0].ListPHbaPort[0], ZalroDex.Migration.Common.MigrationMethod.Backup, out info);
+					VirtResult ret = vmc.CheckHbaFwMinVer(hvm, hvm.ListPHba[0].ListPHbaPort[0], ZalroDex.Migration.Common.MigrationMethod.standby, out info);
 					Console.WriteLine(version + " : VRtn=" + ret.ToString() + ", Result=" + info.GetErrorCodeStr());
 				}
 			} catch (Exception err) {

@@ -6,7 +6,6 @@ using ZalroDex.Common;
 using ZalroDex.Adapter.TCP;
 using System.Diagnostics;
 using System.Threading;
-using ZalroDex.GenericTypes;
 using ZalroDex.TCPServer;
 using System.Net.Sockets;
 using System.Management;
@@ -35,11 +34,11 @@ namespace ZalroDex.Debug
         private CheckBox chkCapture;
 
         private SocketCL ssc = new SocketCL();
-        private TCPServerIF tcpIf = new TCPServerIF();
+        private CloudServerAdapter tcpIf = new CloudServerAdapter();
 
         /// <summary>
         /// Diagnostic window: fills the address list with this machine's own IPs, then connects,
-        /// sends and closes through one SocketCL, shutting it and the TCPServerIF down on close.
+        /// sends and closes through one SocketCL, shutting it and the TCP server adapter down on close.
         /// </summary>
         public FormTCPTest()
         {
@@ -125,6 +124,16 @@ namespace ZalroDex.Debug
             {
                 this.txtRcvData.Text = result.ToString();
             }
+        }
+
+        /// <summary>
+        /// 接続/切断/送信ボタンを押せる状態に戻す
+        /// </summary>
+        private void EnableAllButton()
+        {
+            this.btnConnect.Enabled = true;
+            this.btnClose.Enabled = true;
+            this.btnSend.Enabled = true;
         }
 
         private void FormTCPTest_FormClosing(object sender, FormClosingEventArgs e)

@@ -25,9 +25,6 @@ namespace ZalroDex.Viewer
         /// <summary>構成ツリーのルートノード名</summary>
         public const string ROOT_NODE_NAME = "BladeServer";
 
-        /// <summary>全システム</summary>
-        public const string ALL_SYSTEM = "All configuration";
-
         #endregion
 
         #region メンバ
@@ -188,7 +185,7 @@ namespace ZalroDex.Viewer
                 tree.BeginUpdate();
                 tree.Nodes.Clear();
 
-                string sys = (SysName == ALL_SYSTEM) ? "" : SysName;
+                string sys = SysName;
 
                 VirtTreeNode root = new VirtTreeNode(VirtTreeNodeType.Other, ROOT_NODE_NAME, ROOT_NODE_NAME);
                 root.ImageKey = "SystemIcon";
@@ -499,7 +496,7 @@ namespace ZalroDex.Viewer
             }
             try
             {
-                string sys = (SysName == ALL_SYSTEM) ? "" : SysName;
+                string sys = SysName;
                 object data = null;
                 VirtTreeNode vn = node as VirtTreeNode;
                 VirtTreeNodeType type = (vn != null) ? vn.NodeType : GetNodeType(node.Name);
@@ -620,7 +617,7 @@ namespace ZalroDex.Viewer
             User.clFCSW = new List<ViewerInfo.CFCSW>();
             try
             {
-                string sys = (SysName == ALL_SYSTEM) ? "" : SysName;
+                string sys = SysName;
                 List<CChassisData> lstChassis;
                 VirtResult ret = VFnc.GetChassisList(sys, out lstChassis);
                 if (ret.isError())
@@ -700,7 +697,7 @@ namespace ZalroDex.Viewer
                 {
                     return VirtResult.NOT_FOUND;
                 }
-                string sys = (SysName == ALL_SYSTEM) ? "" : SysName;
+                string sys = SysName;
                 CHvmData h;
                 VirtResult ret = VFnc.GetHvmDataAll(sys, Hvm_ObjId, out h);
                 if (ret.isError())

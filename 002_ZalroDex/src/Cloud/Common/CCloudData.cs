@@ -10,7 +10,7 @@ namespace ZalroDex.Cloud.Common
     /// </summary>
     public class CloudSessionInfo
     {
-        public string SessionID = "";
+        public string SessionID;
         public string UserID = "";
         public string Password = "";
         /// <summary>接続中（ログアウト前）</summary>

@@ -19,7 +19,11 @@ namespace ZalroDex.Cloud.Service
         AdpListener = 1,
         AdpDataProc = 2,
         Service = 3,
-        Operation = 4
+        Operation = 4,
+        Lock = 5,           // ロック
+        Unlock = 6,         // ロック解除
+        InputError = 7,     // 入力エラー
+        Logout = 8          // ログアウト
     }
 
     /// <summary>サービスの状態</summary>

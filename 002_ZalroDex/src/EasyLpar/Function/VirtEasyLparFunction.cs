@@ -632,6 +632,46 @@ namespace ZalroDex.EasyLpar.Function
         }
         #endregion
 
+        /// <summary>
+        /// 機能 : 時刻設定 (時刻インポート・NTP・NTPサーバ・タイムゾーン) をまとめて行う
+        ///     isImportConfig が false のときは時刻インポートを送らない (空の値はHVM側の設定を変えない)。
+        /// </summary>
+        public VirtResult TimeSetting(string HvmIp, string TimeSetImp, string NTP, string Srv1, string Srv2, int TimeZone,
+            out VirtErrInfo vErrInfo, VirtStopReq StopReq, bool isImportConfig)
+        {
+            vErrInfo = VirtErrInfo.Success;
+            string strErrorData;
+            int iAccept = -1;
+            try
+            {
+                HVMAdapter hvmAdp = new HVMAdapter(CResource.option.HvmShTimeOut, CResource.option.HvmShSrcIp);
+                hvmAdp.StopReq = StopReq;
+                hvmAdp.SetSecureProperties(VirtLib.GetHvmAdpSecureSettings(HvmIp));
+                VirtResult result = hvmAdp.OprSystemTimeCtrl(HvmIp, CResource.option.HvmShSrcIp,
+                    isImportConfig ? TimeSetImp : "", NTP, Srv1, Srv2, out strErrorData, out iAccept);
+                if (result != VirtResult.SUCCESS)
+                {
+                    ErrTrace(VirtLog._FncLine(), "The setting of HVM system time failed. Status:" + result);
+                    vErrInfo = new VirtErrInfo(0x20001101, eErrLevel.err,
+                    new object[] { HvmIp }, new object[] { GetShErrMsg(strErrorData) });
+                    return result;
+                }
+                result = GetHvmResult(HvmIp, iAccept, 1000, 1200, out vErrInfo, true, StopReq);
+                if (result != VirtResult.SUCCESS)
+                {
+                    ErrTrace(VirtLog._FncLine(), "The setting of HVM system time check failed. Status:" + result);
+                    return result;
+                }
+                return SetSystemTimeZone(HvmIp, TimeZone.ToString(), out vErrInfo, StopReq);
+            }
+            catch (Exception e)
+            {
+                VirtLog.ExceptionTrace(e, "The setting of HVM system time failed.");
+                vErrInfo = VirtErrInfo.InternalError;
+                return VirtResult.EXCEPTION;
+            }
+        }
+
         #region Boot設定の適用
         /// <summary>
         /// 機能 : LPARのBoot設定(FC Boot Function、iSCSI、EFI Boot Order)をHVMに適用する

@@ -427,18 +427,33 @@ namespace ZalroDex.Migration.Function
         private static string MonStatus = "Stop";
         private static int MonInterval = 1000;
         private static int MonFileMaxCnt = 100;
-        private static DataTable DtAll = NewMonTable();
-        private static DataTable DtDirty = NewMonTable();
-        private static DataTable DtSend = NewMonTable();
-        private static DataTable DtMap = NewMonTable();
+        private static DataTable DtAll = NewMonTable("SEND_RATE", "SEND_SIZE", "DIRTY_SIZE", "LAST_SIZE", "ITE_CNT");
+        private static DataTable DtDirty = NewMonTable("DIRTY_SIZE");
+        private static DataTable DtSend = NewMonTable("SEND_RATE");
+        private static DataTable DtMap = NewMapTable();
 
-        private static DataTable NewMonTable()
+        /// <summary>監視表: 先頭列"Time"(グラフのX軸)と数値列</summary>
+        private static DataTable NewMonTable(params string[] columns)
         {
             DataTable dt = new DataTable();
-            dt.Columns.Add("Time", typeof(string));
+            dt.Columns.Add("Time", typeof(DateTime));
+            foreach (string c in columns)
+            {
+                dt.Columns.Add(c, typeof(double));
+            }
+            return dt;
+        }
+
+        /// <summary>LPAR毎の移行状態の表(ダーティメモリマップ画面)</summary>
+        private static DataTable NewMapTable()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Time", typeof(DateTime));
             dt.Columns.Add("HvmIp", typeof(string));
             dt.Columns.Add("LparNo", typeof(int));
-            dt.Columns.Add("Status", typeof(string));
+            dt.Columns.Add("MigMainStatus", typeof(string));
+            dt.Columns.Add("MigSubStatus", typeof(string));
+            dt.Columns.Add("MigExecStage", typeof(string));
             return dt;
         }
 
@@ -466,6 +481,7 @@ namespace ZalroDex.Migration.Function
                 string SrcIp = CResource.option.HvmShSrcIp;
                 Thread th = StartThread("MigrationMonitor", () =>
                 {
+                    int iteCnt = 0;
                     while (true)
                     {
                         lock (MonLock)
@@ -478,11 +494,25 @@ namespace ZalroDex.Migration.Function
                         CHvmMigrationInfo info;
                         string ErrMsg;
                         VirtResult r = NewHvmAdapter(SrcIp).GetLparMigrationStatus(HvmIp, SrcIp, out info, out ErrMsg);
+                        CLparMigratoinStatus st = (r == VirtResult.SUCCESS && info != null) ? info.LparMigSta.Find(x => x.LparNo == LparNo) : null;
                         lock (MonLock)
                         {
+                            DateTime now = DateTime.Now;
+                            // The HVM reports the stage of the LPAR's migration; the transfer sizes are
+                            // not reported by the HVM and stay 0. ITE_CNT counts the samples taken
+                            // while the migration is running.
+                            bool running = st != null && st.MigMainStatus != "Ready" && st.MigMainStatus != "*";
+                            if (running)
+                            {
+                                iteCnt++;
+                            }
+                            DtAll.Rows.Add(now, 0.0, 0.0, 0.0, 0.0, (double)iteCnt);
+                            DtDirty.Rows.Add(now, 0.0);
+                            DtSend.Rows.Add(now, 0.0);
+                            DtMap.Rows.Add(now, HvmIp, LparNo, st != null ? st.MigMainStatus : r.ToString(),
+                                st != null ? st.MigSubStatus : ErrMsg, st != null ? st.MigExecStage : "");
                             foreach (DataTable dt in new DataTable[] { DtAll, DtDirty, DtSend, DtMap })
                             {
-                                dt.Rows.Add(DateTime.Now.ToString("HH:mm:ss"), HvmIp, LparNo, r.ToString());
                                 while (dt.Rows.Count > MonFileMaxCnt)
                                 {
                                     dt.Rows.RemoveAt(0);

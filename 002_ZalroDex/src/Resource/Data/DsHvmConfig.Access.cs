@@ -269,6 +269,19 @@ namespace ZalroDex.Resource.Data
             return GetRscList<CRscHvm>(DtHvm, r => Equals(r["Chassis_SerialNumber"], Chassis_SN)).Select(h => ToHvmData(h)).ToList();
         }
 
+        public VirtResult GetHVMList(out List<CHvmData> list)
+        {
+            list = GetRscList<CRscHvm>(DtHvm, r => true).Select(h => ToHvmData(h)).ToList();
+            return VirtResult.SUCCESS;
+        }
+
+        public VirtResult GetHvmData(string Chassis_SN, int Location, out CHvmData hvm)
+        {
+            hvm = GetRscList<CRscHvm>(DtHvm, r => Equals(r["Chassis_SerialNumber"], Chassis_SN) && Equals(r["Location"], Location))
+                  .Select(h => ToHvmData(h)).FirstOrDefault();
+            return (hvm == null) ? VirtResult.NOT_FOUND : VirtResult.SUCCESS;
+        }
+
         public VirtResult GetMaxLparCnt(string HVM_IP, out int LparCnt)
         {
             LparCnt = 0;

@@ -1894,6 +1894,11 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnIP);
                 this.columnPort = new global::System.Data.DataColumn("Port", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPort);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnType.DefaultValue = "";
+                this.columnName.DefaultValue = "";
+                this.columnIP.DefaultValue = "";
+                this.columnPort.DefaultValue = "";
             }
 
             // gen:DtHvmRelationIpDataTable:NewDtHvmRelationIpRow
@@ -3354,6 +3359,10 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnLCpuNo);
                 this.columnStatus = new global::System.Data.DataColumn("Status", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnStatus);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnLCpuNo.DefaultValue = ((int)(0));
+                this.columnStatus.DefaultValue = "";
             }
 
             // gen:DtLogCpuConfigDataTable:NewDtLogCpuConfigRow
@@ -3810,6 +3819,41 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnIdleMode);
                 this.columnLparTimeZone = new global::System.Data.DataColumn("LparTimeZone", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLparTimeZone);
+                this.columnisDefine.DefaultValue = false;
+                this.columnLparName.DefaultValue = "";
+                this.columnStatus.DefaultValue = "";
+                this.columnMemSize.DefaultValue = ((int)(0));
+                this.columnDedCPU.DefaultValue = ((int)(0));
+                this.columnShrCPU.DefaultValue = ((int)(0));
+                this.columnSrv.DefaultValue = ((int)(0));
+                this.columnGroup.DefaultValue = "";
+                this.columnIdleDetect.DefaultValue = "";
+                this.columnCapping.DefaultValue = "";
+                this.columnAutoAct.DefaultValue = "";
+                this.columnSelAC.DefaultValue = "";
+                this.columnPreBoot.DefaultValue = "";
+                this.columnVCom.DefaultValue = "";
+                this.columnVComPort.DefaultValue = "";
+                this.columnOsType.DefaultValue = ((int)(-1));
+                this.columnIPAddress.DefaultValue = "";
+                this.columnUserID.DefaultValue = "";
+                this.columnPassword.DefaultValue = "";
+                this.columnFShutdown.DefaultValue = false;
+                this.columnGeneration.DefaultValue = ((int)(0));
+                this.columnEfiBootOrderPath.DefaultValue = "";
+                this.columnEfiPathUpdateTime.DefaultValue = "";
+                this.columniSCSIDataPath.DefaultValue = "";
+                this.columnVNicDevType.DefaultValue = "";
+                this.columnMigrationDeny.DefaultValue = false;
+                this.columnMemNodeConf.DefaultValue = "";
+                this.columnProcNodeConf.DefaultValue = "";
+                this.columnMemNode.DefaultValue = "";
+                this.columnProcNode.DefaultValue = "";
+                this.columnUuID.DefaultValue = "";
+                this.columnVtx.DefaultValue = "";
+                this.columnGuestNuma.DefaultValue = "";
+                this.columnIdleMode.DefaultValue = "";
+                this.columnLparTimeZone.DefaultValue = "";
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("DtLparKey1", new global::System.Data.DataColumn[] {
                                 this.columnLparNo,
                                 this.columnHvmIP}, true));
@@ -4709,6 +4753,20 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnHvmIP);
                 this.columnPCpuNo = new global::System.Data.DataColumn("PCpuNo", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPCpuNo);
+                this.columnThreadNo.DefaultValue = ((int)(0));
+                this.columnStatus.DefaultValue = "";
+                this.columnState.DefaultValue = "";
+                this.columnSchedule.DefaultValue = "";
+                this.columnFreq_GHz.DefaultValue = "";
+                this.columnGroup.DefaultValue = "";
+                this.columnRunStatus.DefaultValue = "";
+                this.columnFreq.DefaultValue = "";
+                this.columnNodeNo.DefaultValue = "";
+                this.columnBladeNo.DefaultValue = ((int)(0));
+                this.columnDieNo.DefaultValue = ((int)(0));
+                this.columnCoreNo.DefaultValue = ((int)(0));
+                this.columnHvmIP.DefaultValue = "";
+                this.columnPCpuNo.DefaultValue = ((int)(0));
             }
 
             // gen:DtPhyCpuConfigDataTable:NewDtPhyCpuConfigRow
@@ -5475,6 +5533,37 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnVfTxRateMin);
                 this.columnVfTxRateStep = new global::System.Data.DataColumn("VfTxRateStep", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVfTxRateStep);
+                this.columnIoType.DefaultValue = "";
+                this.columnLocation.DefaultValue = "";
+                this.columnPCI_Seg.DefaultValue = "";
+                this.columnPCI_Bus.DefaultValue = "";
+                this.columnPCI_Dev.DefaultValue = "";
+                this.columnPCI_Fnc.DefaultValue = "";
+                this.columnVendorName.DefaultValue = "";
+                this.columnDevName.DefaultValue = "";
+                this.columnSchMode.DefaultValue = "";
+                this.columnSNicNo.DefaultValue = "";
+                this.columnPortID1.DefaultValue = "";
+                this.columnPortID2.DefaultValue = "";
+                this.columnFWVersion.DefaultValue = "";
+                this.columnDevStatus.DefaultValue = "";
+                this.columnSchCngStatus.DefaultValue = "";
+                this.columnSegmentID.DefaultValue = "";
+                this.columnVendorID.DefaultValue = "";
+                this.columnDeviceID.DefaultValue = "";
+                this.columnRevisionID.DefaultValue = "";
+                this.columnSubsystemID.DefaultValue = "";
+                this.columnVfMode.DefaultValue = "";
+                this.columnVfVLanUndef.DefaultValue = "";
+                this.columnVfVLanUntag.DefaultValue = "";
+                this.columnVfVLanTag.DefaultValue = "";
+                this.columnVfPrmThrough.DefaultValue = "";
+                this.columnVfPrmRestrict.DefaultValue = "";
+                this.columnVfMac.DefaultValue = "";
+                this.columnVfTxRate.DefaultValue = "";
+                this.columnVfTxRateMax.DefaultValue = "";
+                this.columnVfTxRateMin.DefaultValue = "";
+                this.columnVfTxRateStep.DefaultValue = "";
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("DtPhyIoDeviceKey1", new global::System.Data.DataColumn[] {
                                 this.columnHvmIP,
                                 this.columnPciNo,
@@ -5791,6 +5880,11 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnMaxBladeCount);
                 this.columnPowerStatus = new global::System.Data.DataColumn("PowerStatus", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnPowerStatus);
+                this.columnChassisID.DefaultValue = "";
+                this.columnType.DefaultValue = "";
+                this.columnSvpIpAddr.DefaultValue = "";
+                this.columnMaxBladeCount.DefaultValue = ((int)(0));
+                this.columnPowerStatus.DefaultValue = "";
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("DtChassisKey1", new global::System.Data.DataColumn[] {
                                 this.columnChassis_SerialNumber}, true));
                 this.columnChassis_SerialNumber.AllowDBNull = false;
@@ -6312,6 +6406,22 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnWwnStatus);
                 this.columnWwnStatusCode = new global::System.Data.DataColumn("WwnStatusCode", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnWwnStatusCode);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnPciNo.DefaultValue = "";
+                this.columnPortNo.DefaultValue = "";
+                this.columnVfcID.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnLocation.DefaultValue = "";
+                this.columnSchMod.DefaultValue = "";
+                this.columnWWPN.DefaultValue = "";
+                this.columnWWNN.DefaultValue = "";
+                this.columnPortStatus.DefaultValue = "";
+                this.columnRemoveStatus.DefaultValue = "";
+                this.columnMgWWPN.DefaultValue = "";
+                this.columnMgWWNN.DefaultValue = "";
+                this.columnDriverSupportBit.DefaultValue = "";
+                this.columnWwnStatus.DefaultValue = "";
+                this.columnWwnStatusCode.DefaultValue = "";
             }
 
             // gen:DtVfcAssignDataTable:NewDtVfcAssignRow
@@ -6976,6 +7086,18 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnHvmIP);
                 this.columnVNicNum = new global::System.Data.DataColumn("VNicNum", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVNicNum);
+                this.columnSegmentID.DefaultValue = "";
+                this.columnMAC.DefaultValue = "";
+                this.columnVLanMode.DefaultValue = "";
+                this.columnVLanIDs.DefaultValue = "";
+                this.columnPromiscuous.DefaultValue = "";
+                this.columnRemoveStatus.DefaultValue = "";
+                this.columnVfMode.DefaultValue = "";
+                this.columnPcp.DefaultValue = "";
+                this.columnTxRate.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnHvmIP.DefaultValue = "";
+                this.columnVNicNum.DefaultValue = "";
             }
 
             // gen:DtVNicAssignDataTable:NewDtVNicAssignRow
@@ -7462,6 +7584,9 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnSegFilter);
                 this.columnSegPortStatus = new global::System.Data.DataColumn("SegPortStatus", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSegPortStatus);
+                this.columnStatus.DefaultValue = "";
+                this.columnSegFilter.DefaultValue = "";
+                this.columnSegPortStatus.DefaultValue = "";
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("DtVNicSegmentKey1", new global::System.Data.DataColumn[] {
                                 this.columnHvmIP,
                                 this.columnSegmentID}, true));
@@ -7781,6 +7906,9 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnRemoveStatus);
                 this.columnStatusEx = new global::System.Data.DataColumn("StatusEx", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnStatusEx);
+                this.columnAssignStatus.DefaultValue = "";
+                this.columnRemoveStatus.DefaultValue = "";
+                this.columnStatusEx.DefaultValue = "";
                 this.Constraints.Add(new global::System.Data.UniqueConstraint("DtPhyIoAssignKey1", new global::System.Data.DataColumn[] {
                                 this.columnHvmIP,
                                 this.columnPciNo,
@@ -8122,6 +8250,15 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnIPAddress);
                 this.columnSubMask = new global::System.Data.DataColumn("SubMask", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSubMask);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnPCI_Seg.DefaultValue = "";
+                this.columnPCI_Bus.DefaultValue = "";
+                this.columnPCI_Dev.DefaultValue = "";
+                this.columnPCI_Fnc.DefaultValue = "";
+                this.columnMAC.DefaultValue = "";
+                this.columnIPAddress.DefaultValue = "";
+                this.columnSubMask.DefaultValue = "";
             }
 
             // gen:DtLparIpDataTable:NewDtLparIpRow
@@ -8418,6 +8555,9 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnFwName);
                 this.columnVersion = new global::System.Data.DataColumn("Version", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVersion);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnFwName.DefaultValue = "";
+                this.columnVersion.DefaultValue = "";
             }
 
             // gen:DtFwVersionDataTable:NewDtFwVersionRow
@@ -8696,6 +8836,12 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnShrCore);
                 this.columnDedCore = new global::System.Data.DataColumn("DedCore", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDedCore);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnGroupNo.DefaultValue = "";
+                this.columnGroupName.DefaultValue = "";
+                this.columnTotalCore.DefaultValue = ((int)(0));
+                this.columnShrCore.DefaultValue = ((int)(0));
+                this.columnDedCore.DefaultValue = ((int)(0));
             }
 
             // gen:DtProcGroupDataTable:NewDtProcGroupRow
@@ -8974,6 +9120,12 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnName);
                 this.columnNodeNo = new global::System.Data.DataColumn("NodeNo", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnNodeNo);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnOrgAddress.DefaultValue = "";
+                this.columnMemSize.DefaultValue = ((int)(0));
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnName.DefaultValue = "";
+                this.columnNodeNo.DefaultValue = "";
             }
 
             // gen:DtMemAssignDataTable:NewDtMemAssignRow
@@ -9250,6 +9402,11 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnLparName);
                 this.columnVComNo = new global::System.Data.DataColumn("VComNo", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVComNo);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnVComPort.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnLparName.DefaultValue = "";
+                this.columnVComNo.DefaultValue = ((int)(0));
             }
 
             // gen:DtVComAssignDataTable:NewDtVComAssignRow
@@ -9538,6 +9695,9 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnName);
                 this.columnMaxValue = new global::System.Data.DataColumn("MaxValue", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMaxValue);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnName.DefaultValue = "";
+                this.columnMaxValue.DefaultValue = ((int)(0));
             }
 
             // gen:DtMaxValueDataTable:NewDtMaxValueRow
@@ -9900,6 +10060,13 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnIsCheck);
                 this.columnCheckTime = new global::System.Data.DataColumn("CheckTime", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCheckTime);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLastSysLogNo.DefaultValue = "";
+                this.columnLastSysLogTime.DefaultValue = "";
+                this.columnName.DefaultValue = "";
+                this.columnStatus.DefaultValue = "";
+                this.columnIsCheck.DefaultValue = false;
+                this.columnCheckTime.DefaultValue = "";
             }
 
             // gen:DtHvmStatusDataTable:NewDtHvmStatusRow
@@ -10282,6 +10449,9 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnName);
                 this.columnValue = new global::System.Data.DataColumn("Value", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnValue);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnName.DefaultValue = "";
+                this.columnValue.DefaultValue = "";
             }
 
             // gen:DtHvmFacilityMapDataTable:NewDtHvmFacilityMapRow
@@ -10878,6 +11048,31 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnBootDev7);
                 this.columnBootDev8 = new global::System.Data.DataColumn("BootDev8", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnBootDev8);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnPciNo.DefaultValue = "";
+                this.columnSlot.DefaultValue = "";
+                this.columnPortNo.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnVfcId.DefaultValue = "";
+                this.columnBootFunc.DefaultValue = "";
+                this.columnWWN.DefaultValue = "";
+                this.columnLuNo.DefaultValue = "";
+                this.columnConType.DefaultValue = "";
+                this.columnDataRate.DefaultValue = "";
+                this.columnSpinDelay.DefaultValue = "";
+                this.columnLoginDelay.DefaultValue = "";
+                this.columnPersBind.DefaultValue = "";
+                this.columnForcePara.DefaultValue = "";
+                this.columnSelBootDev.DefaultValue = "";
+                this.columnMultiplePortId.DefaultValue = "";
+                this.columnBootDev1.DefaultValue = "";
+                this.columnBootDev2.DefaultValue = "";
+                this.columnBootDev3.DefaultValue = "";
+                this.columnBootDev4.DefaultValue = "";
+                this.columnBootDev5.DefaultValue = "";
+                this.columnBootDev6.DefaultValue = "";
+                this.columnBootDev7.DefaultValue = "";
+                this.columnBootDev8.DefaultValue = "";
             }
 
             // gen:DtFcBootFuncDataTable:NewDtFcBootFuncRow
@@ -11704,6 +11899,21 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnHvmIP);
                 this.columnLparNo = new global::System.Data.DataColumn("LparNo", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLparNo);
+                this.columnSelMode.DefaultValue = "";
+                this.columnSelZone.DefaultValue = "";
+                this.columnLastActTime.DefaultValue = "";
+                this.columnLastDeaTime.DefaultValue = "";
+                this.columnLastModifiedTime.DefaultValue = "";
+                this.columnInitRtc.DefaultValue = "";
+                this.columnLparRtcDiff.DefaultValue = "";
+                this.columnProcessingTime.DefaultValue = "";
+                this.columnUpdateTime.DefaultValue = "";
+                this.columnLparName.DefaultValue = "";
+                this.columnStatus.DefaultValue = "";
+                this.columnRtcTime.DefaultValue = "";
+                this.columnSelTime.DefaultValue = "";
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
             }
 
             // gen:DtDateAndTimeDataTable:NewDtDateAndTimeRow
@@ -12184,6 +12394,18 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnSaveChgConf);
                 this.columnSaveTimeConf = new global::System.Data.DataColumn("SaveTimeConf", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSaveTimeConf);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnPreStateAutoAct.DefaultValue = "";
+                this.columnAutoShutDown.DefaultValue = "";
+                this.columnShutdownState.DefaultValue = "";
+                this.columnErrorWatch.DefaultValue = "";
+                this.columnActConfirm.DefaultValue = "";
+                this.columnDeaConfirm.DefaultValue = "";
+                this.columnScrSwChar.DefaultValue = "";
+                this.columnPCpuCState.DefaultValue = "";
+                this.columnUsbAutoAlloc.DefaultValue = "";
+                this.columnSaveChgConf.DefaultValue = "";
+                this.columnSaveTimeConf.DefaultValue = "";
             }
 
             // gen:DtHvmOptionDataTable:NewDtHvmOptionRow
@@ -12658,6 +12880,26 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnMigrationStatus);
                 this.columnDiffStatus = new global::System.Data.DataColumn("DiffStatus", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnDiffStatus);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnNo.DefaultValue = ((int)(0));
+                this.columnDevType.DefaultValue = "";
+                this.columnSchMode.DefaultValue = "";
+                this.columnDevID.DefaultValue = "";
+                this.columnHost_Location.DefaultValue = "";
+                this.columnHost_DevStatus.DefaultValue = "";
+                this.columnHost_Seg.DefaultValue = "";
+                this.columnHost_Bus.DefaultValue = "";
+                this.columnHost_Dev.DefaultValue = "";
+                this.columnHost_Fnc.DefaultValue = "";
+                this.columnLpar_Location.DefaultValue = "";
+                this.columnLpar_DevStatus.DefaultValue = "";
+                this.columnLpar_Seg.DefaultValue = "";
+                this.columnLpar_Bus.DefaultValue = "";
+                this.columnLpar_Dev.DefaultValue = "";
+                this.columnLpar_Fnc.DefaultValue = "";
+                this.columnMigrationStatus.DefaultValue = "";
+                this.columnDiffStatus.DefaultValue = "";
             }
 
             // gen:DtPciDevMapDataTable:NewDtPciDevMapRow
@@ -13046,6 +13288,19 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnDefault);
                 this.columnisManagePath = new global::System.Data.DataColumn("isManagePath", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnisManagePath);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnPathID.DefaultValue = "";
+                this.columnPCI_Seg.DefaultValue = "";
+                this.columnPCI_Bus.DefaultValue = "";
+                this.columnPCI_Dev.DefaultValue = "";
+                this.columnPCI_Fnc.DefaultValue = "";
+                this.columnIPAddress.DefaultValue = "";
+                this.columnSubMask.DefaultValue = "";
+                this.columnVLanID.DefaultValue = "";
+                this.columnUpdateTime.DefaultValue = "";
+                this.columnName.DefaultValue = "";
+                this.columnDefault.DefaultValue = false;
+                this.columnisManagePath.DefaultValue = false;
             }
 
             // gen:DtMigraPathDataTable:NewDtMigraPathRow
@@ -13410,6 +13665,13 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnECX);
                 this.columnEDX = new global::System.Data.DataColumn("EDX", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnEDX);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnInitialEAX.DefaultValue = "";
+                this.columnEAX.DefaultValue = "";
+                this.columnEBX.DefaultValue = "";
+                this.columnECX.DefaultValue = "";
+                this.columnEDX.DefaultValue = "";
             }
 
             // gen:DtLogCpuIDDataTable:NewDtLogCpuIDRow
@@ -13966,6 +14228,31 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnVramTransfer);
                 this.columnVramTransferEnable = new global::System.Data.DataColumn("VramTransferEnable", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVramTransferEnable);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnMigMainStatus.DefaultValue = "";
+                this.columnMigExecStage.DefaultValue = "";
+                this.columnMigSubStatus.DefaultValue = "";
+                this.columnMigTimeOut.DefaultValue = ((int)(0));
+                this.columnLparName.DefaultValue = "";
+                this.columnLparStatus.DefaultValue = "";
+                this.columnMigExecMethod.DefaultValue = "";
+                this.columnMigExecTime.DefaultValue = ((int)(0));
+                this.columnMigTimeOutDefault.DefaultValue = ((int)(0));
+                this.columnMigSrcDst.DefaultValue = "";
+                this.columnWwnSwExecTime.DefaultValue = ((int)(0));
+                this.columnWwnSwTimeOut.DefaultValue = ((int)(0));
+                this.columnWwnSwTimeOutDefault.DefaultValue = ((int)(0));
+                this.columnWwnSwStatus.DefaultValue = "";
+                this.columnHbaSptChk.DefaultValue = "";
+                this.columnHbaLoginTimeOut.DefaultValue = ((int)(0));
+                this.columnHbaLoginTimeOutDefault.DefaultValue = ((int)(0));
+                this.columnHbaLoginDelayTime.DefaultValue = ((int)(0));
+                this.columnHbaLogoutDelayTime.DefaultValue = ((int)(0));
+                this.columnHbaCmdRetryCount.DefaultValue = ((int)(0));
+                this.columnHbaCmdRetryInterval.DefaultValue = ((int)(0));
+                this.columnVramTransfer.DefaultValue = false;
+                this.columnVramTransferEnable.DefaultValue = false;
             }
 
             // gen:DtLparMigrationStatusDataTable:NewDtLparMigrationStatusRow
@@ -14230,6 +14517,9 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnName);
                 this.columnValue = new global::System.Data.DataColumn("Value", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnValue);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnName.DefaultValue = "";
+                this.columnValue.DefaultValue = "";
             }
 
             // gen:DtMigrationFacilityMapDataTable:NewDtMigrationFacilityMapRow
@@ -14534,6 +14824,13 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnWwnSwExecTime);
                 this.columnWwnSwTimeOutDefault = new global::System.Data.DataColumn("WwnSwTimeOutDefault", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnWwnSwTimeOutDefault);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnWwnSwStatus.DefaultValue = "";
+                this.columnWwnSwExecStatus.DefaultValue = "";
+                this.columnWwnSwTimeOut.DefaultValue = ((int)(0));
+                this.columnWwnSwExecTime.DefaultValue = ((int)(0));
+                this.columnWwnSwTimeOutDefault.DefaultValue = ((int)(0));
             }
 
             // gen:DtLparWwnSwStatusDataTable:NewDtLparWwnSwStatusRow
@@ -14817,6 +15114,10 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnVNicNum);
                 this.columnMAC = new global::System.Data.DataColumn("MAC", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMAC);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnVNicNum.DefaultValue = "";
+                this.columnMAC.DefaultValue = "";
             }
 
             // gen:DtVNicAllDataTable:NewDtVNicAllRow
@@ -15079,6 +15380,10 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnNodeNo);
                 this.columnMemSize = new global::System.Data.DataColumn("MemSize", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnMemSize);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnLparNo.DefaultValue = ((int)(0));
+                this.columnNodeNo.DefaultValue = "";
+                this.columnMemSize.DefaultValue = ((int)(0));
             }
 
             // gen:DtLparNumaMemAssignDataTable:NewDtLparNumaMemAssignRow
@@ -15574,6 +15879,20 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnStateOrProvince);
                 this.columnLocality = new global::System.Data.DataColumn("Locality", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLocality);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnNo.DefaultValue = "";
+                this.columnVersion.DefaultValue = "";
+                this.columnSN.DefaultValue = "";
+                this.columnSerialNumber.DefaultValue = "";
+                this.columnSignatureAlgorithm.DefaultValue = "";
+                this.columnPublicKeyAlgorithm.DefaultValue = "";
+                this.columnValidityNotBefore.DefaultValue = "";
+                this.columnValidityNotAfter.DefaultValue = "";
+                this.columnCommonName.DefaultValue = "";
+                this.columnCommonNameSubject.DefaultValue = "";
+                this.columnCountry.DefaultValue = "";
+                this.columnStateOrProvince.DefaultValue = "";
+                this.columnLocality.DefaultValue = "";
             }
 
             // gen:DtCertificateDataTable:NewDtCertificateRow
@@ -15982,6 +16301,9 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnNo);
                 this.columnFingerprint = new global::System.Data.DataColumn("Fingerprint", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnFingerprint);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnNo.DefaultValue = "";
+                this.columnFingerprint.DefaultValue = "";
             }
 
             // gen:DtSshHostKeyDataTable:NewDtSshHostKeyRow
@@ -16304,6 +16626,11 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnRemain);
                 this.columnLoginValidTime = new global::System.Data.DataColumn("LoginValidTime", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnLoginValidTime);
+                this.columnHvmIP.DefaultValue = "";
+                this.columnNo.DefaultValue = "";
+                this.columnName.DefaultValue = "";
+                this.columnRemain.DefaultValue = "";
+                this.columnLoginValidTime.DefaultValue = "";
             }
 
             // gen:DtUserDataTable:NewDtUserRow

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalroDex.HvmConf.Function;
-using VirConfTool;
 
 namespace ZalroDex.Common.Controls
 {
@@ -330,7 +329,7 @@ namespace ZalroDex.Common.Controls
             e.Cancel = true;
             if (e.Exception != null)
             {
-                VirtLog.Trace(LogType.OPERATION, LogLevel.NORMAL, VirtLog._FncLine() + "Illegal data was registered.  Name:" + this.Name + " RowIdx:" + e.RowIndex + " ColumnIndex:" + e.ColumnIndex + " Data:" + this[e.ColumnIndex, e.RowIndex].Value);
+                VirtLog.Trace(LogType.Ope, LogLevel.Info, VirtLog._FncLine() + "Illegal data was registered.  Name:" + this.Name + " RowIdx:" + e.RowIndex + " ColumnIndex:" + e.ColumnIndex + " Data:" + this[e.ColumnIndex, e.RowIndex].Value);
             }
             base.OnDataError(displayErrorDialogIfNoHandler, e);
         }

@@ -1314,9 +1314,9 @@ namespace ZalroDex.Common.UserForm
                                     string fined = "[Exception Message ]";
                                     // Only a marker after position 0 counts. The text after the
                                     // marker, up to the next CRLF, replaces Out, and the status
-                                    // becomes NAVI_CATCH_INTERNAL_EXCEPTION. If no CRLF follows,
+                                    // becomes EXCEPTION. If no CRLF follows,
                                     // Substring throws and the catch below sets
-                                    // E_NAVI_UNDEFINED_ERROR.
+                                    // EXCEPTION.
                                     index = Out.IndexOf(fined);
                                     if (index > 0)
                                     {

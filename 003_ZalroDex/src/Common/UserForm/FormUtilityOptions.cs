@@ -50,10 +50,10 @@ namespace ZalroDex.Common.UserForm
         {
             VirtLog.OpeTrace(LogLevel.Info, "{0} - Click {1} Button", this.Text, this.btOK.Text);
 
-            // 入力値の誤りがあるタブを表示して保存しない
+            // 変更したタブに入力値の誤りがあれば、そのタブを表示して保存しない
             for (int i = 0; i < this.options.Count; i++)
             {
-                if (!this.options[i].isCheckOK())
+                if (this.options[i].isChanged() && !this.options[i].isCheckOK())
                 {
                     this.tabOptions.SelectedIndex = i;
                     return;

@@ -395,7 +395,7 @@ namespace ZalroDex.Configuration.EasyStart {
 
                 Entry.SetCommonData(lastOpe.execDate, FunctionType.EasyStart, hl);
 
-                CtrlHVMDataPlan HVMDataPlan = ld.HVMDataPlan;
+                ZalroDex.Viewer.Common.CHvmData HVMDataPlan = ld.HVMDataPlan;
 
                 eData.Result = status;
                 eData.Infomation = info;

@@ -15,6 +15,10 @@ namespace ZalroDex.Migration.UserForm
         private ImageList imgLevel = new ImageList();
         private CheckBox chkAll = new CheckBox();
         private TextBox txtDetail = new TextBox();
+        private Button btnRerun = new Button();
+
+        /// <summary>メイン画面(再実行する移行画面へ渡す)</summary>
+        public ZalroDex.Planning.UserForm.FormMain m_fmMain = null;
 
         public FormMigrationHistory()
         {
@@ -37,10 +41,36 @@ namespace ZalroDex.Migration.UserForm
             txtDetail.ReadOnly = true;
             txtDetail.ScrollBars = ScrollBars.Vertical;
             txtDetail.Height = 150;
+            btnRerun.Text = "Migrate Again";
+            btnRerun.Dock = DockStyle.Bottom;
+            btnRerun.Click += btnRerun_Click;
             this.Controls.Add(dgvHistory);
             this.Controls.Add(txtDetail);
+            this.Controls.Add(btnRerun);
             this.Controls.Add(chkAll);
             LoadMigrationHitory();
+        }
+
+        /// <summary>
+        /// 選択した履歴の移行元・移行先・方式を設定した移行画面を開く
+        /// </summary>
+        private void btnRerun_Click(object sender, EventArgs e)
+        {
+            CMigrationHistoryEntry cmhe = (dgvHistory.CurrentRow != null) ? dgvHistory.CurrentRow.Tag as CMigrationHistoryEntry : null;
+            if (cmhe == null)
+            {
+                return;
+            }
+            FormMigrationMain fm = new FormMigrationMain();
+            fm.m_fmMain = m_fmMain;
+            if (fm.LoadMigrationSelection(cmhe))
+            {
+                fm.Show();
+            }
+            else
+            {
+                fm.Dispose();
+            }
         }
 
         /// <summary>表示を初期化する</summary>

@@ -13,7 +13,7 @@ namespace ZalroDex.Migration.UserForm
     {
         #region Public Const
         // 処理IDの定義(追加分)
-        public const int PROCID_MIGRATION_CANCELMIGRATION = 16;             // マイグレーションキャンセル
+        public const int PROCID_MIGRATION_CANCELMIGRATION = 34;             // マイグレーションキャンセル
         public const int PROCID_MIGRATION_EXPORTHVMINFOBF = 27;             // マイグレーション実行前HVM情報エクスポート
         public const int PROCID_MIGRATION_EXPORTHVMINFOAT = 28;             // マイグレーション実行後HVM情報エクスポート
         public const int PROCID_MIGRATION_DISABLEHBASPTCHK = 29;            // HBAサポートチェック無効化

@@ -39,6 +39,23 @@ namespace ZalroDex.Migration.UserForm
         }
 
         #region 移行本体
+        /// <summary>実行中のマイグレーションのパラメータ(キャンセル用)</summary>
+        private MigraListPara? m_CurMigraPara = null;
+
+        /// <summary>
+        /// 実行中のマイグレーションを移行元HVMへキャンセル要求する(進捗画面のキャンセルボタン)
+        /// </summary>
+        public bool CancelMigration(FormProgressDisplay frmPD)
+        {
+            if (m_CurMigraPara == null)
+            {
+                return false;
+            }
+            List<MigraProgressList> lst = new List<MigraProgressList>();
+            MakeCancelMigrationProcessList(m_CurMigraPara.Value, ref lst);
+            return ProcessCancelMigration(ref frmPD, ref lst, 0, m_CurMigraPara.Value);
+        }
+
         /// <summary>
         /// マイグレーションを実行する(強制シャットダウン指定は移行パラメータに従う)
         /// </summary>
@@ -52,6 +69,7 @@ namespace ZalroDex.Migration.UserForm
                 return false;
             }
             bDoneMigraReal = true;
+            m_CurMigraPara = mlp;
             return ProcessMigraReal(ref frmPD, ref mplst, lstIndex, HVMIPSrc, LPARNoSrc, HVMDst, LPARNoDst, method, mlp.bForced, ProcGrpDst, mlp);
         }
 

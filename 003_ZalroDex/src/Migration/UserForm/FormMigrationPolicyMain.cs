@@ -21,6 +21,7 @@ namespace ZalroDex.Migration.UserForm
         private Button btnExecute = new Button();
         private Button btnStop = new Button();
         private Button btnShowConfig = new Button();
+        private Button btnAdd = new Button();
         private List<CMigrationPolicy> lstPolicyData = new List<CMigrationPolicy>();
         private volatile bool _IsPolicyStop = false;
         private bool bCanStop = true;
@@ -52,11 +53,14 @@ namespace ZalroDex.Migration.UserForm
             btnExecute.Click += btnExecute_Click;
             btnStop.Text = "Stop";
             btnStop.Click += (s, e) => SetIsPolicyStop();
+            btnAdd.Text = "Add Migration";
+            btnAdd.Click += btnAdd_Click;
             btnShowConfig.Text = "Show Config";
             btnShowConfig.Enabled = false;
             pnl.Controls.Add(btnExecute);
             pnl.Controls.Add(btnStop);
             pnl.Controls.Add(btnShowConfig);
+            pnl.Controls.Add(btnAdd);
             this.Controls.Add(dgvDetail);
             this.Controls.Add(lstPolicy);
             this.Controls.Add(pnl);
@@ -112,6 +116,27 @@ namespace ZalroDex.Migration.UserForm
         {
             int idx = lstPolicy.SelectedIndex;
             return (idx >= 0 && idx < lstPolicyData.Count) ? lstPolicyData[idx] : null;
+        }
+
+        /// <summary>
+        /// 選択ポリシー(無ければ新しいポリシー)へ追加する移行を設定する移行画面を開く
+        /// </summary>
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            CMigrationPolicy cmp = SelectedPolicy();
+            string name = (cmp != null) ? cmp.PolicyName : "Policy" + (lstPolicyData.Count + 1);
+            FormMigrationMain fm = new FormMigrationMain();
+            fm.m_fmMain = m_fmMain;
+            fm.m_fmPolMain = this;
+            fm.Owner = this;
+            if (fm.LoadMigrationSelectionForPolicy(name))
+            {
+                fm.Show();
+            }
+            else
+            {
+                fm.Dispose();
+            }
         }
 
         private void btnExecute_Click(object sender, EventArgs e)

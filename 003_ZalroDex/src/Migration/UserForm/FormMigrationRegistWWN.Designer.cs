@@ -30,6 +30,9 @@ namespace ZalroDex.Migration.UserForm
             this.saveFileDlgCSVFile = new System.Windows.Forms.SaveFileDialog();
             this.tvStorage = new System.Windows.Forms.TreeView();
             this.tvTarget = new System.Windows.Forms.TreeView();
+            this.contextMenuStripStorage = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.toolStringAdd = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripPassword = new System.Windows.Forms.ToolStripMenuItem();
             this.SuspendLayout();
             this.btSetPass.Name = "btSetPass";
             this.btSetPass.Location = new System.Drawing.Point(8, 8);
@@ -84,6 +87,12 @@ namespace ZalroDex.Migration.UserForm
             this.tvStorage.Location = new System.Drawing.Point(8, 428);
             this.tvTarget.Name = "tvTarget";
             this.tvTarget.Location = new System.Drawing.Point(8, 456);
+            this.contextMenuStripStorage.Items.Add(this.toolStringAdd);
+            this.toolStringAdd.Name = "toolStringAdd";
+            this.toolStringAdd.Text = "Add Storage";
+            this.contextMenuStripStorage.Items.Add(this.toolStripPassword);
+            this.toolStripPassword.Name = "toolStripPassword";
+            this.toolStripPassword.Text = "Storage Password";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMigrationRegistWWN_FormClosing);
             this.btSetPass.Click += new System.EventHandler(this.btSetPass_Click);
             this.btnExportCSV.Click += new System.EventHandler(this.btnExportCSV_Click);
@@ -106,6 +115,8 @@ namespace ZalroDex.Migration.UserForm
             this.btnUnregister.Click += new System.EventHandler(this.btnUnregister_Click);
             this.btnChangeNickname.Click += new System.EventHandler(this.btnChangeNickname_Click);
             this.btnStorageAdd.Click += new System.EventHandler(this.btnStorageAdd_Click);
+            this.toolStringAdd.Click += new System.EventHandler(this.toolStringAdd_Click);
+            this.toolStripPassword.Click += new System.EventHandler(this.toolStripPassword_Click);
             this.Controls.Add(this.btSetPass);
             this.Controls.Add(this.btnChangeNickname);
             this.Controls.Add(this.btnClose);
@@ -123,6 +134,7 @@ namespace ZalroDex.Migration.UserForm
             this.Controls.Add(this.rbWWNSimple);
             this.Controls.Add(this.tvStorage);
             this.Controls.Add(this.tvTarget);
+            this.tvStorage.ContextMenuStrip = this.contextMenuStripStorage;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 700);
@@ -153,5 +165,8 @@ namespace ZalroDex.Migration.UserForm
         private System.Windows.Forms.SaveFileDialog saveFileDlgCSVFile;
         private System.Windows.Forms.TreeView tvStorage;
         private System.Windows.Forms.TreeView tvTarget;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripStorage;
+        private System.Windows.Forms.ToolStripMenuItem toolStringAdd;
+        private System.Windows.Forms.ToolStripMenuItem toolStripPassword;
     }
 }

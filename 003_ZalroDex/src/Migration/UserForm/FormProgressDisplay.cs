@@ -19,6 +19,7 @@ namespace ZalroDex.Migration.UserForm
         private Button btnExtend = new Button();
         private Button btnMonitor = new Button();
         private volatile bool _IsDiscontinue = false;
+        private volatile bool bCancelWindow = false;
 
         /// <summary>呼出し元の移行画面</summary>
         public FormMigrationMain fmMain = null;
@@ -56,7 +57,7 @@ namespace ZalroDex.Migration.UserForm
 
             FlowLayoutPanel pnl = new FlowLayoutPanel() { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             btnCancel.Text = "Cancel";
-            btnCancel.Click += (s, e) => { _IsDiscontinue = true; btnCancel.Enabled = false; };
+            btnCancel.Click += btnCancel_Click;
             btnExtend.Text = "Extend";
             btnExtend.Enabled = false;
             btnMonitor.Text = "Monitor";
@@ -70,6 +71,23 @@ namespace ZalroDex.Migration.UserForm
             this.Controls.Add(pnl);
             this.Controls.Add(lblMessage);
             SetMigrationList(lsProcList);
+        }
+
+        /// <summary>
+        /// キャンセル: マイグレーションのキャンセル可能期間は移行元HVMへキャンセルを要求し、
+        /// それ以外は処理の中止を指示する
+        /// </summary>
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            btnCancel.Enabled = false;
+            FormMigrationMain fm = this.Owner as FormMigrationMain;
+            if (bCancelWindow && fm != null)
+            {
+                bCancelWindow = false;
+                fm.CancelMigration(this);
+                return;
+            }
+            _IsDiscontinue = true;
         }
 
         /// <summary>UIスレッドで実行する</summary>
@@ -129,6 +147,7 @@ namespace ZalroDex.Migration.UserForm
         /// <summary>キャンセル可否を設定する</summary>
         public void CancelPossible(bool value)
         {
+            bCancelWindow = value;
             OnUi(() => { btnCancel.Enabled = value && !_IsDiscontinue; });
         }
 

@@ -299,7 +299,7 @@ namespace ZalroDex.Planning.UserForm
 				DataSet ds = new DataSet();
 
 				ZalroDex.Common.VirtResult result = f.VirtFunc.LoadSizingResult(cmbSender.Text, out ds);
-				if (result == ZalroDex.Common.VirtResult.OK)
+				if (result == ZalroDex.Common.VirtResult.SUCCESS)
 				{
 					DataTable dt = ds.Tables["DtSzCondCom"];
 					DataRow dr = dt.Rows[0];
@@ -405,32 +405,32 @@ namespace ZalroDex.Planning.UserForm
 		public VirtResult GetSizingCondition(ref SizingCondition szgCdt)
         {
 			// Assigned before validation, so the caller holds the same InputSzgConditon object
-			// even when NG_INPUT is returned. On that path, fields keep their previous values.
+			// even when INVALID_PARAM is returned. On that path, fields keep their previous values.
 			szgCdt = InputSzgConditon;
 			if (this.cmbDestBladeName.Text == "")
 			{
 				//入力必須チェック（Blade名称）
-				return VirtResult.NG_INPUT;
+				return VirtResult.INVALID_PARAM;
 			}
 			if (this.cmbCPUProcessorName.Text == "")
 			{
 				//入力必須チェック（CPU名称）
-				return VirtResult.NG_INPUT;
+				return VirtResult.INVALID_PARAM;
 			}
 			if (this.cmbCPUNumofProcessor.Text == "")
 			{
 				//入力必須チェック（CPU個数）
-				return VirtResult.NG_INPUT;
+				return VirtResult.INVALID_PARAM;
 			}
 			if (this.cmbMemorySizePerUnit.Text == "")
 			{
 				//入力必須チェック（Memory名称）
-				return VirtResult.NG_INPUT;
+				return VirtResult.INVALID_PARAM;
 			}
 			if (this.cmbNumofMemroyUnit.Text == "")
 			{
 				//入力必須チェック（Memory個数）
-				return VirtResult.NG_INPUT;
+				return VirtResult.INVALID_PARAM;
 			}
 
 			// Empty NIC and HBA entries fall back to the first designer item, "Draviria 1Gb
@@ -481,7 +481,7 @@ namespace ZalroDex.Planning.UserForm
 
 			szgCdt = InputSzgConditon;
 
-			return VirtResult.OK;
+			return VirtResult.SUCCESS;
 
         }
 

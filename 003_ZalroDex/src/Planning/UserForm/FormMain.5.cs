@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Nevron.Diagram;
 using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
+using ZalroDex.FWUpdate.UC;
 
 namespace ZalroDex.Planning.UserForm
 {
@@ -19,7 +20,7 @@ namespace ZalroDex.Planning.UserForm
 		/// <param name="HvmIp"></param>
 		public void OpenRealtimeViewer(string HvmIp)
 		{
-			VirtLog.OpeTrace (LogLevel.Done, "HvmIp :" + HvmIp);
+			VirtLog.OpeTrace (LogLevel.Info, "HvmIp :" + HvmIp);
 
 			DataGridView grid = dgvMonHvmList;
 			string T = "Open Real Time Monitor";
@@ -40,7 +41,7 @@ namespace ZalroDex.Planning.UserForm
 			if(string.IsNullOrEmpty(HvmName))
 			{
 				VirtErrInfo E;
-				E = new VirtErrInfo(1073742081ul, eErrLevel.Warning);
+				E = new VirtErrInfo(1073742081ul, eErrLevel.warn);
 				FormMessage.ShowDialog(this, T, E);
 				return;
 			}

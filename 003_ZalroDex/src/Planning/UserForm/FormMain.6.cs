@@ -212,8 +212,8 @@ namespace ZalroDex.Planning.UserForm
 				if (fmInputSzgCdt != null)
 				{
 					VirtResult retVal = fmInputSzgCdt.GetSizingCondition(ref condition);
-					// WARNING is accepted as well as OK; only other results stop the save.
-					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
+					// INVALID_PARAM (a partly filled form) is accepted as well as SUCCESS; only other results stop the save.
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.INVALID_PARAM)
 					{
 						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");
@@ -228,7 +228,7 @@ namespace ZalroDex.Planning.UserForm
 				if (frmSelSzgRsrc != null)
 				{
 					VirtResult retVal = frmSelSzgRsrc.GetSizingResource(ref condition);
-					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.INVALID_PARAM)
 					{
 						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");
@@ -423,7 +423,7 @@ namespace ZalroDex.Planning.UserForm
 				if (fmInputSzgCdt != null)
 				{
 					VirtResult retVal = fmInputSzgCdt.GetSizingCondition(ref condition);
-					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.INVALID_PARAM)
 					{
 						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");
@@ -438,7 +438,7 @@ namespace ZalroDex.Planning.UserForm
 				if (frmSelSzgRsrc != null)
 				{
 					VirtResult retVal = frmSelSzgRsrc.GetSizingResource(ref condition);
-					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.WARNING)
+					if (retVal != VirtResult.SUCCESS && retVal != VirtResult.INVALID_PARAM)
 					{
 						VirtLog.Trace(LogType.Ope, LogLevel.Debug,
 							VirtLog._FncLine() + "return Err=Failed !");

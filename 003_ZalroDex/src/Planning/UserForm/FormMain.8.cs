@@ -654,7 +654,7 @@ namespace ZalroDex.Planning.UserForm
                     // Only result rows of type eSERVER_INF are matched. int.Parse throws on a
                     // DataType, ChassisNo or BladeNo that is not numeric, and this method does not
                     // catch that.
-                    if ((int.Parse(ResultDT.Rows[resultRowNo]["DataType"].ToString()) == (int)FileType.eSERVER_INF) && (ListDT.Rows[listRowNo]["SrvName"].ToString() == ResultDT.Rows[resultRowNo]["SrvName"].ToString()))
+                    if ((int.Parse(ResultDT.Rows[resultRowNo]["DataType"].ToString()) == (int)ZalroDex.Planning.Function.VirtSizing.SzRsltTyp.SZRSLT_LPAR) && (ListDT.Rows[listRowNo]["SrvName"].ToString() == ResultDT.Rows[resultRowNo]["SrvName"].ToString()))
                     {
                         ListDT.Rows[listRowNo]["ChassisNo"] = int.Parse((ResultDT.Rows[resultRowNo]["ChassisNo"].ToString()));
                         ListDT.Rows[listRowNo]["BladeNo"] = int.Parse((ResultDT.Rows[resultRowNo]["BladeNo"].ToString()));
@@ -698,7 +698,7 @@ namespace ZalroDex.Planning.UserForm
 
         /// <summary>
         /// Writes the report from the grid table, the result table and the condition collected from
-        /// the child forms. Returns NG for an empty project name and ERR_UNKNOWN on any exception.
+        /// the child forms. Returns INVALID_PARAM for an empty project name and EXCEPTION on any exception.
         /// </summary>
         public VirtResult OutputReport(string strPath, ref Chart[] chartBuff)
         {
@@ -708,7 +708,7 @@ namespace ZalroDex.Planning.UserForm
                 if (selSzgActionName.Length < 1)
                 {
                     VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Input Sizing Project Name !");
-                    return VirtResult.NG;
+                    return VirtResult.INVALID_PARAM;
                 }
                 // サーバ一覧取得
                 DataTable dtListBuff = ((DataTable)dtGrdVwServerGroupList.DataSource);
@@ -732,13 +732,13 @@ namespace ZalroDex.Planning.UserForm
                     switch (resSzgCnd)
                     {
                         case VirtResult.SUCCESS:
-                        // NG from the condition form is still accepted, and the report goes on
+                        // INVALID_PARAM from the condition form is still accepted, and the report goes on
                         // with whatever it filled in. Any other result stops the report.
-                        case VirtResult.NG:     // 処理上貸し出しでおｋ
+                        case VirtResult.INVALID_PARAM:     // 処理上貸し出しでおｋ
                             break;
                         default:
                             VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Failed !");
-                            return VirtResult.NG;
+                            return VirtResult.INVALID_PARAM;
                     }
                 }
                 
@@ -750,13 +750,13 @@ namespace ZalroDex.Planning.UserForm
                     switch (resSzgRsrc)
                     {
                         case VirtResult.SUCCESS:
-                        // NG from the resource form is still accepted, like the condition form.
+                        // INVALID_PARAM from the resource form is still accepted, like the condition form.
                         // Only other results stop the report.
-                        case VirtResult.NG:     // 処理上貸し出しでおｋ
+                        case VirtResult.INVALID_PARAM:     // 処理上貸し出しでおｋ
                             break;
                         default:
                             VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Failed !");
-                            return VirtResult.NG;
+                            return VirtResult.INVALID_PARAM;
                     }
                 }
 
@@ -769,13 +769,13 @@ namespace ZalroDex.Planning.UserForm
                 if (res != VirtResult.SUCCESS)
                 {
                     VirtLog.Trace(LogType.Dat, LogLevel.Info, VirtLog._FncLine() + "return Err=Failed !");
-                    return VirtResult.NG;
+                    return VirtResult.FILE_SAVE_ERROR;
                 }
             }
             catch (Exception ex)
             {
                 VirtLog.ExceptionTrace(ex);
-                return VirtResult.ERR_UNKNOWN;
+                return VirtResult.EXCEPTION;
             }
             return VirtResult.SUCCESS;
         }

@@ -17,7 +17,7 @@ using ZalroDex.FWUpdate;
 using ZalroDex.Viewer;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Viewer.Function;
-using ZalroDex.Viewer.ViewerInfo;
+using static ZalroDex.Viewer.ViewerInfo;
 using ZalroDex.Viewer.UserForm;
 using ZalroDex.Migration.UserForm;
 using ZalroDex.LparConf;
@@ -118,7 +118,6 @@ namespace ZalroDex.Planning.UserForm
         private int BeforeTab = 0;
         private int w = 0, h = 0;
 
-        private ZalroDex.Common.UserForm.FormTrouble ft;
 
         // Dataset column index
         private int ClmId_Target;
@@ -758,14 +757,13 @@ namespace ZalroDex.Planning.UserForm
         {
             switch (mode)
             {
-                // Viewer and sizing-demo modes hide the edit button. Any unknown mode is treated
+                // Read-only (viewer) mode hides the edit button. Any other mode is treated
                 // as normal mode and shows it.
-                case VNaviOperationMode.VIEWER_MODE:
-                case VNaviOperationMode.SIZINGDEMO_MODE:
+                case VNaviOperationMode.ReadOnly:
                     // ビューアは、編集・アップデート系ボタンは非表示にする
                     btnViewEdit.Visible = false;
                     break;
-                case VNaviOperationMode.NORMAL_MODE:
+                case VNaviOperationMode.Normal:
                 default:
                     btnViewEdit.Visible = true;
                     break;

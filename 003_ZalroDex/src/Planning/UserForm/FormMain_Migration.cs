@@ -10,6 +10,7 @@ using ZalroDex.Common;
 using ZalroDex.Common.UserForm;
 
 
+using ZalroDex.CompositionSet.UserForm;
 using ZalroDex.Migration;
 using ZalroDex.Migration.Function;
 using ZalroDex.Migration.UserForm;
@@ -337,7 +338,7 @@ namespace ZalroDex.Planning.UserForm
                         //パスワードを保持している場合
                         isSavePass = true;
                     }
-                    else if (ret != VirtResult.ATTENTION_NOTFIND_FILE)
+                    else if (ret != VirtResult.NOT_FOUND)
                     {
                         //パスファイルは存在しないが想定外エラー
                         ret_err = new VirtErrInfo(1711276074UL, eErrLevel.warn, new object[0], new object[] { "\"Storage Password Setting - Virtage Navigator\"" });

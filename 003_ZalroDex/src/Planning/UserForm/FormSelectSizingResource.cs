@@ -471,7 +471,7 @@ namespace ZalroDex.Planning.UserForm
 
 			// Always reports success, because no step here can fail for a box limited to 0 to 200
 			// with no decimal places.
-			return VirtResult.NORMAL_TERMINATION;
+			return VirtResult.SUCCESS;
 		}
 
 	}

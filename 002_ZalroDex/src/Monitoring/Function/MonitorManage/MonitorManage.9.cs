@@ -349,9 +349,9 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
 
                         // The folder name must start with eight digits as yyyyMMdd, or Parse
                         // throws and the whole run ends in the outer catch.
-                        int iYear = int.Parse(dirLog.ToString().Substring(0, 4));
-                        int iMonth = int.Parse(dirLog.ToString().Substring(4, 2));
-                        int iDay = int.Parse(dirLog.ToString().Substring(6, 2));
+                        int iYear = int.Parse(dirLog.Name.Substring(0, 4));
+                        int iMonth = int.Parse(dirLog.Name.Substring(4, 2));
+                        int iDay = int.Parse(dirLog.Name.Substring(6, 2));
 
                         if (this.HtViewFileOpt == false)
                         {
@@ -545,9 +545,9 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
 
                             uint GetDataCnt = 0;
 
-                            int iYear = int.Parse(dirLog.ToString().Substring(0, 4));
-                            int iMonth = int.Parse(dirLog.ToString().Substring(4, 2));
-                            int iDay = int.Parse(dirLog.ToString().Substring(6, 2));
+                            int iYear = int.Parse(dirLog.Name.Substring(0, 4));
+                            int iMonth = int.Parse(dirLog.Name.Substring(4, 2));
+                            int iDay = int.Parse(dirLog.Name.Substring(6, 2));
 
                             for (int h = 0; h < 24; h++)
                             {

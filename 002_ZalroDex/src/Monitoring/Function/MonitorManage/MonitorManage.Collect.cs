@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using ZalroDex.Common;
@@ -21,7 +20,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         /// <summary>ReaderWriterLockのタイムアウト(ms)</summary>
         public const int LockToMSec = 60000;
         /// <summary>モニタログのリビジョン (SystemHeader.csvの先頭列)</summary>
-        public const string MONITOR_REV = "0001";
+        public const string MONITOR_REV = "1.3";
         /// <summary>既定のモニタログフォルダ (実行フォルダからの相対)</summary>
         public const string LOG_LOCATION = @"\..\Log\Monitor";
         /// <summary>リアルタイムテーブルに残す行数</summary>
@@ -107,6 +106,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         private Thread collectThread = null;
         private volatile bool collectStop = false;
         private DateTime lastWriteDate = DateTime.MinValue;
+        private MonitorAdjustLog threshold = null;      // 閾値判定
         #endregion
 
         #region コンストラクタ
@@ -235,15 +235,14 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
 
         #region 解析
         /// <summary>
-        /// セクション名と格納先
+        /// 前回の取得 (HvmShの値は起動からの累積なので、前回との差で使用率を出す)
         /// </summary>
-        private static readonly string[] SectionNames = new string[] {
-            "SYSTEM_HEADER", "LPAR_HEADER", "LPAR_DATA", "PHYSICAL_CPU", "PHYSICAL_GROUP", "LOGICAL_GROUP",
-            "PHYSICAL_NIC", "LOGICAL_NIC", "PHYSICAL_HBA", "LOGICAL_HBA", "PHYSICAL_CPU_DETAIL", "LOGICAL_CPU_DETAIL" };
+        private Dictionary<string, List<Dictionary<string, string>>> prevSample = null;
+        private DateTime prevSampleTime = DateTime.MinValue;
 
         /// <summary>
         /// HvmShの出力 ("Return: 0x00000000" から "End" まで) を構造体に入れる。
-        /// 日付・時刻は DateTime の値で、HVM名はMONITORING_INFORMATIONのHVM_IDで埋める。
+        /// 日付・時刻は dt で、HVM名はMONITORING_INFORMATIONのHVM_IDで埋める。
         /// </summary>
         public void GetHvmShData(string txt, DateTime dt, StDataStruct data)
         {
@@ -278,27 +277,12 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         }
 
         /// <summary>
-        /// 解析本体。MONITORING_INFORMATIONが無ければfalse。
-        /// セクション: [名前] の次の行がタブ区切りの列名 (構造体のフィールド名)、以降が値の行。
+        /// 出力を [セクション] 毎の行 (列名 → 値) に分ける。MONITORING_INFORMATIONが無ければfalse。
+        /// セクションの次の行がタブ区切りの列名、以降が値の行。
         /// </summary>
-        public static bool ParseHvmShData(string txt, StDataStruct data, out string hvmId, out DateTime currTime)
+        public static bool ParseSections(string txt, out Dictionary<string, List<Dictionary<string, string>>> sections)
         {
-            hvmId = "";
-            currTime = DateTime.MinValue;
-            List<StSysHead> sysHead = new List<StSysHead>();
-            List<StLprHead> lprHead = new List<StLprHead>();
-            List<StLprData> lprData = new List<StLprData>();
-            List<StPhyCpu> phyCpu = new List<StPhyCpu>();
-            List<StPhyGroup> phyGroup = new List<StPhyGroup>();
-            List<StLogGroup> logGroup = new List<StLogGroup>();
-            List<StPhyNic> phyNic = new List<StPhyNic>();
-            List<StLogNic> logNic = new List<StLogNic>();
-            List<StPhyHba> phyHba = new List<StPhyHba>();
-            List<StLogHba> logHba = new List<StLogHba>();
-            List<StPhyCpuDet> phyCpuDet = new List<StPhyCpuDet>();
-            List<StLogCpuDet> logCpuDet = new List<StLogCpuDet>();
-            bool found = false;
-
+            sections = new Dictionary<string, List<Dictionary<string, string>>>();
             string[] lines = (txt ?? "").Replace("\r", "").Split('\n');
             string section = null;
             string[] header = null;
@@ -307,7 +291,10 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             {
                 if (line.Contains("Return: 0x00000000"))
                 {
+                    // 次のブロックが来たら、そこから読み直す
                     inBlock = true;
+                    sections.Clear();
+                    section = null;
                     continue;
                 }
                 if (!inBlock)
@@ -322,6 +309,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 {
                     section = line.Trim().Trim('[', ']');
                     header = null;
+                    sections[section] = new List<Dictionary<string, string>>();
                     continue;
                 }
                 if (section == null || line.Trim().Length == 0)
@@ -331,80 +319,257 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 string[] cols = line.Split('\t');
                 if (header == null)
                 {
-                    header = cols;
+                    header = cols.Select(s => s.Trim()).ToArray();
                     continue;
                 }
-                if (section == "MONITORING_INFORMATION")
+                Dictionary<string, string> row = new Dictionary<string, string>();
+                for (int j = 0; j < header.Length && j < cols.Length; j++)
                 {
-                    for (int j = 0; j < header.Length && j < cols.Length; j++)
-                    {
-                        if (header[j].Contains("HVM_ID"))
-                        {
-                            hvmId = cols[j].Trim();
-                        }
-                        else if (header[j].Contains("CURR_DATE_TIME"))
-                        {
-                            string[] dateTime = cols[j].Trim().Split(' ');
-                            if (dateTime.Length >= 2)
-                            {
-                                DateTime.TryParse(dateTime[0] + " " + dateTime[1], out currTime);
-                            }
-                        }
-                    }
-                    found = true;
-                    continue;
+                    row[header[j]] = cols[j].Trim();
                 }
-                switch (section)
-                {
-                    case "SYSTEM_HEADER": sysHead.Add(ParseRecord<StSysHead>(header, cols)); break;
-                    case "LPAR_HEADER": lprHead.Add(ParseRecord<StLprHead>(header, cols)); break;
-                    case "LPAR_DATA": lprData.Add(ParseRecord<StLprData>(header, cols)); break;
-                    case "PHYSICAL_CPU": phyCpu.Add(ParseRecord<StPhyCpu>(header, cols)); break;
-                    case "PHYSICAL_GROUP": phyGroup.Add(ParseRecord<StPhyGroup>(header, cols)); break;
-                    case "LOGICAL_GROUP": logGroup.Add(ParseRecord<StLogGroup>(header, cols)); break;
-                    case "PHYSICAL_NIC": phyNic.Add(ParseRecord<StPhyNic>(header, cols)); break;
-                    case "LOGICAL_NIC": logNic.Add(ParseRecord<StLogNic>(header, cols)); break;
-                    case "PHYSICAL_HBA": phyHba.Add(ParseRecord<StPhyHba>(header, cols)); break;
-                    case "LOGICAL_HBA": logHba.Add(ParseRecord<StLogHba>(header, cols)); break;
-                    case "PHYSICAL_CPU_DETAIL": phyCpuDet.Add(ParseRecord<StPhyCpuDet>(header, cols)); break;
-                    case "LOGICAL_CPU_DETAIL": logCpuDet.Add(ParseRecord<StLogCpuDet>(header, cols)); break;
-                }
+                sections[section].Add(row);
             }
-            data.sysHead = sysHead.ToArray();
-            data.lprHead = lprHead.ToArray();
-            data.lprData = lprData.ToArray();
-            data.phyCpu = phyCpu.ToArray();
-            data.phyGroup = phyGroup.ToArray();
-            data.logGroup = logGroup.ToArray();
-            data.phyNic = phyNic.ToArray();
-            data.logNic = logNic.ToArray();
-            data.phyHba = phyHba.ToArray();
-            data.logHba = logHba.ToArray();
-            data.phyCpuDet = phyCpuDet.ToArray();
-            data.logCpuDet = logCpuDet.ToArray();
-            if (currTime != DateTime.MinValue)
-            {
-                data.indexTime = currTime;
-                SetRecordTime(data, currTime, hvmId);
-            }
-            return found;
+            return sections.ContainsKey("MONITORING_INFORMATION") && sections["MONITORING_INFORMATION"].Count > 0;
         }
 
         /// <summary>
-        /// 列名 = フィールド名 (大文字小文字は区別しない) で1行を構造体にする
+        /// 解析本体。MONITORING_INFORMATIONが無ければfalse。
+        /// 初回は前回値が無いのでレコードは空 (前回値として覚えるだけ)。
         /// </summary>
-        private static T ParseRecord<T>(string[] header, string[] cols) where T : new()
+        public bool ParseHvmShData(string txt, StDataStruct data, out string hvmId, out DateTime currTime)
         {
-            object rec = new T();
-            for (int j = 0; j < header.Length && j < cols.Length; j++)
+            hvmId = "";
+            currTime = DateTime.MinValue;
+            SetEmpty(data);
+            Dictionary<string, List<Dictionary<string, string>>> cur;
+            if (!ParseSections(txt, out cur))
             {
-                FieldInfo fi = typeof(T).GetField(header[j].Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (fi != null && fi.FieldType == typeof(string))
-                {
-                    fi.SetValue(rec, cols[j].Trim());
-                }
+                return false;
             }
-            return (T)rec;
+            Dictionary<string, string> info = cur["MONITORING_INFORMATION"][0];
+            hvmId = Val(info, "HVM_ID");
+            string[] dateTime = Val(info, "CURR_DATE_TIME").Split(' ');
+            if (dateTime.Length >= 2)
+            {
+                DateTime.TryParse(dateTime[0] + " " + dateTime[1], out currTime);
+            }
+            if (prevSample != null && currTime > prevSampleTime)
+            {
+                ConvertSample(prevSample, cur, (currTime - prevSampleTime).TotalMilliseconds, data);
+                data.indexTime = currTime;
+                SetRecordTime(data, currTime, hvmId);
+            }
+            prevSample = cur;
+            prevSampleTime = currTime;
+            return true;
+        }
+
+        private static void SetEmpty(StDataStruct data)
+        {
+            data.sysHead = new StSysHead[0];
+            data.lprHead = new StLprHead[0];
+            data.lprData = new StLprData[0];
+            data.phyCpu = new StPhyCpu[0];
+            data.phyGroup = new StPhyGroup[0];
+            data.logGroup = new StLogGroup[0];
+            data.phyNic = new StPhyNic[0];
+            data.logNic = new StLogNic[0];
+            data.phyHba = new StPhyHba[0];
+            data.logHba = new StLogHba[0];
+            data.phyCpuDet = new StPhyCpuDet[0];
+            data.logCpuDet = new StLogCpuDet[0];
+        }
+
+        private static string Val(Dictionary<string, string> row, string col)
+        {
+            string v;
+            return (row != null && row.TryGetValue(col, out v)) ? v : "";
+        }
+
+        private static double Num(Dictionary<string, string> row, string col)
+        {
+            double d;
+            return double.TryParse(Val(row, col), out d) ? d : 0.0;
+        }
+
+        /// <summary>
+        /// 前回の同じ行 (キー列が同じ行)
+        /// </summary>
+        private static Dictionary<string, string> Prev(Dictionary<string, List<Dictionary<string, string>>> prev, string section, Dictionary<string, string> row, params string[] keys)
+        {
+            List<Dictionary<string, string>> rows;
+            if (!prev.TryGetValue(section, out rows))
+            {
+                return null;
+            }
+            return rows.FirstOrDefault(r => keys.All(k => Val(r, k) == Val(row, k)));
+        }
+
+        /// <summary>
+        /// 累積値の差 (前回が無い・減った時は0)
+        /// </summary>
+        private static double Delta(Dictionary<string, string> cur, Dictionary<string, string> prev, string col)
+        {
+            if (prev == null)
+            {
+                return 0.0;
+            }
+            double d = Num(cur, col) - Num(prev, col);
+            return (d < 0) ? 0.0 : d;
+        }
+
+        /// <summary>
+        /// 番号を桁ぞろえする (CPUは3桁、LPAR・グループは2桁: 列名 "Proc#000"、"LPAR:01"、"Group:00" になる)
+        /// </summary>
+        private static string No(Dictionary<string, string> row, string col, int digits)
+        {
+            int n;
+            string v = Val(row, col);
+            return int.TryParse(v, out n) ? n.ToString("D" + digits) : v;
+        }
+
+        private static string F(double d)
+        {
+            return d.ToString("0.00");
+        }
+
+        private static string Rate(double part, double whole)
+        {
+            return F((whole <= 0) ? 0.0 : part * 100.0 / whole);
+        }
+
+        private static List<Dictionary<string, string>> Rows(Dictionary<string, List<Dictionary<string, string>>> s, string section)
+        {
+            List<Dictionary<string, string>> rows;
+            return s.TryGetValue(section, out rows) ? rows : new List<Dictionary<string, string>>();
+        }
+
+        /// <summary>
+        /// 2回の取得の差からレコードを作る (時間はms、使用率は%、コア数はコア、転送量は毎秒)
+        /// </summary>
+        private static void ConvertSample(Dictionary<string, List<Dictionary<string, string>>> prev,
+            Dictionary<string, List<Dictionary<string, string>>> cur, double elapsedMs, StDataStruct data)
+        {
+            double sec = elapsedMs / 1000.0;
+
+            // 物理CPU: SYS_TIME / LPAR_TIME の TOTAL_TIME に対する割合
+            List<StPhyCpu> phyCpu = new List<StPhyCpu>();
+            double sysCores = 0.0;
+            double lparCores = 0.0;
+            List<Dictionary<string, string>> pcpu = Rows(cur, "PHYSICAL_CPU_INFORMATION");
+            foreach (Dictionary<string, string> r in pcpu)
+            {
+                Dictionary<string, string> p = Prev(prev, "PHYSICAL_CPU_INFORMATION", r, "CPU#");
+                double total = Delta(r, p, "TOTAL_TIME");
+                double sys = Delta(r, p, "SYS_TIME");
+                double lpar = Delta(r, p, "LPAR_TIME");
+                if (total > 0)
+                {
+                    sysCores += sys / total;
+                    lparCores += lpar / total;
+                }
+                phyCpu.Add(new StPhyCpu() { PProc = No(r, "CPU#", 3), Sys1Data = Rate(sys, total), Sys2Data = F(0), LparData = Rate(lpar, total), TotalData = Rate(sys + lpar, total) });
+            }
+            data.phyCpu = phyCpu.ToArray();
+
+            // システム: 全物理CPUを100%として
+            int cpuCount = pcpu.Count;
+            data.sysHead = new StSysHead[] { new StSysHead() {
+                CpuCap = F(cpuCount * 100.0), Sys1Pph = Rate(sysCores, cpuCount), Sys2Pph = F(0),
+                Sys1Core = F(sysCores), Sys2Core = F(0), Insuff = F(0),
+                CoreUsed = F(sysCores + lparCores), CoreUnUsed = F(Math.Max(0.0, cpuCount - sysCores - lparCores)), CoreInsuff = F(0) } };
+
+            // LPAR: CPU_TIME (LPAR) と HVM_TIME (HVMがLPARのために使った時間)
+            List<StLprHead> lprHead = new List<StLprHead>();
+            List<StLprData> lprData = new List<StLprData>();
+            List<StLogGroup> logGroup = new List<StLogGroup>();
+            foreach (Dictionary<string, string> r in Rows(cur, "LPAR_CPU_INFORMATION"))
+            {
+                Dictionary<string, string> p = Prev(prev, "LPAR_CPU_INFORMATION", r, "L#");
+                double cpu = Delta(r, p, "CPU_TIME");
+                double hvm = Delta(r, p, "HVM_TIME");
+                double procs = Num(r, "DED_CPU") + Num(r, "SHR_CPU");
+                string no = No(r, "L#", 2);
+                lprHead.Add(new StLprHead() {
+                    LparNo = no, CpuCap = F(procs * 100.0), CpuSrv = Val(r, "SRV"), DspPph = Rate(hvm, elapsedMs * cpuCount),
+                    SrvUsed = Rate(cpu, elapsedMs * cpuCount), Used = Rate(cpu, elapsedMs * procs), CoreUsed = F(cpu / elapsedMs),
+                    Rob = F(0), Delay = F(0), HstInsuff = F(0), SrvInsuff = F(0), CoreInsuff = F(0) });
+                lprData.Add(new StLprData() {
+                    LparNo = no, LProc = F(procs), ServiceBase = Rate(cpu, elapsedMs * cpuCount), SystemBase = Rate(cpu + hvm, elapsedMs * procs),
+                    ResourceBase = Rate(cpu, elapsedMs * procs), Used = Rate(cpu, elapsedMs * procs), Rob = F(0), Delay = F(0) });
+                Dictionary<string, string> grp = Rows(cur, "GROUP_INFORMATION").FirstOrDefault(g => Val(g, "GROUP#") == Val(r, "GROUP#"));
+                double grpCap = Delta(grp, Prev(prev, "GROUP_INFORMATION", grp ?? new Dictionary<string, string>(), "GROUP#"), "CAPACITY");
+                logGroup.Add(new StLogGroup() { GroupNo = No(r, "GROUP#", 2), LparNo = no, GroupUsed = Rate(cpu, grpCap), HstUsed = Rate(hvm, grpCap), CpuUsed = F(cpu / elapsedMs) });
+            }
+            data.lprHead = lprHead.ToArray();
+            data.lprData = lprData.ToArray();
+            data.logGroup = logGroup.ToArray();
+
+            // プロセッサグループ
+            List<StPhyGroup> phyGroup = new List<StPhyGroup>();
+            foreach (Dictionary<string, string> r in Rows(cur, "GROUP_INFORMATION"))
+            {
+                Dictionary<string, string> p = Prev(prev, "GROUP_INFORMATION", r, "GROUP#");
+                double used = Delta(r, p, "USED");
+                phyGroup.Add(new StPhyGroup() {
+                    GroupNo = No(r, "GROUP#", 2), GroupCap = F(Num(r, "CORE_COUNT") * 100.0), Used = Rate(used, Delta(r, p, "CAPACITY")), Insuff = F(0),
+                    GrpUsed = F(used / elapsedMs), GrpInsuff = F(0), GrpCpuUsed = F(used / elapsedMs), GrpCpuInsuff = F(0) });
+            }
+            data.phyGroup = phyGroup.ToArray();
+
+            // NIC: 毎秒のバイト・パケット、使用量はMbps
+            List<StPhyNic> phyNic = new List<StPhyNic>();
+            foreach (Dictionary<string, string> r in Rows(cur, "PHYSICAL_NIC_INFORMATION"))
+            {
+                Dictionary<string, string> p = Prev(prev, "PHYSICAL_NIC_INFORMATION", r, "SEG#");
+                double rb = Delta(r, p, "RBYTE") / sec, sb = Delta(r, p, "SBYTE") / sec;
+                double rp = Delta(r, p, "RPACKET") / sec, sp = Delta(r, p, "SPACKET") / sec;
+                double mbps = (rb + sb) * 8.0 / 1000000.0;
+                phyNic.Add(new StPhyNic() {
+                    NicName = Val(r, "SEG#"), MaxCapa = Val(r, "CAPACITY"), Capacity = Val(r, "CAPACITY"), Used = F(mbps), UsedPer = Rate(mbps, Num(r, "CAPACITY")),
+                    Int = F(0), Rbyte = F(rb), Sbyte = F(sb), Tbyte = F(rb + sb), Rpac = F(rp), Spac = F(sp), Tpac = F(rp + sp) });
+            }
+            data.phyNic = phyNic.ToArray();
+            List<StLogNic> logNic = new List<StLogNic>();
+            foreach (Dictionary<string, string> r in Rows(cur, "VIRTUAL_NIC_INFORMATION"))
+            {
+                Dictionary<string, string> p = Prev(prev, "VIRTUAL_NIC_INFORMATION", r, "L#", "VNIC#");
+                double rb = Delta(r, p, "RBYTE") / sec, sb = Delta(r, p, "SBYTE") / sec;
+                double rp = Delta(r, p, "RPACKET") / sec, sp = Delta(r, p, "SPACKET") / sec;
+                double mbps = (rb + sb) * 8.0 / 1000000.0;
+                Dictionary<string, string> seg = Rows(cur, "PHYSICAL_NIC_INFORMATION").FirstOrDefault(x => Val(x, "SEG#") == Val(r, "SEG#"));
+                logNic.Add(new StLogNic() {
+                    NicName = "LPAR" + Val(r, "L#") + "-" + Val(r, "VNIC#"), Used = F(mbps), UsedPer = Rate(mbps, Num(seg, "CAPACITY")), Req = F(0), Int = F(0),
+                    Rbyte = F(rb), Sbyte = F(sb), Tbyte = F(rb + sb), Rpac = F(rp), Spac = F(sp), Tpac = F(rp + sp), Time1 = "0", Time2 = "0" });
+            }
+            data.logNic = logNic.ToArray();
+
+            // HBA: 毎秒のバイト・フレーム (TFRAME は書き込み側)
+            List<StPhyHba> phyHba = new List<StPhyHba>();
+            foreach (Dictionary<string, string> r in Rows(cur, "PHYSICAL_HBA_INFORMATION"))
+            {
+                Dictionary<string, string> p = Prev(prev, "PHYSICAL_HBA_INFORMATION", r, "PCI#", "PORT#");
+                double rb = Delta(r, p, "RBYTE") / sec, wb = Delta(r, p, "WBYTE") / sec;
+                double rf = Delta(r, p, "RFRAME") / sec, wf = Delta(r, p, "TFRAME") / sec;
+                double mbps = (rb + wb) * 8.0 / 1000000.0;
+                phyHba.Add(new StPhyHba() {
+                    HbaName = Val(r, "PCI#") + "-" + Val(r, "PORT#"), MaxCapa = Val(r, "CAPACITY"), Capacity = Val(r, "CAPACITY"), Used = F(mbps), UsedPer = Rate(mbps, Num(r, "CAPACITY")),
+                    Int = F(0), Rbyte = F(rb), Wbyte = F(wb), Tbyte = F(rb + wb), Rframe = F(rf), Wframe = F(wf), Tframe = F(rf + wf) });
+            }
+            data.phyHba = phyHba.ToArray();
+            List<StLogHba> logHba = new List<StLogHba>();
+            foreach (Dictionary<string, string> r in Rows(cur, "VIRTUAL_HBA_INFORMATION"))
+            {
+                Dictionary<string, string> p = Prev(prev, "VIRTUAL_HBA_INFORMATION", r, "L#", "PCI#", "PORT#", "VFC#");
+                double rb = Delta(r, p, "RBYTE") / sec, wb = Delta(r, p, "WBYTE") / sec;
+                double rf = Delta(r, p, "RFRAME") / sec, wf = Delta(r, p, "TFRAME") / sec;
+                double mbps = (rb + wb) * 8.0 / 1000000.0;
+                Dictionary<string, string> port = Rows(cur, "PHYSICAL_HBA_INFORMATION").FirstOrDefault(x => Val(x, "PCI#") == Val(r, "PCI#") && Val(x, "PORT#") == Val(r, "PORT#"));
+                logHba.Add(new StLogHba() {
+                    HbaName = "LPAR" + Val(r, "L#") + "-" + Val(r, "VFC#"), Used = F(mbps), UsedPer = Rate(mbps, Num(port, "CAPACITY")), Req = F(0), Int = F(0),
+                    Rbyte = F(rb), Wbyte = F(wb), Tbyte = F(rb + wb), Rframe = F(rf), Wframe = F(wf), Tframe = F(rf + wf), Time1 = "0", Time2 = "0" });
+            }
+            data.logHba = logHba.ToArray();
         }
 
         /// <summary>
@@ -428,7 +593,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             SetTime(data.logCpuDet, d, t, hvmName);
         }
 
-        private static void SetTime<T>(T[] recs, string d, string t, string hvmName) where T : new()
+        private static void SetTime<T>(T[] recs, string d, string t, string hvmName)
         {
             if (recs == null) { return; }
             for (int i = 0; i < recs.Length; i++)
@@ -539,8 +704,45 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             {
                 MyFnc.SetLastUpdate(HvmIp, dt);
                 MyFnc.SetMonitorStatus(HvmIp, VirtMonitorFunction.RunStr);
+                if (threshold == null || MyFnc.getThresholdUpdate(HvmIp))
+                {
+                    LoadThreshold();
+                }
+                int level = threshold.checkThreshold(data);
+                if (level > 0)
+                {
+                    VirtMonitorFunction.ThresholdMessageUpdate(HvmIp, dt.ToString("yyyy/MM/dd HH:mm:ss"), level);
+                }
             }
             return VirtResult.SUCCESS;
+        }
+
+        /// <summary>
+        /// 閾値とメールレポートの設定を読み直す (設定画面で保存されると ThresholdUpdate が立つ)
+        /// </summary>
+        private void LoadThreshold()
+        {
+            threshold = new MonitorAdjustLog(HvmIp, HvmViewName, 0, MyFnc.GetLastUpdate(HvmIp));
+            string[] perEnable;
+            MyFnc.getLparThresholdPerEnable(HvmIp, out perEnable);
+            string[] phy;
+            int count;
+            MyFnc.getPhysicalThresholdSetting(HvmIp, out phy, out count);
+            string[] lparEnables;
+            string[][] logSettings;
+            MyFnc.getLparThresholdSetting(HvmIp, out lparEnables, out logSettings);
+            string[] grpEnables;
+            string[][] grpSettings;
+            MyFnc.getGroupThresholdSetting(HvmIp, out grpEnables, out grpSettings);
+            threshold.setThresholdSetting(MyFnc.getThresholdEnable(HvmIp), perEnable, MyFnc.getThresholdMode(HvmIp),
+                lparEnables, grpEnables, phy, logSettings, grpSettings, count);
+            string[] mail;
+            int port;
+            string interval;
+            string passEnable;
+            MyFnc.getMailReportSetting(HvmIp, out mail, out port, out interval, out passEnable);
+            threshold.setMailSetting(MyFnc.getMailReportEnable(HvmIp), mail, port, interval ?? "", passEnable);
+            MyFnc.setThresholdUpdate(HvmIp, false);
         }
 
         /// <summary>

@@ -158,14 +158,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             private global::System.Data.DataColumn columnFsNum;
 
-            private DtServerInfoRowChangeEventHandler mDtServerInfoRowChanging;
-
-            private DtServerInfoRowChangeEventHandler mDtServerInfoRowChanged;
-
-            private DtServerInfoRowChangeEventHandler mDtServerInfoRowDeleting;
-
-            private DtServerInfoRowChangeEventHandler mDtServerInfoRowDeleted;
-
             public DtServerInfoDataTable() {
                 this.TableName = "DtServerInfo";
                 this.BeginInit();
@@ -201,14 +193,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtServerInfoRow this[int index] { get { return ((DtServerInfoRow)(this.Rows[index])); } }
-
-            public event DtServerInfoRowChangeEventHandler DtServerInfoRowChanging { add { this.mDtServerInfoRowChanging += value; } remove { this.mDtServerInfoRowChanging -= value; } }
-
-            public event DtServerInfoRowChangeEventHandler DtServerInfoRowChanged { add { this.mDtServerInfoRowChanged += value; } remove { this.mDtServerInfoRowChanged -= value; } }
-
-            public event DtServerInfoRowChangeEventHandler DtServerInfoRowDeleting { add { this.mDtServerInfoRowDeleting += value; } remove { this.mDtServerInfoRowDeleting -= value; } }
-
-            public event DtServerInfoRowChangeEventHandler DtServerInfoRowDeleted { add { this.mDtServerInfoRowDeleted += value; } remove { this.mDtServerInfoRowDeleted -= value; } }
 
             public void AddDtServerInfoRow(DtServerInfoRow row) { this.Rows.Add(row); }
 
@@ -267,52 +251,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtServerInfoRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtServerInfoRowChanged != null)) {
-                    this.mDtServerInfoRowChanged(this, new DtServerInfoRowChangeEvent(((DtServerInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtServerInfoRowChanging != null)) {
-                    this.mDtServerInfoRowChanging(this, new DtServerInfoRowChangeEvent(((DtServerInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtServerInfoRowDeleted != null)) {
-                    this.mDtServerInfoRowDeleted(this, new DtServerInfoRowChangeEvent(((DtServerInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtServerInfoRowDeleting != null)) {
-                    this.mDtServerInfoRowDeleting(this, new DtServerInfoRowChangeEvent(((DtServerInfoRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtServerInfoRow(DtServerInfoRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtServerInfoRow : global::System.Data.DataRow {
@@ -322,141 +265,23 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtServerInfo = ((DtServerInfoDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtServerInfo.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtServerInfo.IdServerColumn])); } set { this[this.tableDtServerInfo.IdServerColumn] = value; } }
 
-            public string ServerName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtServerInfo.ServerNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'ServerName' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.ServerNameColumn] = value;
-                }
-            }
+            public string ServerName { get { return ((string)(this[this.tableDtServerInfo.ServerNameColumn])); } set { this[this.tableDtServerInfo.ServerNameColumn] = value; } }
 
-            public string OSType {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtServerInfo.OSTypeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'OSType' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.OSTypeColumn] = value;
-                }
-            }
+            public string OSType { get { return ((string)(this[this.tableDtServerInfo.OSTypeColumn])); } set { this[this.tableDtServerInfo.OSTypeColumn] = value; } }
 
-            public string CpuName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtServerInfo.CpuNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'CpuName' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.CpuNameColumn] = value;
-                }
-            }
+            public string CpuName { get { return ((string)(this[this.tableDtServerInfo.CpuNameColumn])); } set { this[this.tableDtServerInfo.CpuNameColumn] = value; } }
 
-            public int CpuNum {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtServerInfo.CpuNumColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'CpuNum' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.CpuNumColumn] = value;
-                }
-            }
+            public int CpuNum { get { return ((int)(this[this.tableDtServerInfo.CpuNumColumn])); } set { this[this.tableDtServerInfo.CpuNumColumn] = value; } }
 
-            public float CpuGHz {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtServerInfo.CpuGHzColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'CpuGHz' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.CpuGHzColumn] = value;
-                }
-            }
+            public float CpuGHz { get { return ((float)(this[this.tableDtServerInfo.CpuGHzColumn])); } set { this[this.tableDtServerInfo.CpuGHzColumn] = value; } }
 
-            public int MemMb {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtServerInfo.MemMbColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'MemMb' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.MemMbColumn] = value;
-                }
-            }
+            public int MemMb { get { return ((int)(this[this.tableDtServerInfo.MemMbColumn])); } set { this[this.tableDtServerInfo.MemMbColumn] = value; } }
 
-            public int NicNum {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtServerInfo.NicNumColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'NicNum' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.NicNumColumn] = value;
-                }
-            }
+            public int NicNum { get { return ((int)(this[this.tableDtServerInfo.NicNumColumn])); } set { this[this.tableDtServerInfo.NicNumColumn] = value; } }
 
-            public int FsNum {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtServerInfo.FsNumColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'FsNum' in table 'DtServerInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerInfo.FsNumColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtServerInfoRowChangeEventHandler(object sender, DtServerInfoRowChangeEvent e);
-
-        public class DtServerInfoRowChangeEvent : global::System.EventArgs {
-            private DtServerInfoRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtServerInfoRowChangeEvent(DtServerInfoRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtServerInfoRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public int FsNum { get { return ((int)(this[this.tableDtServerInfo.FsNumColumn])); } set { this[this.tableDtServerInfo.FsNumColumn] = value; } }
         }
 
         public partial class DtServerStatiImprotDataTable : global::System.Data.TypedTableBase<DtServerStatiImprotRow> {
@@ -465,14 +290,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnOSType;
 
             private global::System.Data.DataColumn columnImportTime;
-
-            private DtServerStatiImprotRowChangeEventHandler mDtServerStatiImprotRowChanging;
-
-            private DtServerStatiImprotRowChangeEventHandler mDtServerStatiImprotRowChanged;
-
-            private DtServerStatiImprotRowChangeEventHandler mDtServerStatiImprotRowDeleting;
-
-            private DtServerStatiImprotRowChangeEventHandler mDtServerStatiImprotRowDeleted;
 
             public DtServerStatiImprotDataTable() {
                 this.TableName = "DtServerStatiImprot";
@@ -497,14 +314,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtServerStatiImprotRow this[int index] { get { return ((DtServerStatiImprotRow)(this.Rows[index])); } }
-
-            public event DtServerStatiImprotRowChangeEventHandler DtServerStatiImprotRowChanging { add { this.mDtServerStatiImprotRowChanging += value; } remove { this.mDtServerStatiImprotRowChanging -= value; } }
-
-            public event DtServerStatiImprotRowChangeEventHandler DtServerStatiImprotRowChanged { add { this.mDtServerStatiImprotRowChanged += value; } remove { this.mDtServerStatiImprotRowChanged -= value; } }
-
-            public event DtServerStatiImprotRowChangeEventHandler DtServerStatiImprotRowDeleting { add { this.mDtServerStatiImprotRowDeleting += value; } remove { this.mDtServerStatiImprotRowDeleting -= value; } }
-
-            public event DtServerStatiImprotRowChangeEventHandler DtServerStatiImprotRowDeleted { add { this.mDtServerStatiImprotRowDeleted += value; } remove { this.mDtServerStatiImprotRowDeleted -= value; } }
 
             public void AddDtServerStatiImprotRow(DtServerStatiImprotRow row) { this.Rows.Add(row); }
 
@@ -544,52 +353,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtServerStatiImprotRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtServerStatiImprotRowChanged != null)) {
-                    this.mDtServerStatiImprotRowChanged(this, new DtServerStatiImprotRowChangeEvent(((DtServerStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtServerStatiImprotRowChanging != null)) {
-                    this.mDtServerStatiImprotRowChanging(this, new DtServerStatiImprotRowChangeEvent(((DtServerStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtServerStatiImprotRowDeleted != null)) {
-                    this.mDtServerStatiImprotRowDeleted(this, new DtServerStatiImprotRowChangeEvent(((DtServerStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtServerStatiImprotRowDeleting != null)) {
-                    this.mDtServerStatiImprotRowDeleting(this, new DtServerStatiImprotRowChangeEvent(((DtServerStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtServerStatiImprotRow(DtServerStatiImprotRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtServerStatiImprotRow : global::System.Data.DataRow {
@@ -599,57 +367,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtServerStatiImprot = ((DtServerStatiImprotDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtServerStatiImprot.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtServerStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiImprot.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtServerStatiImprot.IdServerColumn])); } set { this[this.tableDtServerStatiImprot.IdServerColumn] = value; } }
 
-            public string OSType {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtServerStatiImprot.OSTypeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'OSType' in table 'DtServerStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiImprot.OSTypeColumn] = value;
-                }
-            }
+            public string OSType { get { return ((string)(this[this.tableDtServerStatiImprot.OSTypeColumn])); } set { this[this.tableDtServerStatiImprot.OSTypeColumn] = value; } }
 
-            public global::System.DateTime ImportTime {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableDtServerStatiImprot.ImportTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'ImportTime' in table 'DtServerStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiImprot.ImportTimeColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtServerStatiImprotRowChangeEventHandler(object sender, DtServerStatiImprotRowChangeEvent e);
-
-        public class DtServerStatiImprotRowChangeEvent : global::System.EventArgs {
-            private DtServerStatiImprotRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtServerStatiImprotRowChangeEvent(DtServerStatiImprotRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtServerStatiImprotRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public global::System.DateTime ImportTime { get { return ((global::System.DateTime)(this[this.tableDtServerStatiImprot.ImportTimeColumn])); } set { this[this.tableDtServerStatiImprot.ImportTimeColumn] = value; } }
         }
 
         public partial class DtMemPerformDataTable : global::System.Data.TypedTableBase<DtMemPerformRow> {
@@ -670,14 +392,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnBlockPageOut;
 
             private global::System.Data.DataColumn columnPageFilekB;
-
-            private DtMemPerformRowChangeEventHandler mDtMemPerformRowChanging;
-
-            private DtMemPerformRowChangeEventHandler mDtMemPerformRowChanged;
-
-            private DtMemPerformRowChangeEventHandler mDtMemPerformRowDeleting;
-
-            private DtMemPerformRowChangeEventHandler mDtMemPerformRowDeleted;
 
             public DtMemPerformDataTable() {
                 this.TableName = "DtMemPerform";
@@ -714,14 +428,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtMemPerformRow this[int index] { get { return ((DtMemPerformRow)(this.Rows[index])); } }
-
-            public event DtMemPerformRowChangeEventHandler DtMemPerformRowChanging { add { this.mDtMemPerformRowChanging += value; } remove { this.mDtMemPerformRowChanging -= value; } }
-
-            public event DtMemPerformRowChangeEventHandler DtMemPerformRowChanged { add { this.mDtMemPerformRowChanged += value; } remove { this.mDtMemPerformRowChanged -= value; } }
-
-            public event DtMemPerformRowChangeEventHandler DtMemPerformRowDeleting { add { this.mDtMemPerformRowDeleting += value; } remove { this.mDtMemPerformRowDeleting -= value; } }
-
-            public event DtMemPerformRowChangeEventHandler DtMemPerformRowDeleted { add { this.mDtMemPerformRowDeleted += value; } remove { this.mDtMemPerformRowDeleted -= value; } }
 
             public void AddDtMemPerformRow(DtMemPerformRow row) { this.Rows.Add(row); }
 
@@ -779,52 +485,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtMemPerformRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtMemPerformRowChanged != null)) {
-                    this.mDtMemPerformRowChanged(this, new DtMemPerformRowChangeEvent(((DtMemPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtMemPerformRowChanging != null)) {
-                    this.mDtMemPerformRowChanging(this, new DtMemPerformRowChangeEvent(((DtMemPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtMemPerformRowDeleted != null)) {
-                    this.mDtMemPerformRowDeleted(this, new DtMemPerformRowChangeEvent(((DtMemPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtMemPerformRowDeleting != null)) {
-                    this.mDtMemPerformRowDeleting(this, new DtMemPerformRowChangeEvent(((DtMemPerformRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtMemPerformRow(DtMemPerformRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtMemPerformRow : global::System.Data.DataRow {
@@ -834,141 +499,23 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtMemPerform = ((DtMemPerformDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtMemPerform.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtMemPerform.IdServerColumn])); } set { this[this.tableDtMemPerform.IdServerColumn] = value; } }
 
-            public global::System.DateTime SmpTime {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableDtMemPerform.SmpTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SmpTime' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.SmpTimeColumn] = value;
-                }
-            }
+            public global::System.DateTime SmpTime { get { return ((global::System.DateTime)(this[this.tableDtMemPerform.SmpTimeColumn])); } set { this[this.tableDtMemPerform.SmpTimeColumn] = value; } }
 
-            public float MemTotalMB {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtMemPerform.MemTotalMBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'MemTotalMB' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.MemTotalMBColumn] = value;
-                }
-            }
+            public float MemTotalMB { get { return ((float)(this[this.tableDtMemPerform.MemTotalMBColumn])); } set { this[this.tableDtMemPerform.MemTotalMBColumn] = value; } }
 
-            public float MemFreeMB {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtMemPerform.MemFreeMBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'MemFreeMB' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.MemFreeMBColumn] = value;
-                }
-            }
+            public float MemFreeMB { get { return ((float)(this[this.tableDtMemPerform.MemFreeMBColumn])); } set { this[this.tableDtMemPerform.MemFreeMBColumn] = value; } }
 
-            public float SwapIn {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtMemPerform.SwapInColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SwapIn' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.SwapInColumn] = value;
-                }
-            }
+            public float SwapIn { get { return ((float)(this[this.tableDtMemPerform.SwapInColumn])); } set { this[this.tableDtMemPerform.SwapInColumn] = value; } }
 
-            public float SwapOut {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtMemPerform.SwapOutColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SwapOut' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.SwapOutColumn] = value;
-                }
-            }
+            public float SwapOut { get { return ((float)(this[this.tableDtMemPerform.SwapOutColumn])); } set { this[this.tableDtMemPerform.SwapOutColumn] = value; } }
 
-            public float BlockPageIn {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtMemPerform.BlockPageInColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'BlockPageIn' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.BlockPageInColumn] = value;
-                }
-            }
+            public float BlockPageIn { get { return ((float)(this[this.tableDtMemPerform.BlockPageInColumn])); } set { this[this.tableDtMemPerform.BlockPageInColumn] = value; } }
 
-            public float BlockPageOut {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtMemPerform.BlockPageOutColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'BlockPageOut' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.BlockPageOutColumn] = value;
-                }
-            }
+            public float BlockPageOut { get { return ((float)(this[this.tableDtMemPerform.BlockPageOutColumn])); } set { this[this.tableDtMemPerform.BlockPageOutColumn] = value; } }
 
-            public float PageFilekB {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtMemPerform.PageFilekBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'PageFilekB' in table 'DtMemPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtMemPerform.PageFilekBColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtMemPerformRowChangeEventHandler(object sender, DtMemPerformRowChangeEvent e);
-
-        public class DtMemPerformRowChangeEvent : global::System.EventArgs {
-            private DtMemPerformRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtMemPerformRowChangeEvent(DtMemPerformRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtMemPerformRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float PageFilekB { get { return ((float)(this[this.tableDtMemPerform.PageFilekBColumn])); } set { this[this.tableDtMemPerform.PageFilekBColumn] = value; } }
         }
 
         public partial class DtCpuPerformDataTable : global::System.Data.TypedTableBase<DtCpuPerformRow> {
@@ -979,14 +526,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnSysPercent;
 
             private global::System.Data.DataColumn columnUsrPercent;
-
-            private DtCpuPerformRowChangeEventHandler mDtCpuPerformRowChanging;
-
-            private DtCpuPerformRowChangeEventHandler mDtCpuPerformRowChanged;
-
-            private DtCpuPerformRowChangeEventHandler mDtCpuPerformRowDeleting;
-
-            private DtCpuPerformRowChangeEventHandler mDtCpuPerformRowDeleted;
 
             public DtCpuPerformDataTable() {
                 this.TableName = "DtCpuPerform";
@@ -1013,14 +552,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtCpuPerformRow this[int index] { get { return ((DtCpuPerformRow)(this.Rows[index])); } }
-
-            public event DtCpuPerformRowChangeEventHandler DtCpuPerformRowChanging { add { this.mDtCpuPerformRowChanging += value; } remove { this.mDtCpuPerformRowChanging -= value; } }
-
-            public event DtCpuPerformRowChangeEventHandler DtCpuPerformRowChanged { add { this.mDtCpuPerformRowChanged += value; } remove { this.mDtCpuPerformRowChanged -= value; } }
-
-            public event DtCpuPerformRowChangeEventHandler DtCpuPerformRowDeleting { add { this.mDtCpuPerformRowDeleting += value; } remove { this.mDtCpuPerformRowDeleting -= value; } }
-
-            public event DtCpuPerformRowChangeEventHandler DtCpuPerformRowDeleted { add { this.mDtCpuPerformRowDeleted += value; } remove { this.mDtCpuPerformRowDeleted -= value; } }
 
             public void AddDtCpuPerformRow(DtCpuPerformRow row) { this.Rows.Add(row); }
 
@@ -1063,52 +594,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtCpuPerformRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtCpuPerformRowChanged != null)) {
-                    this.mDtCpuPerformRowChanged(this, new DtCpuPerformRowChangeEvent(((DtCpuPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtCpuPerformRowChanging != null)) {
-                    this.mDtCpuPerformRowChanging(this, new DtCpuPerformRowChangeEvent(((DtCpuPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtCpuPerformRowDeleted != null)) {
-                    this.mDtCpuPerformRowDeleted(this, new DtCpuPerformRowChangeEvent(((DtCpuPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtCpuPerformRowDeleting != null)) {
-                    this.mDtCpuPerformRowDeleting(this, new DtCpuPerformRowChangeEvent(((DtCpuPerformRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtCpuPerformRow(DtCpuPerformRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtCpuPerformRow : global::System.Data.DataRow {
@@ -1118,71 +608,13 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtCpuPerform = ((DtCpuPerformDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtCpuPerform.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtCpuPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtCpuPerform.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtCpuPerform.IdServerColumn])); } set { this[this.tableDtCpuPerform.IdServerColumn] = value; } }
 
-            public global::System.DateTime SmpTime {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableDtCpuPerform.SmpTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SmpTime' in table 'DtCpuPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtCpuPerform.SmpTimeColumn] = value;
-                }
-            }
+            public global::System.DateTime SmpTime { get { return ((global::System.DateTime)(this[this.tableDtCpuPerform.SmpTimeColumn])); } set { this[this.tableDtCpuPerform.SmpTimeColumn] = value; } }
 
-            public float SysPercent {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtCpuPerform.SysPercentColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SysPercent' in table 'DtCpuPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtCpuPerform.SysPercentColumn] = value;
-                }
-            }
+            public float SysPercent { get { return ((float)(this[this.tableDtCpuPerform.SysPercentColumn])); } set { this[this.tableDtCpuPerform.SysPercentColumn] = value; } }
 
-            public float UsrPercent {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtCpuPerform.UsrPercentColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'UsrPercent' in table 'DtCpuPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtCpuPerform.UsrPercentColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtCpuPerformRowChangeEventHandler(object sender, DtCpuPerformRowChangeEvent e);
-
-        public class DtCpuPerformRowChangeEvent : global::System.EventArgs {
-            private DtCpuPerformRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtCpuPerformRowChangeEvent(DtCpuPerformRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtCpuPerformRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float UsrPercent { get { return ((float)(this[this.tableDtCpuPerform.UsrPercentColumn])); } set { this[this.tableDtCpuPerform.UsrPercentColumn] = value; } }
         }
 
         public partial class DtNicInfoDataTable : global::System.Data.TypedTableBase<DtNicInfoRow> {
@@ -1191,14 +623,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnIdNic;
 
             private global::System.Data.DataColumn columnIfName;
-
-            private DtNicInfoRowChangeEventHandler mDtNicInfoRowChanging;
-
-            private DtNicInfoRowChangeEventHandler mDtNicInfoRowChanged;
-
-            private DtNicInfoRowChangeEventHandler mDtNicInfoRowDeleting;
-
-            private DtNicInfoRowChangeEventHandler mDtNicInfoRowDeleted;
 
             public DtNicInfoDataTable() {
                 this.TableName = "DtNicInfo";
@@ -1223,14 +647,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtNicInfoRow this[int index] { get { return ((DtNicInfoRow)(this.Rows[index])); } }
-
-            public event DtNicInfoRowChangeEventHandler DtNicInfoRowChanging { add { this.mDtNicInfoRowChanging += value; } remove { this.mDtNicInfoRowChanging -= value; } }
-
-            public event DtNicInfoRowChangeEventHandler DtNicInfoRowChanged { add { this.mDtNicInfoRowChanged += value; } remove { this.mDtNicInfoRowChanged -= value; } }
-
-            public event DtNicInfoRowChangeEventHandler DtNicInfoRowDeleting { add { this.mDtNicInfoRowDeleting += value; } remove { this.mDtNicInfoRowDeleting -= value; } }
-
-            public event DtNicInfoRowChangeEventHandler DtNicInfoRowDeleted { add { this.mDtNicInfoRowDeleted += value; } remove { this.mDtNicInfoRowDeleted -= value; } }
 
             public void AddDtNicInfoRow(DtNicInfoRow row) { this.Rows.Add(row); }
 
@@ -1271,52 +687,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtNicInfoRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtNicInfoRowChanged != null)) {
-                    this.mDtNicInfoRowChanged(this, new DtNicInfoRowChangeEvent(((DtNicInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtNicInfoRowChanging != null)) {
-                    this.mDtNicInfoRowChanging(this, new DtNicInfoRowChangeEvent(((DtNicInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtNicInfoRowDeleted != null)) {
-                    this.mDtNicInfoRowDeleted(this, new DtNicInfoRowChangeEvent(((DtNicInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtNicInfoRowDeleting != null)) {
-                    this.mDtNicInfoRowDeleting(this, new DtNicInfoRowChangeEvent(((DtNicInfoRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtNicInfoRow(DtNicInfoRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtNicInfoRow : global::System.Data.DataRow {
@@ -1326,57 +701,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtNicInfo = ((DtNicInfoDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicInfo.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtNicInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicInfo.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtNicInfo.IdServerColumn])); } set { this[this.tableDtNicInfo.IdServerColumn] = value; } }
 
-            public int IdNic {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicInfo.IdNicColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdNic' in table 'DtNicInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicInfo.IdNicColumn] = value;
-                }
-            }
+            public int IdNic { get { return ((int)(this[this.tableDtNicInfo.IdNicColumn])); } set { this[this.tableDtNicInfo.IdNicColumn] = value; } }
 
-            public string IfName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtNicInfo.IfNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IfName' in table 'DtNicInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicInfo.IfNameColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtNicInfoRowChangeEventHandler(object sender, DtNicInfoRowChangeEvent e);
-
-        public class DtNicInfoRowChangeEvent : global::System.EventArgs {
-            private DtNicInfoRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtNicInfoRowChangeEvent(DtNicInfoRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtNicInfoRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public string IfName { get { return ((string)(this[this.tableDtNicInfo.IfNameColumn])); } set { this[this.tableDtNicInfo.IfNameColumn] = value; } }
         }
 
         public partial class DtNicPerformDataTable : global::System.Data.TypedTableBase<DtNicPerformRow> {
@@ -1395,14 +724,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnTxkB;
 
             private global::System.Data.DataColumn columnBandWidth;
-
-            private DtNicPerformRowChangeEventHandler mDtNicPerformRowChanging;
-
-            private DtNicPerformRowChangeEventHandler mDtNicPerformRowChanged;
-
-            private DtNicPerformRowChangeEventHandler mDtNicPerformRowDeleting;
-
-            private DtNicPerformRowChangeEventHandler mDtNicPerformRowDeleted;
 
             public DtNicPerformDataTable() {
                 this.TableName = "DtNicPerform";
@@ -1437,14 +758,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtNicPerformRow this[int index] { get { return ((DtNicPerformRow)(this.Rows[index])); } }
-
-            public event DtNicPerformRowChangeEventHandler DtNicPerformRowChanging { add { this.mDtNicPerformRowChanging += value; } remove { this.mDtNicPerformRowChanging -= value; } }
-
-            public event DtNicPerformRowChangeEventHandler DtNicPerformRowChanged { add { this.mDtNicPerformRowChanged += value; } remove { this.mDtNicPerformRowChanged -= value; } }
-
-            public event DtNicPerformRowChangeEventHandler DtNicPerformRowDeleting { add { this.mDtNicPerformRowDeleting += value; } remove { this.mDtNicPerformRowDeleting -= value; } }
-
-            public event DtNicPerformRowChangeEventHandler DtNicPerformRowDeleted { add { this.mDtNicPerformRowDeleted += value; } remove { this.mDtNicPerformRowDeleted -= value; } }
 
             public void AddDtNicPerformRow(DtNicPerformRow row) { this.Rows.Add(row); }
 
@@ -1499,52 +812,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtNicPerformRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtNicPerformRowChanged != null)) {
-                    this.mDtNicPerformRowChanged(this, new DtNicPerformRowChangeEvent(((DtNicPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtNicPerformRowChanging != null)) {
-                    this.mDtNicPerformRowChanging(this, new DtNicPerformRowChangeEvent(((DtNicPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtNicPerformRowDeleted != null)) {
-                    this.mDtNicPerformRowDeleted(this, new DtNicPerformRowChangeEvent(((DtNicPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtNicPerformRowDeleting != null)) {
-                    this.mDtNicPerformRowDeleting(this, new DtNicPerformRowChangeEvent(((DtNicPerformRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtNicPerformRow(DtNicPerformRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtNicPerformRow : global::System.Data.DataRow {
@@ -1554,141 +826,27 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtNicPerform = ((DtNicPerformDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicPerform.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtNicPerform.IdServerColumn])); } set { this[this.tableDtNicPerform.IdServerColumn] = value; } }
 
-            public int IdNic {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicPerform.IdNicColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdNic' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.IdNicColumn] = value;
-                }
-            }
+            public int IdNic { get { return ((int)(this[this.tableDtNicPerform.IdNicColumn])); } set { this[this.tableDtNicPerform.IdNicColumn] = value; } }
 
-            public global::System.DateTime SmpTime {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableDtNicPerform.SmpTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SmpTime' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.SmpTimeColumn] = value;
-                }
-            }
+            public global::System.DateTime SmpTime { get { return ((global::System.DateTime)(this[this.tableDtNicPerform.SmpTimeColumn])); } set { this[this.tableDtNicPerform.SmpTimeColumn] = value; } }
 
-            public float RxPacket {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtNicPerform.RxPacketColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'RxPacket' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.RxPacketColumn] = value;
-                }
-            }
+            public float RxPacket { get { return ((float)(this[this.tableDtNicPerform.RxPacketColumn])); } set { this[this.tableDtNicPerform.RxPacketColumn] = value; } }
 
-            public float TxPacket {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtNicPerform.TxPacketColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'TxPacket' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.TxPacketColumn] = value;
-                }
-            }
+            public float TxPacket { get { return ((float)(this[this.tableDtNicPerform.TxPacketColumn])); } set { this[this.tableDtNicPerform.TxPacketColumn] = value; } }
 
-            public float RxkB {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtNicPerform.RxkBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'RxkB' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.RxkBColumn] = value;
-                }
-            }
+            public float RxkB { get { return ((float)(this[this.tableDtNicPerform.RxkBColumn])); } set { this[this.tableDtNicPerform.RxkBColumn] = value; } }
 
-            public float TxkB {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtNicPerform.TxkBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'TxkB' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.TxkBColumn] = value;
-                }
-            }
+            public float TxkB { get { return ((float)(this[this.tableDtNicPerform.TxkBColumn])); } set { this[this.tableDtNicPerform.TxkBColumn] = value; } }
 
-            public float BandWidth {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtNicPerform.BandWidthColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'BandWidth' in table 'DtNicPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicPerform.BandWidthColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtNicPerformRowChangeEventHandler(object sender, DtNicPerformRowChangeEvent e);
-
-        public class DtNicPerformRowChangeEvent : global::System.EventArgs {
-            private DtNicPerformRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtNicPerformRowChangeEvent(DtNicPerformRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtNicPerformRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float BandWidth { get { return ((float)(this[this.tableDtNicPerform.BandWidthColumn])); } set { this[this.tableDtNicPerform.BandWidthColumn] = value; } }
         }
 
         public partial class DtSrvGrpDataTable : global::System.Data.TypedTableBase<DtSrvGrpRow> {
             private global::System.Data.DataColumn columnIdGrp;
 
             private global::System.Data.DataColumn columnGrpName;
-
-            private DtSrvGrpRowChangeEventHandler mDtSrvGrpRowChanging;
-
-            private DtSrvGrpRowChangeEventHandler mDtSrvGrpRowChanged;
-
-            private DtSrvGrpRowChangeEventHandler mDtSrvGrpRowDeleting;
-
-            private DtSrvGrpRowChangeEventHandler mDtSrvGrpRowDeleted;
 
             public DtSrvGrpDataTable() {
                 this.TableName = "DtSrvGrp";
@@ -1711,14 +869,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtSrvGrpRow this[int index] { get { return ((DtSrvGrpRow)(this.Rows[index])); } }
-
-            public event DtSrvGrpRowChangeEventHandler DtSrvGrpRowChanging { add { this.mDtSrvGrpRowChanging += value; } remove { this.mDtSrvGrpRowChanging -= value; } }
-
-            public event DtSrvGrpRowChangeEventHandler DtSrvGrpRowChanged { add { this.mDtSrvGrpRowChanged += value; } remove { this.mDtSrvGrpRowChanged -= value; } }
-
-            public event DtSrvGrpRowChangeEventHandler DtSrvGrpRowDeleting { add { this.mDtSrvGrpRowDeleting += value; } remove { this.mDtSrvGrpRowDeleting -= value; } }
-
-            public event DtSrvGrpRowChangeEventHandler DtSrvGrpRowDeleted { add { this.mDtSrvGrpRowDeleted += value; } remove { this.mDtSrvGrpRowDeleted -= value; } }
 
             public void AddDtSrvGrpRow(DtSrvGrpRow row) { this.Rows.Add(row); }
 
@@ -1756,52 +906,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtSrvGrpRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtSrvGrpRowChanged != null)) {
-                    this.mDtSrvGrpRowChanged(this, new DtSrvGrpRowChangeEvent(((DtSrvGrpRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtSrvGrpRowChanging != null)) {
-                    this.mDtSrvGrpRowChanging(this, new DtSrvGrpRowChangeEvent(((DtSrvGrpRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtSrvGrpRowDeleted != null)) {
-                    this.mDtSrvGrpRowDeleted(this, new DtSrvGrpRowChangeEvent(((DtSrvGrpRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtSrvGrpRowDeleting != null)) {
-                    this.mDtSrvGrpRowDeleting(this, new DtSrvGrpRowChangeEvent(((DtSrvGrpRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtSrvGrpRow(DtSrvGrpRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtSrvGrpRow : global::System.Data.DataRow {
@@ -1811,57 +920,15 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtSrvGrp = ((DtSrvGrpDataTable)(this.Table));
             }
 
-            public int IdGrp {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtSrvGrp.IdGrpColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdGrp' in table 'DtSrvGrp' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtSrvGrp.IdGrpColumn] = value;
-                }
-            }
+            public int IdGrp { get { return ((int)(this[this.tableDtSrvGrp.IdGrpColumn])); } set { this[this.tableDtSrvGrp.IdGrpColumn] = value; } }
 
-            public string GrpName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtSrvGrp.GrpNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'GrpName' in table 'DtSrvGrp' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtSrvGrp.GrpNameColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtSrvGrpRowChangeEventHandler(object sender, DtSrvGrpRowChangeEvent e);
-
-        public class DtSrvGrpRowChangeEvent : global::System.EventArgs {
-            private DtSrvGrpRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtSrvGrpRowChangeEvent(DtSrvGrpRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtSrvGrpRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public string GrpName { get { return ((string)(this[this.tableDtSrvGrp.GrpNameColumn])); } set { this[this.tableDtSrvGrp.GrpNameColumn] = value; } }
         }
 
         public partial class DtSrvGrpAllocDataTable : global::System.Data.TypedTableBase<DtSrvGrpAllocRow> {
             private global::System.Data.DataColumn columnIdGrp;
 
             private global::System.Data.DataColumn columnIdServer;
-
-            private DtSrvGrpAllocRowChangeEventHandler mDtSrvGrpAllocRowChanging;
-
-            private DtSrvGrpAllocRowChangeEventHandler mDtSrvGrpAllocRowChanged;
-
-            private DtSrvGrpAllocRowChangeEventHandler mDtSrvGrpAllocRowDeleting;
-
-            private DtSrvGrpAllocRowChangeEventHandler mDtSrvGrpAllocRowDeleted;
 
             public DtSrvGrpAllocDataTable() {
                 this.TableName = "DtSrvGrpAlloc";
@@ -1884,14 +951,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtSrvGrpAllocRow this[int index] { get { return ((DtSrvGrpAllocRow)(this.Rows[index])); } }
-
-            public event DtSrvGrpAllocRowChangeEventHandler DtSrvGrpAllocRowChanging { add { this.mDtSrvGrpAllocRowChanging += value; } remove { this.mDtSrvGrpAllocRowChanging -= value; } }
-
-            public event DtSrvGrpAllocRowChangeEventHandler DtSrvGrpAllocRowChanged { add { this.mDtSrvGrpAllocRowChanged += value; } remove { this.mDtSrvGrpAllocRowChanged -= value; } }
-
-            public event DtSrvGrpAllocRowChangeEventHandler DtSrvGrpAllocRowDeleting { add { this.mDtSrvGrpAllocRowDeleting += value; } remove { this.mDtSrvGrpAllocRowDeleting -= value; } }
-
-            public event DtSrvGrpAllocRowChangeEventHandler DtSrvGrpAllocRowDeleted { add { this.mDtSrvGrpAllocRowDeleted += value; } remove { this.mDtSrvGrpAllocRowDeleted -= value; } }
 
             public void AddDtSrvGrpAllocRow(DtSrvGrpAllocRow row) { this.Rows.Add(row); }
 
@@ -1928,52 +987,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtSrvGrpAllocRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtSrvGrpAllocRowChanged != null)) {
-                    this.mDtSrvGrpAllocRowChanged(this, new DtSrvGrpAllocRowChangeEvent(((DtSrvGrpAllocRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtSrvGrpAllocRowChanging != null)) {
-                    this.mDtSrvGrpAllocRowChanging(this, new DtSrvGrpAllocRowChangeEvent(((DtSrvGrpAllocRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtSrvGrpAllocRowDeleted != null)) {
-                    this.mDtSrvGrpAllocRowDeleted(this, new DtSrvGrpAllocRowChangeEvent(((DtSrvGrpAllocRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtSrvGrpAllocRowDeleting != null)) {
-                    this.mDtSrvGrpAllocRowDeleting(this, new DtSrvGrpAllocRowChangeEvent(((DtSrvGrpAllocRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtSrvGrpAllocRow(DtSrvGrpAllocRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtSrvGrpAllocRow : global::System.Data.DataRow {
@@ -1983,57 +1001,15 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtSrvGrpAlloc = ((DtSrvGrpAllocDataTable)(this.Table));
             }
 
-            public int IdGrp {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtSrvGrpAlloc.IdGrpColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdGrp' in table 'DtSrvGrpAlloc' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtSrvGrpAlloc.IdGrpColumn] = value;
-                }
-            }
+            public int IdGrp { get { return ((int)(this[this.tableDtSrvGrpAlloc.IdGrpColumn])); } set { this[this.tableDtSrvGrpAlloc.IdGrpColumn] = value; } }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtSrvGrpAlloc.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtSrvGrpAlloc' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtSrvGrpAlloc.IdServerColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtSrvGrpAllocRowChangeEventHandler(object sender, DtSrvGrpAllocRowChangeEvent e);
-
-        public class DtSrvGrpAllocRowChangeEvent : global::System.EventArgs {
-            private DtSrvGrpAllocRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtSrvGrpAllocRowChangeEvent(DtSrvGrpAllocRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtSrvGrpAllocRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public int IdServer { get { return ((int)(this[this.tableDtSrvGrpAlloc.IdServerColumn])); } set { this[this.tableDtSrvGrpAlloc.IdServerColumn] = value; } }
         }
 
         public partial class DtSizingCondDataTable : global::System.Data.TypedTableBase<DtSizingCondRow> {
             private global::System.Data.DataColumn columnIdServer;
 
             private global::System.Data.DataColumn columnSzName;
-
-            private DtSizingCondRowChangeEventHandler mDtSizingCondRowChanging;
-
-            private DtSizingCondRowChangeEventHandler mDtSizingCondRowChanged;
-
-            private DtSizingCondRowChangeEventHandler mDtSizingCondRowDeleting;
-
-            private DtSizingCondRowChangeEventHandler mDtSizingCondRowDeleted;
 
             public DtSizingCondDataTable() {
                 this.TableName = "DtSizingCond";
@@ -2056,14 +1032,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtSizingCondRow this[int index] { get { return ((DtSizingCondRow)(this.Rows[index])); } }
-
-            public event DtSizingCondRowChangeEventHandler DtSizingCondRowChanging { add { this.mDtSizingCondRowChanging += value; } remove { this.mDtSizingCondRowChanging -= value; } }
-
-            public event DtSizingCondRowChangeEventHandler DtSizingCondRowChanged { add { this.mDtSizingCondRowChanged += value; } remove { this.mDtSizingCondRowChanged -= value; } }
-
-            public event DtSizingCondRowChangeEventHandler DtSizingCondRowDeleting { add { this.mDtSizingCondRowDeleting += value; } remove { this.mDtSizingCondRowDeleting -= value; } }
-
-            public event DtSizingCondRowChangeEventHandler DtSizingCondRowDeleted { add { this.mDtSizingCondRowDeleted += value; } remove { this.mDtSizingCondRowDeleted -= value; } }
 
             public void AddDtSizingCondRow(DtSizingCondRow row) { this.Rows.Add(row); }
 
@@ -2100,52 +1068,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtSizingCondRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtSizingCondRowChanged != null)) {
-                    this.mDtSizingCondRowChanged(this, new DtSizingCondRowChangeEvent(((DtSizingCondRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtSizingCondRowChanging != null)) {
-                    this.mDtSizingCondRowChanging(this, new DtSizingCondRowChangeEvent(((DtSizingCondRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtSizingCondRowDeleted != null)) {
-                    this.mDtSizingCondRowDeleted(this, new DtSizingCondRowChangeEvent(((DtSizingCondRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtSizingCondRowDeleting != null)) {
-                    this.mDtSizingCondRowDeleting(this, new DtSizingCondRowChangeEvent(((DtSizingCondRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtSizingCondRow(DtSizingCondRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtSizingCondRow : global::System.Data.DataRow {
@@ -2155,43 +1082,9 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtSizingCond = ((DtSizingCondDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtSizingCond.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtSizingCond' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtSizingCond.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtSizingCond.IdServerColumn])); } set { this[this.tableDtSizingCond.IdServerColumn] = value; } }
 
-            public string SzName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtSizingCond.SzNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SzName' in table 'DtSizingCond' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtSizingCond.SzNameColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtSizingCondRowChangeEventHandler(object sender, DtSizingCondRowChangeEvent e);
-
-        public class DtSizingCondRowChangeEvent : global::System.EventArgs {
-            private DtSizingCondRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtSizingCondRowChangeEvent(DtSizingCondRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtSizingCondRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public string SzName { get { return ((string)(this[this.tableDtSizingCond.SzNameColumn])); } set { this[this.tableDtSizingCond.SzNameColumn] = value; } }
         }
 
         public partial class DtDskInfoDataTable : global::System.Data.TypedTableBase<DtDskInfoRow> {
@@ -2202,14 +1095,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnDevName;
 
             private global::System.Data.DataColumn columnDiskCapacity;
-
-            private DtDskInfoRowChangeEventHandler mDtDskInfoRowChanging;
-
-            private DtDskInfoRowChangeEventHandler mDtDskInfoRowChanged;
-
-            private DtDskInfoRowChangeEventHandler mDtDskInfoRowDeleting;
-
-            private DtDskInfoRowChangeEventHandler mDtDskInfoRowDeleted;
 
             public DtDskInfoDataTable() {
                 this.TableName = "DtDskInfo";
@@ -2236,14 +1121,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtDskInfoRow this[int index] { get { return ((DtDskInfoRow)(this.Rows[index])); } }
-
-            public event DtDskInfoRowChangeEventHandler DtDskInfoRowChanging { add { this.mDtDskInfoRowChanging += value; } remove { this.mDtDskInfoRowChanging -= value; } }
-
-            public event DtDskInfoRowChangeEventHandler DtDskInfoRowChanged { add { this.mDtDskInfoRowChanged += value; } remove { this.mDtDskInfoRowChanged -= value; } }
-
-            public event DtDskInfoRowChangeEventHandler DtDskInfoRowDeleting { add { this.mDtDskInfoRowDeleting += value; } remove { this.mDtDskInfoRowDeleting -= value; } }
-
-            public event DtDskInfoRowChangeEventHandler DtDskInfoRowDeleted { add { this.mDtDskInfoRowDeleted += value; } remove { this.mDtDskInfoRowDeleted -= value; } }
 
             public void AddDtDskInfoRow(DtDskInfoRow row) { this.Rows.Add(row); }
 
@@ -2287,52 +1164,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtDskInfoRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtDskInfoRowChanged != null)) {
-                    this.mDtDskInfoRowChanged(this, new DtDskInfoRowChangeEvent(((DtDskInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtDskInfoRowChanging != null)) {
-                    this.mDtDskInfoRowChanging(this, new DtDskInfoRowChangeEvent(((DtDskInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtDskInfoRowDeleted != null)) {
-                    this.mDtDskInfoRowDeleted(this, new DtDskInfoRowChangeEvent(((DtDskInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtDskInfoRowDeleting != null)) {
-                    this.mDtDskInfoRowDeleting(this, new DtDskInfoRowChangeEvent(((DtDskInfoRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtDskInfoRow(DtDskInfoRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtDskInfoRow : global::System.Data.DataRow {
@@ -2342,71 +1178,13 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtDskInfo = ((DtDskInfoDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskInfo.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtDskInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskInfo.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtDskInfo.IdServerColumn])); } set { this[this.tableDtDskInfo.IdServerColumn] = value; } }
 
-            public int IdDsk {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskInfo.IdDskColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdDsk' in table 'DtDskInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskInfo.IdDskColumn] = value;
-                }
-            }
+            public int IdDsk { get { return ((int)(this[this.tableDtDskInfo.IdDskColumn])); } set { this[this.tableDtDskInfo.IdDskColumn] = value; } }
 
-            public string DevName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtDskInfo.DevNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'DevName' in table 'DtDskInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskInfo.DevNameColumn] = value;
-                }
-            }
+            public string DevName { get { return ((string)(this[this.tableDtDskInfo.DevNameColumn])); } set { this[this.tableDtDskInfo.DevNameColumn] = value; } }
 
-            public float DiskCapacity {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskInfo.DiskCapacityColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'DiskCapacity' in table 'DtDskInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskInfo.DiskCapacityColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtDskInfoRowChangeEventHandler(object sender, DtDskInfoRowChangeEvent e);
-
-        public class DtDskInfoRowChangeEvent : global::System.EventArgs {
-            private DtDskInfoRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtDskInfoRowChangeEvent(DtDskInfoRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtDskInfoRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float DiskCapacity { get { return ((float)(this[this.tableDtDskInfo.DiskCapacityColumn])); } set { this[this.tableDtDskInfo.DiskCapacityColumn] = value; } }
         }
 
         public partial class DtDskPerformDataTable : global::System.Data.TypedTableBase<DtDskPerformRow> {
@@ -2435,14 +1213,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnTransferTime;
 
             private global::System.Data.DataColumn columnDskBPs;
-
-            private DtDskPerformRowChangeEventHandler mDtDskPerformRowChanging;
-
-            private DtDskPerformRowChangeEventHandler mDtDskPerformRowChanged;
-
-            private DtDskPerformRowChangeEventHandler mDtDskPerformRowDeleting;
-
-            private DtDskPerformRowChangeEventHandler mDtDskPerformRowDeleted;
 
             public DtDskPerformDataTable() {
                 this.TableName = "DtDskPerform";
@@ -2487,14 +1257,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtDskPerformRow this[int index] { get { return ((DtDskPerformRow)(this.Rows[index])); } }
-
-            public event DtDskPerformRowChangeEventHandler DtDskPerformRowChanging { add { this.mDtDskPerformRowChanging += value; } remove { this.mDtDskPerformRowChanging -= value; } }
-
-            public event DtDskPerformRowChangeEventHandler DtDskPerformRowChanged { add { this.mDtDskPerformRowChanged += value; } remove { this.mDtDskPerformRowChanged -= value; } }
-
-            public event DtDskPerformRowChangeEventHandler DtDskPerformRowDeleting { add { this.mDtDskPerformRowDeleting += value; } remove { this.mDtDskPerformRowDeleting -= value; } }
-
-            public event DtDskPerformRowChangeEventHandler DtDskPerformRowDeleted { add { this.mDtDskPerformRowDeleted += value; } remove { this.mDtDskPerformRowDeleted -= value; } }
 
             public void AddDtDskPerformRow(DtDskPerformRow row) { this.Rows.Add(row); }
 
@@ -2564,52 +1326,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtDskPerformRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtDskPerformRowChanged != null)) {
-                    this.mDtDskPerformRowChanged(this, new DtDskPerformRowChangeEvent(((DtDskPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtDskPerformRowChanging != null)) {
-                    this.mDtDskPerformRowChanging(this, new DtDskPerformRowChangeEvent(((DtDskPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtDskPerformRowDeleted != null)) {
-                    this.mDtDskPerformRowDeleted(this, new DtDskPerformRowChangeEvent(((DtDskPerformRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtDskPerformRowDeleting != null)) {
-                    this.mDtDskPerformRowDeleting(this, new DtDskPerformRowChangeEvent(((DtDskPerformRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtDskPerformRow(DtDskPerformRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtDskPerformRow : global::System.Data.DataRow {
@@ -2619,197 +1340,31 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtDskPerform = ((DtDskPerformDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskPerform.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtDskPerform.IdServerColumn])); } set { this[this.tableDtDskPerform.IdServerColumn] = value; } }
 
-            public int IdDsk {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskPerform.IdDskColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdDsk' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IdDskColumn] = value;
-                }
-            }
+            public int IdDsk { get { return ((int)(this[this.tableDtDskPerform.IdDskColumn])); } set { this[this.tableDtDskPerform.IdDskColumn] = value; } }
 
-            public global::System.DateTime SmpTime {
-                get {
-                    try {
-                        return ((global::System.DateTime)(this[this.tableDtDskPerform.SmpTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'SmpTime' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.SmpTimeColumn] = value;
-                }
-            }
+            public global::System.DateTime SmpTime { get { return ((global::System.DateTime)(this[this.tableDtDskPerform.SmpTimeColumn])); } set { this[this.tableDtDskPerform.SmpTimeColumn] = value; } }
 
-            public float IopsRdPs {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.IopsRdPsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IopsRdPs' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IopsRdPsColumn] = value;
-                }
-            }
+            public float IopsRdPs { get { return ((float)(this[this.tableDtDskPerform.IopsRdPsColumn])); } set { this[this.tableDtDskPerform.IopsRdPsColumn] = value; } }
 
-            public float IopsWtPs {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.IopsWtPsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IopsWtPs' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IopsWtPsColumn] = value;
-                }
-            }
+            public float IopsWtPs { get { return ((float)(this[this.tableDtDskPerform.IopsWtPsColumn])); } set { this[this.tableDtDskPerform.IopsWtPsColumn] = value; } }
 
-            public float IopsRdkB {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.IopsRdkBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IopsRdkB' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IopsRdkBColumn] = value;
-                }
-            }
+            public float IopsRdkB { get { return ((float)(this[this.tableDtDskPerform.IopsRdkBColumn])); } set { this[this.tableDtDskPerform.IopsRdkBColumn] = value; } }
 
-            public float IopsWtkB {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.IopsWtkBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IopsWtkB' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IopsWtkBColumn] = value;
-                }
-            }
+            public float IopsWtkB { get { return ((float)(this[this.tableDtDskPerform.IopsWtkBColumn])); } set { this[this.tableDtDskPerform.IopsWtkBColumn] = value; } }
 
-            public float Avgqusz {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.AvgquszColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'Avgqusz' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.AvgquszColumn] = value;
-                }
-            }
+            public float Avgqusz { get { return ((float)(this[this.tableDtDskPerform.AvgquszColumn])); } set { this[this.tableDtDskPerform.AvgquszColumn] = value; } }
 
-            public float IoWaitTm {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.IoWaitTmColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IoWaitTm' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IoWaitTmColumn] = value;
-                }
-            }
+            public float IoWaitTm { get { return ((float)(this[this.tableDtDskPerform.IoWaitTmColumn])); } set { this[this.tableDtDskPerform.IoWaitTmColumn] = value; } }
 
-            public float Svctm {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.SvctmColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'Svctm' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.SvctmColumn] = value;
-                }
-            }
+            public float Svctm { get { return ((float)(this[this.tableDtDskPerform.SvctmColumn])); } set { this[this.tableDtDskPerform.SvctmColumn] = value; } }
 
-            public float IoBusyPc {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.IoBusyPcColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IoBusyPc' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.IoBusyPcColumn] = value;
-                }
-            }
+            public float IoBusyPc { get { return ((float)(this[this.tableDtDskPerform.IoBusyPcColumn])); } set { this[this.tableDtDskPerform.IoBusyPcColumn] = value; } }
 
-            public float TransferTime {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.TransferTimeColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'TransferTime' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.TransferTimeColumn] = value;
-                }
-            }
+            public float TransferTime { get { return ((float)(this[this.tableDtDskPerform.TransferTimeColumn])); } set { this[this.tableDtDskPerform.TransferTimeColumn] = value; } }
 
-            public float DskBPs {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskPerform.DskBPsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'DskBPs' in table 'DtDskPerform' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskPerform.DskBPsColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtDskPerformRowChangeEventHandler(object sender, DtDskPerformRowChangeEvent e);
-
-        public class DtDskPerformRowChangeEvent : global::System.EventArgs {
-            private DtDskPerformRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtDskPerformRowChangeEvent(DtDskPerformRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtDskPerformRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float DskBPs { get { return ((float)(this[this.tableDtDskPerform.DskBPsColumn])); } set { this[this.tableDtDskPerform.DskBPsColumn] = value; } }
         }
 
         public partial class DtFsStatiImprotDataTable : global::System.Data.TypedTableBase<DtFsStatiImprotRow> {
@@ -2818,14 +1373,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnIdFs;
 
             private global::System.Data.DataColumn columnFsName;
-
-            private DtFsStatiImprotRowChangeEventHandler mDtFsStatiImprotRowChanging;
-
-            private DtFsStatiImprotRowChangeEventHandler mDtFsStatiImprotRowChanged;
-
-            private DtFsStatiImprotRowChangeEventHandler mDtFsStatiImprotRowDeleting;
-
-            private DtFsStatiImprotRowChangeEventHandler mDtFsStatiImprotRowDeleted;
 
             public DtFsStatiImprotDataTable() {
                 this.TableName = "DtFsStatiImprot";
@@ -2850,14 +1397,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtFsStatiImprotRow this[int index] { get { return ((DtFsStatiImprotRow)(this.Rows[index])); } }
-
-            public event DtFsStatiImprotRowChangeEventHandler DtFsStatiImprotRowChanging { add { this.mDtFsStatiImprotRowChanging += value; } remove { this.mDtFsStatiImprotRowChanging -= value; } }
-
-            public event DtFsStatiImprotRowChangeEventHandler DtFsStatiImprotRowChanged { add { this.mDtFsStatiImprotRowChanged += value; } remove { this.mDtFsStatiImprotRowChanged -= value; } }
-
-            public event DtFsStatiImprotRowChangeEventHandler DtFsStatiImprotRowDeleting { add { this.mDtFsStatiImprotRowDeleting += value; } remove { this.mDtFsStatiImprotRowDeleting -= value; } }
-
-            public event DtFsStatiImprotRowChangeEventHandler DtFsStatiImprotRowDeleted { add { this.mDtFsStatiImprotRowDeleted += value; } remove { this.mDtFsStatiImprotRowDeleted -= value; } }
 
             public void AddDtFsStatiImprotRow(DtFsStatiImprotRow row) { this.Rows.Add(row); }
 
@@ -2897,52 +1436,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtFsStatiImprotRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtFsStatiImprotRowChanged != null)) {
-                    this.mDtFsStatiImprotRowChanged(this, new DtFsStatiImprotRowChangeEvent(((DtFsStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtFsStatiImprotRowChanging != null)) {
-                    this.mDtFsStatiImprotRowChanging(this, new DtFsStatiImprotRowChangeEvent(((DtFsStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtFsStatiImprotRowDeleted != null)) {
-                    this.mDtFsStatiImprotRowDeleted(this, new DtFsStatiImprotRowChangeEvent(((DtFsStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtFsStatiImprotRowDeleting != null)) {
-                    this.mDtFsStatiImprotRowDeleting(this, new DtFsStatiImprotRowChangeEvent(((DtFsStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtFsStatiImprotRow(DtFsStatiImprotRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtFsStatiImprotRow : global::System.Data.DataRow {
@@ -2952,57 +1450,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtFsStatiImprot = ((DtFsStatiImprotDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtFsStatiImprot.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtFsStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsStatiImprot.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtFsStatiImprot.IdServerColumn])); } set { this[this.tableDtFsStatiImprot.IdServerColumn] = value; } }
 
-            public int IdFs {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtFsStatiImprot.IdFsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdFs' in table 'DtFsStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsStatiImprot.IdFsColumn] = value;
-                }
-            }
+            public int IdFs { get { return ((int)(this[this.tableDtFsStatiImprot.IdFsColumn])); } set { this[this.tableDtFsStatiImprot.IdFsColumn] = value; } }
 
-            public string FsName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtFsStatiImprot.FsNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'FsName' in table 'DtFsStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsStatiImprot.FsNameColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtFsStatiImprotRowChangeEventHandler(object sender, DtFsStatiImprotRowChangeEvent e);
-
-        public class DtFsStatiImprotRowChangeEvent : global::System.EventArgs {
-            private DtFsStatiImprotRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtFsStatiImprotRowChangeEvent(DtFsStatiImprotRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtFsStatiImprotRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public string FsName { get { return ((string)(this[this.tableDtFsStatiImprot.FsNameColumn])); } set { this[this.tableDtFsStatiImprot.FsNameColumn] = value; } }
         }
 
         public partial class DtNicStatiImprotDataTable : global::System.Data.TypedTableBase<DtNicStatiImprotRow> {
@@ -3011,14 +1463,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnIdNic;
 
             private global::System.Data.DataColumn columnIfName;
-
-            private DtNicStatiImprotRowChangeEventHandler mDtNicStatiImprotRowChanging;
-
-            private DtNicStatiImprotRowChangeEventHandler mDtNicStatiImprotRowChanged;
-
-            private DtNicStatiImprotRowChangeEventHandler mDtNicStatiImprotRowDeleting;
-
-            private DtNicStatiImprotRowChangeEventHandler mDtNicStatiImprotRowDeleted;
 
             public DtNicStatiImprotDataTable() {
                 this.TableName = "DtNicStatiImprot";
@@ -3043,14 +1487,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtNicStatiImprotRow this[int index] { get { return ((DtNicStatiImprotRow)(this.Rows[index])); } }
-
-            public event DtNicStatiImprotRowChangeEventHandler DtNicStatiImprotRowChanging { add { this.mDtNicStatiImprotRowChanging += value; } remove { this.mDtNicStatiImprotRowChanging -= value; } }
-
-            public event DtNicStatiImprotRowChangeEventHandler DtNicStatiImprotRowChanged { add { this.mDtNicStatiImprotRowChanged += value; } remove { this.mDtNicStatiImprotRowChanged -= value; } }
-
-            public event DtNicStatiImprotRowChangeEventHandler DtNicStatiImprotRowDeleting { add { this.mDtNicStatiImprotRowDeleting += value; } remove { this.mDtNicStatiImprotRowDeleting -= value; } }
-
-            public event DtNicStatiImprotRowChangeEventHandler DtNicStatiImprotRowDeleted { add { this.mDtNicStatiImprotRowDeleted += value; } remove { this.mDtNicStatiImprotRowDeleted -= value; } }
 
             public void AddDtNicStatiImprotRow(DtNicStatiImprotRow row) { this.Rows.Add(row); }
 
@@ -3090,52 +1526,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtNicStatiImprotRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtNicStatiImprotRowChanged != null)) {
-                    this.mDtNicStatiImprotRowChanged(this, new DtNicStatiImprotRowChangeEvent(((DtNicStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtNicStatiImprotRowChanging != null)) {
-                    this.mDtNicStatiImprotRowChanging(this, new DtNicStatiImprotRowChangeEvent(((DtNicStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtNicStatiImprotRowDeleted != null)) {
-                    this.mDtNicStatiImprotRowDeleted(this, new DtNicStatiImprotRowChangeEvent(((DtNicStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtNicStatiImprotRowDeleting != null)) {
-                    this.mDtNicStatiImprotRowDeleting(this, new DtNicStatiImprotRowChangeEvent(((DtNicStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtNicStatiImprotRow(DtNicStatiImprotRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtNicStatiImprotRow : global::System.Data.DataRow {
@@ -3145,57 +1540,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtNicStatiImprot = ((DtNicStatiImprotDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicStatiImprot.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtNicStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicStatiImprot.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtNicStatiImprot.IdServerColumn])); } set { this[this.tableDtNicStatiImprot.IdServerColumn] = value; } }
 
-            public int IdNic {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicStatiImprot.IdNicColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdNic' in table 'DtNicStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicStatiImprot.IdNicColumn] = value;
-                }
-            }
+            public int IdNic { get { return ((int)(this[this.tableDtNicStatiImprot.IdNicColumn])); } set { this[this.tableDtNicStatiImprot.IdNicColumn] = value; } }
 
-            public string IfName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtNicStatiImprot.IfNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IfName' in table 'DtNicStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicStatiImprot.IfNameColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtNicStatiImprotRowChangeEventHandler(object sender, DtNicStatiImprotRowChangeEvent e);
-
-        public class DtNicStatiImprotRowChangeEvent : global::System.EventArgs {
-            private DtNicStatiImprotRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtNicStatiImprotRowChangeEvent(DtNicStatiImprotRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtNicStatiImprotRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public string IfName { get { return ((string)(this[this.tableDtNicStatiImprot.IfNameColumn])); } set { this[this.tableDtNicStatiImprot.IfNameColumn] = value; } }
         }
 
         public partial class DtServerStatiCustomDataTable : global::System.Data.TypedTableBase<DtServerStatiCustomRow> {
@@ -3208,14 +1557,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnMemAvr;
 
             private global::System.Data.DataColumn columnMemMax;
-
-            private DtServerStatiCustomRowChangeEventHandler mDtServerStatiCustomRowChanging;
-
-            private DtServerStatiCustomRowChangeEventHandler mDtServerStatiCustomRowChanged;
-
-            private DtServerStatiCustomRowChangeEventHandler mDtServerStatiCustomRowDeleting;
-
-            private DtServerStatiCustomRowChangeEventHandler mDtServerStatiCustomRowDeleted;
 
             public DtServerStatiCustomDataTable() {
                 this.TableName = "DtServerStatiCustom";
@@ -3244,14 +1585,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtServerStatiCustomRow this[int index] { get { return ((DtServerStatiCustomRow)(this.Rows[index])); } }
-
-            public event DtServerStatiCustomRowChangeEventHandler DtServerStatiCustomRowChanging { add { this.mDtServerStatiCustomRowChanging += value; } remove { this.mDtServerStatiCustomRowChanging -= value; } }
-
-            public event DtServerStatiCustomRowChangeEventHandler DtServerStatiCustomRowChanged { add { this.mDtServerStatiCustomRowChanged += value; } remove { this.mDtServerStatiCustomRowChanged -= value; } }
-
-            public event DtServerStatiCustomRowChangeEventHandler DtServerStatiCustomRowDeleting { add { this.mDtServerStatiCustomRowDeleting += value; } remove { this.mDtServerStatiCustomRowDeleting -= value; } }
-
-            public event DtServerStatiCustomRowChangeEventHandler DtServerStatiCustomRowDeleted { add { this.mDtServerStatiCustomRowDeleted += value; } remove { this.mDtServerStatiCustomRowDeleted -= value; } }
 
             public void AddDtServerStatiCustomRow(DtServerStatiCustomRow row) { this.Rows.Add(row); }
 
@@ -3297,52 +1630,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtServerStatiCustomRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtServerStatiCustomRowChanged != null)) {
-                    this.mDtServerStatiCustomRowChanged(this, new DtServerStatiCustomRowChangeEvent(((DtServerStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtServerStatiCustomRowChanging != null)) {
-                    this.mDtServerStatiCustomRowChanging(this, new DtServerStatiCustomRowChangeEvent(((DtServerStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtServerStatiCustomRowDeleted != null)) {
-                    this.mDtServerStatiCustomRowDeleted(this, new DtServerStatiCustomRowChangeEvent(((DtServerStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtServerStatiCustomRowDeleting != null)) {
-                    this.mDtServerStatiCustomRowDeleting(this, new DtServerStatiCustomRowChangeEvent(((DtServerStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtServerStatiCustomRow(DtServerStatiCustomRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtServerStatiCustomRow : global::System.Data.DataRow {
@@ -3352,85 +1644,15 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtServerStatiCustom = ((DtServerStatiCustomDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtServerStatiCustom.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtServerStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiCustom.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtServerStatiCustom.IdServerColumn])); } set { this[this.tableDtServerStatiCustom.IdServerColumn] = value; } }
 
-            public float CpuAvr {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtServerStatiCustom.CpuAvrColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'CpuAvr' in table 'DtServerStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiCustom.CpuAvrColumn] = value;
-                }
-            }
+            public float CpuAvr { get { return ((float)(this[this.tableDtServerStatiCustom.CpuAvrColumn])); } set { this[this.tableDtServerStatiCustom.CpuAvrColumn] = value; } }
 
-            public float CpuMax {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtServerStatiCustom.CpuMaxColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'CpuMax' in table 'DtServerStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiCustom.CpuMaxColumn] = value;
-                }
-            }
+            public float CpuMax { get { return ((float)(this[this.tableDtServerStatiCustom.CpuMaxColumn])); } set { this[this.tableDtServerStatiCustom.CpuMaxColumn] = value; } }
 
-            public float MemAvr {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtServerStatiCustom.MemAvrColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'MemAvr' in table 'DtServerStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiCustom.MemAvrColumn] = value;
-                }
-            }
+            public float MemAvr { get { return ((float)(this[this.tableDtServerStatiCustom.MemAvrColumn])); } set { this[this.tableDtServerStatiCustom.MemAvrColumn] = value; } }
 
-            public float MemMax {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtServerStatiCustom.MemMaxColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'MemMax' in table 'DtServerStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtServerStatiCustom.MemMaxColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtServerStatiCustomRowChangeEventHandler(object sender, DtServerStatiCustomRowChangeEvent e);
-
-        public class DtServerStatiCustomRowChangeEvent : global::System.EventArgs {
-            private DtServerStatiCustomRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtServerStatiCustomRowChangeEvent(DtServerStatiCustomRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtServerStatiCustomRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float MemMax { get { return ((float)(this[this.tableDtServerStatiCustom.MemMaxColumn])); } set { this[this.tableDtServerStatiCustom.MemMaxColumn] = value; } }
         }
 
         public partial class DtDskStatiImprotDataTable : global::System.Data.TypedTableBase<DtDskStatiImprotRow> {
@@ -3439,14 +1661,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnIdDsk;
 
             private global::System.Data.DataColumn columnDevName;
-
-            private DtDskStatiImprotRowChangeEventHandler mDtDskStatiImprotRowChanging;
-
-            private DtDskStatiImprotRowChangeEventHandler mDtDskStatiImprotRowChanged;
-
-            private DtDskStatiImprotRowChangeEventHandler mDtDskStatiImprotRowDeleting;
-
-            private DtDskStatiImprotRowChangeEventHandler mDtDskStatiImprotRowDeleted;
 
             public DtDskStatiImprotDataTable() {
                 this.TableName = "DtDskStatiImprot";
@@ -3471,14 +1685,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtDskStatiImprotRow this[int index] { get { return ((DtDskStatiImprotRow)(this.Rows[index])); } }
-
-            public event DtDskStatiImprotRowChangeEventHandler DtDskStatiImprotRowChanging { add { this.mDtDskStatiImprotRowChanging += value; } remove { this.mDtDskStatiImprotRowChanging -= value; } }
-
-            public event DtDskStatiImprotRowChangeEventHandler DtDskStatiImprotRowChanged { add { this.mDtDskStatiImprotRowChanged += value; } remove { this.mDtDskStatiImprotRowChanged -= value; } }
-
-            public event DtDskStatiImprotRowChangeEventHandler DtDskStatiImprotRowDeleting { add { this.mDtDskStatiImprotRowDeleting += value; } remove { this.mDtDskStatiImprotRowDeleting -= value; } }
-
-            public event DtDskStatiImprotRowChangeEventHandler DtDskStatiImprotRowDeleted { add { this.mDtDskStatiImprotRowDeleted += value; } remove { this.mDtDskStatiImprotRowDeleted -= value; } }
 
             public void AddDtDskStatiImprotRow(DtDskStatiImprotRow row) { this.Rows.Add(row); }
 
@@ -3518,52 +1724,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtDskStatiImprotRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtDskStatiImprotRowChanged != null)) {
-                    this.mDtDskStatiImprotRowChanged(this, new DtDskStatiImprotRowChangeEvent(((DtDskStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtDskStatiImprotRowChanging != null)) {
-                    this.mDtDskStatiImprotRowChanging(this, new DtDskStatiImprotRowChangeEvent(((DtDskStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtDskStatiImprotRowDeleted != null)) {
-                    this.mDtDskStatiImprotRowDeleted(this, new DtDskStatiImprotRowChangeEvent(((DtDskStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtDskStatiImprotRowDeleting != null)) {
-                    this.mDtDskStatiImprotRowDeleting(this, new DtDskStatiImprotRowChangeEvent(((DtDskStatiImprotRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtDskStatiImprotRow(DtDskStatiImprotRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtDskStatiImprotRow : global::System.Data.DataRow {
@@ -3573,57 +1738,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtDskStatiImprot = ((DtDskStatiImprotDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskStatiImprot.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtDskStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskStatiImprot.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtDskStatiImprot.IdServerColumn])); } set { this[this.tableDtDskStatiImprot.IdServerColumn] = value; } }
 
-            public int IdDsk {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskStatiImprot.IdDskColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdDsk' in table 'DtDskStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskStatiImprot.IdDskColumn] = value;
-                }
-            }
+            public int IdDsk { get { return ((int)(this[this.tableDtDskStatiImprot.IdDskColumn])); } set { this[this.tableDtDskStatiImprot.IdDskColumn] = value; } }
 
-            public string DevName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtDskStatiImprot.DevNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'DevName' in table 'DtDskStatiImprot' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskStatiImprot.DevNameColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtDskStatiImprotRowChangeEventHandler(object sender, DtDskStatiImprotRowChangeEvent e);
-
-        public class DtDskStatiImprotRowChangeEvent : global::System.EventArgs {
-            private DtDskStatiImprotRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtDskStatiImprotRowChangeEvent(DtDskStatiImprotRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtDskStatiImprotRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public string DevName { get { return ((string)(this[this.tableDtDskStatiImprot.DevNameColumn])); } set { this[this.tableDtDskStatiImprot.DevNameColumn] = value; } }
         }
 
         public partial class DtFsInfoDataTable : global::System.Data.TypedTableBase<DtFsInfoRow> {
@@ -3638,14 +1757,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnFsUsed;
 
             private global::System.Data.DataColumn columnFsAvailable;
-
-            private DtFsInfoRowChangeEventHandler mDtFsInfoRowChanging;
-
-            private DtFsInfoRowChangeEventHandler mDtFsInfoRowChanged;
-
-            private DtFsInfoRowChangeEventHandler mDtFsInfoRowDeleting;
-
-            private DtFsInfoRowChangeEventHandler mDtFsInfoRowDeleted;
 
             public DtFsInfoDataTable() {
                 this.TableName = "DtFsInfo";
@@ -3676,14 +1787,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtFsInfoRow this[int index] { get { return ((DtFsInfoRow)(this.Rows[index])); } }
-
-            public event DtFsInfoRowChangeEventHandler DtFsInfoRowChanging { add { this.mDtFsInfoRowChanging += value; } remove { this.mDtFsInfoRowChanging -= value; } }
-
-            public event DtFsInfoRowChangeEventHandler DtFsInfoRowChanged { add { this.mDtFsInfoRowChanged += value; } remove { this.mDtFsInfoRowChanged -= value; } }
-
-            public event DtFsInfoRowChangeEventHandler DtFsInfoRowDeleting { add { this.mDtFsInfoRowDeleting += value; } remove { this.mDtFsInfoRowDeleting -= value; } }
-
-            public event DtFsInfoRowChangeEventHandler DtFsInfoRowDeleted { add { this.mDtFsInfoRowDeleted += value; } remove { this.mDtFsInfoRowDeleted -= value; } }
 
             public void AddDtFsInfoRow(DtFsInfoRow row) { this.Rows.Add(row); }
 
@@ -3732,52 +1835,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtFsInfoRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtFsInfoRowChanged != null)) {
-                    this.mDtFsInfoRowChanged(this, new DtFsInfoRowChangeEvent(((DtFsInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtFsInfoRowChanging != null)) {
-                    this.mDtFsInfoRowChanging(this, new DtFsInfoRowChangeEvent(((DtFsInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtFsInfoRowDeleted != null)) {
-                    this.mDtFsInfoRowDeleted(this, new DtFsInfoRowChangeEvent(((DtFsInfoRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtFsInfoRowDeleting != null)) {
-                    this.mDtFsInfoRowDeleting(this, new DtFsInfoRowChangeEvent(((DtFsInfoRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtFsInfoRow(DtFsInfoRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtFsInfoRow : global::System.Data.DataRow {
@@ -3787,99 +1849,17 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtFsInfo = ((DtFsInfoDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtFsInfo.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtFsInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsInfo.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtFsInfo.IdServerColumn])); } set { this[this.tableDtFsInfo.IdServerColumn] = value; } }
 
-            public int IdFs {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtFsInfo.IdFsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdFs' in table 'DtFsInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsInfo.IdFsColumn] = value;
-                }
-            }
+            public int IdFs { get { return ((int)(this[this.tableDtFsInfo.IdFsColumn])); } set { this[this.tableDtFsInfo.IdFsColumn] = value; } }
 
-            public string FsName {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtFsInfo.FsNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'FsName' in table 'DtFsInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsInfo.FsNameColumn] = value;
-                }
-            }
+            public string FsName { get { return ((string)(this[this.tableDtFsInfo.FsNameColumn])); } set { this[this.tableDtFsInfo.FsNameColumn] = value; } }
 
-            public float FsTotal {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtFsInfo.FsTotalColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'FsTotal' in table 'DtFsInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsInfo.FsTotalColumn] = value;
-                }
-            }
+            public float FsTotal { get { return ((float)(this[this.tableDtFsInfo.FsTotalColumn])); } set { this[this.tableDtFsInfo.FsTotalColumn] = value; } }
 
-            public float FsUsed {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtFsInfo.FsUsedColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'FsUsed' in table 'DtFsInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsInfo.FsUsedColumn] = value;
-                }
-            }
+            public float FsUsed { get { return ((float)(this[this.tableDtFsInfo.FsUsedColumn])); } set { this[this.tableDtFsInfo.FsUsedColumn] = value; } }
 
-            public float FsAvailable {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtFsInfo.FsAvailableColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'FsAvailable' in table 'DtFsInfo' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsInfo.FsAvailableColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtFsInfoRowChangeEventHandler(object sender, DtFsInfoRowChangeEvent e);
-
-        public class DtFsInfoRowChangeEvent : global::System.EventArgs {
-            private DtFsInfoRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtFsInfoRowChangeEvent(DtFsInfoRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtFsInfoRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float FsAvailable { get { return ((float)(this[this.tableDtFsInfo.FsAvailableColumn])); } set { this[this.tableDtFsInfo.FsAvailableColumn] = value; } }
         }
 
         public partial class DtNicStatiCustomDataTable : global::System.Data.TypedTableBase<DtNicStatiCustomRow> {
@@ -3890,14 +1870,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnNicAvr;
 
             private global::System.Data.DataColumn columnNicMax;
-
-            private DtNicStatiCustomRowChangeEventHandler mDtNicStatiCustomRowChanging;
-
-            private DtNicStatiCustomRowChangeEventHandler mDtNicStatiCustomRowChanged;
-
-            private DtNicStatiCustomRowChangeEventHandler mDtNicStatiCustomRowDeleting;
-
-            private DtNicStatiCustomRowChangeEventHandler mDtNicStatiCustomRowDeleted;
 
             public DtNicStatiCustomDataTable() {
                 this.TableName = "DtNicStatiCustom";
@@ -3924,14 +1896,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtNicStatiCustomRow this[int index] { get { return ((DtNicStatiCustomRow)(this.Rows[index])); } }
-
-            public event DtNicStatiCustomRowChangeEventHandler DtNicStatiCustomRowChanging { add { this.mDtNicStatiCustomRowChanging += value; } remove { this.mDtNicStatiCustomRowChanging -= value; } }
-
-            public event DtNicStatiCustomRowChangeEventHandler DtNicStatiCustomRowChanged { add { this.mDtNicStatiCustomRowChanged += value; } remove { this.mDtNicStatiCustomRowChanged -= value; } }
-
-            public event DtNicStatiCustomRowChangeEventHandler DtNicStatiCustomRowDeleting { add { this.mDtNicStatiCustomRowDeleting += value; } remove { this.mDtNicStatiCustomRowDeleting -= value; } }
-
-            public event DtNicStatiCustomRowChangeEventHandler DtNicStatiCustomRowDeleted { add { this.mDtNicStatiCustomRowDeleted += value; } remove { this.mDtNicStatiCustomRowDeleted -= value; } }
 
             public void AddDtNicStatiCustomRow(DtNicStatiCustomRow row) { this.Rows.Add(row); }
 
@@ -3974,52 +1938,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtNicStatiCustomRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtNicStatiCustomRowChanged != null)) {
-                    this.mDtNicStatiCustomRowChanged(this, new DtNicStatiCustomRowChangeEvent(((DtNicStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtNicStatiCustomRowChanging != null)) {
-                    this.mDtNicStatiCustomRowChanging(this, new DtNicStatiCustomRowChangeEvent(((DtNicStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtNicStatiCustomRowDeleted != null)) {
-                    this.mDtNicStatiCustomRowDeleted(this, new DtNicStatiCustomRowChangeEvent(((DtNicStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtNicStatiCustomRowDeleting != null)) {
-                    this.mDtNicStatiCustomRowDeleting(this, new DtNicStatiCustomRowChangeEvent(((DtNicStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtNicStatiCustomRow(DtNicStatiCustomRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtNicStatiCustomRow : global::System.Data.DataRow {
@@ -4029,71 +1952,13 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtNicStatiCustom = ((DtNicStatiCustomDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicStatiCustom.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtNicStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicStatiCustom.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtNicStatiCustom.IdServerColumn])); } set { this[this.tableDtNicStatiCustom.IdServerColumn] = value; } }
 
-            public int IdNic {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtNicStatiCustom.IdNicColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdNic' in table 'DtNicStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicStatiCustom.IdNicColumn] = value;
-                }
-            }
+            public int IdNic { get { return ((int)(this[this.tableDtNicStatiCustom.IdNicColumn])); } set { this[this.tableDtNicStatiCustom.IdNicColumn] = value; } }
 
-            public float NicAvr {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtNicStatiCustom.NicAvrColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'NicAvr' in table 'DtNicStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicStatiCustom.NicAvrColumn] = value;
-                }
-            }
+            public float NicAvr { get { return ((float)(this[this.tableDtNicStatiCustom.NicAvrColumn])); } set { this[this.tableDtNicStatiCustom.NicAvrColumn] = value; } }
 
-            public float NicMax {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtNicStatiCustom.NicMaxColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'NicMax' in table 'DtNicStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtNicStatiCustom.NicMaxColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtNicStatiCustomRowChangeEventHandler(object sender, DtNicStatiCustomRowChangeEvent e);
-
-        public class DtNicStatiCustomRowChangeEvent : global::System.EventArgs {
-            private DtNicStatiCustomRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtNicStatiCustomRowChangeEvent(DtNicStatiCustomRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtNicStatiCustomRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float NicMax { get { return ((float)(this[this.tableDtNicStatiCustom.NicMaxColumn])); } set { this[this.tableDtNicStatiCustom.NicMaxColumn] = value; } }
         }
 
         public partial class DtDskStatiCustomDataTable : global::System.Data.TypedTableBase<DtDskStatiCustomRow> {
@@ -4104,14 +1969,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnDskAvr;
 
             private global::System.Data.DataColumn columnDskMax;
-
-            private DtDskStatiCustomRowChangeEventHandler mDtDskStatiCustomRowChanging;
-
-            private DtDskStatiCustomRowChangeEventHandler mDtDskStatiCustomRowChanged;
-
-            private DtDskStatiCustomRowChangeEventHandler mDtDskStatiCustomRowDeleting;
-
-            private DtDskStatiCustomRowChangeEventHandler mDtDskStatiCustomRowDeleted;
 
             public DtDskStatiCustomDataTable() {
                 this.TableName = "DtDskStatiCustom";
@@ -4138,14 +1995,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtDskStatiCustomRow this[int index] { get { return ((DtDskStatiCustomRow)(this.Rows[index])); } }
-
-            public event DtDskStatiCustomRowChangeEventHandler DtDskStatiCustomRowChanging { add { this.mDtDskStatiCustomRowChanging += value; } remove { this.mDtDskStatiCustomRowChanging -= value; } }
-
-            public event DtDskStatiCustomRowChangeEventHandler DtDskStatiCustomRowChanged { add { this.mDtDskStatiCustomRowChanged += value; } remove { this.mDtDskStatiCustomRowChanged -= value; } }
-
-            public event DtDskStatiCustomRowChangeEventHandler DtDskStatiCustomRowDeleting { add { this.mDtDskStatiCustomRowDeleting += value; } remove { this.mDtDskStatiCustomRowDeleting -= value; } }
-
-            public event DtDskStatiCustomRowChangeEventHandler DtDskStatiCustomRowDeleted { add { this.mDtDskStatiCustomRowDeleted += value; } remove { this.mDtDskStatiCustomRowDeleted -= value; } }
 
             public void AddDtDskStatiCustomRow(DtDskStatiCustomRow row) { this.Rows.Add(row); }
 
@@ -4188,52 +2037,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtDskStatiCustomRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtDskStatiCustomRowChanged != null)) {
-                    this.mDtDskStatiCustomRowChanged(this, new DtDskStatiCustomRowChangeEvent(((DtDskStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtDskStatiCustomRowChanging != null)) {
-                    this.mDtDskStatiCustomRowChanging(this, new DtDskStatiCustomRowChangeEvent(((DtDskStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtDskStatiCustomRowDeleted != null)) {
-                    this.mDtDskStatiCustomRowDeleted(this, new DtDskStatiCustomRowChangeEvent(((DtDskStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtDskStatiCustomRowDeleting != null)) {
-                    this.mDtDskStatiCustomRowDeleting(this, new DtDskStatiCustomRowChangeEvent(((DtDskStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtDskStatiCustomRow(DtDskStatiCustomRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtDskStatiCustomRow : global::System.Data.DataRow {
@@ -4243,71 +2051,13 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtDskStatiCustom = ((DtDskStatiCustomDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskStatiCustom.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtDskStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskStatiCustom.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtDskStatiCustom.IdServerColumn])); } set { this[this.tableDtDskStatiCustom.IdServerColumn] = value; } }
 
-            public int IdDsk {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtDskStatiCustom.IdDskColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdDsk' in table 'DtDskStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskStatiCustom.IdDskColumn] = value;
-                }
-            }
+            public int IdDsk { get { return ((int)(this[this.tableDtDskStatiCustom.IdDskColumn])); } set { this[this.tableDtDskStatiCustom.IdDskColumn] = value; } }
 
-            public float DskAvr {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskStatiCustom.DskAvrColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'DskAvr' in table 'DtDskStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskStatiCustom.DskAvrColumn] = value;
-                }
-            }
+            public float DskAvr { get { return ((float)(this[this.tableDtDskStatiCustom.DskAvrColumn])); } set { this[this.tableDtDskStatiCustom.DskAvrColumn] = value; } }
 
-            public float DskMax {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtDskStatiCustom.DskMaxColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'DskMax' in table 'DtDskStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtDskStatiCustom.DskMaxColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtDskStatiCustomRowChangeEventHandler(object sender, DtDskStatiCustomRowChangeEvent e);
-
-        public class DtDskStatiCustomRowChangeEvent : global::System.EventArgs {
-            private DtDskStatiCustomRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtDskStatiCustomRowChangeEvent(DtDskStatiCustomRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtDskStatiCustomRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float DskMax { get { return ((float)(this[this.tableDtDskStatiCustom.DskMaxColumn])); } set { this[this.tableDtDskStatiCustom.DskMaxColumn] = value; } }
         }
 
         public partial class DtFsStatiCustomDataTable : global::System.Data.TypedTableBase<DtFsStatiCustomRow> {
@@ -4316,14 +2066,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             private global::System.Data.DataColumn columnIdFs;
 
             private global::System.Data.DataColumn columnFsUsed;
-
-            private DtFsStatiCustomRowChangeEventHandler mDtFsStatiCustomRowChanging;
-
-            private DtFsStatiCustomRowChangeEventHandler mDtFsStatiCustomRowChanged;
-
-            private DtFsStatiCustomRowChangeEventHandler mDtFsStatiCustomRowDeleting;
-
-            private DtFsStatiCustomRowChangeEventHandler mDtFsStatiCustomRowDeleted;
 
             public DtFsStatiCustomDataTable() {
                 this.TableName = "DtFsStatiCustom";
@@ -4348,14 +2090,6 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
             public int Count { get { return this.Rows.Count; } }
 
             public DtFsStatiCustomRow this[int index] { get { return ((DtFsStatiCustomRow)(this.Rows[index])); } }
-
-            public event DtFsStatiCustomRowChangeEventHandler DtFsStatiCustomRowChanging { add { this.mDtFsStatiCustomRowChanging += value; } remove { this.mDtFsStatiCustomRowChanging -= value; } }
-
-            public event DtFsStatiCustomRowChangeEventHandler DtFsStatiCustomRowChanged { add { this.mDtFsStatiCustomRowChanged += value; } remove { this.mDtFsStatiCustomRowChanged -= value; } }
-
-            public event DtFsStatiCustomRowChangeEventHandler DtFsStatiCustomRowDeleting { add { this.mDtFsStatiCustomRowDeleting += value; } remove { this.mDtFsStatiCustomRowDeleting -= value; } }
-
-            public event DtFsStatiCustomRowChangeEventHandler DtFsStatiCustomRowDeleted { add { this.mDtFsStatiCustomRowDeleted += value; } remove { this.mDtFsStatiCustomRowDeleted -= value; } }
 
             public void AddDtFsStatiCustomRow(DtFsStatiCustomRow row) { this.Rows.Add(row); }
 
@@ -4395,52 +2129,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
 
             protected override global::System.Type GetRowType() { return typeof(DtFsStatiCustomRow); }
 
-            protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanged(e);
-                if ((this.mDtFsStatiCustomRowChanged != null)) {
-                    this.mDtFsStatiCustomRowChanged(this, new DtFsStatiCustomRowChangeEvent(((DtFsStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowChanging(e);
-                if ((this.mDtFsStatiCustomRowChanging != null)) {
-                    this.mDtFsStatiCustomRowChanging(this, new DtFsStatiCustomRowChangeEvent(((DtFsStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleted(e);
-                if ((this.mDtFsStatiCustomRowDeleted != null)) {
-                    this.mDtFsStatiCustomRowDeleted(this, new DtFsStatiCustomRowChangeEvent(((DtFsStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
-            protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
-                base.OnRowDeleting(e);
-                if ((this.mDtFsStatiCustomRowDeleting != null)) {
-                    this.mDtFsStatiCustomRowDeleting(this, new DtFsStatiCustomRowChangeEvent(((DtFsStatiCustomRow)(e.Row)), e.Action));
-                }
-            }
-
             public void RemoveDtFsStatiCustomRow(DtFsStatiCustomRow row) { this.Rows.Remove(row); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
-            public void ReadFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                string file = global::System.IO.Path.Combine(path, this.TableName + ".xml");
-                if (global::System.IO.File.Exists(file)) {
-                    this.ReadXml(file);
-                }
-            }
+            public void ReadFile() { VirtSrvPfmDataSet.ReadTableFile(this); }
 
-            /// <summary>この表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
-            public void WriteFile() {
-                string path;
-                if (VirtSrvPfmDataSet.getLocalPath(((VirtSrvPfmDataSet)this.DataSet).SizingActionName, out path) != ZalroDex.Common.VirtResult.SUCCESS) return;
-                this.WriteXml(global::System.IO.Path.Combine(path, this.TableName + ".xml"), global::System.Data.XmlWriteMode.WriteSchema);
-            }
+            public void WriteFile() { VirtSrvPfmDataSet.WriteTableFile(this); }
         }
 
         public partial class DtFsStatiCustomRow : global::System.Data.DataRow {
@@ -4450,57 +2143,11 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet {
                 this.tableDtFsStatiCustom = ((DtFsStatiCustomDataTable)(this.Table));
             }
 
-            public int IdServer {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtFsStatiCustom.IdServerColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdServer' in table 'DtFsStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsStatiCustom.IdServerColumn] = value;
-                }
-            }
+            public int IdServer { get { return ((int)(this[this.tableDtFsStatiCustom.IdServerColumn])); } set { this[this.tableDtFsStatiCustom.IdServerColumn] = value; } }
 
-            public int IdFs {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtFsStatiCustom.IdFsColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'IdFs' in table 'DtFsStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsStatiCustom.IdFsColumn] = value;
-                }
-            }
+            public int IdFs { get { return ((int)(this[this.tableDtFsStatiCustom.IdFsColumn])); } set { this[this.tableDtFsStatiCustom.IdFsColumn] = value; } }
 
-            public float FsUsed {
-                get {
-                    try {
-                        return ((float)(this[this.tableDtFsStatiCustom.FsUsedColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column 'FsUsed' in table 'DtFsStatiCustom' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDtFsStatiCustom.FsUsedColumn] = value;
-                }
-            }
-        }
-
-        public delegate void DtFsStatiCustomRowChangeEventHandler(object sender, DtFsStatiCustomRowChangeEvent e);
-
-        public class DtFsStatiCustomRowChangeEvent : global::System.EventArgs {
-            private DtFsStatiCustomRow eventRow;
-            private global::System.Data.DataRowAction eventAction;
-            public DtFsStatiCustomRowChangeEvent(DtFsStatiCustomRow row, global::System.Data.DataRowAction action) { this.eventRow = row; this.eventAction = action; }
-            public DtFsStatiCustomRow Row { get { return this.eventRow; } }
-            public global::System.Data.DataRowAction Action { get { return this.eventAction; } }
+            public float FsUsed { get { return ((float)(this[this.tableDtFsStatiCustom.FsUsedColumn])); } set { this[this.tableDtFsStatiCustom.FsUsedColumn] = value; } }
         }
     }
 }

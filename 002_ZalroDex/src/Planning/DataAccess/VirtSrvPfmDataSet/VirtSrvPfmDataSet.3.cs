@@ -17,12 +17,38 @@ namespace ZalroDex.Planning.DataAccess.VirtSrvPfmDataSet
         /// <summary>試算アクション名（保存フォルダ名）</summary>
         public string SizingActionName { get; set; }
 
+        /// <summary>試算アクションの保存フォルダ（無ければ作る）</summary>
+        internal static VirtResult GetActionPath(string ActionName, out string path)
+        {
+            return getLocalPath(ActionName, out path);
+        }
+
         internal void InitVars()
         {
             this.InitVars(true);
         }
 
         #region ファイル
+
+        /// <summary>表を試算アクションのフォルダのファイル（表名.xml）から読む（無ければ空のまま）</summary>
+        internal static void ReadTableFile(DataTable table)
+        {
+            string path;
+            if (getLocalPath(((VirtSrvPfmDataSet)table.DataSet).SizingActionName, out path) != VirtResult.SUCCESS) return;
+            string file = System.IO.Path.Combine(path, table.TableName + ".xml");
+            if (System.IO.File.Exists(file))
+            {
+                table.ReadXml(file);
+            }
+        }
+
+        /// <summary>表を試算アクションのフォルダのファイル（表名.xml）へ書く</summary>
+        internal static void WriteTableFile(DataTable table)
+        {
+            string path;
+            if (getLocalPath(((VirtSrvPfmDataSet)table.DataSet).SizingActionName, out path) != VirtResult.SUCCESS) return;
+            table.WriteXml(System.IO.Path.Combine(path, table.TableName + ".xml"), XmlWriteMode.WriteSchema);
+        }
 
         /// <summary>
         /// 試算アクションの全表をファイルから読む

@@ -1,5 +1,5 @@
 using System.Threading;
-using VirtFunction;
+using ZalroDex.Planning.Function.VirtFunction;
 using ZalroDex.Common;
 using ZalroDex.Adapter;
 using ZalroDex.Adapter.OS;

@@ -22,8 +22,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 using ZalroDex.Common;
-using ZalroDex.DataBase;
-using ZalroDex.License;
 using System.Data;
 #endregion
 
@@ -60,7 +58,7 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 		/// </summary>
 		public VirtResult SaveSizingReportOutput(String chPath, DataTable dtSrvList, SizingCondition szgCnd, DataTable dtResult, ref Chart[] chartBuff) {
 
-			VirtResult ret = VirtResult.NORMAL;
+			VirtResult ret = VirtResult.SUCCESS;
 
 			try {
 				DataSet dsList = new DataSet("VirtSizingDataSet");
@@ -120,7 +118,7 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 			} catch(Exception ex){
 				VirtLog.ExceptionTrace(ex, "");
 
-				ret = VirtResult.FAILED;
+				ret = VirtResult.EXCEPTION;
 			}
 
 			return ret;
@@ -130,23 +128,23 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 		public VirtResult SaveSizingReportOutput(String chPath, ref DataSet dbList, ref Chart[] PrintCtl) {
 
 			//引数チェック
-			VirtResult ret = VirtResult.NORMAL;
+			VirtResult ret = VirtResult.SUCCESS;
 
 			// IsPathRooted only checks that the path is absolute. The folder is created further
 			// down if it does not exist.
 			if(!Path.IsPathRooted(chPath))	{
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[INVALID_PARAM] chPath Is Not Directory. chPath=" + chPath);
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[INVALID_PARAM] chPath Is Not Directory. chPath=" + chPath);
 				return VirtResult.INVALID_PARAM;
 			}
 			if(null == dbList) {
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[INVALID_PARAM] dbList Is Null");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[INVALID_PARAM] dbList Is Null");
 				return VirtResult.INVALID_PARAM;
 			}
 			if(null == PrintCtl) {
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[INVALID_PARAM] PrintCtl Is Null");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[INVALID_PARAM] PrintCtl Is Null");
 				return VirtResult.INVALID_PARAM;
 			}
 
@@ -186,8 +184,8 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 				// file name.
 				if(dtSzCond.Rows.Count == 0) {
 
-					VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[NOT_FOUND] " + dtSzCond.TableName + " Is RecordCount 0");
-					return VirtResult.NOT_FOUND_DATA;
+					VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[NOT_FOUND] " + dtSzCond.TableName + " Is RecordCount 0");
+					return VirtResult.NOT_FOUND;
 				}
 
 				DataRow dtSz = dtSzCond.Rows[0];
@@ -205,7 +203,7 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 				// first non-NORMAL result stops the run, and files already written are left in
 				// place.
 				ret = SizingXmlOutput(chFileFullPath, chXslBuff, ref dtSrvList); ;
-				if(ret != VirtResult.NORMAL) {
+				if(ret != VirtResult.SUCCESS) {
 					return ret;
 				}
 
@@ -213,7 +211,7 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 				chFileFullPath = chPath + "\\" + FileHead + chSzName + chDate + "_Condition";
 				chXslBuff = eXslPath + "\\" + FileHead + "Condition.xsl";
 				ret = SizingXmlOutput(chFileFullPath, chXslBuff, ref dtSzCond);
-				if(ret != VirtResult.NORMAL) {
+				if(ret != VirtResult.SUCCESS) {
 					return ret;
 				}
 
@@ -221,7 +219,7 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 				chFileFullPath = chPath + "\\" + FileHead + chSzName + chDate + "_Result";
 				chXslBuff = eXslPath + "\\" + FileHead + "Result.xsl";
 				ret = SizingXmlOutput(chFileFullPath, chXslBuff, ref dtSzResult);
-				if(ret != VirtResult.NORMAL) {
+				if(ret != VirtResult.SUCCESS) {
 					return ret;
 				}
 
@@ -230,14 +228,14 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 				//------------------------------
 				chFileFullPath = chPath + "\\" + FileHead + chSzName + chDate;
 				ret = SizingChartOutput(chFileFullPath, ref PrintCtl);
-				if(ret != VirtResult.NORMAL) {
+				if(ret != VirtResult.SUCCESS) {
 					return ret;
 				}
 
 			} catch(Exception ex) {
 
-				VirtLog.Trace(LogType.I, LogLevel.WARNING, VirtLog._FncLine() + "[EXCEPTION] " + ex.Message + " " + ex.StackTrace);
-				ret = VirtResult.FAILED;
+				VirtLog.Trace(LogType.Ope, LogLevel.Warning, VirtLog._FncLine() + "[EXCEPTION] " + ex.Message + " " + ex.StackTrace);
+				ret = VirtResult.EXCEPTION;
 			}
 
 			return ret;
@@ -252,29 +250,29 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 		/// to that XML.
 		/// </summary>
 		private VirtResult SizingXmlOutput(String chFileName, String chXslPath, ref DataTable dtList) {
-			VirtResult ret = VirtResult.NORMAL;
+			VirtResult ret = VirtResult.SUCCESS;
 
 			//引数チェック
 			if(!Path.IsPathRooted(chFileName)) {
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[INVALID_PARAM] chFileName Is Not Directory. chFileName=" + chFileName);
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[INVALID_PARAM] chFileName Is Not Directory. chFileName=" + chFileName);
 				return VirtResult.INVALID_PARAM;
 			}
 			if(!File.Exists(chXslPath)) {
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[NOT_FOUND] chXslPath Is Not Found. chXslPath=" + chXslPath);
-				return VirtResult.NOT_FOUND_DATA;
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[NOT_FOUND] chXslPath Is Not Found. chXslPath=" + chXslPath);
+				return VirtResult.NOT_FOUND;
 			}
 			if(null == dtList) {
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[INVALID_PARAM] dtList Is Null");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[INVALID_PARAM] dtList Is Null");
 				return VirtResult.INVALID_PARAM;
 			}
 			// An empty table writes no files and returns NOT_FOUND_DATA.
 			if(0 == dtList.Rows.Count) {
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[NOT_FOUND] " + dtList.TableName + " Is RecordCount 0");
-				return VirtResult.NOT_FOUND_DATA;
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[NOT_FOUND] " + dtList.TableName + " Is RecordCount 0");
+				return VirtResult.NOT_FOUND;
 			}
 
 
@@ -320,8 +318,8 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 
 			} catch(Exception ex) {
 
-				VirtLog.Trace(LogType.I, LogLevel.WARNING, VirtLog._FncLine() + "[EXCEPTION] " + ex.Message + " " + ex.StackTrace);
-				ret = VirtResult.FAILED;
+				VirtLog.Trace(LogType.Ope, LogLevel.Warning, VirtLog._FncLine() + "[EXCEPTION] " + ex.Message + " " + ex.StackTrace);
+				ret = VirtResult.EXCEPTION;
 			}
 
 			return ret;
@@ -333,18 +331,18 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 		/// that lists them.
 		/// </summary>
 		private VirtResult SizingChartOutput(String chFileName, ref Chart[] PrintOutCtl){
-			VirtResult ret = VirtResult.NORMAL;
+			VirtResult ret = VirtResult.SUCCESS;
 
 			//引数チェック
 
 			if(!Path.IsPathRooted(chFileName)){
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[INVALID_PARAM] chFileName Is Not Directory. chFileName=" + chFileName);
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[INVALID_PARAM] chFileName Is Not Directory. chFileName=" + chFileName);
 				return VirtResult.INVALID_PARAM;
 			}
 			if(null == PrintOutCtl){
 
-				VirtLog.Trace(LogType.I, LogLevel.ERROR, VirtLog._FncLine() + "[INVALID_PARAM] PrintOutCtl Is Null");
+				VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "[INVALID_PARAM] PrintOutCtl Is Null");
 				return VirtResult.INVALID_PARAM;
 			}
 
@@ -397,8 +395,8 @@ namespace ZalroDex.Planning.Function.VirtAppCommon {
 
 			}catch(Exception ex){
 
-				VirtLog.Trace(LogType.I, LogLevel.WARNING, VirtLog._FncLine() + "[EXCEPTION] " + ex.Message + " " + ex.StackTrace);
-				ret = VirtResult.FAILED;
+				VirtLog.Trace(LogType.Ope, LogLevel.Warning, VirtLog._FncLine() + "[EXCEPTION] " + ex.Message + " " + ex.StackTrace);
+				ret = VirtResult.EXCEPTION;
 			}
 
 
