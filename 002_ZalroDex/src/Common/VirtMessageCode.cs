@@ -26,6 +26,13 @@ namespace ZalroDex.Common
         public const uint ERROR_PROC_STONAVI_REMOVESCRIPTACCOUNT = 0x50011013;
         public const uint ERROR_PROC_STONAVI_SETSCRIPTACCOUNT = 0x50011014;
         public const uint WARN_PROC_CANCEL_CANCELED = 0x50011015;
+        public const uint VMW_ERR_MIG_GET_SECURITY_DECODE = 0x50011016;
+        public const uint VMW_ERR_MIG_SET_SECURITY_ENCODE = 0x50011017;
+        public const uint VMW_ERR_FILE_CONVERT_FILE_READ = 0x50011018;
+        public const uint VMW_ERR_FILE_CONVERT_VALUE_WRITE = 0x50011019;
+        public const uint VMW_ERR_FILE_CONVERT_FILE_WRITE = 0x5001101A;
+        public const uint VMW_WRN_VIEWER_FINISH_OUTPUT = 0x5001101B;
+        public const uint VMW_ERR_VIEWER_FAILED_OUTPUT = 0x5001101C;
     }
 
     /// <summary>エラーリソースコード</summary>

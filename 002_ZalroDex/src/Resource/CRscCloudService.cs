@@ -99,13 +99,24 @@ namespace ZalroDex.Resource
         public VirtResult GetCloudSessionEnableInfo(string SessionID, out CloudSessionInfo info)
         {
             info = sessions.FirstOrDefault(s => s.SessionID == SessionID && s.isConnectEnable);
-            return (info == null) ? VirtResult.NOT_FOUND : VirtResult.SUCCESS;
+            if (info == null)
+            {
+                // 見つからない場合は空のセッション情報（SessionID=null）を返す（呼び出し側が参照する）
+                info = new CloudSessionInfo();
+                return VirtResult.NOT_FOUND;
+            }
+            return VirtResult.SUCCESS;
         }
 
         public VirtResult GetCloudSessionInfo(string SessionID, out CloudSessionInfo info)
         {
             info = FindSession(SessionID);
-            return (info == null) ? VirtResult.NOT_FOUND : VirtResult.SUCCESS;
+            if (info == null)
+            {
+                info = new CloudSessionInfo();
+                return VirtResult.NOT_FOUND;
+            }
+            return VirtResult.SUCCESS;
         }
 
         public VirtResult GetCloudSessionEnableInfoAll(out List<CloudSessionInfo> all)

@@ -4,7 +4,8 @@ namespace ZalroDex.LparConf
     public enum HvmCnfMenuID
     {
         HvmMenu = 0,
-        BootSetting
+        BootSetting,
+        SysLog
     }
 
     /// <summary>コミット単位</summary>

@@ -34,7 +34,7 @@ namespace ZalroDex.Adapter.HVM
         public List<CFcBootFunc> FcBootFunc = new List<CFcBootFunc>();
         public List<CPciDevMap> PciDevMap = new List<CPciDevMap>();
         public List<CLogCpuID> LogCpuID = new List<CLogCpuID>();
-        public CHvmMigrationInfo MigInfo;
+        public CHvmMigrationInfo MigInfo = new CHvmMigrationInfo();
         public List<CLparNumaMemAssign> NumaMemAssign = new List<CLparNumaMemAssign>();
         public List<CHvmSecMode> SecModeList = new List<CHvmSecMode>();
         public List<CHvmCertificate> CertificateList = new List<CHvmCertificate>();

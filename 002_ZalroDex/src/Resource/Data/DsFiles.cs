@@ -623,6 +623,9 @@ namespace ZalroDex.Resource.Data
 
         private CCloudUserData ToUser(CCloudUserData u)
         {
+            // 編集フラグ・ログイン状態は保存値でなく読み出し時点の状態
+            u.ChangeFlg = CCloudUserData.CHGFLG_NONE;
+            u.isLogin = false;
             u.ListLpar = GetRows<CCloudLparData>(DtCloudLpar, r => Equals(r["UserID"], u.UserID));
             return u;
         }
@@ -665,6 +668,11 @@ namespace ZalroDex.Resource.Data
                 DtCloudUser.Clear();
                 foreach (CCloudUserData u in all.ListUser)
                 {
+                    // 削除指定のユーザは保存しない
+                    if (u.ChangeFlg == eChangeFlg.Del)
+                    {
+                        continue;
+                    }
                     DataRow row = DtCloudUser.NewRow();
                     DsHvmConfig.CopyToRow(u, row);
                     DtCloudUser.Rows.Add(row);

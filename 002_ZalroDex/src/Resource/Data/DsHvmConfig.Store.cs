@@ -183,6 +183,9 @@ namespace ZalroDex.Resource.Data
             { "DtLogCpuID.InitEax", "InitialEAX" },
             { "DtHvmOption.SaveTimeConfig", "SaveTimeConf" },
             { "DtVNicAssign.Vf", "VfMode" },
+            { "DtSecureMode.Sessto", "SessionTo" },
+            { "DtCertificate.SerialNumber", "SN" },
+            { "DtLparMigrationStatus.VramTransferEnable", "VramTransfer" },
         };
 
         internal static DataColumn FindColumn(DataTable table, string member)

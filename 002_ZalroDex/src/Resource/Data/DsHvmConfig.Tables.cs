@@ -4,10 +4,8 @@
 
 namespace ZalroDex.Resource.Data {
     public partial class DsHvmConfig {
-        // gen:DsHvmConfig:DtHvmRelationIpRowChangeEventHandler
         public delegate void DtHvmRelationIpRowChangeEventHandler(object sender, DtHvmRelationIpRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtHvmRelationIpRowChangeEvent
         public class DtHvmRelationIpRowChangeEvent : global::System.EventArgs {
             private DtHvmRelationIpRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -30,10 +28,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtHvmRelationIp
         private DtHvmRelationIpDataTable tableDtHvmRelationIp;
 
-        // gen:DsHvmConfig:DtHvmRelationIp
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -43,16 +39,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtHvmRelationIp
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtHvmRelationIp() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtHvmRowChangeEventHandler
         public delegate void DtHvmRowChangeEventHandler(object sender, DtHvmRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtHvmRowChangeEvent
         public class DtHvmRowChangeEvent : global::System.EventArgs {
             private DtHvmRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -75,10 +68,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtHvm
         private DtHvmDataTable tableDtHvm;
 
-        // gen:DsHvmConfig:DtHvm
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -88,16 +79,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtHvm
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtHvm() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtLogCpuConfigRowChangeEventHandler
         public delegate void DtLogCpuConfigRowChangeEventHandler(object sender, DtLogCpuConfigRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtLogCpuConfigRowChangeEvent
         public class DtLogCpuConfigRowChangeEvent : global::System.EventArgs {
             private DtLogCpuConfigRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -120,10 +108,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtLogCpuConfig
         private DtLogCpuConfigDataTable tableDtLogCpuConfig;
 
-        // gen:DsHvmConfig:DtLogCpuConfig
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -133,16 +119,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtLogCpuConfig
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtLogCpuConfig() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtLparRowChangeEventHandler
         public delegate void DtLparRowChangeEventHandler(object sender, DtLparRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtLparRowChangeEvent
         public class DtLparRowChangeEvent : global::System.EventArgs {
             private DtLparRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -165,10 +148,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtLpar
         private DtLparDataTable tableDtLpar;
 
-        // gen:DsHvmConfig:DtLpar
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -178,16 +159,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtLpar
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtLpar() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtPhyCpuConfigRowChangeEventHandler
         public delegate void DtPhyCpuConfigRowChangeEventHandler(object sender, DtPhyCpuConfigRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtPhyCpuConfigRowChangeEvent
         public class DtPhyCpuConfigRowChangeEvent : global::System.EventArgs {
             private DtPhyCpuConfigRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -210,10 +188,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtPhyCpuConfig
         private DtPhyCpuConfigDataTable tableDtPhyCpuConfig;
 
-        // gen:DsHvmConfig:DtPhyCpuConfig
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -223,16 +199,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtPhyCpuConfig
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtPhyCpuConfig() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtPhyIoDeviceRowChangeEventHandler
         public delegate void DtPhyIoDeviceRowChangeEventHandler(object sender, DtPhyIoDeviceRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtPhyIoDeviceRowChangeEvent
         public class DtPhyIoDeviceRowChangeEvent : global::System.EventArgs {
             private DtPhyIoDeviceRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -255,10 +228,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtPhyIoDevice
         private DtPhyIoDeviceDataTable tableDtPhyIoDevice;
 
-        // gen:DsHvmConfig:DtPhyIoDevice
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -268,16 +239,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtPhyIoDevice
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtPhyIoDevice() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtChassisRowChangeEventHandler
         public delegate void DtChassisRowChangeEventHandler(object sender, DtChassisRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtChassisRowChangeEvent
         public class DtChassisRowChangeEvent : global::System.EventArgs {
             private DtChassisRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -300,10 +268,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtChassis
         private DtChassisDataTable tableDtChassis;
 
-        // gen:DsHvmConfig:DtChassis
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -313,16 +279,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtChassis
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtChassis() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtVfcAssignRowChangeEventHandler
         public delegate void DtVfcAssignRowChangeEventHandler(object sender, DtVfcAssignRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtVfcAssignRowChangeEvent
         public class DtVfcAssignRowChangeEvent : global::System.EventArgs {
             private DtVfcAssignRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -345,10 +308,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtVfcAssign
         private DtVfcAssignDataTable tableDtVfcAssign;
 
-        // gen:DsHvmConfig:DtVfcAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -358,16 +319,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtVfcAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtVfcAssign() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtVNicAssignRowChangeEventHandler
         public delegate void DtVNicAssignRowChangeEventHandler(object sender, DtVNicAssignRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtVNicAssignRowChangeEvent
         public class DtVNicAssignRowChangeEvent : global::System.EventArgs {
             private DtVNicAssignRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -390,10 +348,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtVNicAssign
         private DtVNicAssignDataTable tableDtVNicAssign;
 
-        // gen:DsHvmConfig:DtVNicAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -403,16 +359,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtVNicAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtVNicAssign() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtVNicSegmentRowChangeEventHandler
         public delegate void DtVNicSegmentRowChangeEventHandler(object sender, DtVNicSegmentRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtVNicSegmentRowChangeEvent
         public class DtVNicSegmentRowChangeEvent : global::System.EventArgs {
             private DtVNicSegmentRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -435,10 +388,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtVNicSegment
         private DtVNicSegmentDataTable tableDtVNicSegment;
 
-        // gen:DsHvmConfig:DtVNicSegment
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -448,16 +399,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtVNicSegment
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtVNicSegment() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtPhyIoAssignRowChangeEventHandler
         public delegate void DtPhyIoAssignRowChangeEventHandler(object sender, DtPhyIoAssignRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtPhyIoAssignRowChangeEvent
         public class DtPhyIoAssignRowChangeEvent : global::System.EventArgs {
             private DtPhyIoAssignRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -480,10 +428,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtPhyIoAssign
         private DtPhyIoAssignDataTable tableDtPhyIoAssign;
 
-        // gen:DsHvmConfig:DtPhyIoAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -493,16 +439,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtPhyIoAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtPhyIoAssign() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtLparIpRowChangeEventHandler
         public delegate void DtLparIpRowChangeEventHandler(object sender, DtLparIpRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtLparIpRowChangeEvent
         public class DtLparIpRowChangeEvent : global::System.EventArgs {
             private DtLparIpRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -525,10 +468,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtLparIp
         private DtLparIpDataTable tableDtLparIp;
 
-        // gen:DsHvmConfig:DtLparIp
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -538,16 +479,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtLparIp
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtLparIp() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtFwVersionRowChangeEventHandler
         public delegate void DtFwVersionRowChangeEventHandler(object sender, DtFwVersionRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtFwVersionRowChangeEvent
         public class DtFwVersionRowChangeEvent : global::System.EventArgs {
             private DtFwVersionRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -570,10 +508,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtFwVersion
         private DtFwVersionDataTable tableDtFwVersion;
 
-        // gen:DsHvmConfig:DtFwVersion
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -583,16 +519,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtFwVersion
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtFwVersion() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtProcGroupRowChangeEventHandler
         public delegate void DtProcGroupRowChangeEventHandler(object sender, DtProcGroupRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtProcGroupRowChangeEvent
         public class DtProcGroupRowChangeEvent : global::System.EventArgs {
             private DtProcGroupRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -615,10 +548,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtProcGroup
         private DtProcGroupDataTable tableDtProcGroup;
 
-        // gen:DsHvmConfig:DtProcGroup
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -628,16 +559,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtProcGroup
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtProcGroup() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtMemAssignRowChangeEventHandler
         public delegate void DtMemAssignRowChangeEventHandler(object sender, DtMemAssignRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtMemAssignRowChangeEvent
         public class DtMemAssignRowChangeEvent : global::System.EventArgs {
             private DtMemAssignRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -660,10 +588,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtMemAssign
         private DtMemAssignDataTable tableDtMemAssign;
 
-        // gen:DsHvmConfig:DtMemAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -673,16 +599,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtMemAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtMemAssign() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtVComAssignRowChangeEventHandler
         public delegate void DtVComAssignRowChangeEventHandler(object sender, DtVComAssignRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtVComAssignRowChangeEvent
         public class DtVComAssignRowChangeEvent : global::System.EventArgs {
             private DtVComAssignRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -705,10 +628,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtVComAssign
         private DtVComAssignDataTable tableDtVComAssign;
 
-        // gen:DsHvmConfig:DtVComAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -718,16 +639,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtVComAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtVComAssign() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtMaxValueRowChangeEventHandler
         public delegate void DtMaxValueRowChangeEventHandler(object sender, DtMaxValueRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtMaxValueRowChangeEvent
         public class DtMaxValueRowChangeEvent : global::System.EventArgs {
             private DtMaxValueRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -750,10 +668,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtMaxValue
         private DtMaxValueDataTable tableDtMaxValue;
 
-        // gen:DsHvmConfig:DtMaxValue
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -763,16 +679,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtMaxValue
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtMaxValue() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtHvmStatusRowChangeEventHandler
         public delegate void DtHvmStatusRowChangeEventHandler(object sender, DtHvmStatusRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtHvmStatusRowChangeEvent
         public class DtHvmStatusRowChangeEvent : global::System.EventArgs {
             private DtHvmStatusRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -795,10 +708,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtHvmStatus
         private DtHvmStatusDataTable tableDtHvmStatus;
 
-        // gen:DsHvmConfig:DtHvmStatus
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -808,16 +719,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtHvmStatus
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtHvmStatus() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtHvmFacilityMapRowChangeEventHandler
         public delegate void DtHvmFacilityMapRowChangeEventHandler(object sender, DtHvmFacilityMapRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtHvmFacilityMapRowChangeEvent
         public class DtHvmFacilityMapRowChangeEvent : global::System.EventArgs {
             private DtHvmFacilityMapRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -840,10 +748,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtHvmFacilityMap
         private DtHvmFacilityMapDataTable tableDtHvmFacilityMap;
 
-        // gen:DsHvmConfig:DtHvmFacilityMap
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -853,16 +759,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtHvmFacilityMap
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtHvmFacilityMap() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtFcBootFuncRowChangeEventHandler
         public delegate void DtFcBootFuncRowChangeEventHandler(object sender, DtFcBootFuncRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtFcBootFuncRowChangeEvent
         public class DtFcBootFuncRowChangeEvent : global::System.EventArgs {
             private DtFcBootFuncRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -885,10 +788,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtFcBootFunc
         private DtFcBootFuncDataTable tableDtFcBootFunc;
 
-        // gen:DsHvmConfig:DtFcBootFunc
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -898,16 +799,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtFcBootFunc
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtFcBootFunc() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtDateAndTimeRowChangeEventHandler
         public delegate void DtDateAndTimeRowChangeEventHandler(object sender, DtDateAndTimeRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtDateAndTimeRowChangeEvent
         public class DtDateAndTimeRowChangeEvent : global::System.EventArgs {
             private DtDateAndTimeRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -930,10 +828,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtDateAndTime
         private DtDateAndTimeDataTable tableDtDateAndTime;
 
-        // gen:DsHvmConfig:DtDateAndTime
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -943,16 +839,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtDateAndTime
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtDateAndTime() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtHvmOptionRowChangeEventHandler
         public delegate void DtHvmOptionRowChangeEventHandler(object sender, DtHvmOptionRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtHvmOptionRowChangeEvent
         public class DtHvmOptionRowChangeEvent : global::System.EventArgs {
             private DtHvmOptionRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -975,10 +868,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtHvmOption
         private DtHvmOptionDataTable tableDtHvmOption;
 
-        // gen:DsHvmConfig:DtHvmOption
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -988,16 +879,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtHvmOption
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtHvmOption() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtPciDevMapRowChangeEventHandler
         public delegate void DtPciDevMapRowChangeEventHandler(object sender, DtPciDevMapRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtPciDevMapRowChangeEvent
         public class DtPciDevMapRowChangeEvent : global::System.EventArgs {
             private DtPciDevMapRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1020,10 +908,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtPciDevMap
         private DtPciDevMapDataTable tableDtPciDevMap;
 
-        // gen:DsHvmConfig:DtPciDevMap
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1033,16 +919,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtPciDevMap
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtPciDevMap() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtMigraPathRowChangeEventHandler
         public delegate void DtMigraPathRowChangeEventHandler(object sender, DtMigraPathRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtMigraPathRowChangeEvent
         public class DtMigraPathRowChangeEvent : global::System.EventArgs {
             private DtMigraPathRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1065,10 +948,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtMigraPath
         private DtMigraPathDataTable tableDtMigraPath;
 
-        // gen:DsHvmConfig:DtMigraPath
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1078,16 +959,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtMigraPath
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtMigraPath() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtLogCpuIDRowChangeEventHandler
         public delegate void DtLogCpuIDRowChangeEventHandler(object sender, DtLogCpuIDRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtLogCpuIDRowChangeEvent
         public class DtLogCpuIDRowChangeEvent : global::System.EventArgs {
             private DtLogCpuIDRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1110,10 +988,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtLogCpuID
         private DtLogCpuIDDataTable tableDtLogCpuID;
 
-        // gen:DsHvmConfig:DtLogCpuID
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1123,16 +999,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtLogCpuID
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtLogCpuID() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtLparMigrationStatusRowChangeEventHandler
         public delegate void DtLparMigrationStatusRowChangeEventHandler(object sender, DtLparMigrationStatusRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtLparMigrationStatusRowChangeEvent
         public class DtLparMigrationStatusRowChangeEvent : global::System.EventArgs {
             private DtLparMigrationStatusRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1155,10 +1028,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtLparMigrationStatus
         private DtLparMigrationStatusDataTable tableDtLparMigrationStatus;
 
-        // gen:DsHvmConfig:DtLparMigrationStatus
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1168,16 +1039,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtLparMigrationStatus
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtLparMigrationStatus() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtMigrationFacilityMapRowChangeEventHandler
         public delegate void DtMigrationFacilityMapRowChangeEventHandler(object sender, DtMigrationFacilityMapRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtMigrationFacilityMapRowChangeEvent
         public class DtMigrationFacilityMapRowChangeEvent : global::System.EventArgs {
             private DtMigrationFacilityMapRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1200,10 +1068,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtMigrationFacilityMap
         private DtMigrationFacilityMapDataTable tableDtMigrationFacilityMap;
 
-        // gen:DsHvmConfig:DtMigrationFacilityMap
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1213,16 +1079,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtMigrationFacilityMap
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtMigrationFacilityMap() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtLparWwnSwStatusRowChangeEventHandler
         public delegate void DtLparWwnSwStatusRowChangeEventHandler(object sender, DtLparWwnSwStatusRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtLparWwnSwStatusRowChangeEvent
         public class DtLparWwnSwStatusRowChangeEvent : global::System.EventArgs {
             private DtLparWwnSwStatusRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1245,10 +1108,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtLparWwnSwStatus
         private DtLparWwnSwStatusDataTable tableDtLparWwnSwStatus;
 
-        // gen:DsHvmConfig:DtLparWwnSwStatus
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1258,16 +1119,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtLparWwnSwStatus
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtLparWwnSwStatus() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtAvailableListRowChangeEventHandler
         public delegate void DtAvailableListRowChangeEventHandler(object sender, DtAvailableListRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtAvailableListRowChangeEvent
         public class DtAvailableListRowChangeEvent : global::System.EventArgs {
             private DtAvailableListRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1290,10 +1148,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtAvailableList
         private DtAvailableListDataTable tableDtAvailableList;
 
-        // gen:DsHvmConfig:DtAvailableList
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1303,16 +1159,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtAvailableList
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtAvailableList() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtVNicAllRowChangeEventHandler
         public delegate void DtVNicAllRowChangeEventHandler(object sender, DtVNicAllRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtVNicAllRowChangeEvent
         public class DtVNicAllRowChangeEvent : global::System.EventArgs {
             private DtVNicAllRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1335,10 +1188,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtVNicAll
         private DtVNicAllDataTable tableDtVNicAll;
 
-        // gen:DsHvmConfig:DtVNicAll
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1348,16 +1199,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtVNicAll
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtVNicAll() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtLparNumaMemAssignRowChangeEventHandler
         public delegate void DtLparNumaMemAssignRowChangeEventHandler(object sender, DtLparNumaMemAssignRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtLparNumaMemAssignRowChangeEvent
         public class DtLparNumaMemAssignRowChangeEvent : global::System.EventArgs {
             private DtLparNumaMemAssignRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1380,10 +1228,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtLparNumaMemAssign
         private DtLparNumaMemAssignDataTable tableDtLparNumaMemAssign;
 
-        // gen:DsHvmConfig:DtLparNumaMemAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1393,16 +1239,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtLparNumaMemAssign
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtLparNumaMemAssign() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtSecureModeRowChangeEventHandler
         public delegate void DtSecureModeRowChangeEventHandler(object sender, DtSecureModeRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtSecureModeRowChangeEvent
         public class DtSecureModeRowChangeEvent : global::System.EventArgs {
             private DtSecureModeRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1425,10 +1268,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtSecureMode
         private DtSecureModeDataTable tableDtSecureMode;
 
-        // gen:DsHvmConfig:DtSecureMode
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1438,16 +1279,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtSecureMode
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtSecureMode() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtCertificateRowChangeEventHandler
         public delegate void DtCertificateRowChangeEventHandler(object sender, DtCertificateRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtCertificateRowChangeEvent
         public class DtCertificateRowChangeEvent : global::System.EventArgs {
             private DtCertificateRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1470,10 +1308,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtCertificate
         private DtCertificateDataTable tableDtCertificate;
 
-        // gen:DsHvmConfig:DtCertificate
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1483,16 +1319,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtCertificate
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtCertificate() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtSshHostKeyRowChangeEventHandler
         public delegate void DtSshHostKeyRowChangeEventHandler(object sender, DtSshHostKeyRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtSshHostKeyRowChangeEvent
         public class DtSshHostKeyRowChangeEvent : global::System.EventArgs {
             private DtSshHostKeyRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1515,10 +1348,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtSshHostKey
         private DtSshHostKeyDataTable tableDtSshHostKey;
 
-        // gen:DsHvmConfig:DtSshHostKey
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1528,16 +1359,13 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtSshHostKey
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtSshHostKey() {
             return false;
         }
 
-        // gen:DsHvmConfig:DtUserRowChangeEventHandler
         public delegate void DtUserRowChangeEventHandler(object sender, DtUserRowChangeEvent e);
 
-        // gen:DsHvmConfig:DtUserRowChangeEvent
         public class DtUserRowChangeEvent : global::System.EventArgs {
             private DtUserRow eventRow;
             private global::System.Data.DataRowAction eventAction;
@@ -1560,10 +1388,8 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:tableDtUser
         private DtUserDataTable tableDtUser;
 
-        // gen:DsHvmConfig:DtUser
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.ComponentModel.Browsable(false)]
         [global::System.ComponentModel.DesignerSerializationVisibility(global::System.ComponentModel.DesignerSerializationVisibility.Content)]
@@ -1573,127 +1399,87 @@ namespace ZalroDex.Resource.Data {
             }
         }
 
-        // gen:DsHvmConfig:ShouldSerializeDtUser
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private bool ShouldSerializeDtUser() {
             return false;
         }
 
-        // gen:DsHvmConfig:relationDtHvm_DtVNicAll
         private global::System.Data.DataRelation relationDtHvm_DtVNicAll;
 
-        // gen:DsHvmConfig:relationDtLpar_DtLogCpuID
         private global::System.Data.DataRelation relationDtLpar_DtLogCpuID;
 
-        // gen:DsHvmConfig:relationFK_DtChassis_DtHvm
         private global::System.Data.DataRelation relationFK_DtChassis_DtHvm;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtAvailableList
         private global::System.Data.DataRelation relationFK_DtHvm_DtAvailableList;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtCertificate
         private global::System.Data.DataRelation relationFK_DtHvm_DtCertificate;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtDateAndTime
         private global::System.Data.DataRelation relationFK_DtHvm_DtDateAndTime;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtFcBootFunc
         private global::System.Data.DataRelation relationFK_DtHvm_DtFcBootFunc;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtFwVersion
         private global::System.Data.DataRelation relationFK_DtHvm_DtFwVersion;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtHvmFacilityMap
         private global::System.Data.DataRelation relationFK_DtHvm_DtHvmFacilityMap;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtHvmOption
         private global::System.Data.DataRelation relationFK_DtHvm_DtHvmOption;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtHvmRelationIp
         private global::System.Data.DataRelation relationFK_DtHvm_DtHvmRelationIp;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtHvmStatus
         private global::System.Data.DataRelation relationFK_DtHvm_DtHvmStatus;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtLogCpuID
         private global::System.Data.DataRelation relationFK_DtHvm_DtLogCpuID;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtLpar
         private global::System.Data.DataRelation relationFK_DtHvm_DtLpar;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtMaxValue
         private global::System.Data.DataRelation relationFK_DtHvm_DtMaxValue;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtMemAssign
         private global::System.Data.DataRelation relationFK_DtHvm_DtMemAssign;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtMigraPath
         private global::System.Data.DataRelation relationFK_DtHvm_DtMigraPath;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtMigrationFacilityMap
         private global::System.Data.DataRelation relationFK_DtHvm_DtMigrationFacilityMap;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtPciDevMap
         private global::System.Data.DataRelation relationFK_DtHvm_DtPciDevMap;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtPhyCpuConfig
         private global::System.Data.DataRelation relationFK_DtHvm_DtPhyCpuConfig;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtPhyIoDevice
         private global::System.Data.DataRelation relationFK_DtHvm_DtPhyIoDevice;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtProcGroup
         private global::System.Data.DataRelation relationFK_DtHvm_DtProcGroup;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtSecureMode
         private global::System.Data.DataRelation relationFK_DtHvm_DtSecureMode;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtSshHostKey
         private global::System.Data.DataRelation relationFK_DtHvm_DtSshHostKey;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtUser
         private global::System.Data.DataRelation relationFK_DtHvm_DtUser;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtVComAssign
         private global::System.Data.DataRelation relationFK_DtHvm_DtVComAssign;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtVNicAssign
         private global::System.Data.DataRelation relationFK_DtHvm_DtVNicAssign;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtVNicSegment
         private global::System.Data.DataRelation relationFK_DtHvm_DtVNicSegment;
 
-        // gen:DsHvmConfig:relationFK_DtHvm_DtVfcAssign
         private global::System.Data.DataRelation relationFK_DtHvm_DtVfcAssign;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtLogCpuConfig
         private global::System.Data.DataRelation relationFK_DtLpar_DtLogCpuConfig;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtLparIp
         private global::System.Data.DataRelation relationFK_DtLpar_DtLparIp;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtLparMigrationStatus
         private global::System.Data.DataRelation relationFK_DtLpar_DtLparMigrationStatus;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtLparNumaMemAssign
         private global::System.Data.DataRelation relationFK_DtLpar_DtLparNumaMemAssign;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtLparWwnSwStatus
         private global::System.Data.DataRelation relationFK_DtLpar_DtLparWwnSwStatus;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtPhyIoAssign
         private global::System.Data.DataRelation relationFK_DtLpar_DtPhyIoAssign;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtVNicAll
         private global::System.Data.DataRelation relationFK_DtLpar_DtVNicAll;
 
-        // gen:DsHvmConfig:relationFK_DtLpar_DtVNicAssign
         private global::System.Data.DataRelation relationFK_DtLpar_DtVNicAssign;
 
-        // gen:DsHvmConfig:relationFK_DtPhyIoDevice_DtPhyIoAssign
         private global::System.Data.DataRelation relationFK_DtPhyIoDevice_DtPhyIoAssign;
 
-        // gen:DsHvmConfig:ctor
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public DsHvmConfig() {
             this.BeginInit();
@@ -1704,7 +1490,6 @@ namespace ZalroDex.Resource.Data {
             this.EndInit();
         }
 
-        // gen:DsHvmConfig:Clone
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public override global::System.Data.DataSet Clone() {
             DsHvmConfig cln = ((DsHvmConfig)(base.Clone()));
@@ -1713,19 +1498,16 @@ namespace ZalroDex.Resource.Data {
             return cln;
         }
 
-        // gen:DsHvmConfig:ShouldSerializeTables
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override bool ShouldSerializeTables() {
             return false;
         }
 
-        // gen:DsHvmConfig:ShouldSerializeRelations
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override bool ShouldSerializeRelations() {
             return false;
         }
 
-        // gen:DsHvmConfig:SchemaChanged
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void SchemaChanged(object sender, global::System.ComponentModel.CollectionChangeEventArgs e) {
             if ((e.Action == global::System.ComponentModel.CollectionChangeAction.Remove)) {
@@ -1734,22 +1516,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmRelationIpDataTable : global::System.Data.TypedTableBase<DtHvmRelationIpRow> {
-            // gen:DtHvmRelationIpDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtHvmRelationIpDataTable:columnType
             private global::System.Data.DataColumn columnType;
 
-            // gen:DtHvmRelationIpDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtHvmRelationIpDataTable:columnIP
             private global::System.Data.DataColumn columnIP;
 
-            // gen:DtHvmRelationIpDataTable:columnPort
             private global::System.Data.DataColumn columnPort;
 
-            // gen:DtHvmRelationIpDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -1757,7 +1533,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:TypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TypeColumn {
                 get {
@@ -1765,7 +1540,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -1773,7 +1547,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:IPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IPColumn {
                 get {
@@ -1781,7 +1554,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:PortColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortColumn {
                 get {
@@ -1789,7 +1561,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -1798,7 +1569,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmRelationIpRow this[int index] {
                 get {
@@ -1806,19 +1576,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:DtHvmRelationIpRowChanging
             public event DtHvmRelationIpRowChangeEventHandler DtHvmRelationIpRowChanging;
 
-            // gen:DtHvmRelationIpDataTable:DtHvmRelationIpRowChanged
             public event DtHvmRelationIpRowChangeEventHandler DtHvmRelationIpRowChanged;
 
-            // gen:DtHvmRelationIpDataTable:DtHvmRelationIpRowDeleting
             public event DtHvmRelationIpRowChangeEventHandler DtHvmRelationIpRowDeleting;
 
-            // gen:DtHvmRelationIpDataTable:DtHvmRelationIpRowDeleted
             public event DtHvmRelationIpRowChangeEventHandler DtHvmRelationIpRowDeleted;
 
-            // gen:DtHvmRelationIpDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmRelationIpDataTable() {
                 this.TableName = "DtHvmRelationIp";
@@ -1827,7 +1592,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtHvmRelationIpDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmRelationIpDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -1844,20 +1608,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtHvmRelationIpDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtHvmRelationIpDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtHvmRelationIpDataTable:AddDtHvmRelationIpRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtHvmRelationIpRow(DtHvmRelationIpRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtHvmRelationIpDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtHvmRelationIpDataTable cln = ((DtHvmRelationIpDataTable)(base.Clone()));
@@ -1865,13 +1626,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtHvmRelationIpDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtHvmRelationIpDataTable();
             }
 
-            // gen:DtHvmRelationIpDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -1881,7 +1640,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnPort = base.Columns["Port"];
             }
 
-            // gen:DtHvmRelationIpDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -1901,25 +1659,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnPort.DefaultValue = "";
             }
 
-            // gen:DtHvmRelationIpDataTable:NewDtHvmRelationIpRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmRelationIpRow NewDtHvmRelationIpRow() {
                 return ((DtHvmRelationIpRow)(this.NewRow()));
             }
 
-            // gen:DtHvmRelationIpDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtHvmRelationIpRow(builder);
             }
 
-            // gen:DtHvmRelationIpDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtHvmRelationIpRow);
             }
 
-            // gen:DtHvmRelationIpDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -1928,7 +1682,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -1937,7 +1690,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -1946,7 +1698,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -1955,13 +1706,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpDataTable:RemoveDtHvmRelationIpRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtHvmRelationIpRow(DtHvmRelationIpRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtHvmRelationIpDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -1994,17 +1743,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmRelationIpRow : global::System.Data.DataRow {
-            // gen:DtHvmRelationIpRow:tableDtHvmRelationIp
             private DtHvmRelationIpDataTable tableDtHvmRelationIp;
 
-            // gen:DtHvmRelationIpRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmRelationIpRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtHvmRelationIp = ((DtHvmRelationIpDataTable)(this.Table));
             }
 
-            // gen:DtHvmRelationIpRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -2020,13 +1766,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtHvmRelationIp.HvmIPColumn);
             }
 
-            // gen:DtHvmRelationIpRow:Type
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Type {
                 get {
@@ -2042,7 +1786,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpRow:Name
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Name {
                 get {
@@ -2058,19 +1801,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtHvmRelationIp.NameColumn);
             }
 
-            // gen:DtHvmRelationIpRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtHvmRelationIp.NameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtHvmRelationIpRow:IP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string IP {
                 get {
@@ -2086,7 +1826,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRelationIpRow:Port
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Port {
                 get {
@@ -2105,187 +1844,126 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmDataTable : global::System.Data.TypedTableBase<DtHvmRow> {
-            // gen:DtHvmDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtHvmDataTable:columnChassis_SerialNumber
             private global::System.Data.DataColumn columnChassis_SerialNumber;
 
-            // gen:DtHvmDataTable:columnBlade_SerialNumber
             private global::System.Data.DataColumn columnBlade_SerialNumber;
 
-            // gen:DtHvmDataTable:columnBladeType
             private global::System.Data.DataColumn columnBladeType;
 
-            // gen:DtHvmDataTable:columnLocation
             private global::System.Data.DataColumn columnLocation;
 
-            // gen:DtHvmDataTable:columnHVMSerialNo
             private global::System.Data.DataColumn columnHVMSerialNo;
 
-            // gen:DtHvmDataTable:columnHvmID
             private global::System.Data.DataColumn columnHvmID;
 
-            // gen:DtHvmDataTable:columnSubMask
             private global::System.Data.DataColumn columnSubMask;
 
-            // gen:DtHvmDataTable:columnDefGW
             private global::System.Data.DataColumn columnDefGW;
 
-            // gen:DtHvmDataTable:columnVNicSystemNo
             private global::System.Data.DataColumn columnVNicSystemNo;
 
-            // gen:DtHvmDataTable:columnConnectLocalIP
             private global::System.Data.DataColumn columnConnectLocalIP;
 
-            // gen:DtHvmDataTable:columnBladeCount
             private global::System.Data.DataColumn columnBladeCount;
 
-            // gen:DtHvmDataTable:columnMaxLparCount
             private global::System.Data.DataColumn columnMaxLparCount;
 
-            // gen:DtHvmDataTable:columnMaxVNicNo
             private global::System.Data.DataColumn columnMaxVNicNo;
 
-            // gen:DtHvmDataTable:columnTotalCpu
             private global::System.Data.DataColumn columnTotalCpu;
 
-            // gen:DtHvmDataTable:columnTotalMem
             private global::System.Data.DataColumn columnTotalMem;
 
-            // gen:DtHvmDataTable:columnSysMem
             private global::System.Data.DataColumn columnSysMem;
 
-            // gen:DtHvmDataTable:columnUserMem
             private global::System.Data.DataColumn columnUserMem;
 
-            // gen:DtHvmDataTable:columnAutoShutdown
             private global::System.Data.DataColumn columnAutoShutdown;
 
-            // gen:DtHvmDataTable:columnPreState
             private global::System.Data.DataColumn columnPreState;
 
-            // gen:DtHvmDataTable:columnBMCIpAddr
             private global::System.Data.DataColumn columnBMCIpAddr;
 
-            // gen:DtHvmDataTable:columnProductName
             private global::System.Data.DataColumn columnProductName;
 
-            // gen:DtHvmDataTable:columnLicenseType
             private global::System.Data.DataColumn columnLicenseType;
 
-            // gen:DtHvmDataTable:columnValidThru
             private global::System.Data.DataColumn columnValidThru;
 
-            // gen:DtHvmDataTable:columnUpdateTime
             private global::System.Data.DataColumn columnUpdateTime;
 
-            // gen:DtHvmDataTable:columnLastRefreshTime
             private global::System.Data.DataColumn columnLastRefreshTime;
 
-            // gen:DtHvmDataTable:columnLastRefreshErrorMsg
             private global::System.Data.DataColumn columnLastRefreshErrorMsg;
 
-            // gen:DtHvmDataTable:columnLastConnectProtocol
             private global::System.Data.DataColumn columnLastConnectProtocol;
 
-            // gen:DtHvmDataTable:columnVfcSeed
             private global::System.Data.DataColumn columnVfcSeed;
 
-            // gen:DtHvmDataTable:columnManagePath
             private global::System.Data.DataColumn columnManagePath;
 
-            // gen:DtHvmDataTable:columnLanguage
             private global::System.Data.DataColumn columnLanguage;
 
-            // gen:DtHvmDataTable:columnVComPort
             private global::System.Data.DataColumn columnVComPort;
 
-            // gen:DtHvmDataTable:columnGetHvmStaCondition
             private global::System.Data.DataColumn columnGetHvmStaCondition;
 
-            // gen:DtHvmDataTable:columnDefaultManagePath
             private global::System.Data.DataColumn columnDefaultManagePath;
 
-            // gen:DtHvmDataTable:columnSystemTime
             private global::System.Data.DataColumn columnSystemTime;
 
-            // gen:DtHvmDataTable:columnTimeZone
             private global::System.Data.DataColumn columnTimeZone;
 
-            // gen:DtHvmDataTable:columnDateTimeCheckTime
             private global::System.Data.DataColumn columnDateTimeCheckTime;
 
-            // gen:DtHvmDataTable:columnNTPTimeImport
             private global::System.Data.DataColumn columnNTPTimeImport;
 
-            // gen:DtHvmDataTable:columnNTP
             private global::System.Data.DataColumn columnNTP;
 
-            // gen:DtHvmDataTable:columnNTP1Server
             private global::System.Data.DataColumn columnNTP1Server;
 
-            // gen:DtHvmDataTable:columnNTP2Server
             private global::System.Data.DataColumn columnNTP2Server;
 
-            // gen:DtHvmDataTable:columnFwUpdateUser
             private global::System.Data.DataColumn columnFwUpdateUser;
 
-            // gen:DtHvmDataTable:columnFwUpdatePass
             private global::System.Data.DataColumn columnFwUpdatePass;
 
-            // gen:DtHvmDataTable:columnFwUpdateTime
             private global::System.Data.DataColumn columnFwUpdateTime;
 
-            // gen:DtHvmDataTable:columnOperatingMode
             private global::System.Data.DataColumn columnOperatingMode;
 
-            // gen:DtHvmDataTable:columnOperatingModeNow
             private global::System.Data.DataColumn columnOperatingModeNow;
 
-            // gen:DtHvmDataTable:columnRebootTime
             private global::System.Data.DataColumn columnRebootTime;
 
-            // gen:DtHvmDataTable:columnMigraPath
             private global::System.Data.DataColumn columnMigraPath;
 
-            // gen:DtHvmDataTable:columnPCpuCState
             private global::System.Data.DataColumn columnPCpuCState;
 
-            // gen:DtHvmDataTable:columnUsbAutoAlloc
             private global::System.Data.DataColumn columnUsbAutoAlloc;
 
-            // gen:DtHvmDataTable:columnSaveChgConf
             private global::System.Data.DataColumn columnSaveChgConf;
 
-            // gen:DtHvmDataTable:columnTCBase
             private global::System.Data.DataColumn columnTCBase;
 
-            // gen:DtHvmDataTable:columnTCBaseNow
             private global::System.Data.DataColumn columnTCBaseNow;
 
-            // gen:DtHvmDataTable:columnErrorWatching
             private global::System.Data.DataColumn columnErrorWatching;
 
-            // gen:DtHvmDataTable:columnSaveTimeConf
             private global::System.Data.DataColumn columnSaveTimeConf;
 
-            // gen:DtHvmDataTable:columnSys2Proc
             private global::System.Data.DataColumn columnSys2Proc;
 
-            // gen:DtHvmDataTable:columnNUMA
             private global::System.Data.DataColumn columnNUMA;
 
-            // gen:DtHvmDataTable:columnPasswdExpiry
             private global::System.Data.DataColumn columnPasswdExpiry;
 
-            // gen:DtHvmDataTable:columnSafeMode
             private global::System.Data.DataColumn columnSafeMode;
 
-            // gen:DtHvmDataTable:columnManagePathDiagnose
             private global::System.Data.DataColumn columnManagePathDiagnose;
 
-            // gen:DtHvmDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -2293,7 +1971,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:Chassis_SerialNumberColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Chassis_SerialNumberColumn {
                 get {
@@ -2301,7 +1978,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:Blade_SerialNumberColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Blade_SerialNumberColumn {
                 get {
@@ -2309,7 +1985,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:BladeTypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BladeTypeColumn {
                 get {
@@ -2317,7 +1992,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:LocationColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LocationColumn {
                 get {
@@ -2325,7 +1999,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:HVMSerialNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HVMSerialNoColumn {
                 get {
@@ -2333,7 +2006,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:HvmIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIDColumn {
                 get {
@@ -2341,7 +2013,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:SubMaskColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SubMaskColumn {
                 get {
@@ -2349,7 +2020,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:DefGWColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DefGWColumn {
                 get {
@@ -2357,7 +2027,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:VNicSystemNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VNicSystemNoColumn {
                 get {
@@ -2365,7 +2034,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:ConnectLocalIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ConnectLocalIPColumn {
                 get {
@@ -2373,7 +2041,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:BladeCountColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BladeCountColumn {
                 get {
@@ -2381,7 +2048,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:MaxLparCountColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MaxLparCountColumn {
                 get {
@@ -2389,7 +2055,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:MaxVNicNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MaxVNicNoColumn {
                 get {
@@ -2397,7 +2062,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:TotalCpuColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TotalCpuColumn {
                 get {
@@ -2405,7 +2069,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:TotalMemColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TotalMemColumn {
                 get {
@@ -2413,7 +2076,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:SysMemColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SysMemColumn {
                 get {
@@ -2421,7 +2083,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:UserMemColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UserMemColumn {
                 get {
@@ -2429,7 +2090,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:AutoShutdownColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn AutoShutdownColumn {
                 get {
@@ -2437,7 +2097,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:PreStateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PreStateColumn {
                 get {
@@ -2445,7 +2104,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:BMCIpAddrColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BMCIpAddrColumn {
                 get {
@@ -2453,7 +2111,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:ProductNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ProductNameColumn {
                 get {
@@ -2461,7 +2118,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:LicenseTypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LicenseTypeColumn {
                 get {
@@ -2469,7 +2125,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:ValidThruColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ValidThruColumn {
                 get {
@@ -2477,7 +2132,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:UpdateTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UpdateTimeColumn {
                 get {
@@ -2485,7 +2139,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:LastRefreshTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastRefreshTimeColumn {
                 get {
@@ -2493,7 +2146,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:LastRefreshErrorMsgColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastRefreshErrorMsgColumn {
                 get {
@@ -2501,7 +2153,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:LastConnectProtocolColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastConnectProtocolColumn {
                 get {
@@ -2509,7 +2160,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:VfcSeedColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfcSeedColumn {
                 get {
@@ -2517,7 +2167,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:ManagePathColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ManagePathColumn {
                 get {
@@ -2525,7 +2174,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:LanguageColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LanguageColumn {
                 get {
@@ -2533,7 +2181,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:VComPortColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VComPortColumn {
                 get {
@@ -2541,7 +2188,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:GetHvmStaConditionColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn GetHvmStaConditionColumn {
                 get {
@@ -2549,7 +2195,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:DefaultManagePathColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DefaultManagePathColumn {
                 get {
@@ -2557,7 +2202,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:SystemTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SystemTimeColumn {
                 get {
@@ -2565,7 +2209,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:TimeZoneColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TimeZoneColumn {
                 get {
@@ -2573,7 +2216,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:DateTimeCheckTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DateTimeCheckTimeColumn {
                 get {
@@ -2581,7 +2223,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:NTPTimeImportColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NTPTimeImportColumn {
                 get {
@@ -2589,7 +2230,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:NTPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NTPColumn {
                 get {
@@ -2597,7 +2237,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:NTP1ServerColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NTP1ServerColumn {
                 get {
@@ -2605,7 +2244,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:NTP2ServerColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NTP2ServerColumn {
                 get {
@@ -2613,7 +2251,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:FwUpdateUserColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FwUpdateUserColumn {
                 get {
@@ -2621,7 +2258,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:FwUpdatePassColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FwUpdatePassColumn {
                 get {
@@ -2629,7 +2265,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:FwUpdateTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FwUpdateTimeColumn {
                 get {
@@ -2637,7 +2272,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:OperatingModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn OperatingModeColumn {
                 get {
@@ -2645,7 +2279,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:OperatingModeNowColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn OperatingModeNowColumn {
                 get {
@@ -2653,7 +2286,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:RebootTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RebootTimeColumn {
                 get {
@@ -2661,7 +2293,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:MigraPathColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigraPathColumn {
                 get {
@@ -2669,7 +2300,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:PCpuCStateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCpuCStateColumn {
                 get {
@@ -2677,7 +2307,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:UsbAutoAllocColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UsbAutoAllocColumn {
                 get {
@@ -2685,7 +2314,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:SaveChgConfColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SaveChgConfColumn {
                 get {
@@ -2693,7 +2321,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:TCBaseColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TCBaseColumn {
                 get {
@@ -2701,7 +2328,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:TCBaseNowColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TCBaseNowColumn {
                 get {
@@ -2709,7 +2335,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:ErrorWatchingColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ErrorWatchingColumn {
                 get {
@@ -2717,7 +2342,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:SaveTimeConfColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SaveTimeConfColumn {
                 get {
@@ -2725,7 +2349,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:Sys2ProcColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Sys2ProcColumn {
                 get {
@@ -2733,7 +2356,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:NUMAColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NUMAColumn {
                 get {
@@ -2741,7 +2363,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:PasswdExpiryColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PasswdExpiryColumn {
                 get {
@@ -2749,7 +2370,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:SafeModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SafeModeColumn {
                 get {
@@ -2757,7 +2377,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:ManagePathDiagnoseColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ManagePathDiagnoseColumn {
                 get {
@@ -2765,7 +2384,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -2774,7 +2392,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmRow this[int index] {
                 get {
@@ -2782,19 +2399,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmDataTable:DtHvmRowChanging
             public event DtHvmRowChangeEventHandler DtHvmRowChanging;
 
-            // gen:DtHvmDataTable:DtHvmRowChanged
             public event DtHvmRowChangeEventHandler DtHvmRowChanged;
 
-            // gen:DtHvmDataTable:DtHvmRowDeleting
             public event DtHvmRowChangeEventHandler DtHvmRowDeleting;
 
-            // gen:DtHvmDataTable:DtHvmRowDeleted
             public event DtHvmRowChangeEventHandler DtHvmRowDeleted;
 
-            // gen:DtHvmDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmDataTable() {
                 this.TableName = "DtHvm";
@@ -2803,7 +2415,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtHvmDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -2820,27 +2431,23 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtHvmDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtHvmDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtHvmDataTable:AddDtHvmRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtHvmRow(DtHvmRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtHvmDataTable:FindByHvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmRow FindByHvmIP(string HvmIP) {
                 return ((DtHvmRow)(this.Rows.Find(new object[] {
                             HvmIP})));
             }
 
-            // gen:DtHvmDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtHvmDataTable cln = ((DtHvmDataTable)(base.Clone()));
@@ -2848,13 +2455,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtHvmDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtHvmDataTable();
             }
 
-            // gen:DtHvmDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -2922,17 +2527,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmRow : global::System.Data.DataRow {
-            // gen:DtHvmRow:tableDtHvm
             private DtHvmDataTable tableDtHvm;
 
-            // gen:DtHvmRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtHvm = ((DtHvmDataTable)(this.Table));
             }
 
-            // gen:DtHvmRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -2948,13 +2550,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtHvm.HvmIPColumn);
             }
 
-            // gen:DtHvmRow:Chassis_SerialNumber
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Chassis_SerialNumber {
                 get {
@@ -2970,7 +2570,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:Blade_SerialNumber
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Blade_SerialNumber {
                 get {
@@ -2986,7 +2585,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:BladeType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BladeType {
                 get {
@@ -3002,7 +2600,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:Location
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int Location {
                 get {
@@ -3018,7 +2615,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:HVMSerialNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HVMSerialNo {
                 get {
@@ -3034,7 +2630,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:HvmID
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmID {
                 get {
@@ -3050,7 +2645,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:SubMask
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SubMask {
                 get {
@@ -3066,7 +2660,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:DefGW
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string DefGW {
                 get {
@@ -3082,7 +2675,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:VNicSystemNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VNicSystemNo {
                 get {
@@ -3098,7 +2690,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:ConnectLocalIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ConnectLocalIP {
                 get {
@@ -3114,7 +2705,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:BladeCount
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int BladeCount {
                 get {
@@ -3130,7 +2720,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:MaxLparCount
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int MaxLparCount {
                 get {
@@ -3146,7 +2735,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:MaxVNicNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int MaxVNicNo {
                 get {
@@ -3162,7 +2750,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:TotalCpu
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int TotalCpu {
                 get {
@@ -3178,7 +2765,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:TotalMem
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int TotalMem {
                 get {
@@ -3194,7 +2780,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmRow:SysMem
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int SysMem {
                 get {
@@ -3213,19 +2798,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLogCpuConfigDataTable : global::System.Data.TypedTableBase<DtLogCpuConfigRow> {
-            // gen:DtLogCpuConfigDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtLogCpuConfigDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtLogCpuConfigDataTable:columnLCpuNo
             private global::System.Data.DataColumn columnLCpuNo;
 
-            // gen:DtLogCpuConfigDataTable:columnStatus
             private global::System.Data.DataColumn columnStatus;
 
-            // gen:DtLogCpuConfigDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -3233,7 +2813,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -3241,7 +2820,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:LCpuNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LCpuNoColumn {
                 get {
@@ -3249,7 +2827,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:StatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StatusColumn {
                 get {
@@ -3257,7 +2834,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -3266,7 +2842,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLogCpuConfigRow this[int index] {
                 get {
@@ -3274,19 +2849,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:DtLogCpuConfigRowChanging
             public event DtLogCpuConfigRowChangeEventHandler DtLogCpuConfigRowChanging;
 
-            // gen:DtLogCpuConfigDataTable:DtLogCpuConfigRowChanged
             public event DtLogCpuConfigRowChangeEventHandler DtLogCpuConfigRowChanged;
 
-            // gen:DtLogCpuConfigDataTable:DtLogCpuConfigRowDeleting
             public event DtLogCpuConfigRowChangeEventHandler DtLogCpuConfigRowDeleting;
 
-            // gen:DtLogCpuConfigDataTable:DtLogCpuConfigRowDeleted
             public event DtLogCpuConfigRowChangeEventHandler DtLogCpuConfigRowDeleted;
 
-            // gen:DtLogCpuConfigDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLogCpuConfigDataTable() {
                 this.TableName = "DtLogCpuConfig";
@@ -3295,7 +2865,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtLogCpuConfigDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtLogCpuConfigDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -3312,20 +2881,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtLogCpuConfigDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtLogCpuConfigDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtLogCpuConfigDataTable:AddDtLogCpuConfigRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtLogCpuConfigRow(DtLogCpuConfigRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtLogCpuConfigDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtLogCpuConfigDataTable cln = ((DtLogCpuConfigDataTable)(base.Clone()));
@@ -3333,13 +2899,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtLogCpuConfigDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtLogCpuConfigDataTable();
             }
 
-            // gen:DtLogCpuConfigDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -3348,7 +2912,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnStatus = base.Columns["Status"];
             }
 
-            // gen:DtLogCpuConfigDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -3365,25 +2928,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnStatus.DefaultValue = "";
             }
 
-            // gen:DtLogCpuConfigDataTable:NewDtLogCpuConfigRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLogCpuConfigRow NewDtLogCpuConfigRow() {
                 return ((DtLogCpuConfigRow)(this.NewRow()));
             }
 
-            // gen:DtLogCpuConfigDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtLogCpuConfigRow(builder);
             }
 
-            // gen:DtLogCpuConfigDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtLogCpuConfigRow);
             }
 
-            // gen:DtLogCpuConfigDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -3392,7 +2951,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -3401,7 +2959,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -3410,7 +2967,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -3419,13 +2975,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuConfigDataTable:RemoveDtLogCpuConfigRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtLogCpuConfigRow(DtLogCpuConfigRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtLogCpuConfigDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -3458,19 +3012,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLogCpuConfigRow : global::System.Data.DataRow {
-            // gen:DtLogCpuConfigRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtLogCpuConfig.HvmIPColumn);
             }
 
-            // gen:DtLogCpuConfigRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtLogCpuConfig.LparNoColumn);
             }
 
-            // gen:DtLogCpuConfigRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtLogCpuConfig.LparNoColumn] = global::System.Convert.DBNull;
@@ -3479,7 +3030,6 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparDataTable : global::System.Data.TypedTableBase<DtLparRow> {
-            // gen:DtLparDataTable:VComColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VComColumn {
                 get {
@@ -3487,7 +3037,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:VComPortColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VComPortColumn {
                 get {
@@ -3495,7 +3044,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:OsTypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn OsTypeColumn {
                 get {
@@ -3503,7 +3051,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:IPAddressColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IPAddressColumn {
                 get {
@@ -3511,7 +3058,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:UserIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UserIDColumn {
                 get {
@@ -3519,7 +3065,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:PasswordColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PasswordColumn {
                 get {
@@ -3527,7 +3072,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:FShutdownColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FShutdownColumn {
                 get {
@@ -3535,7 +3079,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:GenerationColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn GenerationColumn {
                 get {
@@ -3543,7 +3086,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:EfiBootOrderPathColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn EfiBootOrderPathColumn {
                 get {
@@ -3551,7 +3093,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:EfiPathUpdateTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn EfiPathUpdateTimeColumn {
                 get {
@@ -3559,7 +3100,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:iSCSIDataPathColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn iSCSIDataPathColumn {
                 get {
@@ -3567,7 +3107,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:VNicDevTypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VNicDevTypeColumn {
                 get {
@@ -3575,7 +3114,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:MigrationDenyColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigrationDenyColumn {
                 get {
@@ -3583,7 +3121,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:MemNodeConfColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MemNodeConfColumn {
                 get {
@@ -3591,7 +3128,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:ProcNodeConfColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ProcNodeConfColumn {
                 get {
@@ -3599,7 +3135,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:MemNodeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MemNodeColumn {
                 get {
@@ -3607,7 +3142,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:ProcNodeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ProcNodeColumn {
                 get {
@@ -3615,7 +3149,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:UuIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UuIDColumn {
                 get {
@@ -3623,7 +3156,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:VtxColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VtxColumn {
                 get {
@@ -3631,7 +3163,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:GuestNumaColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn GuestNumaColumn {
                 get {
@@ -3639,7 +3170,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:IdleModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IdleModeColumn {
                 get {
@@ -3647,7 +3177,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:LparTimeZoneColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparTimeZoneColumn {
                 get {
@@ -3655,7 +3184,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -3664,7 +3192,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparRow this[int index] {
                 get {
@@ -3672,13 +3199,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:AddDtLparRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtLparRow(DtLparRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtLparDataTable:FindByLparNoHvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparRow FindByLparNoHvmIP(int LparNo, string HvmIP) {
                 return ((DtLparRow)(this.Rows.Find(new object[] {
@@ -3686,7 +3211,6 @@ namespace ZalroDex.Resource.Data {
                             HvmIP})));
             }
 
-            // gen:DtLparDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtLparDataTable cln = ((DtLparDataTable)(base.Clone()));
@@ -3694,13 +3218,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtLparDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtLparDataTable();
             }
 
-            // gen:DtLparDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -3742,7 +3264,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnLparTimeZone = base.Columns["LparTimeZone"];
             }
 
-            // gen:DtLparDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -3861,25 +3382,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnHvmIP.AllowDBNull = false;
             }
 
-            // gen:DtLparDataTable:NewDtLparRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparRow NewDtLparRow() {
                 return ((DtLparRow)(this.NewRow()));
             }
 
-            // gen:DtLparDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtLparRow(builder);
             }
 
-            // gen:DtLparDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtLparRow);
             }
 
-            // gen:DtLparDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -3888,7 +3405,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -3897,7 +3413,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -3906,7 +3421,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -3915,13 +3429,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparDataTable:RemoveDtLparRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtLparRow(DtLparRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtLparDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -3954,61 +3466,51 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparRow : global::System.Data.DataRow {
-            // gen:DtLparRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtLpar.HvmIPColumn);
             }
 
-            // gen:DtLparRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtLpar.LparNoColumn);
             }
 
-            // gen:DtLparRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtLpar.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparRow:IsLparNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNameNull() {
                 return this.IsNull(this.tableDtLpar.LparNameColumn);
             }
 
-            // gen:DtLparRow:SetLparNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNameNull() {
                 this[this.tableDtLpar.LparNameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparRow:IsStatusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsStatusNull() {
                 return this.IsNull(this.tableDtLpar.StatusColumn);
             }
 
-            // gen:DtLparRow:SetStatusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetStatusNull() {
                 this[this.tableDtLpar.StatusColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparRow:IsGroupNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsGroupNull() {
                 return this.IsNull(this.tableDtLpar.GroupColumn);
             }
 
-            // gen:DtLparRow:SetGroupNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetGroupNull() {
                 this[this.tableDtLpar.GroupColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparRow:IdleDetect
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string IdleDetect {
                 get {
@@ -4024,7 +3526,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:Capping
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Capping {
                 get {
@@ -4040,7 +3541,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:AutoAct
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string AutoAct {
                 get {
@@ -4056,7 +3556,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:SelAC
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SelAC {
                 get {
@@ -4072,7 +3571,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:PreBoot
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PreBoot {
                 get {
@@ -4088,7 +3586,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:VCom
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VCom {
                 get {
@@ -4104,7 +3601,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:VComPort
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VComPort {
                 get {
@@ -4120,19 +3616,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:IsVComPortNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsVComPortNull() {
                 return this.IsNull(this.tableDtLpar.VComPortColumn);
             }
 
-            // gen:DtLparRow:SetVComPortNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetVComPortNull() {
                 this[this.tableDtLpar.VComPortColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparRow:OsType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int OsType {
                 get {
@@ -4148,7 +3641,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:IPAddress
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string IPAddress {
                 get {
@@ -4164,19 +3656,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:IsIPAddressNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsIPAddressNull() {
                 return this.IsNull(this.tableDtLpar.IPAddressColumn);
             }
 
-            // gen:DtLparRow:SetIPAddressNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetIPAddressNull() {
                 this[this.tableDtLpar.IPAddressColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparRow:UserID
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string UserID {
                 get {
@@ -4192,7 +3681,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:Password
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Password {
                 get {
@@ -4208,7 +3696,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:FShutdown
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool FShutdown {
                 get {
@@ -4224,7 +3711,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:Generation
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int Generation {
                 get {
@@ -4240,7 +3726,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:EfiBootOrderPath
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string EfiBootOrderPath {
                 get {
@@ -4256,7 +3741,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:EfiPathUpdateTime
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string EfiPathUpdateTime {
                 get {
@@ -4272,7 +3756,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:iSCSIDataPath
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string iSCSIDataPath {
                 get {
@@ -4288,7 +3771,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:VNicDevType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VNicDevType {
                 get {
@@ -4304,7 +3786,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:MigrationDeny
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool MigrationDeny {
                 get {
@@ -4320,7 +3801,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:MemNodeConf
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string MemNodeConf {
                 get {
@@ -4336,7 +3816,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:ProcNodeConf
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ProcNodeConf {
                 get {
@@ -4352,7 +3831,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:MemNode
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string MemNode {
                 get {
@@ -4368,7 +3846,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:ProcNode
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ProcNode {
                 get {
@@ -4384,7 +3861,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:UuID
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string UuID {
                 get {
@@ -4400,7 +3876,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:Vtx
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Vtx {
                 get {
@@ -4416,7 +3891,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:GuestNuma
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string GuestNuma {
                 get {
@@ -4432,7 +3906,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:IdleMode
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string IdleMode {
                 get {
@@ -4448,7 +3921,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparRow:LparTimeZone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LparTimeZone {
                 get {
@@ -4467,49 +3939,34 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPhyCpuConfigDataTable : global::System.Data.TypedTableBase<DtPhyCpuConfigRow> {
-            // gen:DtPhyCpuConfigDataTable:columnThreadNo
             private global::System.Data.DataColumn columnThreadNo;
 
-            // gen:DtPhyCpuConfigDataTable:columnStatus
             private global::System.Data.DataColumn columnStatus;
 
-            // gen:DtPhyCpuConfigDataTable:columnState
             private global::System.Data.DataColumn columnState;
 
-            // gen:DtPhyCpuConfigDataTable:columnSchedule
             private global::System.Data.DataColumn columnSchedule;
 
-            // gen:DtPhyCpuConfigDataTable:columnFreq_GHz
             private global::System.Data.DataColumn columnFreq_GHz;
 
-            // gen:DtPhyCpuConfigDataTable:columnGroup
             private global::System.Data.DataColumn columnGroup;
 
-            // gen:DtPhyCpuConfigDataTable:columnRunStatus
             private global::System.Data.DataColumn columnRunStatus;
 
-            // gen:DtPhyCpuConfigDataTable:columnFreq
             private global::System.Data.DataColumn columnFreq;
 
-            // gen:DtPhyCpuConfigDataTable:columnNodeNo
             private global::System.Data.DataColumn columnNodeNo;
 
-            // gen:DtPhyCpuConfigDataTable:columnBladeNo
             private global::System.Data.DataColumn columnBladeNo;
 
-            // gen:DtPhyCpuConfigDataTable:columnDieNo
             private global::System.Data.DataColumn columnDieNo;
 
-            // gen:DtPhyCpuConfigDataTable:columnCoreNo
             private global::System.Data.DataColumn columnCoreNo;
 
-            // gen:DtPhyCpuConfigDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtPhyCpuConfigDataTable:columnPCpuNo
             private global::System.Data.DataColumn columnPCpuNo;
 
-            // gen:DtPhyCpuConfigDataTable:ThreadNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ThreadNoColumn {
                 get {
@@ -4517,7 +3974,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:StatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StatusColumn {
                 get {
@@ -4525,7 +3981,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:StateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StateColumn {
                 get {
@@ -4533,7 +3988,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:ScheduleColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ScheduleColumn {
                 get {
@@ -4541,7 +3995,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:Freq_GHzColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Freq_GHzColumn {
                 get {
@@ -4549,7 +4002,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:GroupColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn GroupColumn {
                 get {
@@ -4557,7 +4009,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:RunStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RunStatusColumn {
                 get {
@@ -4565,7 +4016,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:FreqColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FreqColumn {
                 get {
@@ -4573,7 +4023,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:NodeNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NodeNoColumn {
                 get {
@@ -4581,7 +4030,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:BladeNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BladeNoColumn {
                 get {
@@ -4589,7 +4037,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:DieNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DieNoColumn {
                 get {
@@ -4597,7 +4044,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:CoreNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CoreNoColumn {
                 get {
@@ -4605,7 +4051,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -4613,7 +4058,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:PCpuNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCpuNoColumn {
                 get {
@@ -4621,7 +4065,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -4630,7 +4073,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyCpuConfigRow this[int index] {
                 get {
@@ -4638,19 +4080,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:DtPhyCpuConfigRowChanging
             public event DtPhyCpuConfigRowChangeEventHandler DtPhyCpuConfigRowChanging;
 
-            // gen:DtPhyCpuConfigDataTable:DtPhyCpuConfigRowChanged
             public event DtPhyCpuConfigRowChangeEventHandler DtPhyCpuConfigRowChanged;
 
-            // gen:DtPhyCpuConfigDataTable:DtPhyCpuConfigRowDeleting
             public event DtPhyCpuConfigRowChangeEventHandler DtPhyCpuConfigRowDeleting;
 
-            // gen:DtPhyCpuConfigDataTable:DtPhyCpuConfigRowDeleted
             public event DtPhyCpuConfigRowChangeEventHandler DtPhyCpuConfigRowDeleted;
 
-            // gen:DtPhyCpuConfigDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyCpuConfigDataTable() {
                 this.TableName = "DtPhyCpuConfig";
@@ -4659,7 +4096,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtPhyCpuConfigDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtPhyCpuConfigDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -4676,20 +4112,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtPhyCpuConfigDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtPhyCpuConfigDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtPhyCpuConfigDataTable:AddDtPhyCpuConfigRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtPhyCpuConfigRow(DtPhyCpuConfigRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtPhyCpuConfigDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtPhyCpuConfigDataTable cln = ((DtPhyCpuConfigDataTable)(base.Clone()));
@@ -4697,13 +4130,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtPhyCpuConfigDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtPhyCpuConfigDataTable();
             }
 
-            // gen:DtPhyCpuConfigDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnThreadNo = base.Columns["ThreadNo"];
@@ -4722,7 +4153,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnPCpuNo = base.Columns["PCpuNo"];
             }
 
-            // gen:DtPhyCpuConfigDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnThreadNo = new global::System.Data.DataColumn("ThreadNo", typeof(int), null, global::System.Data.MappingType.Element);
@@ -4769,25 +4199,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnPCpuNo.DefaultValue = ((int)(0));
             }
 
-            // gen:DtPhyCpuConfigDataTable:NewDtPhyCpuConfigRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyCpuConfigRow NewDtPhyCpuConfigRow() {
                 return ((DtPhyCpuConfigRow)(this.NewRow()));
             }
 
-            // gen:DtPhyCpuConfigDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtPhyCpuConfigRow(builder);
             }
 
-            // gen:DtPhyCpuConfigDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtPhyCpuConfigRow);
             }
 
-            // gen:DtPhyCpuConfigDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -4796,7 +4222,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -4805,7 +4230,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -4814,7 +4238,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -4823,13 +4246,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigDataTable:RemoveDtPhyCpuConfigRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtPhyCpuConfigRow(DtPhyCpuConfigRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtPhyCpuConfigDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -4862,14 +4283,12 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPhyCpuConfigRow : global::System.Data.DataRow {
-            // gen:DtPhyCpuConfigRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtPhyCpuConfigRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtPhyCpuConfig = ((DtPhyCpuConfigDataTable)(this.Table));
             }
 
-            // gen:DtPhyCpuConfigRow:BladeNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int BladeNo {
                 get {
@@ -4885,7 +4304,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigRow:DieNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int DieNo {
                 get {
@@ -4901,7 +4319,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigRow:CoreNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int CoreNo {
                 get {
@@ -4917,7 +4334,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -4933,13 +4349,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyCpuConfigRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtPhyCpuConfig.HvmIPColumn);
             }
 
-            // gen:DtPhyCpuConfigRow:PCpuNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int PCpuNo {
                 get {
@@ -4958,109 +4372,74 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPhyIoDeviceDataTable : global::System.Data.TypedTableBase<DtPhyIoDeviceRow> {
-            // gen:DtPhyIoDeviceDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtPhyIoDeviceDataTable:columnPciNo
             private global::System.Data.DataColumn columnPciNo;
 
-            // gen:DtPhyIoDeviceDataTable:columnPortNo
             private global::System.Data.DataColumn columnPortNo;
 
-            // gen:DtPhyIoDeviceDataTable:columnIoType
             private global::System.Data.DataColumn columnIoType;
 
-            // gen:DtPhyIoDeviceDataTable:columnLocation
             private global::System.Data.DataColumn columnLocation;
 
-            // gen:DtPhyIoDeviceDataTable:columnPCI_Seg
             private global::System.Data.DataColumn columnPCI_Seg;
 
-            // gen:DtPhyIoDeviceDataTable:columnPCI_Bus
             private global::System.Data.DataColumn columnPCI_Bus;
 
-            // gen:DtPhyIoDeviceDataTable:columnPCI_Dev
             private global::System.Data.DataColumn columnPCI_Dev;
 
-            // gen:DtPhyIoDeviceDataTable:columnPCI_Fnc
             private global::System.Data.DataColumn columnPCI_Fnc;
 
-            // gen:DtPhyIoDeviceDataTable:columnVendorName
             private global::System.Data.DataColumn columnVendorName;
 
-            // gen:DtPhyIoDeviceDataTable:columnDevName
             private global::System.Data.DataColumn columnDevName;
 
-            // gen:DtPhyIoDeviceDataTable:columnSchMode
             private global::System.Data.DataColumn columnSchMode;
 
-            // gen:DtPhyIoDeviceDataTable:columnSNicNo
             private global::System.Data.DataColumn columnSNicNo;
 
-            // gen:DtPhyIoDeviceDataTable:columnPortID1
             private global::System.Data.DataColumn columnPortID1;
 
-            // gen:DtPhyIoDeviceDataTable:columnPortID2
             private global::System.Data.DataColumn columnPortID2;
 
-            // gen:DtPhyIoDeviceDataTable:columnFWVersion
             private global::System.Data.DataColumn columnFWVersion;
 
-            // gen:DtPhyIoDeviceDataTable:columnDevStatus
             private global::System.Data.DataColumn columnDevStatus;
 
-            // gen:DtPhyIoDeviceDataTable:columnSchCngStatus
             private global::System.Data.DataColumn columnSchCngStatus;
 
-            // gen:DtPhyIoDeviceDataTable:columnSegmentID
             private global::System.Data.DataColumn columnSegmentID;
 
-            // gen:DtPhyIoDeviceDataTable:columnVendorID
             private global::System.Data.DataColumn columnVendorID;
 
-            // gen:DtPhyIoDeviceDataTable:columnDeviceID
             private global::System.Data.DataColumn columnDeviceID;
 
-            // gen:DtPhyIoDeviceDataTable:columnRevisionID
             private global::System.Data.DataColumn columnRevisionID;
 
-            // gen:DtPhyIoDeviceDataTable:columnSubsystemID
             private global::System.Data.DataColumn columnSubsystemID;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfMode
             private global::System.Data.DataColumn columnVfMode;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfVLanUndef
             private global::System.Data.DataColumn columnVfVLanUndef;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfVLanUntag
             private global::System.Data.DataColumn columnVfVLanUntag;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfVLanTag
             private global::System.Data.DataColumn columnVfVLanTag;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfPrmThrough
             private global::System.Data.DataColumn columnVfPrmThrough;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfPrmRestrict
             private global::System.Data.DataColumn columnVfPrmRestrict;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfMac
             private global::System.Data.DataColumn columnVfMac;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfTxRate
             private global::System.Data.DataColumn columnVfTxRate;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfTxRateMax
             private global::System.Data.DataColumn columnVfTxRateMax;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfTxRateMin
             private global::System.Data.DataColumn columnVfTxRateMin;
 
-            // gen:DtPhyIoDeviceDataTable:columnVfTxRateStep
             private global::System.Data.DataColumn columnVfTxRateStep;
 
-            // gen:DtPhyIoDeviceDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -5068,7 +4447,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PciNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PciNoColumn {
                 get {
@@ -5076,7 +4454,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PortNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortNoColumn {
                 get {
@@ -5084,7 +4461,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:IoTypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IoTypeColumn {
                 get {
@@ -5092,7 +4468,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:LocationColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LocationColumn {
                 get {
@@ -5100,7 +4475,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PCI_SegColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_SegColumn {
                 get {
@@ -5108,7 +4482,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PCI_BusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_BusColumn {
                 get {
@@ -5116,7 +4489,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PCI_DevColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_DevColumn {
                 get {
@@ -5124,7 +4496,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PCI_FncColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_FncColumn {
                 get {
@@ -5132,7 +4503,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VendorNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VendorNameColumn {
                 get {
@@ -5140,7 +4510,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:DevNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DevNameColumn {
                 get {
@@ -5148,7 +4517,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:SchModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SchModeColumn {
                 get {
@@ -5156,7 +4524,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:SNicNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SNicNoColumn {
                 get {
@@ -5164,7 +4531,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PortID1Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortID1Column {
                 get {
@@ -5172,7 +4538,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:PortID2Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortID2Column {
                 get {
@@ -5180,7 +4545,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:FWVersionColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FWVersionColumn {
                 get {
@@ -5188,7 +4552,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:DevStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DevStatusColumn {
                 get {
@@ -5196,7 +4559,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:SchCngStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SchCngStatusColumn {
                 get {
@@ -5204,7 +4566,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:SegmentIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SegmentIDColumn {
                 get {
@@ -5212,7 +4573,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VendorIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VendorIDColumn {
                 get {
@@ -5220,7 +4580,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:DeviceIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DeviceIDColumn {
                 get {
@@ -5228,7 +4587,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:RevisionIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RevisionIDColumn {
                 get {
@@ -5236,7 +4594,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:SubsystemIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SubsystemIDColumn {
                 get {
@@ -5244,7 +4601,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfModeColumn {
                 get {
@@ -5252,7 +4608,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfVLanUndefColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfVLanUndefColumn {
                 get {
@@ -5260,7 +4615,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfVLanUntagColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfVLanUntagColumn {
                 get {
@@ -5268,7 +4622,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfVLanTagColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfVLanTagColumn {
                 get {
@@ -5276,7 +4629,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfPrmThroughColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfPrmThroughColumn {
                 get {
@@ -5284,7 +4636,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfPrmRestrictColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfPrmRestrictColumn {
                 get {
@@ -5292,7 +4643,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfMacColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfMacColumn {
                 get {
@@ -5300,7 +4650,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfTxRateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfTxRateColumn {
                 get {
@@ -5308,7 +4657,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfTxRateMaxColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfTxRateMaxColumn {
                 get {
@@ -5316,7 +4664,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfTxRateMinColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfTxRateMinColumn {
                 get {
@@ -5324,7 +4671,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:VfTxRateStepColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfTxRateStepColumn {
                 get {
@@ -5332,7 +4678,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -5341,7 +4686,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoDeviceRow this[int index] {
                 get {
@@ -5349,19 +4693,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:DtPhyIoDeviceRowChanging
             public event DtPhyIoDeviceRowChangeEventHandler DtPhyIoDeviceRowChanging;
 
-            // gen:DtPhyIoDeviceDataTable:DtPhyIoDeviceRowChanged
             public event DtPhyIoDeviceRowChangeEventHandler DtPhyIoDeviceRowChanged;
 
-            // gen:DtPhyIoDeviceDataTable:DtPhyIoDeviceRowDeleting
             public event DtPhyIoDeviceRowChangeEventHandler DtPhyIoDeviceRowDeleting;
 
-            // gen:DtPhyIoDeviceDataTable:DtPhyIoDeviceRowDeleted
             public event DtPhyIoDeviceRowChangeEventHandler DtPhyIoDeviceRowDeleted;
 
-            // gen:DtPhyIoDeviceDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoDeviceDataTable() {
                 this.TableName = "DtPhyIoDevice";
@@ -5370,7 +4709,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtPhyIoDeviceDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtPhyIoDeviceDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -5387,20 +4725,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtPhyIoDeviceDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtPhyIoDeviceDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtPhyIoDeviceDataTable:AddDtPhyIoDeviceRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtPhyIoDeviceRow(DtPhyIoDeviceRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtPhyIoDeviceDataTable:FindByHvmIPPciNoPortNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoDeviceRow FindByHvmIPPciNoPortNo(string HvmIP, string PciNo, string PortNo) {
                 return ((DtPhyIoDeviceRow)(this.Rows.Find(new object[] {
@@ -5409,7 +4744,6 @@ namespace ZalroDex.Resource.Data {
                             PortNo})));
             }
 
-            // gen:DtPhyIoDeviceDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtPhyIoDeviceDataTable cln = ((DtPhyIoDeviceDataTable)(base.Clone()));
@@ -5417,13 +4751,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtPhyIoDeviceDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtPhyIoDeviceDataTable();
             }
 
-            // gen:DtPhyIoDeviceDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -5462,7 +4794,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnVfTxRateStep = base.Columns["VfTxRateStep"];
             }
 
-            // gen:DtPhyIoDeviceDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -5573,25 +4904,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnPortNo.AllowDBNull = false;
             }
 
-            // gen:DtPhyIoDeviceDataTable:NewDtPhyIoDeviceRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoDeviceRow NewDtPhyIoDeviceRow() {
                 return ((DtPhyIoDeviceRow)(this.NewRow()));
             }
 
-            // gen:DtPhyIoDeviceDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtPhyIoDeviceRow(builder);
             }
 
-            // gen:DtPhyIoDeviceDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtPhyIoDeviceRow);
             }
 
-            // gen:DtPhyIoDeviceDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -5600,7 +4927,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -5609,7 +4935,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -5618,7 +4943,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -5627,13 +4951,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoDeviceDataTable:RemoveDtPhyIoDeviceRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtPhyIoDeviceRow(DtPhyIoDeviceRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtPhyIoDeviceDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -5666,31 +4988,26 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPhyIoDeviceRow : global::System.Data.DataRow {
-            // gen:DtPhyIoDeviceRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtPhyIoDevice.HvmIPColumn);
             }
 
-            // gen:DtPhyIoDeviceRow:IsSegmentIDNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsSegmentIDNull() {
                 return this.IsNull(this.tableDtPhyIoDevice.SegmentIDColumn);
             }
 
-            // gen:DtPhyIoDeviceRow:SetSegmentIDNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetSegmentIDNull() {
                 this[this.tableDtPhyIoDevice.SegmentIDColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtPhyIoDeviceRow:IsVfModeNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsVfModeNull() {
                 return this.IsNull(this.tableDtPhyIoDevice.VfModeColumn);
             }
 
-            // gen:DtPhyIoDeviceRow:SetVfModeNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetVfModeNull() {
                 this[this.tableDtPhyIoDevice.VfModeColumn] = global::System.Convert.DBNull;
@@ -5699,25 +5016,18 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtChassisDataTable : global::System.Data.TypedTableBase<DtChassisRow> {
-            // gen:DtChassisDataTable:columnChassis_SerialNumber
             private global::System.Data.DataColumn columnChassis_SerialNumber;
 
-            // gen:DtChassisDataTable:columnChassisID
             private global::System.Data.DataColumn columnChassisID;
 
-            // gen:DtChassisDataTable:columnType
             private global::System.Data.DataColumn columnType;
 
-            // gen:DtChassisDataTable:columnSvpIpAddr
             private global::System.Data.DataColumn columnSvpIpAddr;
 
-            // gen:DtChassisDataTable:columnMaxBladeCount
             private global::System.Data.DataColumn columnMaxBladeCount;
 
-            // gen:DtChassisDataTable:columnPowerStatus
             private global::System.Data.DataColumn columnPowerStatus;
 
-            // gen:DtChassisDataTable:Chassis_SerialNumberColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Chassis_SerialNumberColumn {
                 get {
@@ -5725,7 +5035,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:ChassisIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ChassisIDColumn {
                 get {
@@ -5733,7 +5042,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:TypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TypeColumn {
                 get {
@@ -5741,7 +5049,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:SvpIpAddrColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SvpIpAddrColumn {
                 get {
@@ -5749,7 +5056,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:MaxBladeCountColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MaxBladeCountColumn {
                 get {
@@ -5757,7 +5063,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:PowerStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PowerStatusColumn {
                 get {
@@ -5765,7 +5070,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -5774,7 +5078,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtChassisRow this[int index] {
                 get {
@@ -5782,19 +5085,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:DtChassisRowChanging
             public event DtChassisRowChangeEventHandler DtChassisRowChanging;
 
-            // gen:DtChassisDataTable:DtChassisRowChanged
             public event DtChassisRowChangeEventHandler DtChassisRowChanged;
 
-            // gen:DtChassisDataTable:DtChassisRowDeleting
             public event DtChassisRowChangeEventHandler DtChassisRowDeleting;
 
-            // gen:DtChassisDataTable:DtChassisRowDeleted
             public event DtChassisRowChangeEventHandler DtChassisRowDeleted;
 
-            // gen:DtChassisDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtChassisDataTable() {
                 this.TableName = "DtChassis";
@@ -5803,7 +5101,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtChassisDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtChassisDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -5820,27 +5117,23 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtChassisDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtChassisDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtChassisDataTable:AddDtChassisRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtChassisRow(DtChassisRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtChassisDataTable:FindByChassis_SerialNumber
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtChassisRow FindByChassis_SerialNumber(string Chassis_SerialNumber) {
                 return ((DtChassisRow)(this.Rows.Find(new object[] {
                             Chassis_SerialNumber})));
             }
 
-            // gen:DtChassisDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtChassisDataTable cln = ((DtChassisDataTable)(base.Clone()));
@@ -5848,13 +5141,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtChassisDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtChassisDataTable();
             }
 
-            // gen:DtChassisDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnChassis_SerialNumber = base.Columns["Chassis_SerialNumber"];
@@ -5865,7 +5156,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnPowerStatus = base.Columns["PowerStatus"];
             }
 
-            // gen:DtChassisDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnChassis_SerialNumber = new global::System.Data.DataColumn("Chassis_SerialNumber", typeof(string), null, global::System.Data.MappingType.Element);
@@ -5890,25 +5180,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnChassis_SerialNumber.AllowDBNull = false;
             }
 
-            // gen:DtChassisDataTable:NewDtChassisRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtChassisRow NewDtChassisRow() {
                 return ((DtChassisRow)(this.NewRow()));
             }
 
-            // gen:DtChassisDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtChassisRow(builder);
             }
 
-            // gen:DtChassisDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtChassisRow);
             }
 
-            // gen:DtChassisDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -5917,7 +5203,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -5926,7 +5211,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -5935,7 +5219,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -5944,13 +5227,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisDataTable:RemoveDtChassisRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtChassisRow(DtChassisRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtChassisDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -5983,17 +5264,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtChassisRow : global::System.Data.DataRow {
-            // gen:DtChassisRow:tableDtChassis
             private DtChassisDataTable tableDtChassis;
 
-            // gen:DtChassisRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtChassisRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtChassis = ((DtChassisDataTable)(this.Table));
             }
 
-            // gen:DtChassisRow:Chassis_SerialNumber
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Chassis_SerialNumber {
                 get {
@@ -6009,7 +5287,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisRow:ChassisID
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ChassisID {
                 get {
@@ -6025,7 +5302,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisRow:Type
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Type {
                 get {
@@ -6041,7 +5317,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisRow:SvpIpAddr
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SvpIpAddr {
                 get {
@@ -6057,7 +5332,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisRow:MaxBladeCount
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int MaxBladeCount {
                 get {
@@ -6073,7 +5347,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtChassisRow:PowerStatus
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PowerStatus {
                 get {
@@ -6092,55 +5365,38 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVfcAssignDataTable : global::System.Data.TypedTableBase<DtVfcAssignRow> {
-            // gen:DtVfcAssignDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtVfcAssignDataTable:columnPciNo
             private global::System.Data.DataColumn columnPciNo;
 
-            // gen:DtVfcAssignDataTable:columnPortNo
             private global::System.Data.DataColumn columnPortNo;
 
-            // gen:DtVfcAssignDataTable:columnVfcID
             private global::System.Data.DataColumn columnVfcID;
 
-            // gen:DtVfcAssignDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtVfcAssignDataTable:columnLocation
             private global::System.Data.DataColumn columnLocation;
 
-            // gen:DtVfcAssignDataTable:columnSchMod
             private global::System.Data.DataColumn columnSchMod;
 
-            // gen:DtVfcAssignDataTable:columnWWPN
             private global::System.Data.DataColumn columnWWPN;
 
-            // gen:DtVfcAssignDataTable:columnWWNN
             private global::System.Data.DataColumn columnWWNN;
 
-            // gen:DtVfcAssignDataTable:columnPortStatus
             private global::System.Data.DataColumn columnPortStatus;
 
-            // gen:DtVfcAssignDataTable:columnRemoveStatus
             private global::System.Data.DataColumn columnRemoveStatus;
 
-            // gen:DtVfcAssignDataTable:columnMgWWPN
             private global::System.Data.DataColumn columnMgWWPN;
 
-            // gen:DtVfcAssignDataTable:columnMgWWNN
             private global::System.Data.DataColumn columnMgWWNN;
 
-            // gen:DtVfcAssignDataTable:columnDriverSupportBit
             private global::System.Data.DataColumn columnDriverSupportBit;
 
-            // gen:DtVfcAssignDataTable:columnWwnStatus
             private global::System.Data.DataColumn columnWwnStatus;
 
-            // gen:DtVfcAssignDataTable:columnWwnStatusCode
             private global::System.Data.DataColumn columnWwnStatusCode;
 
-            // gen:DtVfcAssignDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -6148,7 +5404,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:PciNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PciNoColumn {
                 get {
@@ -6156,7 +5411,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:PortNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortNoColumn {
                 get {
@@ -6164,7 +5418,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:VfcIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfcIDColumn {
                 get {
@@ -6172,7 +5425,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -6180,7 +5432,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:LocationColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LocationColumn {
                 get {
@@ -6188,7 +5439,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:SchModColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SchModColumn {
                 get {
@@ -6196,7 +5446,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:WWPNColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WWPNColumn {
                 get {
@@ -6204,7 +5453,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:WWNNColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WWNNColumn {
                 get {
@@ -6212,7 +5460,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:PortStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortStatusColumn {
                 get {
@@ -6220,7 +5467,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:RemoveStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RemoveStatusColumn {
                 get {
@@ -6228,7 +5474,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:MgWWPNColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MgWWPNColumn {
                 get {
@@ -6236,7 +5481,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:MgWWNNColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MgWWNNColumn {
                 get {
@@ -6244,7 +5488,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:DriverSupportBitColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DriverSupportBitColumn {
                 get {
@@ -6252,7 +5495,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:WwnStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnStatusColumn {
                 get {
@@ -6260,7 +5502,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:WwnStatusCodeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnStatusCodeColumn {
                 get {
@@ -6268,7 +5509,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -6277,7 +5517,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVfcAssignRow this[int index] {
                 get {
@@ -6285,19 +5524,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:DtVfcAssignRowChanging
             public event DtVfcAssignRowChangeEventHandler DtVfcAssignRowChanging;
 
-            // gen:DtVfcAssignDataTable:DtVfcAssignRowChanged
             public event DtVfcAssignRowChangeEventHandler DtVfcAssignRowChanged;
 
-            // gen:DtVfcAssignDataTable:DtVfcAssignRowDeleting
             public event DtVfcAssignRowChangeEventHandler DtVfcAssignRowDeleting;
 
-            // gen:DtVfcAssignDataTable:DtVfcAssignRowDeleted
             public event DtVfcAssignRowChangeEventHandler DtVfcAssignRowDeleted;
 
-            // gen:DtVfcAssignDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVfcAssignDataTable() {
                 this.TableName = "DtVfcAssign";
@@ -6306,7 +5540,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtVfcAssignDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtVfcAssignDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -6323,20 +5556,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtVfcAssignDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtVfcAssignDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtVfcAssignDataTable:AddDtVfcAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtVfcAssignRow(DtVfcAssignRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtVfcAssignDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtVfcAssignDataTable cln = ((DtVfcAssignDataTable)(base.Clone()));
@@ -6344,13 +5574,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtVfcAssignDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtVfcAssignDataTable();
             }
 
-            // gen:DtVfcAssignDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -6371,7 +5599,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnWwnStatusCode = base.Columns["WwnStatusCode"];
             }
 
-            // gen:DtVfcAssignDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -6424,25 +5651,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnWwnStatusCode.DefaultValue = "";
             }
 
-            // gen:DtVfcAssignDataTable:NewDtVfcAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVfcAssignRow NewDtVfcAssignRow() {
                 return ((DtVfcAssignRow)(this.NewRow()));
             }
 
-            // gen:DtVfcAssignDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtVfcAssignRow(builder);
             }
 
-            // gen:DtVfcAssignDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtVfcAssignRow);
             }
 
-            // gen:DtVfcAssignDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -6451,7 +5674,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -6460,7 +5682,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -6469,7 +5690,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -6478,13 +5698,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignDataTable:RemoveDtVfcAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtVfcAssignRow(DtVfcAssignRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtVfcAssignDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -6517,17 +5735,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVfcAssignRow : global::System.Data.DataRow {
-            // gen:DtVfcAssignRow:tableDtVfcAssign
             private DtVfcAssignDataTable tableDtVfcAssign;
 
-            // gen:DtVfcAssignRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtVfcAssignRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtVfcAssign = ((DtVfcAssignDataTable)(this.Table));
             }
 
-            // gen:DtVfcAssignRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -6543,13 +5758,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtVfcAssign.HvmIPColumn);
             }
 
-            // gen:DtVfcAssignRow:PciNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PciNo {
                 get {
@@ -6565,7 +5778,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:PortNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PortNo {
                 get {
@@ -6581,7 +5793,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:VfcID
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VfcID {
                 get {
@@ -6597,7 +5808,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:LparNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int LparNo {
                 get {
@@ -6613,19 +5823,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtVfcAssign.LparNoColumn);
             }
 
-            // gen:DtVfcAssignRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtVfcAssign.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtVfcAssignRow:Location
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Location {
                 get {
@@ -6641,19 +5848,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:IsLocationNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLocationNull() {
                 return this.IsNull(this.tableDtVfcAssign.LocationColumn);
             }
 
-            // gen:DtVfcAssignRow:SetLocationNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLocationNull() {
                 this[this.tableDtVfcAssign.LocationColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtVfcAssignRow:SchMod
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SchMod {
                 get {
@@ -6669,7 +5873,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:WWPN
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string WWPN {
                 get {
@@ -6685,7 +5888,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:WWNN
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string WWNN {
                 get {
@@ -6701,7 +5903,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:PortStatus
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PortStatus {
                 get {
@@ -6717,7 +5918,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:RemoveStatus
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string RemoveStatus {
                 get {
@@ -6733,19 +5933,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:IsRemoveStatusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsRemoveStatusNull() {
                 return this.IsNull(this.tableDtVfcAssign.RemoveStatusColumn);
             }
 
-            // gen:DtVfcAssignRow:SetRemoveStatusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetRemoveStatusNull() {
                 this[this.tableDtVfcAssign.RemoveStatusColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtVfcAssignRow:MgWWPN
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string MgWWPN {
                 get {
@@ -6761,7 +5958,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:MgWWNN
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string MgWWNN {
                 get {
@@ -6777,7 +5973,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:DriverSupportBit
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string DriverSupportBit {
                 get {
@@ -6793,7 +5988,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:WwnStatus
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string WwnStatus {
                 get {
@@ -6809,7 +6003,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVfcAssignRow:WwnStatusCode
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string WwnStatusCode {
                 get {
@@ -6828,43 +6021,30 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVNicAssignDataTable : global::System.Data.TypedTableBase<DtVNicAssignRow> {
-            // gen:DtVNicAssignDataTable:columnSegmentID
             private global::System.Data.DataColumn columnSegmentID;
 
-            // gen:DtVNicAssignDataTable:columnMAC
             private global::System.Data.DataColumn columnMAC;
 
-            // gen:DtVNicAssignDataTable:columnVLanMode
             private global::System.Data.DataColumn columnVLanMode;
 
-            // gen:DtVNicAssignDataTable:columnVLanIDs
             private global::System.Data.DataColumn columnVLanIDs;
 
-            // gen:DtVNicAssignDataTable:columnPromiscuous
             private global::System.Data.DataColumn columnPromiscuous;
 
-            // gen:DtVNicAssignDataTable:columnRemoveStatus
             private global::System.Data.DataColumn columnRemoveStatus;
 
-            // gen:DtVNicAssignDataTable:columnVfMode
             private global::System.Data.DataColumn columnVfMode;
 
-            // gen:DtVNicAssignDataTable:columnPcp
             private global::System.Data.DataColumn columnPcp;
 
-            // gen:DtVNicAssignDataTable:columnTxRate
             private global::System.Data.DataColumn columnTxRate;
 
-            // gen:DtVNicAssignDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtVNicAssignDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtVNicAssignDataTable:columnVNicNum
             private global::System.Data.DataColumn columnVNicNum;
 
-            // gen:DtVNicAssignDataTable:SegmentIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SegmentIDColumn {
                 get {
@@ -6872,7 +6052,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:MACColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MACColumn {
                 get {
@@ -6880,7 +6059,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:VLanModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VLanModeColumn {
                 get {
@@ -6888,7 +6066,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:VLanIDsColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VLanIDsColumn {
                 get {
@@ -6896,7 +6073,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:PromiscuousColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PromiscuousColumn {
                 get {
@@ -6904,7 +6080,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:RemoveStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RemoveStatusColumn {
                 get {
@@ -6912,7 +6087,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:VfModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfModeColumn {
                 get {
@@ -6920,7 +6094,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:PcpColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PcpColumn {
                 get {
@@ -6928,7 +6101,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:TxRateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TxRateColumn {
                 get {
@@ -6936,7 +6108,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -6944,7 +6115,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -6952,7 +6122,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:VNicNumColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VNicNumColumn {
                 get {
@@ -6960,7 +6129,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -6969,7 +6137,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicAssignRow this[int index] {
                 get {
@@ -6977,19 +6144,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:DtVNicAssignRowChanging
             public event DtVNicAssignRowChangeEventHandler DtVNicAssignRowChanging;
 
-            // gen:DtVNicAssignDataTable:DtVNicAssignRowChanged
             public event DtVNicAssignRowChangeEventHandler DtVNicAssignRowChanged;
 
-            // gen:DtVNicAssignDataTable:DtVNicAssignRowDeleting
             public event DtVNicAssignRowChangeEventHandler DtVNicAssignRowDeleting;
 
-            // gen:DtVNicAssignDataTable:DtVNicAssignRowDeleted
             public event DtVNicAssignRowChangeEventHandler DtVNicAssignRowDeleted;
 
-            // gen:DtVNicAssignDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicAssignDataTable() {
                 this.TableName = "DtVNicAssign";
@@ -6998,7 +6160,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtVNicAssignDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtVNicAssignDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -7015,20 +6176,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtVNicAssignDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtVNicAssignDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtVNicAssignDataTable:AddDtVNicAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtVNicAssignRow(DtVNicAssignRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtVNicAssignDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtVNicAssignDataTable cln = ((DtVNicAssignDataTable)(base.Clone()));
@@ -7036,13 +6194,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtVNicAssignDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtVNicAssignDataTable();
             }
 
-            // gen:DtVNicAssignDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnSegmentID = base.Columns["SegmentID"];
@@ -7059,7 +6215,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnVNicNum = base.Columns["VNicNum"];
             }
 
-            // gen:DtVNicAssignDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnSegmentID = new global::System.Data.DataColumn("SegmentID", typeof(string), null, global::System.Data.MappingType.Element);
@@ -7100,25 +6255,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnVNicNum.DefaultValue = "";
             }
 
-            // gen:DtVNicAssignDataTable:NewDtVNicAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicAssignRow NewDtVNicAssignRow() {
                 return ((DtVNicAssignRow)(this.NewRow()));
             }
 
-            // gen:DtVNicAssignDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtVNicAssignRow(builder);
             }
 
-            // gen:DtVNicAssignDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtVNicAssignRow);
             }
 
-            // gen:DtVNicAssignDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -7127,7 +6278,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -7136,7 +6286,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -7145,7 +6294,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -7154,13 +6302,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignDataTable:RemoveDtVNicAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtVNicAssignRow(DtVNicAssignRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtVNicAssignDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -7193,17 +6339,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVNicAssignRow : global::System.Data.DataRow {
-            // gen:DtVNicAssignRow:tableDtVNicAssign
             private DtVNicAssignDataTable tableDtVNicAssign;
 
-            // gen:DtVNicAssignRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtVNicAssignRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtVNicAssign = ((DtVNicAssignDataTable)(this.Table));
             }
 
-            // gen:DtVNicAssignRow:SegmentID
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SegmentID {
                 get {
@@ -7219,7 +6362,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:MAC
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string MAC {
                 get {
@@ -7235,7 +6377,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:VLanMode
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VLanMode {
                 get {
@@ -7251,7 +6392,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:VLanIDs
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VLanIDs {
                 get {
@@ -7267,7 +6407,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:Promiscuous
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Promiscuous {
                 get {
@@ -7283,7 +6422,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:RemoveStatus
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string RemoveStatus {
                 get {
@@ -7299,7 +6437,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:VfMode
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VfMode {
                 get {
@@ -7315,7 +6452,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:Pcp
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Pcp {
                 get {
@@ -7331,7 +6467,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:TxRate
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string TxRate {
                 get {
@@ -7347,7 +6482,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:LparNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int LparNo {
                 get {
@@ -7363,19 +6497,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtVNicAssign.LparNoColumn);
             }
 
-            // gen:DtVNicAssignRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtVNicAssign.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtVNicAssignRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -7391,13 +6522,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAssignRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtVNicAssign.HvmIPColumn);
             }
 
-            // gen:DtVNicAssignRow:VNicNum
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VNicNum {
                 get {
@@ -7416,22 +6545,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVNicSegmentDataTable : global::System.Data.TypedTableBase<DtVNicSegmentRow> {
-            // gen:DtVNicSegmentDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtVNicSegmentDataTable:columnSegmentID
             private global::System.Data.DataColumn columnSegmentID;
 
-            // gen:DtVNicSegmentDataTable:columnStatus
             private global::System.Data.DataColumn columnStatus;
 
-            // gen:DtVNicSegmentDataTable:columnSegFilter
             private global::System.Data.DataColumn columnSegFilter;
 
-            // gen:DtVNicSegmentDataTable:columnSegPortStatus
             private global::System.Data.DataColumn columnSegPortStatus;
 
-            // gen:DtVNicSegmentDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -7439,7 +6562,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:SegmentIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SegmentIDColumn {
                 get {
@@ -7447,7 +6569,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:StatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StatusColumn {
                 get {
@@ -7455,7 +6576,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:SegFilterColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SegFilterColumn {
                 get {
@@ -7463,7 +6583,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:SegPortStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SegPortStatusColumn {
                 get {
@@ -7471,7 +6590,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -7480,7 +6598,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicSegmentRow this[int index] {
                 get {
@@ -7488,19 +6605,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:DtVNicSegmentRowChanging
             public event DtVNicSegmentRowChangeEventHandler DtVNicSegmentRowChanging;
 
-            // gen:DtVNicSegmentDataTable:DtVNicSegmentRowChanged
             public event DtVNicSegmentRowChangeEventHandler DtVNicSegmentRowChanged;
 
-            // gen:DtVNicSegmentDataTable:DtVNicSegmentRowDeleting
             public event DtVNicSegmentRowChangeEventHandler DtVNicSegmentRowDeleting;
 
-            // gen:DtVNicSegmentDataTable:DtVNicSegmentRowDeleted
             public event DtVNicSegmentRowChangeEventHandler DtVNicSegmentRowDeleted;
 
-            // gen:DtVNicSegmentDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicSegmentDataTable() {
                 this.TableName = "DtVNicSegment";
@@ -7509,7 +6621,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtVNicSegmentDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtVNicSegmentDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -7526,20 +6637,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtVNicSegmentDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtVNicSegmentDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtVNicSegmentDataTable:AddDtVNicSegmentRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtVNicSegmentRow(DtVNicSegmentRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtVNicSegmentDataTable:FindByHvmIPSegmentID
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicSegmentRow FindByHvmIPSegmentID(string HvmIP, string SegmentID) {
                 return ((DtVNicSegmentRow)(this.Rows.Find(new object[] {
@@ -7547,7 +6655,6 @@ namespace ZalroDex.Resource.Data {
                             SegmentID})));
             }
 
-            // gen:DtVNicSegmentDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtVNicSegmentDataTable cln = ((DtVNicSegmentDataTable)(base.Clone()));
@@ -7555,13 +6662,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtVNicSegmentDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtVNicSegmentDataTable();
             }
 
-            // gen:DtVNicSegmentDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -7571,7 +6676,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnSegPortStatus = base.Columns["SegPortStatus"];
             }
 
-            // gen:DtVNicSegmentDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -7594,25 +6698,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnSegmentID.AllowDBNull = false;
             }
 
-            // gen:DtVNicSegmentDataTable:NewDtVNicSegmentRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicSegmentRow NewDtVNicSegmentRow() {
                 return ((DtVNicSegmentRow)(this.NewRow()));
             }
 
-            // gen:DtVNicSegmentDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtVNicSegmentRow(builder);
             }
 
-            // gen:DtVNicSegmentDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtVNicSegmentRow);
             }
 
-            // gen:DtVNicSegmentDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -7621,7 +6721,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -7630,7 +6729,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -7639,7 +6737,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -7648,13 +6745,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicSegmentDataTable:RemoveDtVNicSegmentRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtVNicSegmentRow(DtVNicSegmentRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtVNicSegmentDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -7687,19 +6782,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVNicSegmentRow : global::System.Data.DataRow {
-            // gen:DtVNicSegmentRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtVNicSegment.HvmIPColumn);
             }
 
-            // gen:DtVNicSegmentRow:IsSegmentIDNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsSegmentIDNull() {
                 return this.IsNull(this.tableDtVNicSegment.SegmentIDColumn);
             }
 
-            // gen:DtVNicSegmentRow:SetSegmentIDNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetSegmentIDNull() {
                 this[this.tableDtVNicSegment.SegmentIDColumn] = global::System.Convert.DBNull;
@@ -7708,28 +6800,20 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPhyIoAssignDataTable : global::System.Data.TypedTableBase<DtPhyIoAssignRow> {
-            // gen:DtPhyIoAssignDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtPhyIoAssignDataTable:columnPciNo
             private global::System.Data.DataColumn columnPciNo;
 
-            // gen:DtPhyIoAssignDataTable:columnPortNo
             private global::System.Data.DataColumn columnPortNo;
 
-            // gen:DtPhyIoAssignDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtPhyIoAssignDataTable:columnAssignStatus
             private global::System.Data.DataColumn columnAssignStatus;
 
-            // gen:DtPhyIoAssignDataTable:columnRemoveStatus
             private global::System.Data.DataColumn columnRemoveStatus;
 
-            // gen:DtPhyIoAssignDataTable:columnStatusEx
             private global::System.Data.DataColumn columnStatusEx;
 
-            // gen:DtPhyIoAssignDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -7737,7 +6821,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:PciNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PciNoColumn {
                 get {
@@ -7745,7 +6828,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:PortNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortNoColumn {
                 get {
@@ -7753,7 +6835,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -7761,7 +6842,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:AssignStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn AssignStatusColumn {
                 get {
@@ -7769,7 +6849,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:RemoveStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RemoveStatusColumn {
                 get {
@@ -7777,7 +6856,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:StatusExColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StatusExColumn {
                 get {
@@ -7785,7 +6863,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -7794,7 +6871,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoAssignRow this[int index] {
                 get {
@@ -7802,19 +6878,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:DtPhyIoAssignRowChanging
             public event DtPhyIoAssignRowChangeEventHandler DtPhyIoAssignRowChanging;
 
-            // gen:DtPhyIoAssignDataTable:DtPhyIoAssignRowChanged
             public event DtPhyIoAssignRowChangeEventHandler DtPhyIoAssignRowChanged;
 
-            // gen:DtPhyIoAssignDataTable:DtPhyIoAssignRowDeleting
             public event DtPhyIoAssignRowChangeEventHandler DtPhyIoAssignRowDeleting;
 
-            // gen:DtPhyIoAssignDataTable:DtPhyIoAssignRowDeleted
             public event DtPhyIoAssignRowChangeEventHandler DtPhyIoAssignRowDeleted;
 
-            // gen:DtPhyIoAssignDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoAssignDataTable() {
                 this.TableName = "DtPhyIoAssign";
@@ -7823,7 +6894,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtPhyIoAssignDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtPhyIoAssignDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -7840,20 +6910,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtPhyIoAssignDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtPhyIoAssignDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtPhyIoAssignDataTable:AddDtPhyIoAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtPhyIoAssignRow(DtPhyIoAssignRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtPhyIoAssignDataTable:FindByHvmIPPciNoPortNoLparNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoAssignRow FindByHvmIPPciNoPortNoLparNo(string HvmIP, string PciNo, string PortNo, int LparNo) {
                 return ((DtPhyIoAssignRow)(this.Rows.Find(new object[] {
@@ -7863,7 +6930,6 @@ namespace ZalroDex.Resource.Data {
                             LparNo})));
             }
 
-            // gen:DtPhyIoAssignDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtPhyIoAssignDataTable cln = ((DtPhyIoAssignDataTable)(base.Clone()));
@@ -7871,13 +6937,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtPhyIoAssignDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtPhyIoAssignDataTable();
             }
 
-            // gen:DtPhyIoAssignDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -7889,7 +6953,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnStatusEx = base.Columns["StatusEx"];
             }
 
-            // gen:DtPhyIoAssignDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -7920,25 +6983,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnLparNo.AllowDBNull = false;
             }
 
-            // gen:DtPhyIoAssignDataTable:NewDtPhyIoAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPhyIoAssignRow NewDtPhyIoAssignRow() {
                 return ((DtPhyIoAssignRow)(this.NewRow()));
             }
 
-            // gen:DtPhyIoAssignDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtPhyIoAssignRow(builder);
             }
 
-            // gen:DtPhyIoAssignDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtPhyIoAssignRow);
             }
 
-            // gen:DtPhyIoAssignDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -7947,7 +7006,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -7956,7 +7014,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -7965,7 +7022,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -7974,13 +7030,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPhyIoAssignDataTable:RemoveDtPhyIoAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtPhyIoAssignRow(DtPhyIoAssignRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtPhyIoAssignDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -8013,19 +7067,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPhyIoAssignRow : global::System.Data.DataRow {
-            // gen:DtPhyIoAssignRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtPhyIoAssign.HvmIPColumn);
             }
 
-            // gen:DtPhyIoAssignRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtPhyIoAssign.LparNoColumn);
             }
 
-            // gen:DtPhyIoAssignRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtPhyIoAssign.LparNoColumn] = global::System.Convert.DBNull;
@@ -8034,34 +7085,24 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparIpDataTable : global::System.Data.TypedTableBase<DtLparIpRow> {
-            // gen:DtLparIpDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtLparIpDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtLparIpDataTable:columnPCI_Seg
             private global::System.Data.DataColumn columnPCI_Seg;
 
-            // gen:DtLparIpDataTable:columnPCI_Bus
             private global::System.Data.DataColumn columnPCI_Bus;
 
-            // gen:DtLparIpDataTable:columnPCI_Dev
             private global::System.Data.DataColumn columnPCI_Dev;
 
-            // gen:DtLparIpDataTable:columnPCI_Fnc
             private global::System.Data.DataColumn columnPCI_Fnc;
 
-            // gen:DtLparIpDataTable:columnMAC
             private global::System.Data.DataColumn columnMAC;
 
-            // gen:DtLparIpDataTable:columnIPAddress
             private global::System.Data.DataColumn columnIPAddress;
 
-            // gen:DtLparIpDataTable:columnSubMask
             private global::System.Data.DataColumn columnSubMask;
 
-            // gen:DtLparIpDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -8069,7 +7110,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -8077,7 +7117,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:PCI_SegColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_SegColumn {
                 get {
@@ -8085,7 +7124,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:PCI_BusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_BusColumn {
                 get {
@@ -8093,7 +7131,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:PCI_DevColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_DevColumn {
                 get {
@@ -8101,7 +7138,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:PCI_FncColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_FncColumn {
                 get {
@@ -8109,7 +7145,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:MACColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MACColumn {
                 get {
@@ -8117,7 +7152,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:IPAddressColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IPAddressColumn {
                 get {
@@ -8125,7 +7159,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:SubMaskColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SubMaskColumn {
                 get {
@@ -8133,7 +7166,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -8142,7 +7174,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparIpRow this[int index] {
                 get {
@@ -8150,19 +7181,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:DtLparIpRowChanging
             public event DtLparIpRowChangeEventHandler DtLparIpRowChanging;
 
-            // gen:DtLparIpDataTable:DtLparIpRowChanged
             public event DtLparIpRowChangeEventHandler DtLparIpRowChanged;
 
-            // gen:DtLparIpDataTable:DtLparIpRowDeleting
             public event DtLparIpRowChangeEventHandler DtLparIpRowDeleting;
 
-            // gen:DtLparIpDataTable:DtLparIpRowDeleted
             public event DtLparIpRowChangeEventHandler DtLparIpRowDeleted;
 
-            // gen:DtLparIpDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparIpDataTable() {
                 this.TableName = "DtLparIp";
@@ -8171,7 +7197,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtLparIpDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtLparIpDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -8188,20 +7213,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtLparIpDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtLparIpDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtLparIpDataTable:AddDtLparIpRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtLparIpRow(DtLparIpRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtLparIpDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtLparIpDataTable cln = ((DtLparIpDataTable)(base.Clone()));
@@ -8209,13 +7231,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtLparIpDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtLparIpDataTable();
             }
 
-            // gen:DtLparIpDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -8229,7 +7249,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnSubMask = base.Columns["SubMask"];
             }
 
-            // gen:DtLparIpDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -8261,25 +7280,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnSubMask.DefaultValue = "";
             }
 
-            // gen:DtLparIpDataTable:NewDtLparIpRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparIpRow NewDtLparIpRow() {
                 return ((DtLparIpRow)(this.NewRow()));
             }
 
-            // gen:DtLparIpDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtLparIpRow(builder);
             }
 
-            // gen:DtLparIpDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtLparIpRow);
             }
 
-            // gen:DtLparIpDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -8288,7 +7303,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -8297,7 +7311,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -8306,7 +7319,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -8315,13 +7327,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparIpDataTable:RemoveDtLparIpRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtLparIpRow(DtLparIpRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtLparIpDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -8354,67 +7364,56 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparIpRow : global::System.Data.DataRow {
-            // gen:DtLparIpRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtLparIp.HvmIPColumn);
             }
 
-            // gen:DtLparIpRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtLparIp.LparNoColumn);
             }
 
-            // gen:DtLparIpRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtLparIp.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparIpRow:IsPCI_SegNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_SegNull() {
                 return this.IsNull(this.tableDtLparIp.PCI_SegColumn);
             }
 
-            // gen:DtLparIpRow:SetPCI_SegNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_SegNull() {
                 this[this.tableDtLparIp.PCI_SegColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparIpRow:IsPCI_BusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_BusNull() {
                 return this.IsNull(this.tableDtLparIp.PCI_BusColumn);
             }
 
-            // gen:DtLparIpRow:SetPCI_BusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_BusNull() {
                 this[this.tableDtLparIp.PCI_BusColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparIpRow:IsPCI_DevNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_DevNull() {
                 return this.IsNull(this.tableDtLparIp.PCI_DevColumn);
             }
 
-            // gen:DtLparIpRow:SetPCI_DevNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_DevNull() {
                 this[this.tableDtLparIp.PCI_DevColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparIpRow:IsPCI_FncNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_FncNull() {
                 return this.IsNull(this.tableDtLparIp.PCI_FncColumn);
             }
 
-            // gen:DtLparIpRow:SetPCI_FncNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_FncNull() {
                 this[this.tableDtLparIp.PCI_FncColumn] = global::System.Convert.DBNull;
@@ -8423,16 +7422,12 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtFwVersionDataTable : global::System.Data.TypedTableBase<DtFwVersionRow> {
-            // gen:DtFwVersionDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtFwVersionDataTable:columnFwName
             private global::System.Data.DataColumn columnFwName;
 
-            // gen:DtFwVersionDataTable:columnVersion
             private global::System.Data.DataColumn columnVersion;
 
-            // gen:DtFwVersionDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -8440,7 +7435,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:FwNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FwNameColumn {
                 get {
@@ -8448,7 +7442,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:VersionColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VersionColumn {
                 get {
@@ -8456,7 +7449,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -8465,7 +7457,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtFwVersionRow this[int index] {
                 get {
@@ -8473,19 +7464,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:DtFwVersionRowChanging
             public event DtFwVersionRowChangeEventHandler DtFwVersionRowChanging;
 
-            // gen:DtFwVersionDataTable:DtFwVersionRowChanged
             public event DtFwVersionRowChangeEventHandler DtFwVersionRowChanged;
 
-            // gen:DtFwVersionDataTable:DtFwVersionRowDeleting
             public event DtFwVersionRowChangeEventHandler DtFwVersionRowDeleting;
 
-            // gen:DtFwVersionDataTable:DtFwVersionRowDeleted
             public event DtFwVersionRowChangeEventHandler DtFwVersionRowDeleted;
 
-            // gen:DtFwVersionDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtFwVersionDataTable() {
                 this.TableName = "DtFwVersion";
@@ -8494,7 +7480,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtFwVersionDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtFwVersionDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -8511,20 +7496,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtFwVersionDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtFwVersionDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtFwVersionDataTable:AddDtFwVersionRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtFwVersionRow(DtFwVersionRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtFwVersionDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtFwVersionDataTable cln = ((DtFwVersionDataTable)(base.Clone()));
@@ -8532,13 +7514,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtFwVersionDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtFwVersionDataTable();
             }
 
-            // gen:DtFwVersionDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -8546,7 +7526,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnVersion = base.Columns["Version"];
             }
 
-            // gen:DtFwVersionDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -8560,25 +7539,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnVersion.DefaultValue = "";
             }
 
-            // gen:DtFwVersionDataTable:NewDtFwVersionRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtFwVersionRow NewDtFwVersionRow() {
                 return ((DtFwVersionRow)(this.NewRow()));
             }
 
-            // gen:DtFwVersionDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtFwVersionRow(builder);
             }
 
-            // gen:DtFwVersionDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtFwVersionRow);
             }
 
-            // gen:DtFwVersionDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -8587,7 +7562,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -8596,7 +7570,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -8605,7 +7578,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -8614,13 +7586,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFwVersionDataTable:RemoveDtFwVersionRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtFwVersionRow(DtFwVersionRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtFwVersionDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -8653,7 +7623,6 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtFwVersionRow : global::System.Data.DataRow {
-            // gen:DtFwVersionRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtFwVersion.HvmIPColumn);
@@ -8662,25 +7631,18 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtProcGroupDataTable : global::System.Data.TypedTableBase<DtProcGroupRow> {
-            // gen:DtProcGroupDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtProcGroupDataTable:columnGroupNo
             private global::System.Data.DataColumn columnGroupNo;
 
-            // gen:DtProcGroupDataTable:columnGroupName
             private global::System.Data.DataColumn columnGroupName;
 
-            // gen:DtProcGroupDataTable:columnTotalCore
             private global::System.Data.DataColumn columnTotalCore;
 
-            // gen:DtProcGroupDataTable:columnShrCore
             private global::System.Data.DataColumn columnShrCore;
 
-            // gen:DtProcGroupDataTable:columnDedCore
             private global::System.Data.DataColumn columnDedCore;
 
-            // gen:DtProcGroupDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -8688,7 +7650,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:GroupNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn GroupNoColumn {
                 get {
@@ -8696,7 +7657,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:GroupNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn GroupNameColumn {
                 get {
@@ -8704,7 +7664,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:TotalCoreColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn TotalCoreColumn {
                 get {
@@ -8712,7 +7671,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:ShrCoreColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ShrCoreColumn {
                 get {
@@ -8720,7 +7678,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:DedCoreColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DedCoreColumn {
                 get {
@@ -8728,7 +7685,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -8737,7 +7693,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtProcGroupRow this[int index] {
                 get {
@@ -8745,19 +7700,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:DtProcGroupRowChanging
             public event DtProcGroupRowChangeEventHandler DtProcGroupRowChanging;
 
-            // gen:DtProcGroupDataTable:DtProcGroupRowChanged
             public event DtProcGroupRowChangeEventHandler DtProcGroupRowChanged;
 
-            // gen:DtProcGroupDataTable:DtProcGroupRowDeleting
             public event DtProcGroupRowChangeEventHandler DtProcGroupRowDeleting;
 
-            // gen:DtProcGroupDataTable:DtProcGroupRowDeleted
             public event DtProcGroupRowChangeEventHandler DtProcGroupRowDeleted;
 
-            // gen:DtProcGroupDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtProcGroupDataTable() {
                 this.TableName = "DtProcGroup";
@@ -8766,7 +7716,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtProcGroupDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtProcGroupDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -8783,20 +7732,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtProcGroupDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtProcGroupDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtProcGroupDataTable:AddDtProcGroupRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtProcGroupRow(DtProcGroupRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtProcGroupDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtProcGroupDataTable cln = ((DtProcGroupDataTable)(base.Clone()));
@@ -8804,13 +7750,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtProcGroupDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtProcGroupDataTable();
             }
 
-            // gen:DtProcGroupDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -8821,7 +7765,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnDedCore = base.Columns["DedCore"];
             }
 
-            // gen:DtProcGroupDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -8844,25 +7787,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnDedCore.DefaultValue = ((int)(0));
             }
 
-            // gen:DtProcGroupDataTable:NewDtProcGroupRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtProcGroupRow NewDtProcGroupRow() {
                 return ((DtProcGroupRow)(this.NewRow()));
             }
 
-            // gen:DtProcGroupDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtProcGroupRow(builder);
             }
 
-            // gen:DtProcGroupDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtProcGroupRow);
             }
 
-            // gen:DtProcGroupDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -8871,7 +7810,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -8880,7 +7818,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -8889,7 +7826,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -8898,13 +7834,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtProcGroupDataTable:RemoveDtProcGroupRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtProcGroupRow(DtProcGroupRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtProcGroupDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -8937,7 +7871,6 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtProcGroupRow : global::System.Data.DataRow {
-            // gen:DtProcGroupRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtProcGroup.HvmIPColumn);
@@ -8946,25 +7879,18 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtMemAssignDataTable : global::System.Data.TypedTableBase<DtMemAssignRow> {
-            // gen:DtMemAssignDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtMemAssignDataTable:columnOrgAddress
             private global::System.Data.DataColumn columnOrgAddress;
 
-            // gen:DtMemAssignDataTable:columnMemSize
             private global::System.Data.DataColumn columnMemSize;
 
-            // gen:DtMemAssignDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtMemAssignDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtMemAssignDataTable:columnNodeNo
             private global::System.Data.DataColumn columnNodeNo;
 
-            // gen:DtMemAssignDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -8972,7 +7898,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:OrgAddressColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn OrgAddressColumn {
                 get {
@@ -8980,7 +7905,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:MemSizeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MemSizeColumn {
                 get {
@@ -8988,7 +7912,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -8996,7 +7919,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -9004,7 +7926,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:NodeNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NodeNoColumn {
                 get {
@@ -9012,7 +7933,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -9021,7 +7941,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMemAssignRow this[int index] {
                 get {
@@ -9029,19 +7948,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:DtMemAssignRowChanging
             public event DtMemAssignRowChangeEventHandler DtMemAssignRowChanging;
 
-            // gen:DtMemAssignDataTable:DtMemAssignRowChanged
             public event DtMemAssignRowChangeEventHandler DtMemAssignRowChanged;
 
-            // gen:DtMemAssignDataTable:DtMemAssignRowDeleting
             public event DtMemAssignRowChangeEventHandler DtMemAssignRowDeleting;
 
-            // gen:DtMemAssignDataTable:DtMemAssignRowDeleted
             public event DtMemAssignRowChangeEventHandler DtMemAssignRowDeleted;
 
-            // gen:DtMemAssignDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMemAssignDataTable() {
                 this.TableName = "DtMemAssign";
@@ -9050,7 +7964,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtMemAssignDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtMemAssignDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -9067,20 +7980,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtMemAssignDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtMemAssignDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtMemAssignDataTable:AddDtMemAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtMemAssignRow(DtMemAssignRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtMemAssignDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtMemAssignDataTable cln = ((DtMemAssignDataTable)(base.Clone()));
@@ -9088,13 +7998,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtMemAssignDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtMemAssignDataTable();
             }
 
-            // gen:DtMemAssignDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -9105,7 +8013,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnNodeNo = base.Columns["NodeNo"];
             }
 
-            // gen:DtMemAssignDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -9128,25 +8035,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnNodeNo.DefaultValue = "";
             }
 
-            // gen:DtMemAssignDataTable:NewDtMemAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMemAssignRow NewDtMemAssignRow() {
                 return ((DtMemAssignRow)(this.NewRow()));
             }
 
-            // gen:DtMemAssignDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtMemAssignRow(builder);
             }
 
-            // gen:DtMemAssignDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtMemAssignRow);
             }
 
-            // gen:DtMemAssignDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -9155,7 +8058,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -9164,7 +8066,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -9173,7 +8074,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -9182,13 +8082,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMemAssignDataTable:RemoveDtMemAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtMemAssignRow(DtMemAssignRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtMemAssignDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -9221,19 +8119,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtMemAssignRow : global::System.Data.DataRow {
-            // gen:DtMemAssignRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtMemAssign.HvmIPColumn);
             }
 
-            // gen:DtMemAssignRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtMemAssign.LparNoColumn);
             }
 
-            // gen:DtMemAssignRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtMemAssign.LparNoColumn] = global::System.Convert.DBNull;
@@ -9242,22 +8137,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVComAssignDataTable : global::System.Data.TypedTableBase<DtVComAssignRow> {
-            // gen:DtVComAssignDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtVComAssignDataTable:columnVComPort
             private global::System.Data.DataColumn columnVComPort;
 
-            // gen:DtVComAssignDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtVComAssignDataTable:columnLparName
             private global::System.Data.DataColumn columnLparName;
 
-            // gen:DtVComAssignDataTable:columnVComNo
             private global::System.Data.DataColumn columnVComNo;
 
-            // gen:DtVComAssignDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -9265,7 +8154,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:VComPortColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VComPortColumn {
                 get {
@@ -9273,7 +8161,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -9281,7 +8168,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:LparNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNameColumn {
                 get {
@@ -9289,7 +8175,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:VComNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VComNoColumn {
                 get {
@@ -9297,7 +8182,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -9306,7 +8190,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVComAssignRow this[int index] {
                 get {
@@ -9314,19 +8197,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:DtVComAssignRowChanging
             public event DtVComAssignRowChangeEventHandler DtVComAssignRowChanging;
 
-            // gen:DtVComAssignDataTable:DtVComAssignRowChanged
             public event DtVComAssignRowChangeEventHandler DtVComAssignRowChanged;
 
-            // gen:DtVComAssignDataTable:DtVComAssignRowDeleting
             public event DtVComAssignRowChangeEventHandler DtVComAssignRowDeleting;
 
-            // gen:DtVComAssignDataTable:DtVComAssignRowDeleted
             public event DtVComAssignRowChangeEventHandler DtVComAssignRowDeleted;
 
-            // gen:DtVComAssignDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVComAssignDataTable() {
                 this.TableName = "DtVComAssign";
@@ -9335,7 +8213,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtVComAssignDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtVComAssignDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -9352,20 +8229,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtVComAssignDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtVComAssignDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtVComAssignDataTable:AddDtVComAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtVComAssignRow(DtVComAssignRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtVComAssignDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtVComAssignDataTable cln = ((DtVComAssignDataTable)(base.Clone()));
@@ -9373,13 +8247,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtVComAssignDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtVComAssignDataTable();
             }
 
-            // gen:DtVComAssignDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -9389,7 +8261,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnVComNo = base.Columns["VComNo"];
             }
 
-            // gen:DtVComAssignDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -9409,25 +8280,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnVComNo.DefaultValue = ((int)(0));
             }
 
-            // gen:DtVComAssignDataTable:NewDtVComAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVComAssignRow NewDtVComAssignRow() {
                 return ((DtVComAssignRow)(this.NewRow()));
             }
 
-            // gen:DtVComAssignDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtVComAssignRow(builder);
             }
 
-            // gen:DtVComAssignDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtVComAssignRow);
             }
 
-            // gen:DtVComAssignDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -9436,7 +8303,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -9445,7 +8311,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -9454,7 +8319,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -9463,13 +8327,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVComAssignDataTable:RemoveDtVComAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtVComAssignRow(DtVComAssignRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtVComAssignDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -9502,49 +8364,41 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVComAssignRow : global::System.Data.DataRow {
-            // gen:DtVComAssignRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtVComAssign.HvmIPColumn);
             }
 
-            // gen:DtVComAssignRow:IsVComPortNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsVComPortNull() {
                 return this.IsNull(this.tableDtVComAssign.VComPortColumn);
             }
 
-            // gen:DtVComAssignRow:SetVComPortNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetVComPortNull() {
                 this[this.tableDtVComAssign.VComPortColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtVComAssignRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtVComAssign.LparNoColumn);
             }
 
-            // gen:DtVComAssignRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtVComAssign.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtVComAssignRow:IsLparNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNameNull() {
                 return this.IsNull(this.tableDtVComAssign.LparNameColumn);
             }
 
-            // gen:DtVComAssignRow:SetLparNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNameNull() {
                 this[this.tableDtVComAssign.LparNameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtVComAssignRow:VComNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int VComNo {
                 get {
@@ -9563,16 +8417,12 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtMaxValueDataTable : global::System.Data.TypedTableBase<DtMaxValueRow> {
-            // gen:DtMaxValueDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtMaxValueDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtMaxValueDataTable:columnMaxValue
             private global::System.Data.DataColumn columnMaxValue;
 
-            // gen:DtMaxValueDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -9580,7 +8430,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -9588,7 +8437,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:MaxValueColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MaxValueColumn {
                 get {
@@ -9596,7 +8444,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -9605,7 +8452,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMaxValueRow this[int index] {
                 get {
@@ -9613,19 +8459,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:DtMaxValueRowChanging
             public event DtMaxValueRowChangeEventHandler DtMaxValueRowChanging;
 
-            // gen:DtMaxValueDataTable:DtMaxValueRowChanged
             public event DtMaxValueRowChangeEventHandler DtMaxValueRowChanged;
 
-            // gen:DtMaxValueDataTable:DtMaxValueRowDeleting
             public event DtMaxValueRowChangeEventHandler DtMaxValueRowDeleting;
 
-            // gen:DtMaxValueDataTable:DtMaxValueRowDeleted
             public event DtMaxValueRowChangeEventHandler DtMaxValueRowDeleted;
 
-            // gen:DtMaxValueDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMaxValueDataTable() {
                 this.TableName = "DtMaxValue";
@@ -9634,7 +8475,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtMaxValueDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtMaxValueDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -9651,20 +8491,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtMaxValueDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtMaxValueDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtMaxValueDataTable:AddDtMaxValueRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtMaxValueRow(DtMaxValueRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtMaxValueDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtMaxValueDataTable cln = ((DtMaxValueDataTable)(base.Clone()));
@@ -9672,13 +8509,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtMaxValueDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtMaxValueDataTable();
             }
 
-            // gen:DtMaxValueDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -9686,7 +8521,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnMaxValue = base.Columns["MaxValue"];
             }
 
-            // gen:DtMaxValueDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -9700,25 +8534,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnMaxValue.DefaultValue = ((int)(0));
             }
 
-            // gen:DtMaxValueDataTable:NewDtMaxValueRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMaxValueRow NewDtMaxValueRow() {
                 return ((DtMaxValueRow)(this.NewRow()));
             }
 
-            // gen:DtMaxValueDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtMaxValueRow(builder);
             }
 
-            // gen:DtMaxValueDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtMaxValueRow);
             }
 
-            // gen:DtMaxValueDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -9727,7 +8557,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -9736,7 +8565,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -9745,7 +8573,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -9754,13 +8581,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueDataTable:RemoveDtMaxValueRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtMaxValueRow(DtMaxValueRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtMaxValueDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -9793,17 +8618,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtMaxValueRow : global::System.Data.DataRow {
-            // gen:DtMaxValueRow:tableDtMaxValue
             private DtMaxValueDataTable tableDtMaxValue;
 
-            // gen:DtMaxValueRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtMaxValueRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtMaxValue = ((DtMaxValueDataTable)(this.Table));
             }
 
-            // gen:DtMaxValueRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -9819,13 +8641,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtMaxValue.HvmIPColumn);
             }
 
-            // gen:DtMaxValueRow:Name
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Name {
                 get {
@@ -9841,19 +8661,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMaxValueRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtMaxValue.NameColumn);
             }
 
-            // gen:DtMaxValueRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtMaxValue.NameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtMaxValueRow:MaxValue
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int MaxValue {
                 get {
@@ -9872,28 +8689,20 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmStatusDataTable : global::System.Data.TypedTableBase<DtHvmStatusRow> {
-            // gen:DtHvmStatusDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtHvmStatusDataTable:columnLastSysLogNo
             private global::System.Data.DataColumn columnLastSysLogNo;
 
-            // gen:DtHvmStatusDataTable:columnLastSysLogTime
             private global::System.Data.DataColumn columnLastSysLogTime;
 
-            // gen:DtHvmStatusDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtHvmStatusDataTable:columnStatus
             private global::System.Data.DataColumn columnStatus;
 
-            // gen:DtHvmStatusDataTable:columnIsCheck
             private global::System.Data.DataColumn columnIsCheck;
 
-            // gen:DtHvmStatusDataTable:columnCheckTime
             private global::System.Data.DataColumn columnCheckTime;
 
-            // gen:DtHvmStatusDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -9901,7 +8710,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:LastSysLogNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastSysLogNoColumn {
                 get {
@@ -9909,7 +8717,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:LastSysLogTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastSysLogTimeColumn {
                 get {
@@ -9917,7 +8724,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -9925,7 +8731,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:StatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StatusColumn {
                 get {
@@ -9933,7 +8738,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:IsCheckColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IsCheckColumn {
                 get {
@@ -9941,7 +8745,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:CheckTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CheckTimeColumn {
                 get {
@@ -9949,7 +8752,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -9958,7 +8760,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmStatusRow this[int index] {
                 get {
@@ -9966,19 +8767,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:DtHvmStatusRowChanging
             public event DtHvmStatusRowChangeEventHandler DtHvmStatusRowChanging;
 
-            // gen:DtHvmStatusDataTable:DtHvmStatusRowChanged
             public event DtHvmStatusRowChangeEventHandler DtHvmStatusRowChanged;
 
-            // gen:DtHvmStatusDataTable:DtHvmStatusRowDeleting
             public event DtHvmStatusRowChangeEventHandler DtHvmStatusRowDeleting;
 
-            // gen:DtHvmStatusDataTable:DtHvmStatusRowDeleted
             public event DtHvmStatusRowChangeEventHandler DtHvmStatusRowDeleted;
 
-            // gen:DtHvmStatusDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmStatusDataTable() {
                 this.TableName = "DtHvmStatus";
@@ -9987,7 +8783,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtHvmStatusDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmStatusDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -10004,20 +8799,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtHvmStatusDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtHvmStatusDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtHvmStatusDataTable:AddDtHvmStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtHvmStatusRow(DtHvmStatusRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtHvmStatusDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtHvmStatusDataTable cln = ((DtHvmStatusDataTable)(base.Clone()));
@@ -10025,13 +8817,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtHvmStatusDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtHvmStatusDataTable();
             }
 
-            // gen:DtHvmStatusDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -10043,7 +8833,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnCheckTime = base.Columns["CheckTime"];
             }
 
-            // gen:DtHvmStatusDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -10069,25 +8858,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnCheckTime.DefaultValue = "";
             }
 
-            // gen:DtHvmStatusDataTable:NewDtHvmStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmStatusRow NewDtHvmStatusRow() {
                 return ((DtHvmStatusRow)(this.NewRow()));
             }
 
-            // gen:DtHvmStatusDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtHvmStatusRow(builder);
             }
 
-            // gen:DtHvmStatusDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtHvmStatusRow);
             }
 
-            // gen:DtHvmStatusDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -10096,7 +8881,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -10105,7 +8889,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -10114,7 +8897,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -10123,13 +8905,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusDataTable:RemoveDtHvmStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtHvmStatusRow(DtHvmStatusRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtHvmStatusDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -10162,17 +8942,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmStatusRow : global::System.Data.DataRow {
-            // gen:DtHvmStatusRow:tableDtHvmStatus
             private DtHvmStatusDataTable tableDtHvmStatus;
 
-            // gen:DtHvmStatusRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmStatusRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtHvmStatus = ((DtHvmStatusDataTable)(this.Table));
             }
 
-            // gen:DtHvmStatusRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -10188,13 +8965,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtHvmStatus.HvmIPColumn);
             }
 
-            // gen:DtHvmStatusRow:LastSysLogNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LastSysLogNo {
                 get {
@@ -10210,7 +8985,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusRow:LastSysLogTime
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LastSysLogTime {
                 get {
@@ -10226,7 +9000,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusRow:Name
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Name {
                 get {
@@ -10242,19 +9015,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtHvmStatus.NameColumn);
             }
 
-            // gen:DtHvmStatusRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtHvmStatus.NameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtHvmStatusRow:Status
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Status {
                 get {
@@ -10270,19 +9040,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusRow:IsStatusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsStatusNull() {
                 return this.IsNull(this.tableDtHvmStatus.StatusColumn);
             }
 
-            // gen:DtHvmStatusRow:SetStatusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetStatusNull() {
                 this[this.tableDtHvmStatus.StatusColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtHvmStatusRow:IsCheck
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsCheck {
                 get {
@@ -10298,7 +9065,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmStatusRow:CheckTime
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string CheckTime {
                 get {
@@ -10317,16 +9083,12 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmFacilityMapDataTable : global::System.Data.TypedTableBase<DtHvmFacilityMapRow> {
-            // gen:DtHvmFacilityMapDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtHvmFacilityMapDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtHvmFacilityMapDataTable:columnValue
             private global::System.Data.DataColumn columnValue;
 
-            // gen:DtHvmFacilityMapDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -10334,7 +9096,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -10342,7 +9103,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:ValueColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ValueColumn {
                 get {
@@ -10350,7 +9110,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -10359,7 +9118,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmFacilityMapRow this[int index] {
                 get {
@@ -10367,19 +9125,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:DtHvmFacilityMapRowChanging
             public event DtHvmFacilityMapRowChangeEventHandler DtHvmFacilityMapRowChanging;
 
-            // gen:DtHvmFacilityMapDataTable:DtHvmFacilityMapRowChanged
             public event DtHvmFacilityMapRowChangeEventHandler DtHvmFacilityMapRowChanged;
 
-            // gen:DtHvmFacilityMapDataTable:DtHvmFacilityMapRowDeleting
             public event DtHvmFacilityMapRowChangeEventHandler DtHvmFacilityMapRowDeleting;
 
-            // gen:DtHvmFacilityMapDataTable:DtHvmFacilityMapRowDeleted
             public event DtHvmFacilityMapRowChangeEventHandler DtHvmFacilityMapRowDeleted;
 
-            // gen:DtHvmFacilityMapDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmFacilityMapDataTable() {
                 this.TableName = "DtHvmFacilityMap";
@@ -10388,7 +9141,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtHvmFacilityMapDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmFacilityMapDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -10405,20 +9157,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtHvmFacilityMapDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtHvmFacilityMapDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtHvmFacilityMapDataTable:AddDtHvmFacilityMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtHvmFacilityMapRow(DtHvmFacilityMapRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtHvmFacilityMapDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtHvmFacilityMapDataTable cln = ((DtHvmFacilityMapDataTable)(base.Clone()));
@@ -10426,13 +9175,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtHvmFacilityMapDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtHvmFacilityMapDataTable();
             }
 
-            // gen:DtHvmFacilityMapDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -10440,7 +9187,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnValue = base.Columns["Value"];
             }
 
-            // gen:DtHvmFacilityMapDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -10454,25 +9200,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnValue.DefaultValue = "";
             }
 
-            // gen:DtHvmFacilityMapDataTable:NewDtHvmFacilityMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmFacilityMapRow NewDtHvmFacilityMapRow() {
                 return ((DtHvmFacilityMapRow)(this.NewRow()));
             }
 
-            // gen:DtHvmFacilityMapDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtHvmFacilityMapRow(builder);
             }
 
-            // gen:DtHvmFacilityMapDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtHvmFacilityMapRow);
             }
 
-            // gen:DtHvmFacilityMapDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -10481,7 +9223,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -10490,7 +9231,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -10499,7 +9239,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -10508,7 +9247,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapDataTable:RemoveDtHvmFacilityMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtHvmFacilityMapRow(DtHvmFacilityMapRow row) {
                 this.Rows.Remove(row);
@@ -10517,17 +9255,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmFacilityMapRow : global::System.Data.DataRow {
-            // gen:DtHvmFacilityMapRow:tableDtHvmFacilityMap
             private DtHvmFacilityMapDataTable tableDtHvmFacilityMap;
 
-            // gen:DtHvmFacilityMapRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmFacilityMapRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtHvmFacilityMap = ((DtHvmFacilityMapDataTable)(this.Table));
             }
 
-            // gen:DtHvmFacilityMapRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -10543,13 +9278,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtHvmFacilityMap.HvmIPColumn);
             }
 
-            // gen:DtHvmFacilityMapRow:Name
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Name {
                 get {
@@ -10565,19 +9298,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtHvmFacilityMap.NameColumn);
             }
 
-            // gen:DtHvmFacilityMapRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtHvmFacilityMap.NameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtHvmFacilityMapRow:Value
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Value {
                 get {
@@ -10593,13 +9323,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmFacilityMapRow:IsValueNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsValueNull() {
                 return this.IsNull(this.tableDtHvmFacilityMap.ValueColumn);
             }
 
-            // gen:DtHvmFacilityMapRow:SetValueNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetValueNull() {
                 this[this.tableDtHvmFacilityMap.ValueColumn] = global::System.Convert.DBNull;
@@ -10608,82 +9336,56 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtFcBootFuncDataTable : global::System.Data.TypedTableBase<DtFcBootFuncRow> {
-            // gen:DtFcBootFuncDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtFcBootFuncDataTable:columnPciNo
             private global::System.Data.DataColumn columnPciNo;
 
-            // gen:DtFcBootFuncDataTable:columnSlot
             private global::System.Data.DataColumn columnSlot;
 
-            // gen:DtFcBootFuncDataTable:columnPortNo
             private global::System.Data.DataColumn columnPortNo;
 
-            // gen:DtFcBootFuncDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtFcBootFuncDataTable:columnVfcId
             private global::System.Data.DataColumn columnVfcId;
 
-            // gen:DtFcBootFuncDataTable:columnBootFunc
             private global::System.Data.DataColumn columnBootFunc;
 
-            // gen:DtFcBootFuncDataTable:columnWWN
             private global::System.Data.DataColumn columnWWN;
 
-            // gen:DtFcBootFuncDataTable:columnLuNo
             private global::System.Data.DataColumn columnLuNo;
 
-            // gen:DtFcBootFuncDataTable:columnConType
             private global::System.Data.DataColumn columnConType;
 
-            // gen:DtFcBootFuncDataTable:columnDataRate
             private global::System.Data.DataColumn columnDataRate;
 
-            // gen:DtFcBootFuncDataTable:columnSpinDelay
             private global::System.Data.DataColumn columnSpinDelay;
 
-            // gen:DtFcBootFuncDataTable:columnLoginDelay
             private global::System.Data.DataColumn columnLoginDelay;
 
-            // gen:DtFcBootFuncDataTable:columnPersBind
             private global::System.Data.DataColumn columnPersBind;
 
-            // gen:DtFcBootFuncDataTable:columnForcePara
             private global::System.Data.DataColumn columnForcePara;
 
-            // gen:DtFcBootFuncDataTable:columnSelBootDev
             private global::System.Data.DataColumn columnSelBootDev;
 
-            // gen:DtFcBootFuncDataTable:columnMultiplePortId
             private global::System.Data.DataColumn columnMultiplePortId;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev1
             private global::System.Data.DataColumn columnBootDev1;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev2
             private global::System.Data.DataColumn columnBootDev2;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev3
             private global::System.Data.DataColumn columnBootDev3;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev4
             private global::System.Data.DataColumn columnBootDev4;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev5
             private global::System.Data.DataColumn columnBootDev5;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev6
             private global::System.Data.DataColumn columnBootDev6;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev7
             private global::System.Data.DataColumn columnBootDev7;
 
-            // gen:DtFcBootFuncDataTable:columnBootDev8
             private global::System.Data.DataColumn columnBootDev8;
 
-            // gen:DtFcBootFuncDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -10691,7 +9393,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:PciNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PciNoColumn {
                 get {
@@ -10699,7 +9400,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:SlotColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SlotColumn {
                 get {
@@ -10707,7 +9407,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:PortNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PortNoColumn {
                 get {
@@ -10715,7 +9414,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -10723,7 +9421,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:VfcIdColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VfcIdColumn {
                 get {
@@ -10731,7 +9428,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootFuncColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootFuncColumn {
                 get {
@@ -10739,7 +9435,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:WWNColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WWNColumn {
                 get {
@@ -10747,7 +9442,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:LuNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LuNoColumn {
                 get {
@@ -10755,7 +9449,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:ConTypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ConTypeColumn {
                 get {
@@ -10763,7 +9456,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:DataRateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DataRateColumn {
                 get {
@@ -10771,7 +9463,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:SpinDelayColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SpinDelayColumn {
                 get {
@@ -10779,7 +9470,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:LoginDelayColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LoginDelayColumn {
                 get {
@@ -10787,7 +9477,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:PersBindColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PersBindColumn {
                 get {
@@ -10795,7 +9484,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:ForceParaColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ForceParaColumn {
                 get {
@@ -10803,7 +9491,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:SelBootDevColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SelBootDevColumn {
                 get {
@@ -10811,7 +9498,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:MultiplePortIdColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MultiplePortIdColumn {
                 get {
@@ -10819,7 +9505,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev1Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev1Column {
                 get {
@@ -10827,7 +9512,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev2Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev2Column {
                 get {
@@ -10835,7 +9519,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev3Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev3Column {
                 get {
@@ -10843,7 +9526,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev4Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev4Column {
                 get {
@@ -10851,7 +9533,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev5Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev5Column {
                 get {
@@ -10859,7 +9540,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev6Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev6Column {
                 get {
@@ -10867,7 +9547,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev7Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev7Column {
                 get {
@@ -10875,7 +9554,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:BootDev8Column
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn BootDev8Column {
                 get {
@@ -10883,7 +9561,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -10892,7 +9569,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtFcBootFuncRow this[int index] {
                 get {
@@ -10900,19 +9576,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:DtFcBootFuncRowChanging
             public event DtFcBootFuncRowChangeEventHandler DtFcBootFuncRowChanging;
 
-            // gen:DtFcBootFuncDataTable:DtFcBootFuncRowChanged
             public event DtFcBootFuncRowChangeEventHandler DtFcBootFuncRowChanged;
 
-            // gen:DtFcBootFuncDataTable:DtFcBootFuncRowDeleting
             public event DtFcBootFuncRowChangeEventHandler DtFcBootFuncRowDeleting;
 
-            // gen:DtFcBootFuncDataTable:DtFcBootFuncRowDeleted
             public event DtFcBootFuncRowChangeEventHandler DtFcBootFuncRowDeleted;
 
-            // gen:DtFcBootFuncDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtFcBootFuncDataTable() {
                 this.TableName = "DtFcBootFunc";
@@ -10921,7 +9592,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtFcBootFuncDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtFcBootFuncDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -10938,20 +9608,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtFcBootFuncDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtFcBootFuncDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtFcBootFuncDataTable:AddDtFcBootFuncRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtFcBootFuncRow(DtFcBootFuncRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtFcBootFuncDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtFcBootFuncDataTable cln = ((DtFcBootFuncDataTable)(base.Clone()));
@@ -10959,13 +9626,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtFcBootFuncDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtFcBootFuncDataTable();
             }
 
-            // gen:DtFcBootFuncDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -10995,7 +9660,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnBootDev8 = base.Columns["BootDev8"];
             }
 
-            // gen:DtFcBootFuncDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -11075,25 +9739,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnBootDev8.DefaultValue = "";
             }
 
-            // gen:DtFcBootFuncDataTable:NewDtFcBootFuncRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtFcBootFuncRow NewDtFcBootFuncRow() {
                 return ((DtFcBootFuncRow)(this.NewRow()));
             }
 
-            // gen:DtFcBootFuncDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtFcBootFuncRow(builder);
             }
 
-            // gen:DtFcBootFuncDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtFcBootFuncRow);
             }
 
-            // gen:DtFcBootFuncDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -11102,7 +9762,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -11111,7 +9770,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -11120,7 +9778,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -11129,13 +9786,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncDataTable:RemoveDtFcBootFuncRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtFcBootFuncRow(DtFcBootFuncRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtFcBootFuncDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -11168,17 +9823,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtFcBootFuncRow : global::System.Data.DataRow {
-            // gen:DtFcBootFuncRow:tableDtFcBootFunc
             private DtFcBootFuncDataTable tableDtFcBootFunc;
 
-            // gen:DtFcBootFuncRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtFcBootFuncRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtFcBootFunc = ((DtFcBootFuncDataTable)(this.Table));
             }
 
-            // gen:DtFcBootFuncRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -11194,13 +9846,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtFcBootFunc.HvmIPColumn);
             }
 
-            // gen:DtFcBootFuncRow:PciNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PciNo {
                 get {
@@ -11216,7 +9866,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:Slot
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Slot {
                 get {
@@ -11232,7 +9881,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:PortNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PortNo {
                 get {
@@ -11248,7 +9896,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:LparNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int LparNo {
                 get {
@@ -11264,19 +9911,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtFcBootFunc.LparNoColumn);
             }
 
-            // gen:DtFcBootFuncRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtFcBootFunc.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtFcBootFuncRow:VfcId
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string VfcId {
                 get {
@@ -11292,7 +9936,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootFunc
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootFunc {
                 get {
@@ -11308,7 +9951,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:WWN
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string WWN {
                 get {
@@ -11324,7 +9966,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:LuNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LuNo {
                 get {
@@ -11340,7 +9981,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:ConType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ConType {
                 get {
@@ -11356,7 +9996,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:DataRate
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string DataRate {
                 get {
@@ -11372,7 +10011,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:SpinDelay
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SpinDelay {
                 get {
@@ -11388,7 +10026,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:LoginDelay
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LoginDelay {
                 get {
@@ -11404,7 +10041,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:PersBind
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PersBind {
                 get {
@@ -11420,7 +10056,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:ForcePara
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ForcePara {
                 get {
@@ -11436,7 +10071,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:SelBootDev
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SelBootDev {
                 get {
@@ -11452,7 +10086,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:MultiplePortId
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string MultiplePortId {
                 get {
@@ -11468,7 +10101,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev1 {
                 get {
@@ -11484,7 +10116,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev2 {
                 get {
@@ -11500,7 +10131,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev3
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev3 {
                 get {
@@ -11516,7 +10146,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev4
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev4 {
                 get {
@@ -11532,7 +10161,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev5
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev5 {
                 get {
@@ -11548,7 +10176,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev6
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev6 {
                 get {
@@ -11564,7 +10191,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev7
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev7 {
                 get {
@@ -11580,7 +10206,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtFcBootFuncRow:BootDev8
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string BootDev8 {
                 get {
@@ -11599,52 +10224,36 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtDateAndTimeDataTable : global::System.Data.TypedTableBase<DtDateAndTimeRow> {
-            // gen:DtDateAndTimeDataTable:columnSelMode
             private global::System.Data.DataColumn columnSelMode;
 
-            // gen:DtDateAndTimeDataTable:columnSelZone
             private global::System.Data.DataColumn columnSelZone;
 
-            // gen:DtDateAndTimeDataTable:columnLastActTime
             private global::System.Data.DataColumn columnLastActTime;
 
-            // gen:DtDateAndTimeDataTable:columnLastDeaTime
             private global::System.Data.DataColumn columnLastDeaTime;
 
-            // gen:DtDateAndTimeDataTable:columnLastModifiedTime
             private global::System.Data.DataColumn columnLastModifiedTime;
 
-            // gen:DtDateAndTimeDataTable:columnInitRtc
             private global::System.Data.DataColumn columnInitRtc;
 
-            // gen:DtDateAndTimeDataTable:columnLparRtcDiff
             private global::System.Data.DataColumn columnLparRtcDiff;
 
-            // gen:DtDateAndTimeDataTable:columnProcessingTime
             private global::System.Data.DataColumn columnProcessingTime;
 
-            // gen:DtDateAndTimeDataTable:columnUpdateTime
             private global::System.Data.DataColumn columnUpdateTime;
 
-            // gen:DtDateAndTimeDataTable:columnLparName
             private global::System.Data.DataColumn columnLparName;
 
-            // gen:DtDateAndTimeDataTable:columnStatus
             private global::System.Data.DataColumn columnStatus;
 
-            // gen:DtDateAndTimeDataTable:columnRtcTime
             private global::System.Data.DataColumn columnRtcTime;
 
-            // gen:DtDateAndTimeDataTable:columnSelTime
             private global::System.Data.DataColumn columnSelTime;
 
-            // gen:DtDateAndTimeDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtDateAndTimeDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtDateAndTimeDataTable:SelModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SelModeColumn {
                 get {
@@ -11652,7 +10261,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:SelZoneColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SelZoneColumn {
                 get {
@@ -11660,7 +10268,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:LastActTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastActTimeColumn {
                 get {
@@ -11668,7 +10275,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:LastDeaTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastDeaTimeColumn {
                 get {
@@ -11676,7 +10282,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:LastModifiedTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LastModifiedTimeColumn {
                 get {
@@ -11684,7 +10289,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:InitRtcColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn InitRtcColumn {
                 get {
@@ -11692,7 +10296,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:LparRtcDiffColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparRtcDiffColumn {
                 get {
@@ -11700,7 +10303,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:ProcessingTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ProcessingTimeColumn {
                 get {
@@ -11708,7 +10310,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:UpdateTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UpdateTimeColumn {
                 get {
@@ -11716,7 +10317,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:LparNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNameColumn {
                 get {
@@ -11724,7 +10324,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:StatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StatusColumn {
                 get {
@@ -11732,7 +10331,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:RtcTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RtcTimeColumn {
                 get {
@@ -11740,7 +10338,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:SelTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SelTimeColumn {
                 get {
@@ -11748,7 +10345,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -11756,7 +10352,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -11764,7 +10359,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -11773,7 +10367,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtDateAndTimeRow this[int index] {
                 get {
@@ -11781,19 +10374,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:DtDateAndTimeRowChanging
             public event DtDateAndTimeRowChangeEventHandler DtDateAndTimeRowChanging;
 
-            // gen:DtDateAndTimeDataTable:DtDateAndTimeRowChanged
             public event DtDateAndTimeRowChangeEventHandler DtDateAndTimeRowChanged;
 
-            // gen:DtDateAndTimeDataTable:DtDateAndTimeRowDeleting
             public event DtDateAndTimeRowChangeEventHandler DtDateAndTimeRowDeleting;
 
-            // gen:DtDateAndTimeDataTable:DtDateAndTimeRowDeleted
             public event DtDateAndTimeRowChangeEventHandler DtDateAndTimeRowDeleted;
 
-            // gen:DtDateAndTimeDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtDateAndTimeDataTable() {
                 this.TableName = "DtDateAndTime";
@@ -11802,7 +10390,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtDateAndTimeDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtDateAndTimeDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -11819,20 +10406,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtDateAndTimeDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtDateAndTimeDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtDateAndTimeDataTable:AddDtDateAndTimeRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtDateAndTimeRow(DtDateAndTimeRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtDateAndTimeDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtDateAndTimeDataTable cln = ((DtDateAndTimeDataTable)(base.Clone()));
@@ -11840,13 +10424,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtDateAndTimeDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtDateAndTimeDataTable();
             }
 
-            // gen:DtDateAndTimeDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnSelMode = base.Columns["SelMode"];
@@ -11866,7 +10448,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnLparNo = base.Columns["LparNo"];
             }
 
-            // gen:DtDateAndTimeDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnSelMode = new global::System.Data.DataColumn("SelMode", typeof(string), null, global::System.Data.MappingType.Element);
@@ -11916,25 +10497,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnLparNo.DefaultValue = ((int)(0));
             }
 
-            // gen:DtDateAndTimeDataTable:NewDtDateAndTimeRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtDateAndTimeRow NewDtDateAndTimeRow() {
                 return ((DtDateAndTimeRow)(this.NewRow()));
             }
 
-            // gen:DtDateAndTimeDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtDateAndTimeRow(builder);
             }
 
-            // gen:DtDateAndTimeDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtDateAndTimeRow);
             }
 
-            // gen:DtDateAndTimeDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -11943,7 +10520,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -11952,7 +10528,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -11961,7 +10536,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -11970,13 +10544,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeDataTable:RemoveDtDateAndTimeRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtDateAndTimeRow(DtDateAndTimeRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtDateAndTimeDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -12009,17 +10581,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtDateAndTimeRow : global::System.Data.DataRow {
-            // gen:DtDateAndTimeRow:tableDtDateAndTime
             private DtDateAndTimeDataTable tableDtDateAndTime;
 
-            // gen:DtDateAndTimeRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtDateAndTimeRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtDateAndTime = ((DtDateAndTimeDataTable)(this.Table));
             }
 
-            // gen:DtDateAndTimeRow:LparName
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LparName {
                 get {
@@ -12035,7 +10604,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeRow:Status
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Status {
                 get {
@@ -12051,7 +10619,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeRow:RtcTime
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string RtcTime {
                 get {
@@ -12067,7 +10634,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeRow:SelTime
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SelTime {
                 get {
@@ -12083,7 +10649,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -12099,13 +10664,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtDateAndTime.HvmIPColumn);
             }
 
-            // gen:DtDateAndTimeRow:LparNo
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int LparNo {
                 get {
@@ -12121,13 +10684,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtDateAndTimeRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtDateAndTime.LparNoColumn);
             }
 
-            // gen:DtDateAndTimeRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtDateAndTime.LparNoColumn] = global::System.Convert.DBNull;
@@ -12136,43 +10697,30 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmOptionDataTable : global::System.Data.TypedTableBase<DtHvmOptionRow> {
-            // gen:DtHvmOptionDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtHvmOptionDataTable:columnPreStateAutoAct
             private global::System.Data.DataColumn columnPreStateAutoAct;
 
-            // gen:DtHvmOptionDataTable:columnAutoShutDown
             private global::System.Data.DataColumn columnAutoShutDown;
 
-            // gen:DtHvmOptionDataTable:columnShutdownState
             private global::System.Data.DataColumn columnShutdownState;
 
-            // gen:DtHvmOptionDataTable:columnErrorWatch
             private global::System.Data.DataColumn columnErrorWatch;
 
-            // gen:DtHvmOptionDataTable:columnActConfirm
             private global::System.Data.DataColumn columnActConfirm;
 
-            // gen:DtHvmOptionDataTable:columnDeaConfirm
             private global::System.Data.DataColumn columnDeaConfirm;
 
-            // gen:DtHvmOptionDataTable:columnScrSwChar
             private global::System.Data.DataColumn columnScrSwChar;
 
-            // gen:DtHvmOptionDataTable:columnPCpuCState
             private global::System.Data.DataColumn columnPCpuCState;
 
-            // gen:DtHvmOptionDataTable:columnUsbAutoAlloc
             private global::System.Data.DataColumn columnUsbAutoAlloc;
 
-            // gen:DtHvmOptionDataTable:columnSaveChgConf
             private global::System.Data.DataColumn columnSaveChgConf;
 
-            // gen:DtHvmOptionDataTable:columnSaveTimeConf
             private global::System.Data.DataColumn columnSaveTimeConf;
 
-            // gen:DtHvmOptionDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -12180,7 +10728,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:PreStateAutoActColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PreStateAutoActColumn {
                 get {
@@ -12188,7 +10735,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:AutoShutDownColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn AutoShutDownColumn {
                 get {
@@ -12196,7 +10742,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:ShutdownStateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ShutdownStateColumn {
                 get {
@@ -12204,7 +10749,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:ErrorWatchColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ErrorWatchColumn {
                 get {
@@ -12212,7 +10756,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:ActConfirmColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ActConfirmColumn {
                 get {
@@ -12220,7 +10763,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:DeaConfirmColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DeaConfirmColumn {
                 get {
@@ -12228,7 +10770,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:ScrSwCharColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ScrSwCharColumn {
                 get {
@@ -12236,7 +10777,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:PCpuCStateColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCpuCStateColumn {
                 get {
@@ -12244,7 +10784,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:UsbAutoAllocColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UsbAutoAllocColumn {
                 get {
@@ -12252,7 +10791,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:SaveChgConfColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SaveChgConfColumn {
                 get {
@@ -12260,7 +10798,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:SaveTimeConfColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SaveTimeConfColumn {
                 get {
@@ -12268,7 +10805,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -12277,7 +10813,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmOptionRow this[int index] {
                 get {
@@ -12285,19 +10820,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:DtHvmOptionRowChanging
             public event DtHvmOptionRowChangeEventHandler DtHvmOptionRowChanging;
 
-            // gen:DtHvmOptionDataTable:DtHvmOptionRowChanged
             public event DtHvmOptionRowChangeEventHandler DtHvmOptionRowChanged;
 
-            // gen:DtHvmOptionDataTable:DtHvmOptionRowDeleting
             public event DtHvmOptionRowChangeEventHandler DtHvmOptionRowDeleting;
 
-            // gen:DtHvmOptionDataTable:DtHvmOptionRowDeleted
             public event DtHvmOptionRowChangeEventHandler DtHvmOptionRowDeleted;
 
-            // gen:DtHvmOptionDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmOptionDataTable() {
                 this.TableName = "DtHvmOption";
@@ -12306,7 +10836,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtHvmOptionDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtHvmOptionDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -12323,20 +10852,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtHvmOptionDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtHvmOptionDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtHvmOptionDataTable:AddDtHvmOptionRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtHvmOptionRow(DtHvmOptionRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtHvmOptionDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtHvmOptionDataTable cln = ((DtHvmOptionDataTable)(base.Clone()));
@@ -12344,13 +10870,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtHvmOptionDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtHvmOptionDataTable();
             }
 
-            // gen:DtHvmOptionDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -12367,7 +10891,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnSaveTimeConf = base.Columns["SaveTimeConf"];
             }
 
-            // gen:DtHvmOptionDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -12408,25 +10931,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnSaveTimeConf.DefaultValue = "";
             }
 
-            // gen:DtHvmOptionDataTable:NewDtHvmOptionRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtHvmOptionRow NewDtHvmOptionRow() {
                 return ((DtHvmOptionRow)(this.NewRow()));
             }
 
-            // gen:DtHvmOptionDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtHvmOptionRow(builder);
             }
 
-            // gen:DtHvmOptionDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtHvmOptionRow);
             }
 
-            // gen:DtHvmOptionDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -12435,7 +10954,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -12444,7 +10962,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -12453,7 +10970,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -12462,13 +10978,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtHvmOptionDataTable:RemoveDtHvmOptionRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtHvmOptionRow(DtHvmOptionRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtHvmOptionDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -12501,7 +11015,6 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtHvmOptionRow : global::System.Data.DataRow {
-            // gen:DtHvmOptionRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtHvmOption.HvmIPColumn);
@@ -12510,67 +11023,46 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPciDevMapDataTable : global::System.Data.TypedTableBase<DtPciDevMapRow> {
-            // gen:DtPciDevMapDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtPciDevMapDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtPciDevMapDataTable:columnNo
             private global::System.Data.DataColumn columnNo;
 
-            // gen:DtPciDevMapDataTable:columnDevType
             private global::System.Data.DataColumn columnDevType;
 
-            // gen:DtPciDevMapDataTable:columnSchMode
             private global::System.Data.DataColumn columnSchMode;
 
-            // gen:DtPciDevMapDataTable:columnDevID
             private global::System.Data.DataColumn columnDevID;
 
-            // gen:DtPciDevMapDataTable:columnHost_Location
             private global::System.Data.DataColumn columnHost_Location;
 
-            // gen:DtPciDevMapDataTable:columnHost_DevStatus
             private global::System.Data.DataColumn columnHost_DevStatus;
 
-            // gen:DtPciDevMapDataTable:columnHost_Seg
             private global::System.Data.DataColumn columnHost_Seg;
 
-            // gen:DtPciDevMapDataTable:columnHost_Bus
             private global::System.Data.DataColumn columnHost_Bus;
 
-            // gen:DtPciDevMapDataTable:columnHost_Dev
             private global::System.Data.DataColumn columnHost_Dev;
 
-            // gen:DtPciDevMapDataTable:columnHost_Fnc
             private global::System.Data.DataColumn columnHost_Fnc;
 
-            // gen:DtPciDevMapDataTable:columnLpar_Location
             private global::System.Data.DataColumn columnLpar_Location;
 
-            // gen:DtPciDevMapDataTable:columnLpar_DevStatus
             private global::System.Data.DataColumn columnLpar_DevStatus;
 
-            // gen:DtPciDevMapDataTable:columnLpar_Seg
             private global::System.Data.DataColumn columnLpar_Seg;
 
-            // gen:DtPciDevMapDataTable:columnLpar_Bus
             private global::System.Data.DataColumn columnLpar_Bus;
 
-            // gen:DtPciDevMapDataTable:columnLpar_Dev
             private global::System.Data.DataColumn columnLpar_Dev;
 
-            // gen:DtPciDevMapDataTable:columnLpar_Fnc
             private global::System.Data.DataColumn columnLpar_Fnc;
 
-            // gen:DtPciDevMapDataTable:columnMigrationStatus
             private global::System.Data.DataColumn columnMigrationStatus;
 
-            // gen:DtPciDevMapDataTable:columnDiffStatus
             private global::System.Data.DataColumn columnDiffStatus;
 
-            // gen:DtPciDevMapDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -12578,7 +11070,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -12586,7 +11077,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:NoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NoColumn {
                 get {
@@ -12594,7 +11084,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:DevTypeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DevTypeColumn {
                 get {
@@ -12602,7 +11091,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:SchModeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SchModeColumn {
                 get {
@@ -12610,7 +11098,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:DevIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DevIDColumn {
                 get {
@@ -12618,7 +11105,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Host_LocationColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Host_LocationColumn {
                 get {
@@ -12626,7 +11112,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Host_DevStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Host_DevStatusColumn {
                 get {
@@ -12634,7 +11119,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Host_SegColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Host_SegColumn {
                 get {
@@ -12642,7 +11126,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Host_BusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Host_BusColumn {
                 get {
@@ -12650,7 +11133,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Host_DevColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Host_DevColumn {
                 get {
@@ -12658,7 +11140,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Host_FncColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Host_FncColumn {
                 get {
@@ -12666,7 +11147,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Lpar_LocationColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Lpar_LocationColumn {
                 get {
@@ -12674,7 +11154,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Lpar_DevStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Lpar_DevStatusColumn {
                 get {
@@ -12682,7 +11161,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Lpar_SegColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Lpar_SegColumn {
                 get {
@@ -12690,7 +11168,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Lpar_BusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Lpar_BusColumn {
                 get {
@@ -12698,7 +11175,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Lpar_DevColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Lpar_DevColumn {
                 get {
@@ -12706,7 +11182,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Lpar_FncColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn Lpar_FncColumn {
                 get {
@@ -12714,7 +11189,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:MigrationStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigrationStatusColumn {
                 get {
@@ -12722,7 +11196,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:DiffStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DiffStatusColumn {
                 get {
@@ -12730,7 +11203,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -12739,7 +11211,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPciDevMapRow this[int index] {
                 get {
@@ -12747,19 +11218,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:DtPciDevMapRowChanging
             public event DtPciDevMapRowChangeEventHandler DtPciDevMapRowChanging;
 
-            // gen:DtPciDevMapDataTable:DtPciDevMapRowChanged
             public event DtPciDevMapRowChangeEventHandler DtPciDevMapRowChanged;
 
-            // gen:DtPciDevMapDataTable:DtPciDevMapRowDeleting
             public event DtPciDevMapRowChangeEventHandler DtPciDevMapRowDeleting;
 
-            // gen:DtPciDevMapDataTable:DtPciDevMapRowDeleted
             public event DtPciDevMapRowChangeEventHandler DtPciDevMapRowDeleted;
 
-            // gen:DtPciDevMapDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPciDevMapDataTable() {
                 this.TableName = "DtPciDevMap";
@@ -12768,7 +11234,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtPciDevMapDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtPciDevMapDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -12785,20 +11250,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtPciDevMapDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtPciDevMapDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtPciDevMapDataTable:AddDtPciDevMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtPciDevMapRow(DtPciDevMapRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtPciDevMapDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtPciDevMapDataTable cln = ((DtPciDevMapDataTable)(base.Clone()));
@@ -12806,13 +11268,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtPciDevMapDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtPciDevMapDataTable();
             }
 
-            // gen:DtPciDevMapDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -12837,7 +11297,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnDiffStatus = base.Columns["DiffStatus"];
             }
 
-            // gen:DtPciDevMapDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -12902,25 +11361,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnDiffStatus.DefaultValue = "";
             }
 
-            // gen:DtPciDevMapDataTable:NewDtPciDevMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtPciDevMapRow NewDtPciDevMapRow() {
                 return ((DtPciDevMapRow)(this.NewRow()));
             }
 
-            // gen:DtPciDevMapDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtPciDevMapRow(builder);
             }
 
-            // gen:DtPciDevMapDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtPciDevMapRow);
             }
 
-            // gen:DtPciDevMapDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -12929,7 +11384,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -12938,7 +11392,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -12947,7 +11400,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -12956,13 +11408,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtPciDevMapDataTable:RemoveDtPciDevMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtPciDevMapRow(DtPciDevMapRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtPciDevMapDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -12995,19 +11445,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtPciDevMapRow : global::System.Data.DataRow {
-            // gen:DtPciDevMapRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtPciDevMap.HvmIPColumn);
             }
 
-            // gen:DtPciDevMapRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtPciDevMap.LparNoColumn);
             }
 
-            // gen:DtPciDevMapRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtPciDevMap.LparNoColumn] = global::System.Convert.DBNull;
@@ -13016,46 +11463,32 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtMigraPathDataTable : global::System.Data.TypedTableBase<DtMigraPathRow> {
-            // gen:DtMigraPathDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtMigraPathDataTable:columnPathID
             private global::System.Data.DataColumn columnPathID;
 
-            // gen:DtMigraPathDataTable:columnPCI_Seg
             private global::System.Data.DataColumn columnPCI_Seg;
 
-            // gen:DtMigraPathDataTable:columnPCI_Bus
             private global::System.Data.DataColumn columnPCI_Bus;
 
-            // gen:DtMigraPathDataTable:columnPCI_Dev
             private global::System.Data.DataColumn columnPCI_Dev;
 
-            // gen:DtMigraPathDataTable:columnPCI_Fnc
             private global::System.Data.DataColumn columnPCI_Fnc;
 
-            // gen:DtMigraPathDataTable:columnIPAddress
             private global::System.Data.DataColumn columnIPAddress;
 
-            // gen:DtMigraPathDataTable:columnSubMask
             private global::System.Data.DataColumn columnSubMask;
 
-            // gen:DtMigraPathDataTable:columnVLanID
             private global::System.Data.DataColumn columnVLanID;
 
-            // gen:DtMigraPathDataTable:columnUpdateTime
             private global::System.Data.DataColumn columnUpdateTime;
 
-            // gen:DtMigraPathDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtMigraPathDataTable:columnDefault
             private global::System.Data.DataColumn columnDefault;
 
-            // gen:DtMigraPathDataTable:columnisManagePath
             private global::System.Data.DataColumn columnisManagePath;
 
-            // gen:DtMigraPathDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -13063,7 +11496,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:PathIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PathIDColumn {
                 get {
@@ -13071,7 +11503,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:PCI_SegColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_SegColumn {
                 get {
@@ -13079,7 +11510,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:PCI_BusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_BusColumn {
                 get {
@@ -13087,7 +11517,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:PCI_DevColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_DevColumn {
                 get {
@@ -13095,7 +11524,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:PCI_FncColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PCI_FncColumn {
                 get {
@@ -13103,7 +11531,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:IPAddressColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IPAddressColumn {
                 get {
@@ -13111,7 +11538,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:SubMaskColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SubMaskColumn {
                 get {
@@ -13119,7 +11545,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:VLanIDColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VLanIDColumn {
                 get {
@@ -13127,7 +11552,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:UpdateTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn UpdateTimeColumn {
                 get {
@@ -13135,7 +11559,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -13143,7 +11566,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:DefaultColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn DefaultColumn {
                 get {
@@ -13151,7 +11573,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:isManagePathColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn isManagePathColumn {
                 get {
@@ -13159,7 +11580,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -13168,7 +11588,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMigraPathRow this[int index] {
                 get {
@@ -13176,19 +11595,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:DtMigraPathRowChanging
             public event DtMigraPathRowChangeEventHandler DtMigraPathRowChanging;
 
-            // gen:DtMigraPathDataTable:DtMigraPathRowChanged
             public event DtMigraPathRowChangeEventHandler DtMigraPathRowChanged;
 
-            // gen:DtMigraPathDataTable:DtMigraPathRowDeleting
             public event DtMigraPathRowChangeEventHandler DtMigraPathRowDeleting;
 
-            // gen:DtMigraPathDataTable:DtMigraPathRowDeleted
             public event DtMigraPathRowChangeEventHandler DtMigraPathRowDeleted;
 
-            // gen:DtMigraPathDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMigraPathDataTable() {
                 this.TableName = "DtMigraPath";
@@ -13197,7 +11611,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtMigraPathDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtMigraPathDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -13214,20 +11627,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtMigraPathDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtMigraPathDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtMigraPathDataTable:AddDtMigraPathRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtMigraPathRow(DtMigraPathRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtMigraPathDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtMigraPathDataTable cln = ((DtMigraPathDataTable)(base.Clone()));
@@ -13235,13 +11645,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtMigraPathDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtMigraPathDataTable();
             }
 
-            // gen:DtMigraPathDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -13259,7 +11667,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnisManagePath = base.Columns["isManagePath"];
             }
 
-            // gen:DtMigraPathDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -13303,25 +11710,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnisManagePath.DefaultValue = false;
             }
 
-            // gen:DtMigraPathDataTable:NewDtMigraPathRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMigraPathRow NewDtMigraPathRow() {
                 return ((DtMigraPathRow)(this.NewRow()));
             }
 
-            // gen:DtMigraPathDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtMigraPathRow(builder);
             }
 
-            // gen:DtMigraPathDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtMigraPathRow);
             }
 
-            // gen:DtMigraPathDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -13330,7 +11733,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -13339,7 +11741,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -13348,7 +11749,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -13357,13 +11757,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigraPathDataTable:RemoveDtMigraPathRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtMigraPathRow(DtMigraPathRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtMigraPathDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -13396,79 +11794,66 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtMigraPathRow : global::System.Data.DataRow {
-            // gen:DtMigraPathRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtMigraPath.HvmIPColumn);
             }
 
-            // gen:DtMigraPathRow:IsPCI_SegNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_SegNull() {
                 return this.IsNull(this.tableDtMigraPath.PCI_SegColumn);
             }
 
-            // gen:DtMigraPathRow:SetPCI_SegNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_SegNull() {
                 this[this.tableDtMigraPath.PCI_SegColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtMigraPathRow:IsPCI_BusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_BusNull() {
                 return this.IsNull(this.tableDtMigraPath.PCI_BusColumn);
             }
 
-            // gen:DtMigraPathRow:SetPCI_BusNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_BusNull() {
                 this[this.tableDtMigraPath.PCI_BusColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtMigraPathRow:IsPCI_DevNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_DevNull() {
                 return this.IsNull(this.tableDtMigraPath.PCI_DevColumn);
             }
 
-            // gen:DtMigraPathRow:SetPCI_DevNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_DevNull() {
                 this[this.tableDtMigraPath.PCI_DevColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtMigraPathRow:IsPCI_FncNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsPCI_FncNull() {
                 return this.IsNull(this.tableDtMigraPath.PCI_FncColumn);
             }
 
-            // gen:DtMigraPathRow:SetPCI_FncNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetPCI_FncNull() {
                 this[this.tableDtMigraPath.PCI_FncColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtMigraPathRow:IsIPAddressNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsIPAddressNull() {
                 return this.IsNull(this.tableDtMigraPath.IPAddressColumn);
             }
 
-            // gen:DtMigraPathRow:SetIPAddressNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetIPAddressNull() {
                 this[this.tableDtMigraPath.IPAddressColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtMigraPathRow:IsSubMaskNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsSubMaskNull() {
                 return this.IsNull(this.tableDtMigraPath.SubMaskColumn);
             }
 
-            // gen:DtMigraPathRow:SetSubMaskNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetSubMaskNull() {
                 this[this.tableDtMigraPath.SubMaskColumn] = global::System.Convert.DBNull;
@@ -13477,28 +11862,20 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLogCpuIDDataTable : global::System.Data.TypedTableBase<DtLogCpuIDRow> {
-            // gen:DtLogCpuIDDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtLogCpuIDDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtLogCpuIDDataTable:columnInitialEAX
             private global::System.Data.DataColumn columnInitialEAX;
 
-            // gen:DtLogCpuIDDataTable:columnEAX
             private global::System.Data.DataColumn columnEAX;
 
-            // gen:DtLogCpuIDDataTable:columnEBX
             private global::System.Data.DataColumn columnEBX;
 
-            // gen:DtLogCpuIDDataTable:columnECX
             private global::System.Data.DataColumn columnECX;
 
-            // gen:DtLogCpuIDDataTable:columnEDX
             private global::System.Data.DataColumn columnEDX;
 
-            // gen:DtLogCpuIDDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -13506,7 +11883,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -13514,7 +11890,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:InitialEAXColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn InitialEAXColumn {
                 get {
@@ -13522,7 +11897,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:EAXColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn EAXColumn {
                 get {
@@ -13530,7 +11904,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:EBXColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn EBXColumn {
                 get {
@@ -13538,7 +11911,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:ECXColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ECXColumn {
                 get {
@@ -13546,7 +11918,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:EDXColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn EDXColumn {
                 get {
@@ -13554,7 +11925,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -13563,7 +11933,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLogCpuIDRow this[int index] {
                 get {
@@ -13571,19 +11940,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:DtLogCpuIDRowChanging
             public event DtLogCpuIDRowChangeEventHandler DtLogCpuIDRowChanging;
 
-            // gen:DtLogCpuIDDataTable:DtLogCpuIDRowChanged
             public event DtLogCpuIDRowChangeEventHandler DtLogCpuIDRowChanged;
 
-            // gen:DtLogCpuIDDataTable:DtLogCpuIDRowDeleting
             public event DtLogCpuIDRowChangeEventHandler DtLogCpuIDRowDeleting;
 
-            // gen:DtLogCpuIDDataTable:DtLogCpuIDRowDeleted
             public event DtLogCpuIDRowChangeEventHandler DtLogCpuIDRowDeleted;
 
-            // gen:DtLogCpuIDDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLogCpuIDDataTable() {
                 this.TableName = "DtLogCpuID";
@@ -13592,7 +11956,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtLogCpuIDDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtLogCpuIDDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -13609,20 +11972,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtLogCpuIDDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtLogCpuIDDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtLogCpuIDDataTable:AddDtLogCpuIDRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtLogCpuIDRow(DtLogCpuIDRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtLogCpuIDDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtLogCpuIDDataTable cln = ((DtLogCpuIDDataTable)(base.Clone()));
@@ -13630,13 +11990,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtLogCpuIDDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtLogCpuIDDataTable();
             }
 
-            // gen:DtLogCpuIDDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -13648,7 +12006,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnEDX = base.Columns["EDX"];
             }
 
-            // gen:DtLogCpuIDDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -13674,25 +12031,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnEDX.DefaultValue = "";
             }
 
-            // gen:DtLogCpuIDDataTable:NewDtLogCpuIDRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLogCpuIDRow NewDtLogCpuIDRow() {
                 return ((DtLogCpuIDRow)(this.NewRow()));
             }
 
-            // gen:DtLogCpuIDDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtLogCpuIDRow(builder);
             }
 
-            // gen:DtLogCpuIDDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtLogCpuIDRow);
             }
 
-            // gen:DtLogCpuIDDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -13701,7 +12054,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -13710,7 +12062,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -13719,7 +12070,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -13728,13 +12078,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLogCpuIDDataTable:RemoveDtLogCpuIDRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtLogCpuIDRow(DtLogCpuIDRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtLogCpuIDDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -13767,19 +12115,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLogCpuIDRow : global::System.Data.DataRow {
-            // gen:DtLogCpuIDRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtLogCpuID.HvmIPColumn);
             }
 
-            // gen:DtLogCpuIDRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtLogCpuID.LparNoColumn);
             }
 
-            // gen:DtLogCpuIDRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtLogCpuID.LparNoColumn] = global::System.Convert.DBNull;
@@ -13788,82 +12133,54 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparMigrationStatusDataTable : global::System.Data.TypedTableBase<DtLparMigrationStatusRow> {
-            // gen:DtLparMigrationStatusDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtLparMigrationStatusDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigMainStatus
             private global::System.Data.DataColumn columnMigMainStatus;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigExecStage
             private global::System.Data.DataColumn columnMigExecStage;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigSubStatus
             private global::System.Data.DataColumn columnMigSubStatus;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigTimeOut
             private global::System.Data.DataColumn columnMigTimeOut;
 
-            // gen:DtLparMigrationStatusDataTable:columnLparName
             private global::System.Data.DataColumn columnLparName;
 
-            // gen:DtLparMigrationStatusDataTable:columnLparStatus
             private global::System.Data.DataColumn columnLparStatus;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigExecMethod
             private global::System.Data.DataColumn columnMigExecMethod;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigExecTime
             private global::System.Data.DataColumn columnMigExecTime;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigTimeOutDefault
             private global::System.Data.DataColumn columnMigTimeOutDefault;
 
-            // gen:DtLparMigrationStatusDataTable:columnMigSrcDst
             private global::System.Data.DataColumn columnMigSrcDst;
 
-            // gen:DtLparMigrationStatusDataTable:columnWwnSwExecTime
             private global::System.Data.DataColumn columnWwnSwExecTime;
 
-            // gen:DtLparMigrationStatusDataTable:columnWwnSwTimeOut
             private global::System.Data.DataColumn columnWwnSwTimeOut;
 
-            // gen:DtLparMigrationStatusDataTable:columnWwnSwTimeOutDefault
             private global::System.Data.DataColumn columnWwnSwTimeOutDefault;
 
-            // gen:DtLparMigrationStatusDataTable:columnWwnSwStatus
             private global::System.Data.DataColumn columnWwnSwStatus;
 
-            // gen:DtLparMigrationStatusDataTable:columnHbaSptChk
             private global::System.Data.DataColumn columnHbaSptChk;
 
-            // gen:DtLparMigrationStatusDataTable:columnHbaLoginTimeOut
             private global::System.Data.DataColumn columnHbaLoginTimeOut;
 
-            // gen:DtLparMigrationStatusDataTable:columnHbaLoginTimeOutDefault
             private global::System.Data.DataColumn columnHbaLoginTimeOutDefault;
 
-            // gen:DtLparMigrationStatusDataTable:columnHbaLoginDelayTime
             private global::System.Data.DataColumn columnHbaLoginDelayTime;
 
-            // gen:DtLparMigrationStatusDataTable:columnHbaLogoutDelayTime
             private global::System.Data.DataColumn columnHbaLogoutDelayTime;
 
-            // gen:DtLparMigrationStatusDataTable:columnHbaCmdRetryCount
             private global::System.Data.DataColumn columnHbaCmdRetryCount;
 
-            // gen:DtLparMigrationStatusDataTable:columnHbaCmdRetryInterval
             private global::System.Data.DataColumn columnHbaCmdRetryInterval;
 
-            // gen:DtLparMigrationStatusDataTable:columnVramTransfer
             private global::System.Data.DataColumn columnVramTransfer;
 
-            // gen:DtLparMigrationStatusDataTable:columnVramTransferEnable
-            private global::System.Data.DataColumn columnVramTransferEnable;
-
-            // gen:DtLparMigrationStatusDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -13871,7 +12188,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -13879,7 +12195,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigMainStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigMainStatusColumn {
                 get {
@@ -13887,7 +12202,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigExecStageColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigExecStageColumn {
                 get {
@@ -13895,7 +12209,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigSubStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigSubStatusColumn {
                 get {
@@ -13903,7 +12216,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigTimeOutColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigTimeOutColumn {
                 get {
@@ -13911,7 +12223,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:LparNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNameColumn {
                 get {
@@ -13919,7 +12230,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:LparStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparStatusColumn {
                 get {
@@ -13927,7 +12237,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigExecMethodColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigExecMethodColumn {
                 get {
@@ -13935,7 +12244,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigExecTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigExecTimeColumn {
                 get {
@@ -13943,7 +12251,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigTimeOutDefaultColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigTimeOutDefaultColumn {
                 get {
@@ -13951,7 +12258,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:MigSrcDstColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MigSrcDstColumn {
                 get {
@@ -13959,7 +12265,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:WwnSwExecTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwExecTimeColumn {
                 get {
@@ -13967,7 +12272,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:WwnSwTimeOutColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwTimeOutColumn {
                 get {
@@ -13975,7 +12279,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:WwnSwTimeOutDefaultColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwTimeOutDefaultColumn {
                 get {
@@ -13983,7 +12286,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:WwnSwStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwStatusColumn {
                 get {
@@ -13991,7 +12293,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:HbaSptChkColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HbaSptChkColumn {
                 get {
@@ -13999,7 +12300,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:HbaLoginTimeOutColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HbaLoginTimeOutColumn {
                 get {
@@ -14007,7 +12307,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:HbaLoginTimeOutDefaultColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HbaLoginTimeOutDefaultColumn {
                 get {
@@ -14015,7 +12314,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:HbaLoginDelayTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HbaLoginDelayTimeColumn {
                 get {
@@ -14023,7 +12321,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:HbaLogoutDelayTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HbaLogoutDelayTimeColumn {
                 get {
@@ -14031,7 +12328,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:HbaCmdRetryCountColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HbaCmdRetryCountColumn {
                 get {
@@ -14039,7 +12335,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:HbaCmdRetryIntervalColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HbaCmdRetryIntervalColumn {
                 get {
@@ -14047,7 +12342,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:VramTransferColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VramTransferColumn {
                 get {
@@ -14055,15 +12349,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:VramTransferEnableColumn
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataColumn VramTransferEnableColumn {
-                get {
-                    return this.columnVramTransferEnable;
-                }
-            }
-
-            // gen:DtLparMigrationStatusDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -14072,7 +12357,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparMigrationStatusRow this[int index] {
                 get {
@@ -14080,19 +12364,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:DtLparMigrationStatusRowChanging
             public event DtLparMigrationStatusRowChangeEventHandler DtLparMigrationStatusRowChanging;
 
-            // gen:DtLparMigrationStatusDataTable:DtLparMigrationStatusRowChanged
             public event DtLparMigrationStatusRowChangeEventHandler DtLparMigrationStatusRowChanged;
 
-            // gen:DtLparMigrationStatusDataTable:DtLparMigrationStatusRowDeleting
             public event DtLparMigrationStatusRowChangeEventHandler DtLparMigrationStatusRowDeleting;
 
-            // gen:DtLparMigrationStatusDataTable:DtLparMigrationStatusRowDeleted
             public event DtLparMigrationStatusRowChangeEventHandler DtLparMigrationStatusRowDeleted;
 
-            // gen:DtLparMigrationStatusDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparMigrationStatusDataTable() {
                 this.TableName = "DtLparMigrationStatus";
@@ -14101,7 +12380,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtLparMigrationStatusDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtLparMigrationStatusDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -14118,20 +12396,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtLparMigrationStatusDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtLparMigrationStatusDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtLparMigrationStatusDataTable:AddDtLparMigrationStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtLparMigrationStatusRow(DtLparMigrationStatusRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtLparMigrationStatusDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtLparMigrationStatusDataTable cln = ((DtLparMigrationStatusDataTable)(base.Clone()));
@@ -14139,13 +12414,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtLparMigrationStatusDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtLparMigrationStatusDataTable();
             }
 
-            // gen:DtLparMigrationStatusDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -14172,10 +12445,8 @@ namespace ZalroDex.Resource.Data {
                 this.columnHbaCmdRetryCount = base.Columns["HbaCmdRetryCount"];
                 this.columnHbaCmdRetryInterval = base.Columns["HbaCmdRetryInterval"];
                 this.columnVramTransfer = base.Columns["VramTransfer"];
-                this.columnVramTransferEnable = base.Columns["VramTransferEnable"];
             }
 
-            // gen:DtLparMigrationStatusDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -14226,8 +12497,6 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnHbaCmdRetryInterval);
                 this.columnVramTransfer = new global::System.Data.DataColumn("VramTransfer", typeof(bool), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnVramTransfer);
-                this.columnVramTransferEnable = new global::System.Data.DataColumn("VramTransferEnable", typeof(bool), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnVramTransferEnable);
                 this.columnHvmIP.DefaultValue = "";
                 this.columnLparNo.DefaultValue = ((int)(0));
                 this.columnMigMainStatus.DefaultValue = "";
@@ -14252,28 +12521,23 @@ namespace ZalroDex.Resource.Data {
                 this.columnHbaCmdRetryCount.DefaultValue = ((int)(0));
                 this.columnHbaCmdRetryInterval.DefaultValue = ((int)(0));
                 this.columnVramTransfer.DefaultValue = false;
-                this.columnVramTransferEnable.DefaultValue = false;
             }
 
-            // gen:DtLparMigrationStatusDataTable:NewDtLparMigrationStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparMigrationStatusRow NewDtLparMigrationStatusRow() {
                 return ((DtLparMigrationStatusRow)(this.NewRow()));
             }
 
-            // gen:DtLparMigrationStatusDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtLparMigrationStatusRow(builder);
             }
 
-            // gen:DtLparMigrationStatusDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtLparMigrationStatusRow);
             }
 
-            // gen:DtLparMigrationStatusDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -14282,7 +12546,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -14291,7 +12554,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -14300,7 +12562,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -14309,13 +12570,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparMigrationStatusDataTable:RemoveDtLparMigrationStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtLparMigrationStatusRow(DtLparMigrationStatusRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtLparMigrationStatusDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -14348,53 +12607,30 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparMigrationStatusRow : global::System.Data.DataRow {
-            // gen:DtLparMigrationStatusRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtLparMigrationStatus.HvmIPColumn);
             }
 
-            // gen:DtLparMigrationStatusRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtLparMigrationStatus.LparNoColumn);
             }
 
-            // gen:DtLparMigrationStatusRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtLparMigrationStatus.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparMigrationStatusRow:VramTransferEnable
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool VramTransferEnable {
-                get {
-                    try {
-                        return ((bool)(this[this.tableDtLparMigrationStatus.VramTransferEnableColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("テーブル 'DtLparMigrationStatus' にある列 'VramTransferEnable' の値は DBNull です。", e);
-                    }
-                }
-                set {
-                    this[this.tableDtLparMigrationStatus.VramTransferEnableColumn] = value;
-                }
-            }
-
         }
 
         public partial class DtMigrationFacilityMapDataTable : global::System.Data.TypedTableBase<DtMigrationFacilityMapRow> {
-            // gen:DtMigrationFacilityMapDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtMigrationFacilityMapDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtMigrationFacilityMapDataTable:columnValue
             private global::System.Data.DataColumn columnValue;
 
-            // gen:DtMigrationFacilityMapDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -14402,7 +12638,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -14410,7 +12645,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:ValueColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ValueColumn {
                 get {
@@ -14418,7 +12652,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -14427,7 +12660,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMigrationFacilityMapRow this[int index] {
                 get {
@@ -14435,19 +12667,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:DtMigrationFacilityMapRowChanging
             public event DtMigrationFacilityMapRowChangeEventHandler DtMigrationFacilityMapRowChanging;
 
-            // gen:DtMigrationFacilityMapDataTable:DtMigrationFacilityMapRowChanged
             public event DtMigrationFacilityMapRowChangeEventHandler DtMigrationFacilityMapRowChanged;
 
-            // gen:DtMigrationFacilityMapDataTable:DtMigrationFacilityMapRowDeleting
             public event DtMigrationFacilityMapRowChangeEventHandler DtMigrationFacilityMapRowDeleting;
 
-            // gen:DtMigrationFacilityMapDataTable:DtMigrationFacilityMapRowDeleted
             public event DtMigrationFacilityMapRowChangeEventHandler DtMigrationFacilityMapRowDeleted;
 
-            // gen:DtMigrationFacilityMapDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMigrationFacilityMapDataTable() {
                 this.TableName = "DtMigrationFacilityMap";
@@ -14456,7 +12683,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtMigrationFacilityMapDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtMigrationFacilityMapDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -14473,20 +12699,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtMigrationFacilityMapDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtMigrationFacilityMapDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtMigrationFacilityMapDataTable:AddDtMigrationFacilityMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtMigrationFacilityMapRow(DtMigrationFacilityMapRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtMigrationFacilityMapDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtMigrationFacilityMapDataTable cln = ((DtMigrationFacilityMapDataTable)(base.Clone()));
@@ -14494,13 +12717,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtMigrationFacilityMapDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtMigrationFacilityMapDataTable();
             }
 
-            // gen:DtMigrationFacilityMapDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -14508,7 +12729,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnValue = base.Columns["Value"];
             }
 
-            // gen:DtMigrationFacilityMapDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -14522,25 +12742,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnValue.DefaultValue = "";
             }
 
-            // gen:DtMigrationFacilityMapDataTable:NewDtMigrationFacilityMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtMigrationFacilityMapRow NewDtMigrationFacilityMapRow() {
                 return ((DtMigrationFacilityMapRow)(this.NewRow()));
             }
 
-            // gen:DtMigrationFacilityMapDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtMigrationFacilityMapRow(builder);
             }
 
-            // gen:DtMigrationFacilityMapDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtMigrationFacilityMapRow);
             }
 
-            // gen:DtMigrationFacilityMapDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -14549,7 +12765,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -14558,7 +12773,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -14567,7 +12781,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -14576,13 +12789,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtMigrationFacilityMapDataTable:RemoveDtMigrationFacilityMapRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtMigrationFacilityMapRow(DtMigrationFacilityMapRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtMigrationFacilityMapDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -14615,19 +12826,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtMigrationFacilityMapRow : global::System.Data.DataRow {
-            // gen:DtMigrationFacilityMapRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtMigrationFacilityMap.HvmIPColumn);
             }
 
-            // gen:DtMigrationFacilityMapRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtMigrationFacilityMap.NameColumn);
             }
 
-            // gen:DtMigrationFacilityMapRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtMigrationFacilityMap.NameColumn] = global::System.Convert.DBNull;
@@ -14636,28 +12844,20 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparWwnSwStatusDataTable : global::System.Data.TypedTableBase<DtLparWwnSwStatusRow> {
-            // gen:DtLparWwnSwStatusDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtLparWwnSwStatusDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtLparWwnSwStatusDataTable:columnWwnSwStatus
             private global::System.Data.DataColumn columnWwnSwStatus;
 
-            // gen:DtLparWwnSwStatusDataTable:columnWwnSwExecStatus
             private global::System.Data.DataColumn columnWwnSwExecStatus;
 
-            // gen:DtLparWwnSwStatusDataTable:columnWwnSwTimeOut
             private global::System.Data.DataColumn columnWwnSwTimeOut;
 
-            // gen:DtLparWwnSwStatusDataTable:columnWwnSwExecTime
             private global::System.Data.DataColumn columnWwnSwExecTime;
 
-            // gen:DtLparWwnSwStatusDataTable:columnWwnSwTimeOutDefault
             private global::System.Data.DataColumn columnWwnSwTimeOutDefault;
 
-            // gen:DtLparWwnSwStatusDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -14665,7 +12865,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -14673,7 +12872,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:WwnSwStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwStatusColumn {
                 get {
@@ -14681,7 +12879,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:WwnSwExecStatusColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwExecStatusColumn {
                 get {
@@ -14689,7 +12886,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:WwnSwTimeOutColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwTimeOutColumn {
                 get {
@@ -14697,7 +12893,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:WwnSwExecTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwExecTimeColumn {
                 get {
@@ -14705,7 +12900,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:WwnSwTimeOutDefaultColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn WwnSwTimeOutDefaultColumn {
                 get {
@@ -14713,7 +12907,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -14722,7 +12915,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparWwnSwStatusRow this[int index] {
                 get {
@@ -14730,19 +12922,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:DtLparWwnSwStatusRowChanging
             public event DtLparWwnSwStatusRowChangeEventHandler DtLparWwnSwStatusRowChanging;
 
-            // gen:DtLparWwnSwStatusDataTable:DtLparWwnSwStatusRowChanged
             public event DtLparWwnSwStatusRowChangeEventHandler DtLparWwnSwStatusRowChanged;
 
-            // gen:DtLparWwnSwStatusDataTable:DtLparWwnSwStatusRowDeleting
             public event DtLparWwnSwStatusRowChangeEventHandler DtLparWwnSwStatusRowDeleting;
 
-            // gen:DtLparWwnSwStatusDataTable:DtLparWwnSwStatusRowDeleted
             public event DtLparWwnSwStatusRowChangeEventHandler DtLparWwnSwStatusRowDeleted;
 
-            // gen:DtLparWwnSwStatusDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparWwnSwStatusDataTable() {
                 this.TableName = "DtLparWwnSwStatus";
@@ -14751,7 +12938,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtLparWwnSwStatusDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtLparWwnSwStatusDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -14768,20 +12954,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtLparWwnSwStatusDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtLparWwnSwStatusDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtLparWwnSwStatusDataTable:AddDtLparWwnSwStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtLparWwnSwStatusRow(DtLparWwnSwStatusRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtLparWwnSwStatusDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtLparWwnSwStatusDataTable cln = ((DtLparWwnSwStatusDataTable)(base.Clone()));
@@ -14789,13 +12972,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtLparWwnSwStatusDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtLparWwnSwStatusDataTable();
             }
 
-            // gen:DtLparWwnSwStatusDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -14807,7 +12988,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnWwnSwTimeOutDefault = base.Columns["WwnSwTimeOutDefault"];
             }
 
-            // gen:DtLparWwnSwStatusDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -14833,25 +13013,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnWwnSwTimeOutDefault.DefaultValue = ((int)(0));
             }
 
-            // gen:DtLparWwnSwStatusDataTable:NewDtLparWwnSwStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparWwnSwStatusRow NewDtLparWwnSwStatusRow() {
                 return ((DtLparWwnSwStatusRow)(this.NewRow()));
             }
 
-            // gen:DtLparWwnSwStatusDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtLparWwnSwStatusRow(builder);
             }
 
-            // gen:DtLparWwnSwStatusDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtLparWwnSwStatusRow);
             }
 
-            // gen:DtLparWwnSwStatusDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -14860,7 +13036,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -14869,7 +13044,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -14878,7 +13052,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -14887,13 +13060,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparWwnSwStatusDataTable:RemoveDtLparWwnSwStatusRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtLparWwnSwStatusRow(DtLparWwnSwStatusRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtLparWwnSwStatusDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -14926,19 +13097,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparWwnSwStatusRow : global::System.Data.DataRow {
-            // gen:DtLparWwnSwStatusRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtLparWwnSwStatus.HvmIPColumn);
             }
 
-            // gen:DtLparWwnSwStatusRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtLparWwnSwStatus.LparNoColumn);
             }
 
-            // gen:DtLparWwnSwStatusRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtLparWwnSwStatus.LparNoColumn] = global::System.Convert.DBNull;
@@ -14947,19 +13115,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtAvailableListRow : global::System.Data.DataRow {
-            // gen:DtAvailableListRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtAvailableList.HvmIPColumn);
             }
 
-            // gen:DtAvailableListRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtAvailableList.NameColumn);
             }
 
-            // gen:DtAvailableListRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtAvailableList.NameColumn] = global::System.Convert.DBNull;
@@ -14968,19 +13133,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVNicAllDataTable : global::System.Data.TypedTableBase<DtVNicAllRow> {
-            // gen:DtVNicAllDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtVNicAllDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtVNicAllDataTable:columnVNicNum
             private global::System.Data.DataColumn columnVNicNum;
 
-            // gen:DtVNicAllDataTable:columnMAC
             private global::System.Data.DataColumn columnMAC;
 
-            // gen:DtVNicAllDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -14988,7 +13148,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -14996,7 +13155,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:VNicNumColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VNicNumColumn {
                 get {
@@ -15004,7 +13162,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:MACColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MACColumn {
                 get {
@@ -15012,7 +13169,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -15021,7 +13177,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicAllRow this[int index] {
                 get {
@@ -15029,19 +13184,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:DtVNicAllRowChanging
             public event DtVNicAllRowChangeEventHandler DtVNicAllRowChanging;
 
-            // gen:DtVNicAllDataTable:DtVNicAllRowChanged
             public event DtVNicAllRowChangeEventHandler DtVNicAllRowChanged;
 
-            // gen:DtVNicAllDataTable:DtVNicAllRowDeleting
             public event DtVNicAllRowChangeEventHandler DtVNicAllRowDeleting;
 
-            // gen:DtVNicAllDataTable:DtVNicAllRowDeleted
             public event DtVNicAllRowChangeEventHandler DtVNicAllRowDeleted;
 
-            // gen:DtVNicAllDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicAllDataTable() {
                 this.TableName = "DtVNicAll";
@@ -15050,7 +13200,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtVNicAllDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtVNicAllDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -15067,20 +13216,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtVNicAllDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtVNicAllDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtVNicAllDataTable:AddDtVNicAllRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtVNicAllRow(DtVNicAllRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtVNicAllDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtVNicAllDataTable cln = ((DtVNicAllDataTable)(base.Clone()));
@@ -15088,13 +13234,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtVNicAllDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtVNicAllDataTable();
             }
 
-            // gen:DtVNicAllDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -15103,7 +13247,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnMAC = base.Columns["MAC"];
             }
 
-            // gen:DtVNicAllDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -15120,25 +13263,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnMAC.DefaultValue = "";
             }
 
-            // gen:DtVNicAllDataTable:NewDtVNicAllRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtVNicAllRow NewDtVNicAllRow() {
                 return ((DtVNicAllRow)(this.NewRow()));
             }
 
-            // gen:DtVNicAllDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtVNicAllRow(builder);
             }
 
-            // gen:DtVNicAllDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtVNicAllRow);
             }
 
-            // gen:DtVNicAllDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -15147,7 +13286,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -15156,7 +13294,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -15165,7 +13302,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -15174,13 +13310,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtVNicAllDataTable:RemoveDtVNicAllRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtVNicAllRow(DtVNicAllRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtVNicAllDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -15213,19 +13347,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtVNicAllRow : global::System.Data.DataRow {
-            // gen:DtVNicAllRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtVNicAll.HvmIPColumn);
             }
 
-            // gen:DtVNicAllRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtVNicAll.LparNoColumn);
             }
 
-            // gen:DtVNicAllRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtVNicAll.LparNoColumn] = global::System.Convert.DBNull;
@@ -15234,19 +13365,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparNumaMemAssignDataTable : global::System.Data.TypedTableBase<DtLparNumaMemAssignRow> {
-            // gen:DtLparNumaMemAssignDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtLparNumaMemAssignDataTable:columnLparNo
             private global::System.Data.DataColumn columnLparNo;
 
-            // gen:DtLparNumaMemAssignDataTable:columnNodeNo
             private global::System.Data.DataColumn columnNodeNo;
 
-            // gen:DtLparNumaMemAssignDataTable:columnMemSize
             private global::System.Data.DataColumn columnMemSize;
 
-            // gen:DtLparNumaMemAssignDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -15254,7 +13380,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:LparNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LparNoColumn {
                 get {
@@ -15262,7 +13387,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:NodeNoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NodeNoColumn {
                 get {
@@ -15270,7 +13394,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:MemSizeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn MemSizeColumn {
                 get {
@@ -15278,7 +13401,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -15287,7 +13409,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparNumaMemAssignRow this[int index] {
                 get {
@@ -15295,19 +13416,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:DtLparNumaMemAssignRowChanging
             public event DtLparNumaMemAssignRowChangeEventHandler DtLparNumaMemAssignRowChanging;
 
-            // gen:DtLparNumaMemAssignDataTable:DtLparNumaMemAssignRowChanged
             public event DtLparNumaMemAssignRowChangeEventHandler DtLparNumaMemAssignRowChanged;
 
-            // gen:DtLparNumaMemAssignDataTable:DtLparNumaMemAssignRowDeleting
             public event DtLparNumaMemAssignRowChangeEventHandler DtLparNumaMemAssignRowDeleting;
 
-            // gen:DtLparNumaMemAssignDataTable:DtLparNumaMemAssignRowDeleted
             public event DtLparNumaMemAssignRowChangeEventHandler DtLparNumaMemAssignRowDeleted;
 
-            // gen:DtLparNumaMemAssignDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparNumaMemAssignDataTable() {
                 this.TableName = "DtLparNumaMemAssign";
@@ -15316,7 +13432,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtLparNumaMemAssignDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtLparNumaMemAssignDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -15333,20 +13448,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtLparNumaMemAssignDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtLparNumaMemAssignDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtLparNumaMemAssignDataTable:AddDtLparNumaMemAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtLparNumaMemAssignRow(DtLparNumaMemAssignRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtLparNumaMemAssignDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtLparNumaMemAssignDataTable cln = ((DtLparNumaMemAssignDataTable)(base.Clone()));
@@ -15354,13 +13466,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtLparNumaMemAssignDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtLparNumaMemAssignDataTable();
             }
 
-            // gen:DtLparNumaMemAssignDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -15369,7 +13479,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnMemSize = base.Columns["MemSize"];
             }
 
-            // gen:DtLparNumaMemAssignDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -15386,25 +13495,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnMemSize.DefaultValue = ((int)(0));
             }
 
-            // gen:DtLparNumaMemAssignDataTable:NewDtLparNumaMemAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtLparNumaMemAssignRow NewDtLparNumaMemAssignRow() {
                 return ((DtLparNumaMemAssignRow)(this.NewRow()));
             }
 
-            // gen:DtLparNumaMemAssignDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtLparNumaMemAssignRow(builder);
             }
 
-            // gen:DtLparNumaMemAssignDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtLparNumaMemAssignRow);
             }
 
-            // gen:DtLparNumaMemAssignDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -15413,7 +13518,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -15422,7 +13526,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -15431,7 +13534,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -15440,13 +13542,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtLparNumaMemAssignDataTable:RemoveDtLparNumaMemAssignRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtLparNumaMemAssignRow(DtLparNumaMemAssignRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtLparNumaMemAssignDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -15479,31 +13579,26 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtLparNumaMemAssignRow : global::System.Data.DataRow {
-            // gen:DtLparNumaMemAssignRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtLparNumaMemAssign.HvmIPColumn);
             }
 
-            // gen:DtLparNumaMemAssignRow:IsLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLparNoNull() {
                 return this.IsNull(this.tableDtLparNumaMemAssign.LparNoColumn);
             }
 
-            // gen:DtLparNumaMemAssignRow:SetLparNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetLparNoNull() {
                 this[this.tableDtLparNumaMemAssign.LparNoColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtLparNumaMemAssignRow:IsNodeNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNodeNoNull() {
                 return this.IsNull(this.tableDtLparNumaMemAssign.NodeNoColumn);
             }
 
-            // gen:DtLparNumaMemAssignRow:SetNodeNoNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNodeNoNull() {
                 this[this.tableDtLparNumaMemAssign.NodeNoColumn] = global::System.Convert.DBNull;
@@ -15512,18 +13607,6 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtSecureModeDataTable : global::System.Data.TypedTableBase<DtSecureModeRow> {
-            // gen:DtSecureModeDataTable:columnSessto
-            private global::System.Data.DataColumn columnSessto;
-
-            // gen:DtSecureModeDataTable:SesstoColumn
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataColumn SesstoColumn {
-                get {
-                    return this.columnSessto;
-                }
-            }
-
-            // gen:DtSecureModeDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -15556,86 +13639,50 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtSecureModeRow : global::System.Data.DataRow {
-            // gen:DtSecureModeRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtSecureMode.HvmIPColumn);
             }
 
-            // gen:DtSecureModeRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtSecureMode.NameColumn);
             }
 
-            // gen:DtSecureModeRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtSecureMode.NameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtSecureModeRow:Sessto
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int Sessto {
-                get {
-                    try {
-                        return ((int)(this[this.tableDtSecureMode.SesstoColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("テーブル 'DtSecureMode' にある列 'Sessto' の値は DBNull です。", e);
-                    }
-                }
-                set {
-                    this[this.tableDtSecureMode.SesstoColumn] = value;
-                }
-            }
-
         }
 
         public partial class DtCertificateDataTable : global::System.Data.TypedTableBase<DtCertificateRow> {
-            // gen:DtCertificateDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtCertificateDataTable:columnNo
             private global::System.Data.DataColumn columnNo;
 
-            // gen:DtCertificateDataTable:columnVersion
             private global::System.Data.DataColumn columnVersion;
 
-            // gen:DtCertificateDataTable:columnSN
             private global::System.Data.DataColumn columnSN;
 
-            // gen:DtCertificateDataTable:columnSerialNumber
-            private global::System.Data.DataColumn columnSerialNumber;
-
-            // gen:DtCertificateDataTable:columnSignatureAlgorithm
             private global::System.Data.DataColumn columnSignatureAlgorithm;
 
-            // gen:DtCertificateDataTable:columnPublicKeyAlgorithm
             private global::System.Data.DataColumn columnPublicKeyAlgorithm;
 
-            // gen:DtCertificateDataTable:columnValidityNotBefore
             private global::System.Data.DataColumn columnValidityNotBefore;
 
-            // gen:DtCertificateDataTable:columnValidityNotAfter
             private global::System.Data.DataColumn columnValidityNotAfter;
 
-            // gen:DtCertificateDataTable:columnCommonName
             private global::System.Data.DataColumn columnCommonName;
 
-            // gen:DtCertificateDataTable:columnCommonNameSubject
             private global::System.Data.DataColumn columnCommonNameSubject;
 
-            // gen:DtCertificateDataTable:columnCountry
             private global::System.Data.DataColumn columnCountry;
 
-            // gen:DtCertificateDataTable:columnStateOrProvince
             private global::System.Data.DataColumn columnStateOrProvince;
 
-            // gen:DtCertificateDataTable:columnLocality
             private global::System.Data.DataColumn columnLocality;
 
-            // gen:DtCertificateDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -15643,7 +13690,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:NoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NoColumn {
                 get {
@@ -15651,7 +13697,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:VersionColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn VersionColumn {
                 get {
@@ -15659,7 +13704,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:SNColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SNColumn {
                 get {
@@ -15667,15 +13711,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:SerialNumberColumn
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataColumn SerialNumberColumn {
-                get {
-                    return this.columnSerialNumber;
-                }
-            }
-
-            // gen:DtCertificateDataTable:SignatureAlgorithmColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn SignatureAlgorithmColumn {
                 get {
@@ -15683,7 +13718,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:PublicKeyAlgorithmColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn PublicKeyAlgorithmColumn {
                 get {
@@ -15691,7 +13725,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:ValidityNotBeforeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ValidityNotBeforeColumn {
                 get {
@@ -15699,7 +13732,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:ValidityNotAfterColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn ValidityNotAfterColumn {
                 get {
@@ -15707,7 +13739,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:CommonNameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CommonNameColumn {
                 get {
@@ -15715,7 +13746,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:CommonNameSubjectColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CommonNameSubjectColumn {
                 get {
@@ -15723,7 +13753,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:CountryColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn CountryColumn {
                 get {
@@ -15731,7 +13760,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:StateOrProvinceColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn StateOrProvinceColumn {
                 get {
@@ -15739,7 +13767,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:LocalityColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LocalityColumn {
                 get {
@@ -15747,7 +13774,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -15756,7 +13782,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtCertificateRow this[int index] {
                 get {
@@ -15764,19 +13789,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:DtCertificateRowChanging
             public event DtCertificateRowChangeEventHandler DtCertificateRowChanging;
 
-            // gen:DtCertificateDataTable:DtCertificateRowChanged
             public event DtCertificateRowChangeEventHandler DtCertificateRowChanged;
 
-            // gen:DtCertificateDataTable:DtCertificateRowDeleting
             public event DtCertificateRowChangeEventHandler DtCertificateRowDeleting;
 
-            // gen:DtCertificateDataTable:DtCertificateRowDeleted
             public event DtCertificateRowChangeEventHandler DtCertificateRowDeleted;
 
-            // gen:DtCertificateDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtCertificateDataTable() {
                 this.TableName = "DtCertificate";
@@ -15785,7 +13805,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtCertificateDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtCertificateDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -15802,20 +13821,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtCertificateDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtCertificateDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtCertificateDataTable:AddDtCertificateRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtCertificateRow(DtCertificateRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtCertificateDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtCertificateDataTable cln = ((DtCertificateDataTable)(base.Clone()));
@@ -15823,20 +13839,17 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtCertificateDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtCertificateDataTable();
             }
 
-            // gen:DtCertificateDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
                 this.columnNo = base.Columns["No"];
                 this.columnVersion = base.Columns["Version"];
                 this.columnSN = base.Columns["SN"];
-                this.columnSerialNumber = base.Columns["SerialNumber"];
                 this.columnSignatureAlgorithm = base.Columns["SignatureAlgorithm"];
                 this.columnPublicKeyAlgorithm = base.Columns["PublicKeyAlgorithm"];
                 this.columnValidityNotBefore = base.Columns["ValidityNotBefore"];
@@ -15848,7 +13861,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnLocality = base.Columns["Locality"];
             }
 
-            // gen:DtCertificateDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -15859,8 +13871,6 @@ namespace ZalroDex.Resource.Data {
                 base.Columns.Add(this.columnVersion);
                 this.columnSN = new global::System.Data.DataColumn("SN", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSN);
-                this.columnSerialNumber = new global::System.Data.DataColumn("SerialNumber", typeof(string), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnSerialNumber);
                 this.columnSignatureAlgorithm = new global::System.Data.DataColumn("SignatureAlgorithm", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnSignatureAlgorithm);
                 this.columnPublicKeyAlgorithm = new global::System.Data.DataColumn("PublicKeyAlgorithm", typeof(string), null, global::System.Data.MappingType.Element);
@@ -15883,7 +13893,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnNo.DefaultValue = "";
                 this.columnVersion.DefaultValue = "";
                 this.columnSN.DefaultValue = "";
-                this.columnSerialNumber.DefaultValue = "";
                 this.columnSignatureAlgorithm.DefaultValue = "";
                 this.columnPublicKeyAlgorithm.DefaultValue = "";
                 this.columnValidityNotBefore.DefaultValue = "";
@@ -15895,25 +13904,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnLocality.DefaultValue = "";
             }
 
-            // gen:DtCertificateDataTable:NewDtCertificateRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtCertificateRow NewDtCertificateRow() {
                 return ((DtCertificateRow)(this.NewRow()));
             }
 
-            // gen:DtCertificateDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtCertificateRow(builder);
             }
 
-            // gen:DtCertificateDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtCertificateRow);
             }
 
-            // gen:DtCertificateDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -15922,7 +13927,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -15931,7 +13935,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -15940,7 +13943,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -15949,13 +13951,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateDataTable:RemoveDtCertificateRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtCertificateRow(DtCertificateRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtCertificateDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -15988,41 +13988,21 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtCertificateRow : global::System.Data.DataRow {
-            // gen:DtCertificateRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtCertificate.HvmIPColumn);
             }
 
-            // gen:DtCertificateRow:IsVersionNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsVersionNull() {
                 return this.IsNull(this.tableDtCertificate.VersionColumn);
             }
 
-            // gen:DtCertificateRow:SetVersionNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetVersionNull() {
                 this[this.tableDtCertificate.VersionColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtCertificateRow:SerialNumber
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string SerialNumber {
-                get {
-                    try {
-                        return ((string)(this[this.tableDtCertificate.SerialNumberColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("テーブル 'DtCertificate' にある列 'SerialNumber' の値は DBNull です。", e);
-                    }
-                }
-                set {
-                    this[this.tableDtCertificate.SerialNumberColumn] = value;
-                }
-            }
-
-            // gen:DtCertificateRow:SignatureAlgorithm
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string SignatureAlgorithm {
                 get {
@@ -16038,7 +14018,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:PublicKeyAlgorithm
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string PublicKeyAlgorithm {
                 get {
@@ -16054,7 +14033,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:ValidityNotBefore
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ValidityNotBefore {
                 get {
@@ -16070,7 +14048,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:ValidityNotAfter
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string ValidityNotAfter {
                 get {
@@ -16086,7 +14063,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:CommonName
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string CommonName {
                 get {
@@ -16102,7 +14078,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:CommonNameSubject
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string CommonNameSubject {
                 get {
@@ -16118,7 +14093,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:Country
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Country {
                 get {
@@ -16134,7 +14108,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:StateOrProvince
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string StateOrProvince {
                 get {
@@ -16150,7 +14123,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtCertificateRow:Locality
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Locality {
                 get {
@@ -16169,16 +14141,12 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtSshHostKeyDataTable : global::System.Data.TypedTableBase<DtSshHostKeyRow> {
-            // gen:DtSshHostKeyDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtSshHostKeyDataTable:columnNo
             private global::System.Data.DataColumn columnNo;
 
-            // gen:DtSshHostKeyDataTable:columnFingerprint
             private global::System.Data.DataColumn columnFingerprint;
 
-            // gen:DtSshHostKeyDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -16186,7 +14154,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:NoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NoColumn {
                 get {
@@ -16194,7 +14161,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:FingerprintColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn FingerprintColumn {
                 get {
@@ -16202,7 +14168,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -16211,7 +14176,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtSshHostKeyRow this[int index] {
                 get {
@@ -16219,19 +14183,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:DtSshHostKeyRowChanging
             public event DtSshHostKeyRowChangeEventHandler DtSshHostKeyRowChanging;
 
-            // gen:DtSshHostKeyDataTable:DtSshHostKeyRowChanged
             public event DtSshHostKeyRowChangeEventHandler DtSshHostKeyRowChanged;
 
-            // gen:DtSshHostKeyDataTable:DtSshHostKeyRowDeleting
             public event DtSshHostKeyRowChangeEventHandler DtSshHostKeyRowDeleting;
 
-            // gen:DtSshHostKeyDataTable:DtSshHostKeyRowDeleted
             public event DtSshHostKeyRowChangeEventHandler DtSshHostKeyRowDeleted;
 
-            // gen:DtSshHostKeyDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtSshHostKeyDataTable() {
                 this.TableName = "DtSshHostKey";
@@ -16240,7 +14199,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtSshHostKeyDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtSshHostKeyDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -16257,20 +14215,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtSshHostKeyDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtSshHostKeyDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtSshHostKeyDataTable:AddDtSshHostKeyRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtSshHostKeyRow(DtSshHostKeyRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtSshHostKeyDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtSshHostKeyDataTable cln = ((DtSshHostKeyDataTable)(base.Clone()));
@@ -16278,13 +14233,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtSshHostKeyDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtSshHostKeyDataTable();
             }
 
-            // gen:DtSshHostKeyDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -16292,7 +14245,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnFingerprint = base.Columns["Fingerprint"];
             }
 
-            // gen:DtSshHostKeyDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -16306,25 +14258,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnFingerprint.DefaultValue = "";
             }
 
-            // gen:DtSshHostKeyDataTable:NewDtSshHostKeyRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtSshHostKeyRow NewDtSshHostKeyRow() {
                 return ((DtSshHostKeyRow)(this.NewRow()));
             }
 
-            // gen:DtSshHostKeyDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtSshHostKeyRow(builder);
             }
 
-            // gen:DtSshHostKeyDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtSshHostKeyRow);
             }
 
-            // gen:DtSshHostKeyDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -16333,7 +14281,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -16342,7 +14289,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -16351,7 +14297,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -16360,13 +14305,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyDataTable:RemoveDtSshHostKeyRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtSshHostKeyRow(DtSshHostKeyRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtSshHostKeyDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -16399,17 +14342,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtSshHostKeyRow : global::System.Data.DataRow {
-            // gen:DtSshHostKeyRow:tableDtSshHostKey
             private DtSshHostKeyDataTable tableDtSshHostKey;
 
-            // gen:DtSshHostKeyRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtSshHostKeyRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtSshHostKey = ((DtSshHostKeyDataTable)(this.Table));
             }
 
-            // gen:DtSshHostKeyRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -16425,13 +14365,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtSshHostKey.HvmIPColumn);
             }
 
-            // gen:DtSshHostKeyRow:No
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string No {
                 get {
@@ -16447,7 +14385,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtSshHostKeyRow:Fingerprint
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Fingerprint {
                 get {
@@ -16466,22 +14403,16 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtUserDataTable : global::System.Data.TypedTableBase<DtUserRow> {
-            // gen:DtUserDataTable:columnHvmIP
             private global::System.Data.DataColumn columnHvmIP;
 
-            // gen:DtUserDataTable:columnNo
             private global::System.Data.DataColumn columnNo;
 
-            // gen:DtUserDataTable:columnName
             private global::System.Data.DataColumn columnName;
 
-            // gen:DtUserDataTable:columnRemain
             private global::System.Data.DataColumn columnRemain;
 
-            // gen:DtUserDataTable:columnLoginValidTime
             private global::System.Data.DataColumn columnLoginValidTime;
 
-            // gen:DtUserDataTable:HvmIPColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn HvmIPColumn {
                 get {
@@ -16489,7 +14420,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:NoColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NoColumn {
                 get {
@@ -16497,7 +14427,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:NameColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn NameColumn {
                 get {
@@ -16505,7 +14434,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:RemainColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn RemainColumn {
                 get {
@@ -16513,7 +14441,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:LoginValidTimeColumn
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn LoginValidTimeColumn {
                 get {
@@ -16521,7 +14448,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:Count
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.ComponentModel.Browsable(false)]
             public int Count {
@@ -16530,7 +14456,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:this[]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtUserRow this[int index] {
                 get {
@@ -16538,19 +14463,14 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:DtUserRowChanging
             public event DtUserRowChangeEventHandler DtUserRowChanging;
 
-            // gen:DtUserDataTable:DtUserRowChanged
             public event DtUserRowChangeEventHandler DtUserRowChanged;
 
-            // gen:DtUserDataTable:DtUserRowDeleting
             public event DtUserRowChangeEventHandler DtUserRowDeleting;
 
-            // gen:DtUserDataTable:DtUserRowDeleted
             public event DtUserRowChangeEventHandler DtUserRowDeleted;
 
-            // gen:DtUserDataTable:ctor0
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtUserDataTable() {
                 this.TableName = "DtUser";
@@ -16559,7 +14479,6 @@ namespace ZalroDex.Resource.Data {
                 this.EndInit();
             }
 
-            // gen:DtUserDataTable:ctor1
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtUserDataTable(global::System.Data.DataTable table) {
                 this.TableName = table.TableName;
@@ -16576,20 +14495,17 @@ namespace ZalroDex.Resource.Data {
                 this.MinimumCapacity = table.MinimumCapacity;
             }
 
-            // gen:DtUserDataTable:ctor2
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected DtUserDataTable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : 
                     base(info, context) {
                 this.InitVars();
             }
 
-            // gen:DtUserDataTable:AddDtUserRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDtUserRow(DtUserRow row) {
                 this.Rows.Add(row);
             }
 
-            // gen:DtUserDataTable:Clone
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public override global::System.Data.DataTable Clone() {
                 DtUserDataTable cln = ((DtUserDataTable)(base.Clone()));
@@ -16597,13 +14513,11 @@ namespace ZalroDex.Resource.Data {
                 return cln;
             }
 
-            // gen:DtUserDataTable:CreateInstance
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataTable CreateInstance() {
                 return new DtUserDataTable();
             }
 
-            // gen:DtUserDataTable:InitVars
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal void InitVars() {
                 this.columnHvmIP = base.Columns["HvmIP"];
@@ -16613,7 +14527,6 @@ namespace ZalroDex.Resource.Data {
                 this.columnLoginValidTime = base.Columns["LoginValidTime"];
             }
 
-            // gen:DtUserDataTable:InitClass
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnHvmIP = new global::System.Data.DataColumn("HvmIP", typeof(string), null, global::System.Data.MappingType.Element);
@@ -16633,25 +14546,21 @@ namespace ZalroDex.Resource.Data {
                 this.columnLoginValidTime.DefaultValue = "";
             }
 
-            // gen:DtUserDataTable:NewDtUserRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public DtUserRow NewDtUserRow() {
                 return ((DtUserRow)(this.NewRow()));
             }
 
-            // gen:DtUserDataTable:NewRowFromBuilder
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
                 return new DtUserRow(builder);
             }
 
-            // gen:DtUserDataTable:GetRowType
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override global::System.Type GetRowType() {
                 return typeof(DtUserRow);
             }
 
-            // gen:DtUserDataTable:OnRowChanged
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
@@ -16660,7 +14569,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:OnRowChanging
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
@@ -16669,7 +14577,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:OnRowDeleted
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
@@ -16678,7 +14585,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:OnRowDeleting
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
@@ -16687,13 +14593,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserDataTable:RemoveDtUserRow
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void RemoveDtUserRow(DtUserRow row) {
                 this.Rows.Remove(row);
             }
 
-            // gen:DtUserDataTable:GetTypedTableSchema
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
                 global::System.Xml.Schema.XmlSchemaComplexType type = new global::System.Xml.Schema.XmlSchemaComplexType();
@@ -16726,17 +14630,14 @@ namespace ZalroDex.Resource.Data {
         }
 
         public partial class DtUserRow : global::System.Data.DataRow {
-            // gen:DtUserRow:tableDtUser
             private DtUserDataTable tableDtUser;
 
-            // gen:DtUserRow:ctor
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             internal DtUserRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableDtUser = ((DtUserDataTable)(this.Table));
             }
 
-            // gen:DtUserRow:HvmIP
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string HvmIP {
                 get {
@@ -16752,13 +14653,11 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserRow:IsHvmIPNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHvmIPNull() {
                 return this.IsNull(this.tableDtUser.HvmIPColumn);
             }
 
-            // gen:DtUserRow:No
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string No {
                 get {
@@ -16774,7 +14673,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserRow:Name
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Name {
                 get {
@@ -16790,19 +14688,16 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserRow:IsNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableDtUser.NameColumn);
             }
 
-            // gen:DtUserRow:SetNameNull
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetNameNull() {
                 this[this.tableDtUser.NameColumn] = global::System.Convert.DBNull;
             }
 
-            // gen:DtUserRow:Remain
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string Remain {
                 get {
@@ -16818,7 +14713,6 @@ namespace ZalroDex.Resource.Data {
                 }
             }
 
-            // gen:DtUserRow:LoginValidTime
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public string LoginValidTime {
                 get {

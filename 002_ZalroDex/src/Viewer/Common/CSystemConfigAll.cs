@@ -12,6 +12,15 @@ namespace ZalroDex.Viewer.Common
     }
 
     /// <summary>
+    /// システム (システム名とノート)
+    /// </summary>
+    public class CSystemData
+    {
+        public string SystemName = "";
+        public string Note = "";
+    }
+
+    /// <summary>
     /// 構成図上のオブジェクトの表示位置
     /// </summary>
     public class CPositionData

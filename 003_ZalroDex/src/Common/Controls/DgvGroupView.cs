@@ -334,7 +334,9 @@ namespace ZalroDex.Common.Controls
 					// narrowed by the same offset. For example, header 0, offset 30 and columns
 					// 200 give a brush from -30 to 170 and a fill from 0 to 170.
 					int x = headerLength - this.HorizontalScrollingOffset;
-					int ColumnLenth = this.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+					int ColumnLenth = 0;
+					// Mono's Columns.GetColumnsWidth always answers 0, so the visible columns' widths are added up here.
+					foreach (DataGridViewColumn col in this.Columns) { if (col.Visible) ColumnLenth += col.Width; }
 
 					Rectangle GroupRect = new Rectangle(x, e.RowBounds.Top, ColumnLenth, e.RowBounds.Height);
 					LinearGradientBrush bk = new LinearGradientBrush(GroupRect, Left, Right, LinearGradientMode.Horizontal);

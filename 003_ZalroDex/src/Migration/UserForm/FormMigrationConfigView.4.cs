@@ -599,8 +599,8 @@ namespace ZalroDex.Migration.UserForm
                                     val_vlan = pnp.SegId;
 
                                     //Check SEG Overlap
-                                    if (SrcDst.sh.isFacEnable(FacilityName.ACCLR_TEAM) &&
-                                        !SrcDst.dh.isFacEnable(FacilityName.ACCLR_TEAM))
+                                    if (SrcDst.sh.isFacEnable(FacilityName.VnicMultiSegment) &&
+                                        !SrcDst.dh.isFacEnable(FacilityName.VnicMultiSegment))
                                     {
                                         // The match requires a different VNicNum, so the port
                                         // being checked never counts as its own overlap.

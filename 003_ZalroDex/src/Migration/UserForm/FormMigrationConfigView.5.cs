@@ -282,10 +282,10 @@ namespace ZalroDex.Migration.UserForm
 			c1 = dgv[2, RowIdx_HVM_EFIVer];
 			c2 = dgv[4, RowIdx_HVM_EFIVer];
 			getVal(c1, c2, out v1Str, out v2Str);
-			// For half blades only the number before the first '-' counts. A value with no '-' or
+			// For half-wide (BS500) blades only the number before the first '-' counts. A value with no '-' or
 			// no number is treated as 0 and flagged as unmatched.
 			if (VirtLib.GetBleadTypeKind(srcBladeType) == VirtLib.GetBleadTypeKind(dstBladeType)
-				&& VirtLib.GetBleadKind(srcBladeType) == VirtComConst.BladeKind.Half)
+				&& VirtLib.GetBleadKind(srcBladeType) == VirtComConst.BladeKind.BS500)
 			{
 				int i1 = v1Str.IndexOf("-");
 				int i2 = v2Str.IndexOf("-");
@@ -334,7 +334,7 @@ namespace ZalroDex.Migration.UserForm
 				}
 			} 
 			else if (VirtLib.GetBleadTypeKind(srcBladeType) == VirtLib.GetBleadTypeKind(dstBladeType)
-				&& VirtLib.GetBleadKind(srcBladeType) == VirtComConst.BladeKind.Full)
+				&& VirtLib.GetBleadKind(srcBladeType) == VirtComConst.BladeKind.BS2000)
 			{
 				if (isMatch(c1,c2))
 				{

@@ -132,8 +132,8 @@ namespace ZalroDex.Migration.UserForm
                 Object oSendObj = null;
 
                 //Fiber0の設定
-                if (mlp.cldSrc.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD0) ||
-                    mlp.cldSrc.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD2))
+                if (mlp.cldSrc.isMigFacEnable(MigrationFacilityName.HBA_LOGIO_DELAY) ||
+                    mlp.cldSrc.isMigFacEnable(MigrationFacilityName.SCSI_CMD_SETTING))
                 {
                     //現在の設定が1つでも違うならメッセージを表示
                     if ((CurHba1LoginDelayTime >= 0 && CurHba1LoginDelayTime != NewHbaLoginDelayTime) ||
@@ -152,12 +152,12 @@ namespace ZalroDex.Migration.UserForm
                         int Hba1LogoutDelayTimeForSource = NewHbaLogoutDelayTime;
                         int Hba1RetryCountForSource = NewHbaRetryCount;
                         int Hba1RetryIntervalForSource = NewHbaRetryInterval;
-                        if (!mlp.cldSrc.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD0))
+                        if (!mlp.cldSrc.isMigFacEnable(MigrationFacilityName.HBA_LOGIO_DELAY))
                         {
                             Hba1LoginDelayTimeForSource = -1;
                             Hba1LogoutDelayTimeForSource = -1;
                         }
-                        if (!mlp.cldSrc.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD2))
+                        if (!mlp.cldSrc.isMigFacEnable(MigrationFacilityName.SCSI_CMD_SETTING))
                         {
                             Hba1RetryCountForSource = -1;
                             Hba1RetryIntervalForSource = -1;
@@ -328,8 +328,8 @@ namespace ZalroDex.Migration.UserForm
                 // starting the destination, both while changing and while skipping.
                 VirtGuiLib.Sleep(1000, 100);
                 //Fiber1の設定
-                if (mlp.cldDst.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD0) ||
-                    mlp.cldDst.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD2))
+                if (mlp.cldDst.isMigFacEnable(MigrationFacilityName.HBA_LOGIO_DELAY) ||
+                    mlp.cldDst.isMigFacEnable(MigrationFacilityName.SCSI_CMD_SETTING))
                 {
                         //現在の設定が1つでも違うならメッセージを表示
                     if (((CurHba2LoginDelayTime >= 0 && CurHba2LoginDelayTime != NewHbaLoginDelayTime) ||
@@ -348,12 +348,12 @@ namespace ZalroDex.Migration.UserForm
                         int Hba2LogoutDelayTimeForSource = NewHbaLogoutDelayTime;
                         int Hba2RetryCountForSource = NewHbaRetryCount;
                         int Hba2RetryIntervalForSource = NewHbaRetryInterval;
-                        if (!mlp.cldDst.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD0))
+                        if (!mlp.cldDst.isMigFacEnable(MigrationFacilityName.HBA_LOGIO_DELAY))
                         {
                             Hba2LoginDelayTimeForSource = -1;
                             Hba2LogoutDelayTimeForSource = -1;
                         }
-                        if (!mlp.cldDst.isMigFacEnable(MigrationFacilityName.FIBER_CHANNEL_CARD2))
+                        if (!mlp.cldDst.isMigFacEnable(MigrationFacilityName.SCSI_CMD_SETTING))
                         {
                             Hba2RetryCountForSource = -1;
                             Hba2RetryIntervalForSource = -1;

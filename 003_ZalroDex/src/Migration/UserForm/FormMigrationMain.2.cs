@@ -618,7 +618,7 @@ namespace ZalroDex.Migration.UserForm
                 {
                     switch (Status.Status)
                     {
-                        case VirtResult.FAILED:
+                        case VirtResult.ERROR_RESPONSE:
                             m_iNowOpeProcFlg[1] = -1;
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
@@ -667,7 +667,7 @@ namespace ZalroDex.Migration.UserForm
                 {
                     switch (Status.Status)
                     {
-                        case VirtResult.FAILED:
+                        case VirtResult.ERROR_RESPONSE:
                             m_iNowOpeProcFlg[6] = -1;
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;

@@ -364,7 +364,7 @@ namespace ZalroDex.Migration.UserForm
 								VariableFlg = parameter.bForced,
 								ConnectType = OsConnectType.OS_SHUTDOWN,
 							};
-							bResult = ProcessShutdown(ref fmProgressDisplay, ref listProgress, i, targetInfo, ELparStatus.Reset, ref EI);
+							bResult = ProcessShutdown(ref fmProgressDisplay, ref listProgress, i, targetInfo, ELparStatus.Activated, ref EI);
 						}
 						else
 						{

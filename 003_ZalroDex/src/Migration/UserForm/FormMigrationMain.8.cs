@@ -406,7 +406,7 @@ namespace ZalroDex.Migration.UserForm
                                     // The hypervisor already reports DEACTIVATED, yet a fixed
                                     // extra wait follows before success is declared. The log calls
                                     // this the DEACT PEND to DEACT period of the OS shutdown.
-                                    case ZalroDex.Common.ELparStatus.DEACTIVATE_PEND:
+                                    case ZalroDex.Common.ELparStatus.Deactivated:
 
                                         /* ここから、シャットダウン完了までのWait -------------------------*/
 
@@ -454,7 +454,6 @@ namespace ZalroDex.Migration.UserForm
                                     // The guest is still running or stopping. The method polls
                                     // again after 1.5 s, until the total time since dtStartTime
                                     // passes the timeout.
-                                    case ZalroDex.Common.ELparStatus.Deactivated:
 
                                         // シャットダウン待ちタイムアウトの判定 >>>
                                         TimeSpan tsTime = System.DateTime.Now - mplst[lstIndex].dtStartTime;

@@ -537,10 +537,10 @@ namespace ZalroDex.Migration.UserForm
 		/// <returns></returns>
 		public VirtResult StartMigrationMonitor()
 		{
-			// The link defaults to "udp" and is "tcp" only when the source HVM has the Vmware
+			// The link defaults to "udp" and is "tcp" only when the source HVM has the ProtocolTcp
 			// facility enabled.
 			String link = "udp";
-			if (SrcHvmData.isFacEnable(FacilityName.Vmware) == true)
+			if (SrcHvmData.isFacEnable(FacilityName.ProtocolTcp) == true)
 			{
 				link = "tcp";
 			}

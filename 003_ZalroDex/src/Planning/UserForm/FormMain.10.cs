@@ -105,6 +105,8 @@ namespace ZalroDex.Planning.UserForm
         {
             fMain = this;
             InitializeComponent();
+            tabPageSizing.Text = CAPTION_TABPAGE_SIZING;
+            tabPageSolution.Text = CAPTION_TABPAGE_SOLUTION;
 
             // Designerで結び付けていないリモートLPAR制御タブの操作
             ctrl_OpMenuCloud.Selected += ctrl_OpMenuCloud_Selected;
@@ -520,11 +522,36 @@ namespace ZalroDex.Planning.UserForm
 
         private void btnCompositionDetection_Click(object sender, EventArgs e)
         {
-            using (ZalroDex.Viewer.UserForm.FormSystemEdit frm = new ZalroDex.Viewer.UserForm.FormSystemEdit(CCreateobj, ViewCom.VFnc, ""))
+            // HVMを検出して構成に登録する
+            string ip;
+            using (FormInputBox frm = new FormInputBox(btnCompositionDetection.Text, "HVM IP Address"))
             {
-                frm.ShowDialog(this);
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                ip = frm.InputText.Trim();
+            }
+            if (!VirtLib.isValidIP(ip))
+            {
+                MessageBox.Show(this, "Enter a valid IP address.", btnCompositionDetection.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            string errMsg;
+            CHvmUpdateInfo info;
+            Cursor = Cursors.WaitCursor;
+            VirtResult ret = CResource.GetInstance.HvmDiscovery(ip, VirtLib.GetHvmShSrcIp(), VirtLib.GetHvmShTO(), false, true,
+                out errMsg, out info, new VirtStopReq(), VirtLib.GetHvmAdpSecureSettings(ip));
+            Cursor = Cursors.Default;
+            VirtLog.OpeTrace(LogLevel.Info, "Add HVM [{0}] Result={1} {2}", ip, ret, errMsg);
+            if (ret != VirtResult.SUCCESS)
+            {
+                MessageBox.Show(this, ret + "\n" + errMsg, btnCompositionDetection.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             RefreshProfile();
+            InitializeViewer();
         }
 
         private void btnCompRefresh_Click(object sender, EventArgs e)

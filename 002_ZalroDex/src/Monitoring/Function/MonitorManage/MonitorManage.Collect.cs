@@ -107,6 +107,10 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         private volatile bool collectStop = false;
         private DateTime lastWriteDate = DateTime.MinValue;
         private MonitorAdjustLog threshold = null;      // 閾値判定
+        private MonitorAdjustLog adjustMin = null;      // 5分平均
+        private MonitorAdjustLog adjustHour = null;     // 1時間平均
+        private StDataStruct pendingMin = null;         // 5分平均にまだ入れていない取得分
+        private StDataStruct pendingHour = null;        // 1時間平均にまだ入れていない取得分
         #endregion
 
         #region コンストラクタ
@@ -699,6 +703,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             }
             bool phyCpuEnable = (MyFnc != null) && MyFnc.getLogPhyCpuEnable(HvmIp);
             MonitorDataWrite(data, false, false, phyCpuEnable);
+            AverageWrite(data, dt);
             SetRealTime(data);
             if (MyFnc != null)
             {
@@ -715,6 +720,49 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 }
             }
             return VirtResult.SUCCESS;
+        }
+
+        /// <summary>
+        /// 5分・1時間の区切りを越えたら、それまでの取得分の平均を平均値ファイルに書く
+        /// </summary>
+        private void AverageWrite(StDataStruct data, DateTime dt)
+        {
+            if (adjustMin == null)
+            {
+                string last = (MyFnc != null) ? MyFnc.GetLastUpdate(HvmIp) : "";
+                adjustMin = new MonitorAdjustLog(HvmIp, HvmLogFolderName, 0, last);
+                adjustHour = new MonitorAdjustLog(HvmIp, HvmLogFolderName, 1, last);
+            }
+            pendingMin = AppendLog(pendingMin, data);
+            pendingMin = adjustMin.adjustLogWrite(pendingMin, dt, GetPerfLog, SapHanaModeEnable);
+            pendingHour = AppendLog(pendingHour, data);
+            pendingHour = adjustHour.adjustLogWrite(pendingHour, dt, GetPerfLog, SapHanaModeEnable);
+        }
+
+        /// <summary>
+        /// 2つの取得分をつなぐ
+        /// </summary>
+        public static StDataStruct AppendLog(StDataStruct a, StDataStruct b)
+        {
+            if (a == null || a.sysHead == null)
+            {
+                return b;
+            }
+            StDataStruct r = new StDataStruct();
+            r.indexTime = b.indexTime;
+            r.sysHead = (a.sysHead ?? new StSysHead[0]).Concat(b.sysHead ?? new StSysHead[0]).ToArray();
+            r.lprHead = (a.lprHead ?? new StLprHead[0]).Concat(b.lprHead ?? new StLprHead[0]).ToArray();
+            r.lprData = (a.lprData ?? new StLprData[0]).Concat(b.lprData ?? new StLprData[0]).ToArray();
+            r.phyCpu = (a.phyCpu ?? new StPhyCpu[0]).Concat(b.phyCpu ?? new StPhyCpu[0]).ToArray();
+            r.phyGroup = (a.phyGroup ?? new StPhyGroup[0]).Concat(b.phyGroup ?? new StPhyGroup[0]).ToArray();
+            r.logGroup = (a.logGroup ?? new StLogGroup[0]).Concat(b.logGroup ?? new StLogGroup[0]).ToArray();
+            r.phyNic = (a.phyNic ?? new StPhyNic[0]).Concat(b.phyNic ?? new StPhyNic[0]).ToArray();
+            r.logNic = (a.logNic ?? new StLogNic[0]).Concat(b.logNic ?? new StLogNic[0]).ToArray();
+            r.phyHba = (a.phyHba ?? new StPhyHba[0]).Concat(b.phyHba ?? new StPhyHba[0]).ToArray();
+            r.logHba = (a.logHba ?? new StLogHba[0]).Concat(b.logHba ?? new StLogHba[0]).ToArray();
+            r.phyCpuDet = (a.phyCpuDet ?? new StPhyCpuDet[0]).Concat(b.phyCpuDet ?? new StPhyCpuDet[0]).ToArray();
+            r.logCpuDet = (a.logCpuDet ?? new StLogCpuDet[0]).Concat(b.logCpuDet ?? new StLogCpuDet[0]).ToArray();
+            return r;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 
             txtMmsStatus.Text = eMmsStatus.Starting.ToString();
             refreshMmsStatus();
-            // refreshMmsStatus leaves the text untouched while the service reports STARTING or the
+            // refreshMmsStatus leaves the text untouched while the service reports Starting or the
             // query fails. One more query is made so the page shows a settled status if one is
             // available.
             if(txtMmsStatus.Text == eMmsStatus.Starting.ToString())
@@ -257,7 +257,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                     }
                 }
 
-                // PROCESSING stays visible until the worker's refreshMmsStatus shows the real
+                // Processing stays visible until the worker's refreshMmsStatus shows the real
                 // status.
                 txtMmsStatus.Text = eMmsStatus.Processing.ToString();
                 bool busy = true;
@@ -357,7 +357,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
             retCd = MFnc.MmsStatus(out status, out errMsg);
             if (retCd == VirtMessage.MSG_COMMON_SUCCESSFUL)
             {
-                // STARTING is not shown. The previous text stays as it was and true is returned,
+                // Starting is not shown. The previous text stays as it was and true is returned,
                 // as it is when the query fails.
                 if (status == eMmsStatus.Starting)
                 {

@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml;
+using Xunit;
+using ZalroDex.Common;
+using ZalroDex.Adapter.HVM;
+using ZalroDex.Adapter.OS;
+using ZalroDex.Adapter.TCP;
+using ZalroDex.Cloud.Common;
+using ZalroDex.Resource;
+using ZalroDex.Resource.Data;
+using ZalroDex.Viewer.Common;
+
+namespace ZalroDex.Tests
+{
+    /// <summary>
+    /// The data model, the resource store and the adapters (issue 4): HVM refresh through HvmSh,
+    /// the stored configuration under ..\RscData, SSH to a Linux server, the remote-LPAR TCP service.
+    /// </summary>
+    [Collection("ResourceStore")]
+    public class DataModelTests
+    {
+        private static readonly string SshUser = Environment.GetEnvironmentVariable("ZDX_SSH_USER") ?? "zdxssh";
+        private static readonly string SshPass = Environment.GetEnvironmentVariable("ZDX_SSH_PASS") ?? "ZdxSsh#2026";
+
+        public DataModelTests()
+        {
+            // The HvmSh stand-in keeps each HVM's state in this folder; a new host starts as a fresh HVM.
+            string state = Path.Combine(Path.GetTempPath(), "zdx-hvmsh-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(state);
+            Environment.SetEnvironmentVariable("HVMSH_STATE_DIR", state);
+            Directory.CreateDirectory(VirtLib.GetFullPathByExeDir("..\\RscData"));
+            Directory.CreateDirectory(VirtLib.GetFullPathByExeDir("..\\TmpData"));
+        }
+
+        // Job: refresh one HVM's configuration (get ConfigAll VNavi), store it and write it to disk.
+        [Fact]
+        public void RefreshHvm_ParsesConfigAllAndStoresItOnDisk()
+        {
+            HVMAdapter adp = new HVMAdapter(30, "127.0.0.1");
+            CHvmConfigData cfg;
+            string err;
+            Assert.Equal(VirtResult.SUCCESS, adp.GetHvmAllConfig("127.0.0.3", "127.0.0.1", out cfg, out err));
+            Assert.Equal("127.0.0.3", cfg.Hvm.HvmIP);
+            Assert.Equal(16, cfg.Hvm.MaxLparCount);
+            Assert.Equal("LPAR1", cfg.Lpar.First(l => l.LparNo == 1).LparName);
+            Assert.False(cfg.Lpar.First(l => l.LparNo == 3).isDefine);
+            Assert.NotEmpty(cfg.PhyIoDevice);
+
+            CHvmUpdateInfo h;
+            VirtResult saved = CResource.GetInstance.SaveConfigData(cfg, out err, out h);
+            Assert.True(saved == VirtResult.SUCCESS, saved + " " + err);
+            Assert.Equal("127.0.0.3", h.HvmIP);
+
+            DsHvmConfig reread = new DsHvmConfig();
+            Assert.Equal(VirtResult.SUCCESS, reread.ReadFile());
+            CRscLpar lpar = reread.GetLPAR("127.0.0.3", 2);
+            Assert.Equal("LPAR2", lpar.LparName);
+            Assert.Equal(8192, lpar.MemSize);
+            Assert.Equal(cfg.PhyIoDevice.Count, reread.GetPIOList("127.0.0.3").Count);
+        }
+
+        // Job: load and save the stored configuration (option.xml, sysconf.xml, HVMGui.xml, ...).
+        [Fact]
+        public void StoredConfiguration_LoadsAndSavesUnderRscData()
+        {
+            CResource rsc = CResource.GetInstance;
+            Assert.Equal(VirtResult.SUCCESS, rsc.LoadOptionData());
+            Assert.Equal(VirtResult.SUCCESS, rsc.LoadData());
+
+            CResource.option.StatisticsTimeOut = 77;
+            Assert.Equal(VirtResult.SUCCESS, CResource.option.SaveToFile());
+            ResourceOption loaded;
+            Assert.Equal(VirtResult.SUCCESS, ResourceOption.LoadFromFile(out loaded));
+            Assert.Equal(77, loaded.StatisticsTimeOut);
+
+            // Saved at exit (SaveDataSets) and read back at the next start.
+            Assert.Equal(VirtResult.SUCCESS, rsc.SetSystem("SysA", "note"));
+            Assert.Equal(VirtResult.SUCCESS, rsc.SetObjectToSystem("SysA", new string[] { "CHASX/" }));
+            rsc.SaveDataSets();
+            DsSystem again = new DsSystem();
+            Assert.Equal(VirtResult.SUCCESS, again.ReadFile());
+            Assert.True(again.isMappedInSystem("SysA", "CHASX/"));
+            Assert.Contains(again.GetSystemList(), s => s[0] == "SysA" && s[1] == "note");
+        }
+
+        // The store keeps the HVM -> LPAR relation: an LPAR of an unknown HVM is refused and nothing is kept.
+        [Fact]
+        public void Store_RefusesLparOfUnknownHvm()
+        {
+            DsHvmConfig ds = new DsHvmConfig();
+            ds.AutoSaveStop();
+            CRscLpar l = new CRscLpar { HvmIP = "127.0.0.99", LparNo = 1, LparName = "X" };
+            Assert.Equal(VirtResult.INVALID_DATA, ds.SetLPAR(l));
+            Assert.Null(ds.GetLPAR("127.0.0.99", 1));
+        }
+
+        // A broken file is reported as INVALID_DATA, not taken as an empty store.
+        [Fact]
+        public void Store_BrokenFileIsInvalidData()
+        {
+            string path = Path.Combine(VirtLib.GetFullPathByExeDir("..\\RscData"), DsHvmConfig.FileName);
+            string keep = File.Exists(path) ? File.ReadAllText(path) : null;
+            try
+            {
+                File.WriteAllText(path, "<DsHvmConfig><DtHvm>");
+                Assert.Equal(VirtResult.INVALID_DATA, new DsHvmConfig().ReadFile());
+            }
+            finally
+            {
+                if (keep != null) File.WriteAllText(path, keep); else File.Delete(path);
+            }
+        }
+
+        private static RemotoInfo LinuxTarget(string pass)
+        {
+            OSAdapter.TargetInfo t = new OSAdapter.TargetInfo();
+            t.TargetIPAddress = "127.0.0.1";
+            t.TargetUserName = SshUser;
+            t.TargetPassword = pass;
+            t.OsId = OsTypeId.OS_LINUX;
+            t.ConnectType = OsConnectType.OS_STATISTICS;
+            t.Interval = 1;
+            t.StartStsTime = DateTime.Now;
+            t.EndStsTime = DateTime.Now.AddMinutes(1);
+            t.outputPath = Path.GetTempPath();
+            t.workdirectory = "/tmp/";
+            t.hostname = "";
+            return new RemotoInfo(t);
+        }
+
+        // Job: run a command on a Linux server over SSH and copy files to it (local sshd).
+        [Fact]
+        public void Linux_RunsCommandAndCopiesScriptsOverSsh()
+        {
+            Linux lin = new Linux(LinuxTarget(SshPass));
+            Assert.Equal(OsConnectResult.Success, lin.getHostName());
+            Assert.Equal(System.Net.Dns.GetHostName(), lin.ServHostName);
+            Assert.Equal(OsConnectResult.Success, lin.createWorkDir());
+            Assert.Equal(VirtResult.SUCCESS, lin.createShell());
+            Assert.Equal(OsConnectResult.Success, lin.scp_FileSend());
+            // sshd runs on this machine, so the copied script is visible here.
+            Assert.True(File.Exists(lin.workDirPath + "/" + lin.ServHostName + "_CPU.sh"));
+            Assert.Equal(OsConnectResult.Success, lin.DeleteWorkSpece());
+        }
+
+        // A wrong password fails the SSH login instead of hanging or passing.
+        [Fact]
+        public void Linux_WrongPasswordFails()
+        {
+            Linux lin = new Linux(LinuxTarget("wrong-password"));
+            Assert.NotEqual(OsConnectResult.Success, lin.getHostName());
+        }
+
+        private static XmlDocument Send(int port, CloudRequest req)
+        {
+            using (TcpClient c = new TcpClient("127.0.0.1", port))
+            using (NetworkStream s = c.GetStream())
+            {
+                byte[] body = Encoding.UTF8.GetBytes(req.CreateRequestDocument().OuterXml);
+                s.Write(body, 0, body.Length);
+                s.Write(new byte[] { 0, 0 }, 0, 2);
+                MemoryStream ms = new MemoryStream();
+                byte[] buf = new byte[1024];
+                int n;
+                while ((n = s.Read(buf, 0, buf.Length)) > 0)
+                {
+                    ms.Write(buf, 0, n);
+                    byte[] all = ms.ToArray();
+                    if (all.Length >= 2 && all[all.Length - 1] == 0 && all[all.Length - 2] == 0) break;
+                }
+                string xml = Encoding.UTF8.GetString(ms.ToArray()).TrimEnd('\0');
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml(xml);
+                return doc;
+            }
+        }
+
+        // Job: serve one remote-LPAR request over TCP: log in and list the LPARs of a registered HVM.
+        [Fact]
+        public void CloudServer_LoginAndListLpars()
+        {
+            // Registered HVM with its LPARs, and a remote user allowed on LPAR1.
+            HVMAdapter adp = new HVMAdapter(30, "127.0.0.1");
+            CHvmConfigData cfg;
+            string err;
+            Assert.Equal(VirtResult.SUCCESS, adp.GetHvmAllConfig("127.0.0.4", "127.0.0.1", out cfg, out err));
+            CHvmUpdateInfo h;
+            Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.SaveConfigData(cfg, out err, out h));
+            // LPAR names must be unique over the registered HVMs (each stand-in HVM has an LPAR1),
+            // so only this HVM stays registered.
+            DsHvmConfig stored = new DsHvmConfig();
+            stored.ReadFile();
+            List<CHvmData> hvms;
+            stored.GetHVMList(out hvms);
+            foreach (CHvmData other in hvms.Where(x => x.HvmIP != "127.0.0.4"))
+            {
+                Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.RemoveHvm(other.ID, out err));
+            }
+            CCloudUserDataAll users = new CCloudUserDataAll();
+            CCloudUserData u = new CCloudUserData { UserID = "remote1", Password = "pw1" };
+            u.ListLpar.Add(new CCloudLparData { LparName = "LPAR1", HostName = "host1", HvmIP = "127.0.0.4", HvmID = cfg.Hvm.HvmID, LparNo = 1 });
+            users.ListUser.Add(u);
+            Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.SetCloudUserAll(users));
+            VirtLib.SetTcpServerIPList(new List<string> { "127.0.0.1" });
+
+            int port = 15678;
+            CloudServerAdapter srv = new CloudServerAdapter();
+            srv.Start(port);
+            try
+            {
+                CloudRequest login = new CloudRequest { commandId = CloudRequest.COMMAND_LOGIN, loginId = "remote1", password = "pw1" };
+                XmlDocument res = Send(port, login);
+                Assert.Equal("1", res.SelectSingleNode("//Header/ResponseId").InnerText);
+                string session = res.SelectSingleNode("//Header/SessionId").InnerText;
+                Assert.False(String.IsNullOrEmpty(session));
+
+                CloudRequest list = new CloudRequest { commandId = CloudRequest.COMMAND_LPAR_INFO_LIST, sessionId = session };
+                res = Send(port, list);
+                XmlNodeList lpars = res.SelectNodes("//LPARInfoList/LPARInfo");
+                Assert.Equal(1, lpars.Count);
+                Assert.True(lpars[0].SelectSingleNode("LPARName").InnerText == "LPAR1", lpars[0].SelectSingleNode("GetMessage").InnerText);
+                Assert.Equal("Deactivated", lpars[0].SelectSingleNode("LPARStatus").InnerText);
+            }
+            finally
+            {
+                srv.Stop();
+            }
+        }
+    }
+}
