@@ -4,9 +4,11 @@ set -u
 cd "$(dirname "$0")"
 out="${ZDX_OUT:-$PWD/out}"
 dotnet build ZalroDex.sln -nologo -v q || exit 1
-runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The runner runs from the output folder, so the program's code that finds its data beside the
+# executable (Application.ExecutablePath) sees the same layout as ZalroDex.exe does.
+cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"/xunit.runner.console/2.9.3/tools/net48/* "$out/bin/"
 rm -f "$out/test-results.xml"
-MONO_IOMAP=all xvfb-run -a mono "$runner" "$out/bin/ZalroDex.Tests.dll" -noshadow -xml "$out/test-results.xml" "$@"
+MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/bin/xunit.console.exe" "$out/bin/ZalroDex.Tests.dll" -noshadow -parallel none -xml "$out/test-results.xml" "$@"
 rc=$?
 [ -f "$out/test-results.xml" ] || { echo "0 passed, 1 failed"; exit 1; }
 python3 - "$out/test-results.xml" <<'PY'

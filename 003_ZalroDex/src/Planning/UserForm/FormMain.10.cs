@@ -340,15 +340,6 @@ namespace ZalroDex.Planning.UserForm
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!ForceClose && e.CloseReason == CloseReason.UserClosing)
-            {
-                if (MessageBox.Show(this, "Exit the application?", Properties.Resources.MSG_TITLE,
-                    MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
-                {
-                    e.Cancel = true;
-                    return;
-                }
-            }
             timer1.Stop();
             CancelUpdate();
 
