@@ -69,6 +69,15 @@ namespace ZalroDex.Common
     }
 }
 
+namespace ZalroDex._temp.WizardSample
+{
+
+    public partial class CSampleInputData
+    {
+        public string ComMsg;
+    }
+}
+
 namespace ZalroDex.LparConf.HVM_Screen
 {
 

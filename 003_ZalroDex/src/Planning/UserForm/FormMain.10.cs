@@ -445,13 +445,17 @@ namespace ZalroDex.Planning.UserForm
         {
             using (FormGetTecInfo frm = new FormGetTecInfo())
             {
+                // 登録済みの全HVMを採取対象にする
+                List<CHvmData> hvms;
+                VFnc.GetHvmList(out hvms, "");
+                frm.ListTargets = hvms.Select(h => h.HvmIP).ToList();
                 frm.ShowDialog(this);
             }
         }
 
         private void getHVMDateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (FormGetHvmData frm = new FormGetHvmData())
+            using (FormGetHvmData frm = new FormGetHvmData(VFnc))
             {
                 frm.ShowDialog(this);
             }
@@ -467,7 +471,7 @@ namespace ZalroDex.Planning.UserForm
 
         private void packetDumpPToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (FormPacketDump frm = new FormPacketDump())
+            using (FormPacketDump frm = new FormPacketDump(VFnc))
             {
                 frm.ShowDialog(this);
             }
