@@ -57,7 +57,7 @@ namespace HvmShStandIn
                 else t.Add(l.ToString(), Table.Esc(lines[i]));
         }
 
-        /// <summary>The LPAR's boot order: as last set, or one PXE entry per vNIC and one LU entry per FC boot device.</summary>
+        /// <summary>The LPAR's boot order: as last set, or one PXE entry per vNIC and one LU entry per FC boot device ("*" marks a bootable device).</summary>
         private static void GetBootDevice(Ctx c)
         {
             HvmState s = c.State;
@@ -71,7 +71,7 @@ namespace HvmShStandIn
                 foreach (string[] v in vnic.FindAll("L#", l.ToString()))
                 {
                     int no = int.Parse(vnic.Get(v, "VNIC#"));
-                    lines.Add(string.Join("\t", n + ":PXE", vnic.Get(v, "MAC"), "PciRoot(0x0)/Pci(0x" + (no + 1).ToString("x") + ",0x0)/MAC(" + vnic.Get(v, "MAC").Replace(":", "") + ")",
+                    lines.Add(string.Join("\t", n + ":PXE*", vnic.Get(v, "MAC"), "PciRoot(0x0)/Pci(0x" + (no + 1).ToString("x") + ",0x0)/MAC(" + vnic.Get(v, "MAC").Replace(":", "") + ")",
                         "\"0000 " + (no + 1).ToString("x2") + " 00 0\"", "EFI Network " + no));
                     n++;
                 }
@@ -81,7 +81,7 @@ namespace HvmShStandIn
                     string[] dev = fc.Get(f, "BOOT_DEVICES").Split(',');
                     for (int i = 0; i + 1 < dev.Length; i += 2)
                     {
-                        lines.Add(string.Join("\t", n + ":LU", Slot(s, f), fc.Get(f, "PORT#"), dev[i], dev[i + 1],
+                        lines.Add(string.Join("\t", n + ":LU*", Slot(s, f), fc.Get(f, "PORT#"), dev[i], dev[i + 1],
                             "PciRoot(0x0)/Pci(0x2,0x" + fc.Get(f, "PORT#") + ")/Fibre(0x" + dev[i] + ",0x" + dev[i + 1] + ")",
                             "\"0000 02 00 " + fc.Get(f, "PORT#") + "\"", "FC LU " + dev[i + 1]));
                         n++;

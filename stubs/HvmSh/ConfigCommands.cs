@@ -202,7 +202,7 @@ namespace HvmShStandIn
                 int lslot = 0;
                 foreach (string[] d in io.Rows)
                 {
-                    bool nic = io.Get(d, "TYPE") == "NIC";
+                    bool nic = io.Get(d, "TYPE") == "N";
                     string id;
                     if (nic)
                     {

@@ -164,7 +164,7 @@ namespace HvmShStandIn
             }
             Table ph = new Table("PHYSICAL_HBA_INFORMATION", "PCI#", "PORT#", "CAPACITY", "RBYTE", "WBYTE", "RFRAME", "TFRAME");
             Table io = s["PHYSICAL_IO_CONFIGURATION"];
-            foreach (string[] d in io.FindAll("TYPE", "FC"))
+            foreach (string[] d in io.FindAll("TYPE", "F"))
             {
                 List<string[]> on = vh.Rows.Where(x => x[1] == d[0] && x[2] == io.Get(d, "PORT#")).ToList();
                 ph.Add(d[0], io.Get(d, "PORT#"), "8000", on.Sum(x => long.Parse(x[4])).ToString(), on.Sum(x => long.Parse(x[5])).ToString(),

@@ -82,10 +82,10 @@ namespace HvmShStandIn
             Table io = s.Add("PHYSICAL_IO_CONFIGURATION", "PCI#", "PORT#", "Location", "PCI_SEG", "PCI_BUS", "PCI_DEV", "PCI_FNC",
                 "TYPE", "VENDOR_NAME", "DEV_NAME", "SCH_MOD", "SNIC#", "PORT_ID_1", "PORT_ID_2", "FW_VER", "Status", "SCH_CHG",
                 "SEG#", "VENDOR_ID", "DEVICE_ID", "REVISION_ID", "SUBSYSTEM_ID");
-            io.Add("0", "0", "1", "0000", "01", "00", "0", "NIC", "StandIn", "1Gb 2port NIC", "Shared", "1", "1a", "*", "1.0.0", "Normal", "*", "1a", "8086", "1521", "01", "0001");
-            io.Add("0", "1", "1", "0000", "01", "00", "1", "NIC", "StandIn", "1Gb 2port NIC", "Shared", "1", "1b", "*", "1.0.0", "Normal", "*", "1b", "8086", "1521", "01", "0001");
-            io.Add("1", "0", "2", "0000", "02", "00", "0", "FC", "StandIn", "8Gb 2port FC", "Shared", "*", "*", "*", "2.0.0", "Normal", "*", "*", "1054", "3020", "01", "0002");
-            io.Add("1", "1", "2", "0000", "02", "00", "1", "FC", "StandIn", "8Gb 2port FC", "Shared", "*", "*", "*", "2.0.0", "Normal", "*", "*", "1054", "3020", "01", "0002");
+            io.Add("0", "0", "1", "0000", "01", "00", "0", "N", "StandIn", "1Gb 2port NIC", "S", "1", "1a", "*", "1.0.0", "Normal", "*", "1a", "8086", "1521", "01", "0001");
+            io.Add("0", "1", "1", "0000", "01", "00", "1", "N", "StandIn", "1Gb 2port NIC", "S", "1", "1b", "*", "1.0.0", "Normal", "*", "1b", "8086", "1521", "01", "0001");
+            io.Add("1", "0", "2", "0000", "02", "00", "0", "F", "StandIn", "8Gb 2port FC", "S", "*", "*", "*", "2.0.0", "Normal", "*", "*", "1054", "3020", "01", "0002");
+            io.Add("1", "1", "2", "0000", "02", "00", "1", "F", "StandIn", "8Gb 2port FC", "S", "*", "*", "*", "2.0.0", "Normal", "*", "*", "1054", "3020", "01", "0002");
 
             s.Add("PHYSICAL_IO_ASSIGN_INFORMATION", "PCI#", "PORT#", "L#", "STATUS", "REMOVE", "STATUS_EX");
 
@@ -93,7 +93,7 @@ namespace HvmShStandIn
                 "PORT_STATUS", "REMOVE", "MG_WWPN", "MG_WWNN", "DRV_SUPPORT", "WWN_STATUS", "WWN_STATUS_CODE");
             for (int port = 0; port < 2; port++)
                 for (int v = 1; v <= 4; v++)
-                    vfc.Add("1", port.ToString(), v.ToString(), "*", "2", "Shared", Wwn(n, 1, port, v), Wwn(n, 2, port, v), "Up", "*", "*", "*", "Yes", "Normal", "0");
+                    vfc.Add("1", port.ToString(), v.ToString(), "*", "2", "S", Wwn(n, 1, port, v), Wwn(n, 2, port, v), "Up", "*", "*", "*", "Yes", "Normal", "0");
             AssignVfc(s, 1, 0, 1); AssignVfc(s, 2, 0, 2);
 
             Table vnic = s.Add("VNIC_ASSIGN_INFORMATION", "L#", "VNIC#", "SEG#", "MAC", "VLAN_MODE", "VLAN_IDS", "PRM", "REMOVE", "VF", "PCP", "TX_RATE");
@@ -104,7 +104,9 @@ namespace HvmShStandIn
             Table max = s.Add("MAX_VALUE_INFORMATION", "NAME", "MAX");
             max.Add("LPAR", MAX_LPAR.ToString()); max.Add("VIR_NIC", "16"); max.Add("VFC", "4"); max.Add("LCPU", CPU_COUNT.ToString()); max.Add("GROUP", "4");
             Table fac = s.Add("HVM_FACILITY_INFORMATION", "NAME", "VALUE");
-            fac.Add("LPAR_MIGRATION", "Enable"); fac.Add("GUEST_NUMA", "Enable"); fac.Add("VF_NIC", "Disable");
+            // Facility names as the program's FacilityName spells them; "ON" enables one.
+            foreach (string f in new[] { "EfiBootSetting", "iScsiBootSetting", "GetHvmDumpData", "LparMigrationInfo", "CMainteMigration", "HvmRestart" })
+                fac.Add(f, "ON");
             s.Add("LOGICAL_CPUID_INFORMATION", "L#", "INITIAL_EAX", "EAX", "EBX", "ECX", "EDX")
                 .Add("MASK", "00000001", "ffffffff", "ffffffff", "ffffffff", "ffffffff");
             Table avl = s.Add("AVAILABLE_LIST", "NAME", "LIST");

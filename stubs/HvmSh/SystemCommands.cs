@@ -134,7 +134,7 @@ namespace HvmShStandIn
             {
                 List<string[]> rows = io.FindAll("PCI#", ch.Key);
                 if (rows.Count == 0) throw new HvmShError(HvmShError.NOT_FOUND, "PCI device " + ch.Key + " does not exist.");
-                string mode = ch.Value.StartsWith("D", StringComparison.OrdinalIgnoreCase) ? "Dedicated" : "Shared";
+                string mode = ch.Value.StartsWith("D", StringComparison.OrdinalIgnoreCase) ? "D" : "S";
                 foreach (string[] r in rows) { io.Set(r, "SCH_MOD", mode); io.Set(r, "SCH_CHG", "Changed"); }
             }
             c.Accept();

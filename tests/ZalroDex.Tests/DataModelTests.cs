@@ -14,6 +14,7 @@ using ZalroDex.Cloud.Common;
 using ZalroDex.Resource;
 using ZalroDex.Resource.Data;
 using ZalroDex.Viewer.Common;
+using ZalroDex.Viewer.Function;
 
 namespace ZalroDex.Tests
 {
@@ -62,6 +63,47 @@ namespace ZalroDex.Tests
             Assert.Equal("LPAR2", lpar.LparName);
             Assert.Equal(8192, lpar.MemSize);
             Assert.Equal(cfg.PhyIoDevice.Count, reread.GetPIOList("127.0.0.3").Count);
+        }
+
+        // Job: register an HVM as the Profile tab's "Add" does, and read its LPARs, NICs and HVM data back.
+        [Fact]
+        public void HvmDiscovery_RegistersHvmReadBackThroughViewer()
+        {
+            const string ip = "127.0.0.71";
+            CResource rsc = CResource.GetInstance;
+            string err;
+            CHvmData old;
+            if (rsc.GetHvmDataAll("", ip, out old) == VirtResult.SUCCESS) rsc.RemoveHvm(old.ID, out err);
+            CHvmUpdateInfo info;
+            VirtResult r = rsc.HvmDiscovery(ip, VirtLib.GetHvmShSrcIp(), VirtLib.GetHvmShTO(), false, true,
+                out err, out info, new VirtStopReq(), VirtLib.GetHvmAdpSecureSettings(ip));
+            Assert.True(r == VirtResult.SUCCESS, r + " " + err);
+
+            VirtViewerFunction vf = new VirtViewerFunction();
+            CHvmData h;
+            Assert.Equal(VirtResult.SUCCESS, vf.GetHvmDataAll("", ip, out h));
+            Assert.Equal(ip, h.HvmIP);
+            Assert.NotNull(h.Clone());
+            List<CLparData> lpars;
+            Assert.Equal(VirtResult.SUCCESS, vf.GetLparList("", h.ID, out lpars));
+            Assert.Equal(new[] { "LPAR1", "LPAR2" }, lpars.Where(l => l.Defined).Select(l => l.Name));
+            List<CPhyNICData> nics;
+            Assert.Equal(VirtResult.SUCCESS, vf.GetPhyNicListAll("", h.ID, out nics));
+            // The stand-in's NIC ports 1a and 1b run Shared (SCH_MOD "S").
+            Assert.Equal(new[] { "1a", "1b" }, nics.SelectMany(n => n.ListPNicPort).Where(p => p.SchMod == "S").Select(p => p.SegId).OrderBy(x => x));
+        }
+
+        // An LPAR whose HVM reported no migration status (none is read at discovery) reads back with the
+        // "not reported" defaults, not as missing.
+        [Fact]
+        public void Store_LparWithoutMigrationStatusGetsNotReportedDefaults()
+        {
+            DsHvmConfig ds = new DsHvmConfig();
+            ds.AutoSaveStop();
+            CRscLparMigratoinStatus s;
+            Assert.Equal(VirtResult.SUCCESS, ds.GetLparMigStatusValue("127.0.0.98", 1, out s));
+            Assert.Equal("*", s.MigMainStatus);
+            Assert.Equal(-1, s.MigTimeOut);
         }
 
         // Job: load and save the stored configuration (option.xml, sysconf.xml, HVMGui.xml, ...).

@@ -3,13 +3,16 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 using ZalroDex.Common;
 using ZalroDex.Resource;
 using ZalroDex.Viewer.Common;
 using ZalroDex.Migration.Common;
 using ZalroDex.Migration.Function;
+using ZalroDex.Migration.UserForm;
 
 namespace ZalroDex.Tests
 {
@@ -38,6 +41,10 @@ namespace ZalroDex.Tests
             // The service's configuration as the program writes it (the adapter is made at the start,
             // CResource.StartService): the managed HVMs and the port.
             CResource.GetInstance.StartService();
+            MmsConfigInfo conf;
+            CResource.GetInstance.mms.GetMmsConfig(out conf);
+            foreach (string ip in conf.ip_List)
+                CResource.GetInstance.mms.RemoveHvmFromConfig(ip);
             CResource.GetInstance.mms.AddHvmToConfig(SRC);
             CResource.GetInstance.mms.AddHvmToConfig(DST);
             CResource.GetInstance.mms.SetPortToConfig((23500 + new Random().Next(400)).ToString());
@@ -119,6 +126,137 @@ namespace ZalroDex.Tests
                 method = (MigrationMethod)Enum.Parse(typeof(MigrationMethod), method),
                 action = (MigrationAction)Enum.Parse(typeof(MigrationAction), action)
             };
+        }
+
+
+        /// <summary>
+        /// Registers both HVM stand-ins as the Profile tab does and refreshes them as the Migration tab's
+        /// refresh does. The HVMs are set up with the LPAR migration facility and their LPARs' WWN switch
+        /// rows (HVM_FACILITY_INFORMATION / LPAR_WWNSW_INFORMATION), which the stored LPAR list needs.
+        /// </summary>
+        void RegisterHvms()
+        {
+            foreach (string ip in new[] { SRC, DST })
+            {
+                string f = Path.Combine(hvmDir, "hvm_" + ip + ".txt");
+                File.WriteAllText(f, File.ReadAllText(f)
+                    .Replace("[HVM_FACILITY_INFORMATION]\nNAME\tVALUE\n", "[HVM_FACILITY_INFORMATION]\nNAME\tVALUE\nLparMigrationInfo\tON\nCMainteMigration\tON\n")
+                    .Replace("WWNSW_EXEC_TIME\n", "WWNSW_EXEC_TIME\n1\tNormal\t*\t180\t0\n2\tNormal\t*\t180\t0\n"));
+                string err;
+                CHvmUpdateInfo h;
+                Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmDiscovery(ip, "127.0.0.1", 30, false, false, out err, out h, null, null));
+                Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmRefresh(CResource.GetInstance.GetHvmObjID(ip), out err, out h, null));
+            }
+        }
+
+        /// <summary>
+        /// Runs a window's work on an STA thread, as the main window's thread runs it; a message box the
+        /// work opens is closed and fails the test with its text.
+        /// </summary>
+        static void OnUiThread(Action a)
+        {
+            Exception err = null;
+            string dialogs = "";
+            var t = new Thread(() =>
+            {
+                var closer = new System.Windows.Forms.Timer { Interval = 300 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal || f is FormMigrationMsgBox).ToList())
+                    {
+                        dialogs += f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + "\n";
+                        f.Close();
+                    }
+                };
+                closer.Start();
+                try { a(); } catch (Exception e) { err = e; } finally { closer.Dispose(); }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(120000), "the window did not finish: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " modal=" + f.Modal)));
+            Assert.True(dialogs == "", dialogs);
+            if (err != null) throw err;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        // Job 1 (window): the Migration tab's single migration opens FormMigrationMain, which lists the
+        // service's managed blades and the stored HVMs' LPARs as the source choices.
+        [Fact]
+        public void MigrationWindowListsTheServicesHvmsAndTheirLparsAsSources()
+        {
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                using (var fm = new FormMigrationMain())
+                {
+                    Assert.True(fm.LoadMigrationSelection());
+                    Assert.Equal(2, Field<MmsManegedInfo>(fm, "m_MMSInfo").BladeList.Count);
+                    ComboBox chassis = Field<ComboBox>(fm, "cmbSrcChassis"), hvm = Field<ComboBox>(fm, "cmbSrcHVM"), lpar = Field<ComboBox>(fm, "cmbSrcLPAR");
+                    chassis.SelectedIndex = 0;
+                    Assert.Contains(hvm.Items.Cast<object>(), i => i.ToString().EndsWith(SRC));
+                    hvm.SelectedIndex = hvm.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith(SRC));
+                    Assert.Contains(lpar.Items.Cast<object>(), i => i.ToString().EndsWith("LPAR1"));
+                }
+            });
+        }
+
+        // Job 9: the configuration comparison view shows the chosen source and destination side by side.
+        [Fact]
+        public void ConfigViewComparesTheSourceAndDestinationLpars()
+        {
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                var vf = new ZalroDex.Viewer.Function.VirtViewerFunction();
+                List<CLparData> src, dst;
+                vf.GetLparList("", CResource.GetInstance.GetHvmObjID(SRC), out src);
+                vf.GetLparList("", CResource.GetInstance.GetHvmObjID(DST), out dst);
+                using (var fm = new FormMigrationMain())
+                {
+                    Assert.True(fm.LoadMigrationSelection());
+                    using (var cv = new FormMigrationConfigView(Field<MmsManegedInfo>(fm, "m_MMSInfo")))
+                    {
+                        cv.Show();
+                        cv.Update(src.Single(l => l.LparNo == 1).ID, dst.Single(l => l.LparNo == 3).ID, "");
+                        DataGridView dgv = Field<DataGridView>(cv, cv.IsCMainteSupported ? "dgvConfig2" : "dgvConfig");
+                        List<string> cells = dgv.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => (c.Value ?? "").ToString()).ToList();
+                        Assert.Contains(SRC, cells);
+                        Assert.Contains(DST, cells);
+                        Assert.Contains("LPAR1", cells);
+                    }
+                }
+            });
+        }
+
+        // Job 7: the migration path setting window stores an HVM's path; the window shows it again.
+        [Fact]
+        public void MigrationPathIsStoredForTheHvmAndShownAgain()
+        {
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                using (var fp = new FormMigrationPath())
+                {
+                    fp.Show();
+                    ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
+                    DataGridView dgv = Field<DataGridView>(fp, "dgvPath");
+                    hvm.SelectedIndex = hvm.Items.IndexOf(SRC);
+                    dgv.Rows.Add("path1", "0000", "02", "00", "0", "192.168.10.5", "255.255.255.0", "");
+                    Field<Button>(fp, "btnApply").PerformClick();
+                }
+                using (var fp = new FormMigrationPath())
+                {
+                    ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
+                    hvm.SelectedIndex = hvm.Items.IndexOf(SRC);
+                    DataGridViewRow row = Field<DataGridView>(fp, "dgvPath").Rows.Cast<DataGridViewRow>().Single(x => !x.IsNewRow && "path1".Equals(x.Cells[0].Value));
+                    Assert.Equal("192.168.10.5", row.Cells[5].Value);
+                    Assert.Equal("0000.02.00.0", FormMigrationPath.MakePCIAddress((CMigraPathData)row.Tag));
+                }
+            });
         }
 
         [Fact]

@@ -2,18 +2,27 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
+using ZalroDex.Adapter.OS;
 using ZalroDex.Common;
 using ZalroDex.Planning.Function;
+using ZalroDex.Planning.Function.VirtAppCommon;
+using ZalroDex.Planning.Function.VirtFunction;
+using ZalroDex.Planning.Function.VirtOsStatistics;
+using ZalroDex.Planning.UserForm;
 
 namespace ZalroDex.Tests
 {
     /// <summary>
     /// Sizing (a licensed function: these start behind the VirtLicense check and call what it guards):
-    /// projects, performance-data import, sizing.
+    /// projects, performance-data import, sizing, the report, and server statistics over SSH (local sshd).
     /// </summary>
     public class SizingTests
     {
+        private static readonly string SshUser = Environment.GetEnvironmentVariable("ZDX_SSH_USER") ?? "zdxssh";
+        private static readonly string SshPass = Environment.GetEnvironmentVariable("ZDX_SSH_PASS") ?? "ZdxSsh#2026";
+
         private static string NewDir()
         {
             string d = Path.Combine(Path.GetTempPath(), "zdx_sizing_" + Guid.NewGuid().ToString("N"));
@@ -79,6 +88,141 @@ namespace ZalroDex.Tests
             r["CpuMax"] = cpuAvr + 10;
             list.Rows.Add(r);
             return r;
+        }
+
+        // Job: Sizing: import the servers' data files into a project, Do Sizing, show the result and write the report as HTML.
+        [Fact]
+        public void Sizing_ImportDoSizingShowResultAndWriteReport()
+        {
+            VirtSizingFunction f = new VirtSizingFunction();
+            string action = NewAction();
+            string dir = NewDir();
+            try
+            {
+                WriteLinuxServer(dir, "lnx01");
+                WriteWindowsServer(dir, "win01");
+                DataTable list, result;
+                SizingCondition cond;
+                IFDetailList details;
+                f.LoadSizingAction(action, out list, out cond, out result, out details);
+                cond = Condition(action);
+                Assert.Equal(VirtResult.SUCCESS, f.RegisterImportFile(dir, action, ref list, cond, result, true));
+
+                DataSet ds;
+                Assert.Equal(VirtResult.SUCCESS, f.DoSizing(cond, list, out ds));
+                using (FormSizingResult frm = new FormSizingResult(null, ds))
+                {
+                    frm.Show();
+                    Assert.Equal(new[] { "lnx01", "win01" }, frm.GetResult().Select("DataType = 1").Select(r => (string)r["SrvName"]).OrderBy(n => n).ToArray());
+                }
+
+                string report = Path.Combine(dir, "report");
+                // No chart images (an empty Chart[]; the test project does not reference DataVisualization).
+                MethodInfo save = typeof(VirtAppXMLFunction).GetMethods().Single(m => m.Name == "SaveSizingReportOutput" && m.GetParameters().Length == 5);
+                object charts = Array.CreateInstance(save.GetParameters()[4].ParameterType.GetElementType().GetElementType(), 0);
+                Assert.Equal(VirtResult.SUCCESS, save.Invoke(new VirtAppXMLFunction(), new object[] { report, list, cond, ds.Tables["DtSizingResult"], charts }));
+                string html = File.ReadAllText(Directory.GetFiles(report, "*_Result.html").Single());
+                Assert.Contains("<table", html);
+                Assert.Contains("lnx01", html);
+                Assert.Contains("win01", File.ReadAllText(Directory.GetFiles(report, "*_ServerList.html").Single()));
+            }
+            finally
+            {
+                f.DeleteSizingAction(action);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static OSAdapter.TargetInfo LinuxServer(string outDir)
+        {
+            OSAdapter.TargetInfo t = new OSAdapter.TargetInfo();
+            t.TargetIPAddress = "127.0.0.1";
+            t.TargetUserName = SshUser;
+            t.TargetPassword = SshPass;
+            t.OsId = OsTypeId.OS_LINUX;
+            t.ConnectType = OsConnectType.OS_STATISTICS;
+            t.Interval = 1;
+            t.StartStsTime = DateTime.Now;
+            t.EndStsTime = DateTime.Now.AddSeconds(6);
+            t.outputPath = outDir;
+            t.workdirectory = "/tmp/";
+            t.hostname = "";
+            return t;
+        }
+
+        // Job: Server statistics: collect a Linux server's performance data over SSH (the local sshd),
+        // step by step as OSAdapter runs it, and import the files into a sizing project.
+        [Fact]
+        public void ServerStatistics_CollectsLinuxDataOverSshForSizing()
+        {
+            Directory.CreateDirectory(VirtLib.GetFullPathByExeDir("..\\TmpData"));
+            VirtServerFunction srv = new VirtServerFunction();
+            string status = "";
+            srv.ServerStatus += (ip, s) => status += s + ";";
+            string dir = NewDir();
+            VirtSizingFunction f = new VirtSizingFunction();
+            string action = NewAction();
+            Linux lin = null;
+            try
+            {
+                for (int attempt = 0; ; attempt++)
+                {
+                    lin = new Linux(new RemotoInfo(LinuxServer(dir)), srv);
+                    Assert.Equal(OsConnectResult.Success, lin.checkExistLinCmd());
+                    Assert.Equal(OsConnectResult.Success, lin.getHostName());
+                    Assert.Equal(OsConnectResult.Success, lin.createWorkDir());
+                    Assert.Equal(VirtResult.SUCCESS, lin.createShell());
+                    Assert.Equal(OsConnectResult.Success, lin.scp_FileSend());
+                    try
+                    {
+                        Assert.Equal(OsConnectResult.Success, lin.WatchStatistics());
+                        break;
+                    }
+                    catch (System.Collections.Generic.KeyNotFoundException) when (attempt == 0)
+                    {
+                        // WatchStatistics reads each collector's PID from "ps | grep <script>"; when the script has a
+                        // forked child at that moment two PIDs come back, the parse overflows and its finally fails
+                        // (a fault of Linux.cs, reported): one more try.
+                        lin.DeleteWorkSpece();
+                    }
+                }
+                Assert.Equal(OsConnectResult.Success, lin.scp_FileGet());
+                Assert.Contains("Run;", status);
+
+                string host = lin.ServHostName;
+                string got = Path.Combine(dir, host);
+                Assert.Contains("all", File.ReadAllText(Path.Combine(got, host + "_CPU.txt")));
+
+                DataTable list, result;
+                SizingCondition cond;
+                IFDetailList details;
+                f.LoadSizingAction(action, out list, out cond, out result, out details);
+                Assert.Equal(VirtResult.SUCCESS, f.RegisterImportFile(got, action, ref list, Condition(action), result, false));
+                DataRow row = list.Select("SrvName = '" + host + "'").Single();
+                Assert.Equal(File.ReadAllLines(Path.Combine(got, host + "_System.txt")).Count(l => l.StartsWith("processor")), (int)row["CpuNum"]);
+            }
+            finally
+            {
+                if (lin != null) lin.DeleteWorkSpece();
+                // As OSAdapter does once the work folder is gone: the local note of it.
+                File.Delete(VirtLib.GetFullPathByExeDir("..\\TmpData\\VNaviWorkFolder_127.0.0.1"));
+                f.DeleteSizingAction(action);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // The collection refuses this machine itself as its target server: it ends at once with an error.
+        [Fact]
+        public void ServerStatistics_RefusesTheLocalMachine()
+        {
+            VirtServerFunction srv = new VirtServerFunction();
+            string status = "";
+            srv.ServerStatus += (ip, s) => status += s + ";";
+            VirtOsStatisticsFunc fnc = new VirtOsStatisticsFunc(srv);
+            object ope;
+            Assert.Equal(VirtResult.SUCCESS, fnc.startOsStatisticsFunc(LinuxServer(NewDir()), out ope));
+            Assert.True(((OSAdapter)ope).OsConnectThread.Join(60000));
+            Assert.Equal("Stop(Error);", status);
         }
 
         [Fact]

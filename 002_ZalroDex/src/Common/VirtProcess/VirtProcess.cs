@@ -406,11 +406,11 @@ namespace ZalroDex.Common.VirtProcess
                             // Find Key
                             if (_lstInp != null)
                             {
-                                // Received lines end with AppendLine's newline, so a Key only
-                                // matches if it includes that line ending; a prompt with no
+                                // Received lines end with AppendLine's newline (Environment.NewLine),
+                                // so a Key's "\r\n" is compared as that newline; a prompt with no
                                 // newline is not delivered by line-based reading and cannot match.
                                 // The first list entry that matches wins.
-                                int _idx = _lstInp.FindIndex(x => _strBufOut.EndsWith(x.Key));
+                                int _idx = _lstInp.FindIndex(x => _strBufOut.EndsWith(x.Key.Replace("\r\n", Environment.NewLine)));
                                 if (_idx > -1)
                                 {
                                     _prevStoutPos = _strBufOut.Length;

@@ -576,11 +576,8 @@ namespace ZalroDex.Resource.Data
         {
             List<CRscHvmOption> list;
             VirtResult ret = GetRscList(DtHvmOption, ByHvm(HVM_IP), out list);
+            // 行が無い (オプション未取得) ときは Opt = null のまま成功: ConvertData が null を受ける
             Opt = list.FirstOrDefault();
-            if (ret == VirtResult.SUCCESS && Opt == null)
-            {
-                ret = VirtResult.NOT_FOUND;
-            }
             return ret;
         }
 
@@ -599,8 +596,9 @@ namespace ZalroDex.Resource.Data
         {
             List<CRscLparMigratoinStatus> list;
             VirtResult ret = GetRscList(DtLparMigrationStatus, ByHvmLpar(HVM_IP, LparNo), out list);
-            s = list.FirstOrDefault();
-            return (ret == VirtResult.SUCCESS && s == null) ? VirtResult.NOT_FOUND : ret;
+            // 行が無い (HVMがマイグレーション情報を持たない) ときは未報告の既定値 ("*", -1) で成功
+            s = list.FirstOrDefault() ?? new CRscLparMigratoinStatus { HvmIP = HVM_IP, LparNo = LparNo };
+            return ret;
         }
 
         public VirtResult SetLparWwnSwStatusValue(CRscLparWwnSwStatus r) { return SetRscRow(DtLparWwnSwStatus, r, "HvmIP", "LparNo"); }
@@ -609,7 +607,7 @@ namespace ZalroDex.Resource.Data
             List<CRscLparWwnSwStatus> list;
             VirtResult ret = GetRscList(DtLparWwnSwStatus, ByHvmLpar(HVM_IP, LparNo), out list);
             s = list.FirstOrDefault();
-            return (ret == VirtResult.SUCCESS && s == null) ? VirtResult.NOT_FOUND : ret;
+            return ret;
         }
 
         public VirtResult SetMigrationFacilityMapValue(CRscMigrationFacilityMap r) { return SetRscRow(DtMigrationFacilityMap, r, "HvmIP", "Name"); }

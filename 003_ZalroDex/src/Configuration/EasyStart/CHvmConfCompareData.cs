@@ -17,16 +17,22 @@ namespace ZalroDex.Configuration.EasyStart
         }
 
         /// <summary>
-        /// 比較1項目。CReportData takes its public string fields as the report columns.
+        /// 比較1項目。CReportData takes its public string fields as the report columns;
+        /// CReportMaker reads each string field followed by its cell colour.
         /// </summary>
         public class CCompareRecord : CReportRecordData
         {
             public string Item = "";
+            public System.Drawing.Color ItemColor = System.Drawing.Color.White;
             public string Before = "";
+            public System.Drawing.Color BeforeColor = System.Drawing.Color.White;
             public string Plan = "";
+            public System.Drawing.Color PlanColor = System.Drawing.Color.White;
             public string After = "";
+            public System.Drawing.Color AfterColor = System.Drawing.Color.White;
             /// <summary>計画と設定後が異なる場合 "*"</summary>
             public string Diff = "";
+            public System.Drawing.Color DiffColor = System.Drawing.Color.White;
         }
 
         /// <summary>

@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZalroDex.Common;
+using ZalroDex.Configuration;
+using ZalroDex.EasyLpar.Function;
+using ZalroDex.HvmConf;
+using ZalroDex.HvmConf.Function;
+using ZalroDex.LparConf;
+using ZalroDex.LparConf.HVM_Screen;
+using ZalroDex.Viewer.Common;
+using ZalroDex.Adapter.HVM;
+using ZalroDex.Resource;
+using ZalroDex.Viewer.Function;
+
+namespace ZalroDex.Tests
+{
+    /// <summary>
+    /// LPAR Configuration: the boot setting screen (EfiBootSetting) and its commit, the HVM
+    /// configuration functions against the HVM stand-in (HvmSh.exe beside ZalroDex.dll).
+    /// </summary>
+    public class LparConfTests : IDisposable
+    {
+        readonly string tmp = Path.Combine(Path.GetTempPath(), "lparconf_" + Guid.NewGuid().ToString("N"));
+
+        public LparConfTests()
+        {
+            Directory.CreateDirectory(tmp);
+        }
+
+        public void Dispose() { try { Directory.Delete(tmp, true); } catch (IOException) { } }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Runs the action; every FormMessage it opens is closed at once and its text kept.</summary>
+        static List<string> CloseMessages(Action a)
+        {
+            List<string> texts = new List<string>();
+            using (Timer t = new Timer { Interval = 50 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f is FormMessage)
+                        {
+                            texts.Add(f.Text + ": " + Field<TextBox>(f, "txtMessage").Text);
+                            f.Close();
+                        }
+                    }
+                };
+                t.Start();
+                a();
+            }
+            return texts;
+        }
+
+        /// <summary>The HVM at Ip as the functions need it: its address and LPAR 1 (deactivated).</summary>
+        static CHvmData NewHvm(string Ip)
+        {
+            CHvmData hvm = new CHvmData();
+            hvm.HvmIP = Ip;
+            CLparData l = new CLparData();
+            l.LparNo = 1;
+            l.Defined = true;
+            l.Status = "DEACT";
+            hvm.ListLpar = new List<CLparData> { l };
+            return hvm;
+        }
+
+        /// <summary>The HVM stand-in keeps its state under this test's folder.</summary>
+        void UseHvmStandIn()
+        {
+            Environment.SetEnvironmentVariable("HVMSH_STATE_DIR", Path.Combine(tmp, "hvm"));
+        }
+
+        [Fact]
+        public void SystemLogIsReadFromHvm()
+        {
+            UseHvmStandIn();
+            CHvmData hvm = NewHvm("127.0.0.81");
+            List<CHvmSysLog> logs = new List<CHvmSysLog>();
+            VirtErrInfo err;
+
+            VirtResult r = new VirtHvmConfFunction().GetSystemLogs(hvm, GetSysLogType.sys, logs, out err, new VirtStopReq());
+
+            Assert.Equal(VirtResult.SUCCESS, r);
+            Assert.NotEmpty(logs);
+            Assert.All(logs, l => Assert.False(string.IsNullOrEmpty(l.Level)));
+        }
+
+        [Fact]
+        public void HvmDumpIsWrittenToFile()
+        {
+            UseHvmStandIn();
+            string file = Path.Combine(tmp, "hvmdump.dat");
+            CHvmDumpCreate dump = new CHvmDumpCreate("test", file, "127.0.0.82", NewHvm("127.0.0.82"));
+
+            dump.CreateHvmDumpStart();
+            Assert.True(dump.thread.Join(120000));
+
+            Assert.Equal(VirtResult.SUCCESS, dump.Result);
+            Assert.True(new FileInfo(file).Length > 0);
+        }
+
+        /// <summary>Registers the HVM stand-in at Ip as the Profile tab's "Add" does and reads it back.</summary>
+        CHvmData Discover(string Ip)
+        {
+            UseHvmStandIn();
+            Directory.CreateDirectory(VirtLib.GetFullPathByExeDir("..\\RscData"));
+            Directory.CreateDirectory(VirtLib.GetFullPathByExeDir("..\\TmpData"));
+            CResource rsc = CResource.GetInstance;
+            string err;
+            CHvmData h;
+            if (rsc.GetHvmDataAll("", Ip, out h) == VirtResult.SUCCESS) rsc.RemoveHvm(h.ID, out err);
+            CHvmUpdateInfo info;
+            VirtResult r = rsc.HvmDiscovery(Ip, VirtLib.GetHvmShSrcIp(), VirtLib.GetHvmShTO(), false, true,
+                out err, out info, new VirtStopReq(), VirtLib.GetHvmAdpSecureSettings(Ip));
+            Assert.True(r == VirtResult.SUCCESS, r + " " + err);
+            Assert.Equal(VirtResult.SUCCESS, new VirtViewerFunction().GetHvmDataAll("", Ip, out h));
+            return h;
+        }
+
+        /// <summary>The boot order the HVM stand-in holds for the LPAR, one device name a line.</summary>
+        List<string> HvmBootOrder(string Ip, int LparNo)
+        {
+            string file = Path.Combine(tmp, "bootdev_" + LparNo + ".txt");
+            string err;
+            Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").GetBootDevice(Ip, "", LparNo, file, out err));
+            return File.ReadAllLines(file).Where(l => l.Contains("PXE")).Select(l => l.Split('\t').Last()).ToList();
+        }
+
+        [Fact]
+        public void BootOrderRefreshedChangedAndCommittedToHvm()
+        {
+            const string ip = "127.0.0.84";
+            CHvmData hvm = Discover(ip);
+            List<string> before = HvmBootOrder(ip, 2);
+            Assert.Equal(2, before.Count);
+
+            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
+            {
+                EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
+                List<string> msgs = CloseMessages(() =>
+                {
+                    frm.Show();
+                    Application.DoEvents();
+                    Field<ComboBox>(scr, "cbLparSelect").SelectedItem = "2 : LPAR2";
+                    // Update: opr Activate ... opt=GetBootDevice, get BootDevice
+                    Field<Button>(scr, "btBootOrderUpdate").PerformClick();
+                    DataGridView order = Field<DataGridView>(scr, "dgvdBootOrder");
+                    Assert.Equal(before, order.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["BootOrderName"].Value.ToString()));
+                    order.CurrentCell = order.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    Call(scr, "btDownOrder_Click", scr, EventArgs.Empty);
+                    Assert.Equal(before[1], order.Rows[0].Cells["BootOrderName"].Value.ToString());
+                    // F11: MakeCommitData, then set BootOrder / opr Activate opt=SetBootOrder
+                    frm_KeyDown(frm, Keys.F11);
+                });
+                Assert.Empty(msgs);
+            }
+            before.Reverse();
+            Assert.Equal(before, HvmBootOrder(ip, 2));
+        }
+
+        static void frm_KeyDown(Form frm, Keys key)
+        {
+            Call(frm, "FormConfigCommon_KeyDown", frm, new KeyEventArgs(key));
+        }
+
+        [Fact]
+        public void WrongInitiatorNameShowsMessageAndCommitsNothing()
+        {
+            const string ip = "127.0.0.85";
+            CHvmData hvm = Discover(ip);
+            List<string> before = HvmBootOrder(ip, 2);
+
+            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
+            {
+                EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
+                List<string> msgs = CloseMessages(() =>
+                {
+                    frm.Show();
+                    Application.DoEvents();
+                    Field<ComboBox>(scr, "cbLparSelect").SelectedItem = "2 : LPAR2";
+                    Field<RadioButton>(scr, "radioButton2").Checked = true;
+                    Field<TextBox>(scr, "textBox1").Text = "iqn.ab";
+                    frm_KeyDown(frm, Keys.F11);
+                });
+                Assert.Single(msgs);
+                Assert.Contains("Initiator Name", msgs[0]);
+            }
+            Assert.Equal(before, HvmBootOrder(ip, 2));
+        }
+
+        [Fact]
+        public void LparActivatedAndDeactivated()
+        {
+            const string ip = "127.0.0.86";
+            UseHvmStandIn();
+            CHvmData hvm = NewHvm(ip);
+            VirtHvmConfFunction fnc = new VirtHvmConfFunction();
+            VirtErrInfo err;
+
+            Assert.Equal(VirtResult.SUCCESS, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparAct, out err, new VirtStopReq()));
+            Assert.Equal("ACT", LparStatus(ip, 1));
+            hvm.ListLpar[0].Status = "ACT";
+            Assert.Equal(VirtResult.SUCCESS, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparDeact, out err, new VirtStopReq()));
+            Assert.Equal("DEACT", LparStatus(ip, 1));
+            // The cached state already says DEACT: nothing is sent.
+            hvm.ListLpar[0].Status = "DEACT";
+            Assert.Equal(VirtResult.NOT_READY, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparDeact, out err, new VirtStopReq()));
+        }
+
+        static string LparStatus(string Ip, int LparNo)
+        {
+            CHvmConfigData cfg;
+            string err;
+            Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").GetHvmAllConfig(Ip, "", out cfg, out err));
+            return cfg.Lpar.First(l => l.LparNo == LparNo).Status;
+        }
+
+        [Fact]
+        public void SecurityConnectionTestLogsInAndReadsConfig()
+        {
+            const string ip = "127.0.0.87";
+            Discover(ip);
+            string passRemain;
+            VirtErrInfo err;
+
+            // As the Execute button of the security settings passes them: protocol, verify, user, password, file user.
+            VirtResult r = new VirtHvmConfFunction().HvmConnectionTest("", ip, out passRemain, out err, new VirtStopReq(),
+                "auto", "False", "admin", "password", "");
+
+            Assert.True(r == VirtResult.SUCCESS, r + " " + err);
+            Assert.Equal("90", passRemain);
+        }
+    }
+}
