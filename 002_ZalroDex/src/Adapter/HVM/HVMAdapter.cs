@@ -591,7 +591,7 @@ namespace ZalroDex.Adapter.HVM
         /// <summary>
         /// HVMユーザ追加
         /// </summary>
-        const string Cmd_OprHvmUserAdd = "opr HvmUserAdd -user= -passswd= -LoginValidTime=";
+        const string Cmd_OprHvmUserAdd = "opr HvmUserAdd -user= -passwd= -LoginValidTime=";
         /// <summary>
         /// HVMユーザ削除
         /// </summary>

@@ -1,3 +1,6 @@
+// Stand-in for the outside SVPCLI component (the SVP command-line session SVPAdapter drives): it sends the
+// commands to the SVP stand-in of stubs/SVPCLI and reads its XML answers; it stays here because it returns
+// ZalroDex's own types.
 using System;
 using System.Collections.Generic;
 using System.IO;

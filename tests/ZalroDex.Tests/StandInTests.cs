@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+using ZalroDex.Adapter.HVM;
+using ZalroDex.Adapter.SVP;
+using ZalroDex.Common;
+using ZalroDex.ConsoleFunc;
+
+namespace ZalroDex.Tests
+{
+    /// <summary>The adapters driving the device stand-ins (stubs/HvmSh, stubs/SVPCLI, stubs/SvpHttp) as the jobs do.</summary>
+    [Collection("StandIns")]
+    public class StandInTests : IDisposable
+    {
+        readonly StandIns standIns = new StandIns();
+
+        public void Dispose() { standIns.Dispose(); }
+
+        static VirtResult WaitResult(HVMAdapter adp, string ip, int accept)
+        {
+            string err;
+            VirtResult r = VirtResult.PROCESSING;
+            for (Stopwatch sw = Stopwatch.StartNew(); r == VirtResult.PROCESSING && sw.Elapsed.TotalSeconds < 20; Thread.Sleep(200))
+                r = adp.GetCmdResult(ip, "", accept, out err);
+            return r;
+        }
+
+        [Fact]
+        public void HvmAdapter_ReadsConfiguration_ActivatesLpar_ReadsNewStatus()
+        {
+            string ip = StandIns.Hvm(2);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            CHvmConfigData config;
+            string err;
+            Assert.Equal(VirtResult.SUCCESS, adp.GetHvmAllConfig(ip, "", out config, out err));
+            Assert.Equal(ip, config.Hvm.HvmIP);
+            CLpar lpar1 = config.Lpar.Single(l => l.LparNo == 1);
+            Assert.True(lpar1.isDefine);
+            Assert.Equal("DEACT", lpar1.Status);
+            Assert.Equal(15, config.Hvm.MaxVNicNo);
+
+            int accept;
+            Assert.Equal(VirtResult.SUCCESS, adp.OprLparAct(ip, "", 1, out err, out accept));
+            Assert.Equal(VirtResult.SUCCESS, WaitResult(adp, ip, accept));
+            ELparStatus status;
+            Assert.Equal(VirtResult.SUCCESS, adp.GetLparStatus(ip, 1, "", out status, out err));
+            Assert.Equal(ELparStatus.Activated, status);
+            bool last;
+            Assert.Equal(VirtResult.SUCCESS, adp.isLastActLpar(ip, 1, "", out last, out err));
+            Assert.True(last);
+        }
+
+        [Fact]
+        public void HvmAdapter_HvmRefusals_MapToResults()
+        {
+            string ip = StandIns.Hvm(3);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            string err;
+            int accept;
+            ELparStatus status;
+            // An undefined LPAR answers 0x04000000, which the adapter reads as Undefined.
+            Assert.Equal(VirtResult.SUCCESS, adp.GetLparStatus(ip, 5, "", out status, out err));
+            Assert.Equal(ELparStatus.Undefined, status);
+            // Activating a deactivated LPAR twice: the second is refused with the HVM's message.
+            Assert.Equal(VirtResult.SUCCESS, adp.OprLparAct(ip, "", 2, out err, out accept));
+            Assert.Equal(VirtResult.ERROR_RESPONSE, adp.OprLparAct(ip, "", 2, out err, out accept));
+            Assert.Equal(-1, accept);
+            Assert.Contains("already activated", err);
+            // An HVM that does not answer gives TIMEOUT.
+            standIns.HvmSh(ip, "opr HvmShutDown");
+            CHvmConfigData config;
+            Assert.Equal(VirtResult.TIMEOUT, adp.GetHvmAllConfig(ip, "", out config, out err));
+        }
+
+        [Fact]
+        public void SvpAdapter_ReadsChassis_PowersPartitionOn()
+        {
+            using (SVPAdapter svp = new SVPAdapter())
+            {
+                VirtErrInfo err;
+                Assert.Equal(VirtResult.SUCCESS, svp.CLILogin(StandIns.SvpIp, StandIns.SvpUser, StandIns.SvpPass, 30, out err));
+                ServerChassis chassis;
+                Assert.Equal(VirtResult.SUCCESS, svp.GetChassisID(out chassis, out err));
+                Assert.True(chassis.isTrustData);
+                Assert.Equal("CHS0000001", chassis.SerialNumber);
+                PartitionStatus ps;
+                Assert.Equal(VirtResult.SUCCESS, svp.GetBladePowerStatus(out ps, "2", out err));
+                Assert.Equal("Off", ps.Power);
+
+                Event ev;
+                Assert.Equal(VirtResult.SUCCESS, svp.SetBladePowerOn("2", out err, out ev));
+                Assert.Equal(VirtResult.SUCCESS, svp.GetBladePowerStatus(out ps, "2", out err));
+                Assert.Equal("On", ps.Power);
+                // A second power-on is refused with the SVP's event.
+                Assert.Equal(VirtResult.SVP_ERROR_RESPONSE, svp.SetBladePowerOn("2", out err, out ev));
+                Assert.Contains("already powered on", ev.EvMessage);
+                Assert.Equal(VirtResult.SUCCESS, svp.Exit(out err));
+            }
+        }
+
+        [Fact]
+        public void SvpXmlRpc_LogsIn_ReadsPartitionInformation_ForKvmSso()
+        {
+            standIns.StartHttp();
+            string tmpData = VirtLib.GetFullPathByExeDir(@"..\TmpData");
+            Func<string[]> jnlps = () => Directory.Exists(tmpData) ? Directory.GetFiles(tmpData, "*_" + StandIns.SvpIp + "_1.jnlp", SearchOption.AllDirectories) : new string[0];
+            foreach (string f in jnlps()) File.Delete(f);
+            VirtErrInfo err;
+            RKvmJavaSso sso = new RKvmJavaSso(StandIns.SvpIp, StandIns.SvpUser, StandIns.SvpPass) { DebugNoOpenJava = true };
+            Assert.Equal(VirtResult.SUCCESS, sso.OpenFromSVP(1, out err));
+            // The program writes ..\TmpData\KvmTmp\_<svp>_<partition>.jnlp (on this machine the last separator may stay a backslash).
+            string jnlp = jnlps().Single();
+            Assert.Contains("5901", File.ReadAllText(jnlp));
+            // Partition 3 is powered off: the SVP reports no KVM single sign-on for it.
+            Assert.Equal(VirtResult.NOT_READY, sso.OpenFromSVP(3, out err));
+            // A wrong password is refused at svp.login.
+            Assert.Equal(VirtResult.ERROR_RESPONSE, new RKvmJavaSso(StandIns.SvpIp, StandIns.SvpUser, "wrong") { DebugNoOpenJava = true }.OpenFromSVP(1, out err));
+        }
+    }
+}
