@@ -75,7 +75,8 @@ namespace ZalroDex.Tests
             return dialogs;
         }
 
-        // Job: the program starts on its Login tab, writes its log and closes through File > Exit, saving its configuration.
+        // Job: the program starts on its Login tab (the F/W Update tab holds its start screen), writes its log and
+        // closes through File > Exit, saving its configuration.
         [Fact]
         public void Start_OpensLoginTab_ExitSavesConfiguration()
         {
@@ -89,6 +90,8 @@ namespace ZalroDex.Tests
             RunProgram(f =>
             {
                 Assert.Same(Member<TabPage>(f, "tabPageLogin"), Member<TabControl>(f, "tabMain").SelectedTab);
+                // the F/W Update tab holds its start screen
+                Assert.Contains(Member<TabPage>(f, "tabPageFWUpdate").Controls.Cast<Control>(), c => c is ZalroDex.FWUpdate.UC.FW_UpdateStart_UC);
                 Member<ToolStripMenuItem>(f, "exitXToolStripMenuItem").PerformClick();
             });
 

@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
 using ZalroDex.Common;
 using ZalroDex.Monitoring.Function;
@@ -132,8 +133,7 @@ namespace ZalroDex.Tests
         }
 
         /// <summary>
-        /// The real-time tables the graph screens draw, and the table screen over them. (The chart screens themselves,
-        /// FormGraphView and FormMonitorSubScreen, need a working System.Windows.Forms.DataVisualization, which Mono lacks.)
+        /// The real-time tables the graph screens draw, and the table screen over them.
         /// </summary>
         [Fact]
         public void Job4_RealTimeTablesAndTableScreen()
@@ -161,6 +161,34 @@ namespace ZalroDex.Tests
                 Stop("127.0.0.64");
             }
             Assert.Null(Fnc.GetCollector("127.0.0.64"));
+        }
+
+        /// <summary>The real-time graph window of a monitored HVM draws one line per collected column.</summary>
+        [Fact]
+        public void Job4_RealTimeGraphShowsTheCollectedSeries()
+        {
+            Register("127.0.0.72");
+            Assert.Equal(VirtResult.SUCCESS, Fnc.MonitorStart("127.0.0.72"));
+            try
+            {
+                Thread.Sleep(3000);
+                using (FormGraphView graph = new FormGraphView("127.0.0.72", "", ViewMode.RealTime, Fnc, "1 sec"))
+                {
+                    graph.Show();
+                    graph.RefreshRealTime();
+                    Chart chart = (Chart)graph.Controls.Find("chart1", true).Single();
+                    Series sys1 = chart.Series.FindByName("SYS1");
+                    Assert.NotNull(sys1);
+                    Assert.Equal(SeriesChartType.Line, sys1.ChartType);
+                    Assert.NotEmpty(sys1.Points);
+                    Assert.InRange(DateTime.FromOADate(sys1.Points.Last().XValue), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+                    Assert.NotNull(chart.Series.FindByName("Proc#000(SYS1)"));
+                }
+            }
+            finally
+            {
+                Stop("127.0.0.72");
+            }
         }
 
         [Fact]

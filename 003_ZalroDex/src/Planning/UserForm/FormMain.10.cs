@@ -343,6 +343,18 @@ namespace ZalroDex.Planning.UserForm
             timer1.Stop();
             CancelUpdate();
 
+            // InitializeMonitor subscribed to the monitor's static events; a closed window takes no more updates
+            VirtMonitorFunction.MonAddUpdate -= MonitorAddUpdate;
+            VirtMonitorFunction.MonDelUpdate -= MonitorDelUpdate;
+            VirtMonitorFunction.MonStatUpdate -= MonitorStatusUpdate;
+            VirtMonitorFunction.MonIntervalUpdate -= MonitorIntervalUpdate;
+            VirtMonitorFunction.MonClearUpdate -= MonitorClearUpdate;
+            VirtMonitorFunction.MonBkupUpdate -= MonitorBkupUpdate;
+            VirtMonitorFunction.MonAveUpdate -= MonitorAveUpdate;
+            VirtMonitorFunction.MonThreUpdate -= MonitorThresholdUpdate;
+            VirtMonitorFunction.MonViewHvmUpdate -= MonitorViewHvmUpdate;
+            VirtMonitorFunction.MonThreMesUpdate -= MonitorThreMesUpdate;
+
             // 監視を止めてから、保持している構成を保存する
             foreach (string ip in dgvDic.Keys.ToList())
             {
