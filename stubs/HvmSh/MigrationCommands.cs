@@ -34,7 +34,7 @@ namespace HvmShStandIn
                 if (no != "*")
                 {
                     string[] l = lpar.Find("L#", no);
-                    if (l == null || lpar.Get(l, "NAME") == "*") continue;
+                    if (l == null) continue;
                     r[1] = lpar.Get(l, "STATUS");
                 }
                 shown.Rows.Add(r);

@@ -129,7 +129,7 @@ namespace HvmShStandIn
                 "HBA_SPT_CHK", "HBA_LOGIN_TIME_OUT", "LOGIN_DELAY", "LOGOUT_DELAY", "VRAM_TRANSFER", "SCSI_CMD_RCOUNT", "SCSI_CMD_RINTERVAL");
             mig.Add("*", "*", "*", "*", "*", "*", "*", "*", "*", "600", "180", "*", "Enable", "60", "0", "0", "Enable", "3", "1");
             for (int l = 1; l <= MAX_LPAR; l++)
-                mig.Add(l.ToString(), "*", "Ready", "*", "*", "*", "*", "0", "0", "600", "180", "Normal", "Enable", "60", "0", "0", "Enable", "3", "1");
+                mig.Add(l.ToString(), "*", "Ready", "NONE", "*", "*", "*", "0", "0", "600", "180", "Normal", "Enable", "60", "0", "0", "Enable", "3", "1");
             s.Add("LPAR_WWNSW_INFORMATION", "L#", "WWNSW_STATUS", "WWNSW_EXEC_TYPE", "WWNSW_TIME_OUT", "WWNSW_EXEC_TIME");
 
             s.Add("FC_BOOT_FUNCTION", "PCI#", "PORT#", "L#", "ID", "FUNC", "TYPE", "RATE", "SDELAY", "LDELAY", "BINDINGS", "PARAM",

@@ -290,7 +290,7 @@ namespace MmsStandIn
                         throw new MmsError(EC_NO_FREE_LPAR, 0, 1, "The destination LPAR" + dstLpar + " is not free.");
                     for (int c = 1; c < sRow.Length && c < dRow.Length; c++) dRow[c] = sRow[c];
                     if (!live) dstT.Set(dRow, "STATUS", "DEACT");
-                    SetMigStatus(src, srcLpar, "Ready", "*");
+                    SetMigStatus(src, srcLpar, "Ready", "NONE");
                     string[] dm = MigRow(dst, dstLpar);
                     if (dm != null)
                     {

@@ -200,6 +200,12 @@ namespace ZalroDex.Tests
                     Assert.Contains(hvm.Items.Cast<object>(), i => i.ToString().EndsWith(SRC));
                     hvm.SelectedIndex = hvm.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith(SRC));
                     Assert.Contains(lpar.Items.Cast<object>(), i => i.ToString().EndsWith("LPAR1"));
+                    // Picking the source and then the other HVM offers that HVM's free slots as destinations.
+                    lpar.SelectedIndex = lpar.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith("LPAR1"));
+                    ComboBox dChassis = Field<ComboBox>(fm, "cmbDstChassis"), dHvm = Field<ComboBox>(fm, "cmbDstHVM"), dLpar = Field<ComboBox>(fm, "cmbDstLPAR");
+                    dChassis.SelectedIndex = 0;
+                    dHvm.SelectedIndex = dHvm.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith(DST));
+                    Assert.Contains(dLpar.Items.Cast<object>(), i => i.ToString() == "#3 : [Undefined]");
                 }
             });
         }

@@ -72,6 +72,23 @@ namespace ZalroDex.Tests
             return Path.Combine(logDir, name + "_" + ip, DateTime.Now.ToString("yyyyMMdd"));
         }
 
+        /// <summary>The Detail button opens the per-CPU sub screen; its bar series carry one point per CPU.</summary>
+        static void AssertDetailDrawsEachCpu(FormGraphView graph)
+        {
+            ((Button)graph.Controls.Find("btDetail", true).Single()).PerformClick();
+            using (FormMonitorSubScreen sub = graph.OwnedForms.OfType<FormMonitorSubScreen>().Single())
+            {
+                Chart ct = Controls(sub).OfType<Chart>().Single();
+                Assert.NotEmpty(ct.Series);
+                Assert.All(ct.Series, s => Assert.NotEmpty(s.Points));
+            }
+        }
+
+        static IEnumerable<Control> Controls(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+        }
+
         static string[] Lines(string file)
         {
             return File.ReadAllLines(file).Where(l => l.Length > 0).ToArray();
@@ -183,6 +200,7 @@ namespace ZalroDex.Tests
                     Assert.NotEmpty(sys1.Points);
                     Assert.InRange(DateTime.FromOADate(sys1.Points.Last().XValue), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
                     Assert.NotNull(chart.Series.FindByName("Proc#000(SYS1)"));
+                    AssertDetailDrawsEachCpu(graph);
                 }
             }
             finally
@@ -195,6 +213,8 @@ namespace ZalroDex.Tests
         public void Job5_HistoryOfADayAndFromABackupFolder()
         {
             string name = Register("127.0.0.65");
+            // the per-CPU rates go to PhyCpu.csv only with "Physical CPU log" on (Log Management, off by default)
+            Fnc.setLogPhyCpuEnable("127.0.0.65", true);
             string day = Collect("127.0.0.65", name);
             string date = Path.GetFileName(day);
 
@@ -204,6 +224,11 @@ namespace ZalroDex.Tests
             DataTable dt = history.getDtHistory(MonitorMode.CPU);
             Assert.True(dt.Rows.Count >= 2);
             Assert.True(dt.Columns.Contains("SYS1"));
+            using (FormGraphView graph = new FormGraphView("127.0.0.65", date, ViewMode.History, Fnc, ""))
+            {
+                graph.Show();
+                AssertDetailDrawsEachCpu(graph);
+            }
 
             string hvmId, hvmIp;
             Assert.True(Fnc.GetInfoFromPath(Path.GetDirectoryName(day), out hvmId, out hvmIp));

@@ -108,6 +108,7 @@ namespace ZalroDex.Resource
                 LicenseType = h.LicenseType,
                 ValidThru = h.ValidThru,
                 UpdateTime = h.UpdateTime,
+                LastRefreshTime = h.UpdateTime,
                 VfcSeed = h.VfcSeed,
                 ManagePath = h.ManagePath,
                 Language = h.Language,

@@ -873,6 +873,64 @@ public partial class FormMigrationMain : Form
             }
       }
 
+        /// <summary>
+        /// 選択DESTINATION情報のHVM情報を選択したときに、
+        /// cmbDstLPARをクリアし移動先にできるLPAR一覧を新規に読み込む。
+        /// </summary>
+        /// <param name="sender">イベント発生元のオブジェクト</param>
+        /// <param name="e">イベント発生引数</param>
+        private void cmbDstHVM_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                cmbDstLPAR.Items.Clear();//入力されているテキストを削除
+                btnDoMigra.Enabled = false;
+                picBoxMPdst.Visible = false;
+
+                LoadDestinationLPARInfo(null);
+                LoadDestinationHVMInfo(null);
+
+                int iSelIndexChassis = cmbDstChassis.SelectedIndex;
+                int iSelIndexHVM = cmbDstHVM.SelectedIndex;
+                if (iSelIndexChassis < 0 || iSelIndexChassis >= m_ListInChassisData.Count
+                    || iSelIndexHVM < 0 || iSelIndexHVM >= m_HVMlistDst.Count)
+                {
+                    return;
+                }
+                MmsManegedBladeInfo blane = m_MMSInfo.SearchBladeInfo(m_HVMlistDst[iSelIndexHVM].HvmIP);
+                //--------ポリシー編集画面時は全LPAR、それ以外は未定義（リカバリー要を除く）LPAR
+                if (btnDoMigra.Text == STR_CAPTION_DOMIGRABUTTON_POLICYEDIT)
+                {
+                    MakeLPARList(m_HVMlistDst[iSelIndexHVM].ID, blane, out m_LPARlistDst, MakeListPolicy.All);
+                }
+                else
+                {
+                    MakeLPARList(m_HVMlistDst[iSelIndexHVM].ID, blane, out m_LPARlistDst, MakeListPolicy.UndefinedAndExcludeRecovery);
+                }
+                foreach (CLparData data in m_LPARlistDst)
+                {
+                    if (data.Defined == true)
+                    {
+                        cmbDstLPAR.Items.Add("#" + data.LparNo + " : " + data.Name);
+                    }
+                    else
+                    {
+                        cmbDstLPAR.Items.Add("#" + data.LparNo + " : [Undefined]");
+                    }
+                }
+                LoadDestinationHVMInfo(m_HVMlistDst[iSelIndexHVM]);
+            }
+            catch (Exception ex)
+            {
+                VirtLog.ExceptionTrace(ex, "FormMigrationMain::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
+            }
+            finally
+            {
+                TextChangeDoMigraButton();
+                ExecuteBtnEnable();
+            }
+        }
+
         #endregion
     }
 }

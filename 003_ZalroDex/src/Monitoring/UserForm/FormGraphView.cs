@@ -262,7 +262,7 @@ namespace ZalroDex.Monitoring.UserForm
             sub.SettingTargetPath(MM.MonitorManage.GetHvmFolderPath(HvmIp, HvmLogFolderName, LogPath));
             sub.SettingViewMode(VirtComConst.EachCpuMode.EachCpu);
             sub.SetDataTable(ViewDt);
-            sub.SettingScrollBar(false);
+            sub.SettingScrollBar(VMode == ViewMode.RealTime);
             sub.Show(this);
             sub.DrawChartWithDT();
         }
