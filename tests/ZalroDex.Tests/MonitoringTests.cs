@@ -573,6 +573,19 @@ namespace ZalroDex.Tests
                 Assert.Contains("Physical CPU use rate is 2.00%", smtp.Data);
                 Assert.Contains("CAUTION", smtp.Data);
             }
+
+            // LPAR 2's service base (used + ROB + delay) alone, physical check off: 91% passes its error of 90%, 46% stays under its caution of 50%
+            MM.MonitorAdjustLog adj = new MM.MonitorAdjustLog("127.0.0.70", "hvm70", 0, "");
+            string[] lparOn = new string[60];
+            lparOn[1] = "ON";
+            string[][] lpar = { Enumerable.Range(0, 120).Select(i => (i % 2 == 0) ? "50" : "90").ToArray(), new string[120], new string[120] };
+            adj.setThresholdSetting(true, new[] { "OFF", "OFF", "ON", "OFF", "OFF" }, 2, lparOn, new string[60], new[] { "1", "99", "", "" }, lpar, new string[3][], 1);
+            MM.MonitorManage.StDataStruct data = new MM.MonitorManage.StDataStruct();
+            data.sysHead = new[] { new MM.MonitorManage.StSysHead() { GetDate = "2026/12/14", GetTime = "02:00:00", CpuCap = "100", CoreUsed = "0.5" } };
+            data.lprHead = new[] { new MM.MonitorManage.StLprHead() { LparNo = "02", Used = "85", Rob = "3", Delay = "3" } };
+            Assert.Equal(2, adj.checkThreshold(data));
+            data.lprHead[0].Used = "40";
+            Assert.Equal(0, adj.checkThreshold(data));
         }
     }
 }

@@ -7,27 +7,29 @@ using static ZalroDex.Monitoring.Function.MonitorManage.MonitorManage;
 namespace ZalroDex.Monitoring.Function.MonitorManage
 {
     /// <summary>
-    /// 閾値判定 (物理CPU使用率)
+    /// 閾値判定 (物理CPU使用率、LPAR別・プロセッサグループ別使用率)
     /// </summary>
     public partial class MonitorAdjustLog
     {
         /// <summary>
-        /// 1回分の取得の物理CPU使用率を閾値と比べる。閾値を連続 thresholdCount 回超えたら
+        /// 1回分の取得の物理CPU使用率 (と LPAR別・グループ別使用率) を閾値と比べる。閾値を連続 thresholdCount 回超えたら
         /// 超過レベル (1: 注意, 2: 危険) を返し、メールレポートが有効なら間隔ごとに送る。超えなければ 0。
         /// </summary>
         public int checkThreshold(StDataStruct log)
         {
             ThresholdOverLevel = 0;
-            if (!thresholdEnable || log == null || log.sysHead == null || log.sysHead.Length == 0
-                || thresholdPerEnable == null || thresholdPerEnable[0] != "ON" || phyThresholdSettings == null)
+            if (!thresholdEnable || log == null || log.sysHead == null || log.sysHead.Length == 0 || thresholdPerEnable == null)
             {
                 return 0;
             }
             StSysHead sys = log.sysHead[0];
+            threOverStr = "";
+            int lparLevel = checkLparGroupThreshold(log);
             double cap, used;
-            if (!double.TryParse(sys.CpuCap, out cap) || cap <= 0 || !double.TryParse(sys.CoreUsed, out used))
+            if (thresholdPerEnable[0] != "ON" || phyThresholdSettings == null
+                || !double.TryParse(sys.CpuCap, out cap) || cap <= 0 || !double.TryParse(sys.CoreUsed, out used))
             {
-                return 0;
+                return reportThreshold(sys, lparLevel, "");
             }
             phyCpu = used * 100.0 * 100.0 / cap;
 
@@ -49,6 +51,16 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             {
                 ThresholdOverLevel = 1;
             }
+            return reportThreshold(sys, Math.Max(ThresholdOverLevel, lparLevel),
+                (ThresholdOverLevel == 0) ? "" : sHvmName + messageStr[0] + phyCpu.ToString("0.00") + "%." + ((ThresholdOverLevel == 2) ? ERROR : WARNING));
+        }
+
+        /// <summary>
+        /// 超過があれば超過時刻とメッセージを残し、メールレポートが有効なら間隔ごとに送る
+        /// </summary>
+        private int reportThreshold(StSysHead sys, int level, string phyMsg)
+        {
+            ThresholdOverLevel = level;
             if (ThresholdOverLevel == 0)
             {
                 return 0;
@@ -56,7 +68,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
 
             ThresholdOverTime = sys.GetDate + " " + sys.GetTime;
             thresholdMsgTxt = "HVM : " + sHvmName + " (" + sHvmIp + ")\r\n" + ThresholdOverTime + "\r\n"
-                + sHvmName + messageStr[0] + phyCpu.ToString("0.00") + "%." + ((ThresholdOverLevel == 2) ? ERROR : WARNING);
+                + phyMsg + threOverStr;
             mailTitle = "[" + ((ThresholdOverLevel == 2) ? "ERROR" : "CAUTION") + "] Threshold over : " + sHvmName;
             VirtLog.MdaTrace(LogLevel.Warning, thresholdMsgTxt);
             if (mailEnable && !mailReportingFlg && mailSettings != null && DateTime.Now >= nextMailReportTime)
@@ -64,6 +76,76 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 mailReport();
             }
             return ThresholdOverLevel;
+        }
+
+        /// <summary>
+        /// LPAR別 (サービスベース・インサフィシ) と プロセッサグループ別 (グループベース) の使用率を閾値と比べる。
+        /// 超えたものを threOverStr に並べ、超過レベル (1: 注意, 2: 危険) を返す。超えなければ 0。
+        /// </summary>
+        private int checkLparGroupThreshold(StDataStruct log)
+        {
+            int level = 0;
+            int count = Math.Max(1, thresholdCount);
+            bool useCaution = (thresholdMode != 1);
+            Array.Clear(logCpuService, 0, logCpuService.Length);
+            Array.Clear(logCpuInsuff, 0, logCpuInsuff.Length);
+            Array.Clear(GroupUsed, 0, GroupUsed.Length);
+            if (log.lprHead != null && lparThresholdEnables != null && logThresholdSettings != null)
+            {
+                foreach (StLprHead l in log.lprHead)
+                {
+                    int no;
+                    double u, rob, del;
+                    if (!Int32.TryParse(l.LparNo, out no) || no < 1 || no > 60 || lparThresholdEnables[no - 1] != "ON") continue;
+                    double.TryParse(l.Used, out u);
+                    double.TryParse(l.Rob, out rob);
+                    double.TryParse(l.Delay, out del);
+                    logCpuService[no - 1] = u + rob + del;      //サービスベース = 使用 + ROB + CPU処理待ち
+                    logCpuInsuff[no - 1] = rob + del;           //インサフィシ = ROB + CPU処理待ち
+                    if (thresholdPerEnable[(int)DsHvmInfo.DsHvmInfo.LogicalResourceName.LogCpuService] == "ON")
+                    {
+                        level = Math.Max(level, judgeThreshold(logCpuService[no - 1], logThresholdSettings[0], no - 1, useCaution, count,
+                            warningLogServiceCnt, dangerLogServiceCnt, "LPAR" + no + messageStr[2]));
+                    }
+                    if (thresholdPerEnable[(int)DsHvmInfo.DsHvmInfo.LogicalResourceName.LogCpuInsufficient] == "ON")
+                    {
+                        level = Math.Max(level, judgeThreshold(logCpuInsuff[no - 1], logThresholdSettings[2], no - 1, useCaution, count,
+                            warningLogInsuffCnt, dangerLogInsuffCnt, "LPAR" + no + messageStr[4]));
+                    }
+                }
+            }
+            if (log.phyGroup != null && grpThresholdEnables != null && grpThresholdSettings != null)
+            {
+                foreach (StPhyGroup g in log.phyGroup)
+                {
+                    int no;
+                    if (!Int32.TryParse(g.GroupNo, out no) || no < 1 || no > 60 || grpThresholdEnables[no - 1] != "ON") continue;
+                    double.TryParse(g.Used, out GroupUsed[no - 1]);
+                    level = Math.Max(level, judgeThreshold(GroupUsed[no - 1], grpThresholdSettings[0], no - 1, useCaution, count,
+                        warningGroupUsedCnt, dangerGroupUsedCnt, "Group" + no + messageStr[5]));
+                }
+            }
+            return level;
+        }
+
+        /// <summary>
+        /// 1項目の値を注意・危険の閾値 (settings[i*2], settings[i*2+1]) と比べ、連続回数を数える
+        /// </summary>
+        private int judgeThreshold(double value, string[] settings, int i, bool useCaution, int count, int[] warningCnt, int[] dangerCnt, string msg)
+        {
+            double caution, danger;
+            if (settings == null || !double.TryParse(settings[i * 2], out caution) | !double.TryParse(settings[i * 2 + 1], out danger))
+            {
+                return 0;
+            }
+            dangerCnt[i] = (value >= danger) ? dangerCnt[i] + 1 : 0;
+            warningCnt[i] = (useCaution && value >= caution) ? warningCnt[i] + 1 : 0;
+            int level = (dangerCnt[i] >= count) ? 2 : (warningCnt[i] >= count) ? 1 : 0;
+            if (level > 0)
+            {
+                threOverStr += sHvmName + " " + msg + " (" + value.ToString("0.00") + "%)" + ((level == 2) ? ERROR : WARNING);
+            }
+            return level;
         }
     }
 }
