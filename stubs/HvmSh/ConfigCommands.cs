@@ -68,22 +68,31 @@ namespace HvmShStandIn
             mem.Add(addr.ToString("X16"), sys.ToString(), "*", "SYS", "0");
             addr += (long)sys << 20;
             int used = 0;
+            List<string> nodes = LparCommands.Nodes(s);
+            Table nodeMem = LparCommands.NodeMemory(s);
             foreach (string[] r in s.DefinedLpars())
             {
                 string no = lpar.Get(r, "L#");
                 bool act = lpar.Get(r, "STATUS") == "ACT";
+                bool guestNuma = lpar.Get(r, "GUEST_NUMA") == "ON";
                 int cpus = int.Parse(lpar.Get(r, "DED_CPU")) + int.Parse(lpar.Get(r, "SHR_CPU"));
                 for (int i = 0; i < cpus; i++) lcpu.Add(no, i.ToString(), act ? "Run" : "Stop");
                 vcom.Add(no, lpar.Get(r, "VC_PORT"), no, lpar.Get(r, "NAME"));
+                // A Guest NUMA LPAR shows its size on every node, as set LPARNodeMem set it (all on the first node before).
+                foreach (string node in guestNuma ? nodes : new List<string>())
+                {
+                    string[] m = nodeMem.Rows.FirstOrDefault(x => x[0] == no && x[1] == node);
+                    numa.Add(no, node, m != null ? m[2] : (node == nodes[0] ? lpar.Get(r, "MEM") : "0"));
+                }
                 if (!act) continue;
                 int size = int.Parse(lpar.Get(r, "MEM"));
                 mem.Add(addr.ToString("X16"), size.ToString(), no, lpar.Get(r, "NAME"), "0");
-                numa.Add(no, "0", size.ToString());
+                if (!guestNuma) numa.Add(no, "0", size.ToString());
                 addr += (long)size << 20;
                 used += size;
             }
             int free = int.Parse(s.Hvm("USER_MEM")) - used;
-            if (free > 0) mem.Add(addr.ToString("X16"), free.ToString(), "*", "FREE", "0");
+            if (free > 0) mem.Add(addr.ToString("X16"), free.ToString(), "*", "*", "0");
             return new Dictionary<string, Table> {
                 { lcpu.Name, lcpu }, { mem.Name, mem }, { vcom.Name, vcom }, { numa.Name, numa } };
         }

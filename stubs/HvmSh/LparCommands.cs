@@ -83,6 +83,8 @@ namespace HvmShStandIn
         {
             string v = c.Cmd.Need(param);
             if (column == "VC") v = v == "Yes" ? "Yes" : "No";
+            // guestnuma= takes Yes/No; the HVM shows GUEST_NUMA as ON/OFF.
+            if (column == "GUEST_NUMA") v = v == "Yes" ? "ON" : "OFF";
             if ((column == "MEM" || column == "SHR_CPU" || column == "DED_CPU" || column == "SRV") && !v.All(char.IsDigit))
                 throw new HvmShError(HvmShError.INVALID_PARAM, "Invalid " + param + "=" + v);
             if (column == "SHR_CPU" || column == "DED_CPU")
@@ -257,12 +259,45 @@ namespace HvmShStandIn
             c.Accept();
         }
 
+        /// <summary>set LPARNodeMem lpar= nodemem=node,size [nodemem=node,size ...]: the memory (MB) a Guest NUMA
+        /// LPAR takes from each NUMA node; the LPAR's memory becomes their sum. "get ConfigAll" shows the sizes in
+        /// [LPAR_NUMA_MEMORY_ASSIGN_INFORMATION].</summary>
         private static void NodeMem(Ctx c)
         {
+            int l = c.Lpar();
+            Table t = c.State["LPAR_CONFIGURATION"];
+            if (t.Get(c.State.Lpar(l), "GUEST_NUMA") != "ON")
+                throw new HvmShError(HvmShError.LPAR_STATE, "Guest NUMA of LPAR" + l + " is disabled.");
+            List<string> nodes = Nodes(c.State);
+            List<string[]> sizes = new List<string[]>();
+            foreach (string v in c.Cmd.GetAll("nodemem"))
+            {
+                string[] ns = v.Split(',');
+                int size;
+                if (ns.Length != 2 || !nodes.Contains(ns[0]) || !int.TryParse(ns[1], out size) || size < 0)
+                    throw new HvmShError(HvmShError.INVALID_PARAM, "Invalid nodemem=" + v);
+                sizes.Add(new[] { l.ToString(), ns[0], size.ToString() });
+            }
+            if (sizes.Count == 0) throw new HvmShError(HvmShError.INVALID_PARAM, "Parameter nodemem is missing.");
             string[] r = Changing(c, true);
-            string[] nodes = c.Cmd.Params.Where(p => p.Key != "lpar").Select(p => p.Key + "=" + p.Value).ToArray();
-            c.State["LPAR_CONFIGURATION"].Set(r, "MN", nodes.Length == 0 ? "0" : string.Join(",", nodes));
+            Table nm = NodeMemory(c.State);
+            nm.Rows.RemoveAll(x => x[0] == l.ToString());
+            nm.Rows.AddRange(sizes);
+            t.Set(r, "MEM", sizes.Sum(x => int.Parse(x[2])).ToString());
             c.Ok();
+        }
+
+        /// <summary>The NUMA nodes of the HVM (NODE# of its physical CPUs), lowest first.</summary>
+        public static List<string> Nodes(HvmState s)
+        {
+            Table p = s["PHYSICAL_CPU_CONFIGURATION"];
+            return p.Rows.Select(x => p.Get(x, "NODE#")).Distinct().OrderBy(x => int.Parse(x)).ToList();
+        }
+
+        /// <summary>The node sizes set by set LPARNodeMem (L#, NODE#, SIZE); kept in the state, not printed as is.</summary>
+        public static Table NodeMemory(HvmState s)
+        {
+            return s.Tables.FirstOrDefault(x => x.Name == "LPAR_NODE_MEMORY") ?? s.Add("LPAR_NODE_MEMORY", "L#", "NODE#", "SIZE");
         }
 
         private static void Add(Ctx c)
@@ -301,6 +336,7 @@ namespace HvmShStandIn
             Table vfc = s["VFC_ASSIGN_INFORMATION"];
             foreach (string[] r in vfc.FindAll("L#", l.ToString())) vfc.Set(r, "L#", "*");
             s["PHYSICAL_IO_ASSIGN_INFORMATION"].Rows.RemoveAll(r => r[2] == l.ToString());
+            NodeMemory(s).Rows.RemoveAll(r => r[0] == l.ToString());
             NewHvm.UndefineLpar(s, l);
             c.Ok();
         }

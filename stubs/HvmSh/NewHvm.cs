@@ -1,5 +1,6 @@
 // Stand-in for HvmSh.exe, the HVM's command-line shell: the configuration of a new HVM.
-// A host without a state file is a freshly installed HVM on one blade: 8 physical CPUs, 64 GB,
+// A host without a state file is a freshly installed HVM on one blade (type BS1000, one of the blade
+// kinds the program tells apart): 8 physical CPUs, 64 GB,
 // a 2-port NIC and a 2-port FC HBA, two defined LPARs (deactivated) and 14 free LPAR slots.
 // The HVM's numbers come from its address: 127.0.0.N is blade slot N-2 of the chassis whose SVP
 // is 127.0.0.1 (the SVP stand-in lists the same HVM addresses).
@@ -37,7 +38,7 @@ namespace HvmShStandIn
             s.Add("CHASSIS_CONFIGURATION", "CHA_SN", "ID", "TYPE", "SVP_IP", "MAX_BLADE_CNT")
                 .Add(CHASSIS_SN, "CHASSIS1", "BS-STANDIN", "127.0.0.1", "8");
             s.Add("BLADE_CONFIGURATION", "BLADE_SN", "CHA_SN", "TYPE", "LOCATION", "NUMA")
-                .Add(bladeSn, CHASSIS_SN, "Standard", slot.ToString(), "Disable");
+                .Add(bladeSn, CHASSIS_SN, "BS1000", slot.ToString(), "Disable");
             s.Add("HVM_CONFIGURATION", "HVM_SN", "CHA_SN", "BLADE_SN", "HVM_IP", "SUB_MASK", "DEF_GW", "VNIC_SYSTEM_NO",
                     "BLADE_CNT", "MAXLPARCOUNT", "CPU", "TOTAL_MEM", "SYS_MEM", "USER_MEM", "AUTOSHUTDOWN", "PRESTATE",
                     "BMCIP", "LICENSETYPE", "VALIDTHRU", "VFC_SEED", "MANG_PATH", "LANG", "VC_PORT", "MANG_PATH_DF",
@@ -149,7 +150,7 @@ namespace HvmShStandIn
             string[] r = t.Find("L#", l.ToString());
             string[] v = { l.ToString(), name, "DEACT", mem.ToString(), "0", shrCpu.ToString(), "100", "No", "No", "No",
                 "No", "No", "No", (20800 + l).ToString(), "0", "1", "NIC1", "*", "*", "0", "0",
-                Guid.NewGuid().ToString(), "Yes", "No", "Normal" };
+                Guid.NewGuid().ToString(), "Yes", "OFF", "Normal" };
             Array.Copy(v, r, v.Length);
         }
 

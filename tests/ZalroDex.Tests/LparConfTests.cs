@@ -231,6 +231,102 @@ namespace ZalroDex.Tests
             return cfg.Lpar.First(l => l.LparNo == LparNo).Status;
         }
 
+        /// <summary>Runs the action; when a T opens, inDialog works it (and closes it). Returns 1 if a T opened, else 0.</summary>
+        static int OnDialog<T>(Action a, Action<T> inDialog) where T : Form
+        {
+            int opened = 0;
+            using (Timer t = new Timer { Interval = 50 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                    if (f == null) return;
+                    t.Stop();
+                    opened++;
+                    inDialog(f);
+                };
+                t.Start();
+                a();
+            }
+            return opened;
+        }
+
+        /// <summary>Enter on the size cell of the row, as the user edits it; the FormLparMemSet that opens gets the clicks, then OK.</summary>
+        static int EditNumaSize(FormNumaMemSet frm, int Row, params string[] Buttons)
+        {
+            DataGridView dgv = Field<DataGridView>(frm, "dgvMemAssign");
+            dgv.CurrentCell = dgv["colMemSize", Row];
+            return OnDialog<FormLparMemSet>(() => Call(frm, "dgvMemAssign_PreviewKeyDown", dgv, new PreviewKeyDownEventArgs(Keys.Return)),
+                d => { foreach (string b in Buttons.Concat(new[] { "btnOK" })) Field<Button>(d, b).PerformClick(); });
+        }
+
+        [Fact]
+        public void NumaMemoryEditedAndAppliedReachesHvm()
+        {
+            const string ip = "127.0.0.88";
+            Discover(ip);
+            string err;
+            Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").SetLPARGuestNUMA(ip, "", 1, true, out err));
+            CHvmData hvm = Discover(ip);
+            CLparData conf = hvm.ListLpar.First(l => l.LparNo == 1);
+            List<CNumaMemAssignData> now;
+            using (FormNumaMemSet frm = new FormNumaMemSet { EditLparNo = 1, SelectLparNo = 1 })
+            {
+                frm.SetData(hvm.GetNumaMemAssignList(), hvm.GetNumaMemAssignList(), hvm.ListMemAss);
+                DialogResult res = DialogResult.None;
+                int edited = 0;
+                // LPAR 1 holds its 4096 MB on node 0: one GB less there, then OK.
+                OnDialog<FormNumaMemSet>(() => res = frm.ShowDialog(), f =>
+                {
+                    edited = EditNumaSize(f, 0, "btnGbSub");
+                    Field<Button>(f, "btnOK").PerformClick();
+                });
+                Assert.Equal(1, edited);
+                Assert.Equal(DialogResult.OK, res);
+                frm.GetData(out now);
+            }
+            CLparData apply = conf.Clone();
+            apply.ChangeFlg = LparMake.Edit;
+            apply.ListNumaMemAssign = now.FindAll(x => x.LparNo == 1);
+            object[] args = { ip, apply, conf, new Dictionary<string, CPhyNicPortData>(), new Dictionary<string, CPhyHBAPortData>(),
+                new Dictionary<string, CPhyUSBData>(), new Dictionary<string, CPhySCSIData>(), hvm, null, new VirtStopReq() };
+            // The LPAR apply step that sends set LPARNodeMem (no public caller in the tree).
+            VirtResult r = (VirtResult)typeof(VirtEasyLparFunction).GetMethod("LparSetting", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new VirtEasyLparFunction(), args);
+
+            Assert.True(r == VirtResult.SUCCESS, r + " " + args[8]);
+            CHvmConfigData cfg;
+            Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").GetHvmAllConfig(ip, "", out cfg, out err));
+            Assert.Equal(new[] { "0:3072", "1:0" }, cfg.NumaMemAssign.Where(n => n.LparNo == 1).Select(n => n.NodeNo + ":" + n.MemSize));
+            Assert.Equal(3072, cfg.Lpar.First(l => l.LparNo == 1).MemSize);
+        }
+
+        [Fact]
+        public void NumaSizeKeeps256OnOnlyNodeAndOtherLparsLocked()
+        {
+            Func<int, string, int, CNumaMemAssignData> n = (l, node, size) => new CNumaMemAssignData { LparNo = l, NodeNo = node, MemSize = size };
+            List<CNumaMemAssignData> lst = new List<CNumaMemAssignData> { n(1, "0", 1024), n(1, "1", 0), n(2, "0", 2048), n(2, "1", 0) };
+            List<CMemAssignData> mem = new List<CMemAssignData> {
+                new CMemAssignData { LparNo = -1, Name = "*", NodeNo = "0", MemSize = 8192 },
+                new CMemAssignData { LparNo = -1, Name = "*", NodeNo = "1", MemSize = 8192 } };
+            using (FormNumaMemSet frm = new FormNumaMemSet { EditLparNo = 1 })
+            {
+                frm.Show();
+                frm.SetData(lst, lst, mem);
+                DataGridView dgv = Field<DataGridView>(frm, "dgvMemAssign");
+                // No memory on another node: the size stops at 256 MB.
+                EditNumaSize(frm, 0, "btnGbSub", "btnGbSub");
+                Assert.Equal("256", dgv["colMemSize", 0].Value);
+                // With 1 GB on node 1, node 0 may go down to 0.
+                EditNumaSize(frm, 1, "btnGbAdd");
+                EditNumaSize(frm, 0, "btnGbSub");
+                Assert.Equal(new[] { "0", "1024" }, new[] { dgv["colMemSize", 0].Value, dgv["colMemSize", 1].Value });
+                // LPAR 2 is not the one edited: its sizes open no dialog.
+                Assert.Equal(0, EditNumaSize(frm, 2, "btnGbSub"));
+                Assert.Equal("2048", dgv["colMemSize", 2].Value);
+            }
+        }
+
         [Fact]
         public void SecurityConnectionTestLogsInAndReadsConfig()
         {

@@ -26,7 +26,7 @@ namespace ZalroDex.Tests
     {
         static readonly string Bin = Path.GetDirectoryName(typeof(VirtMigrationFunction).Assembly.Location);
         static readonly string MmsDir = Path.GetFullPath(Path.Combine(Bin, "..", "mms"));
-        const string SRC = "127.0.0.52", DST = "127.0.0.53";
+        internal const string SRC = "127.0.0.52", DST = "127.0.0.53";
         readonly string hvmDir = Path.Combine(Path.GetTempPath(), "mig_hvm_" + Guid.NewGuid().ToString("N"));
         readonly string strgDir = Path.Combine(Path.GetTempPath(), "mig_strg_" + Guid.NewGuid().ToString("N"));
         readonly VirtMigrationFunction fnc = new VirtMigrationFunction();
@@ -74,7 +74,7 @@ namespace ZalroDex.Tests
         static string HvmSh(string host, string cmd) { return Run(Path.Combine(Bin, "HvmSh.exe"), "-host=" + host + " " + cmd); }
 
         /// <summary>The [LPAR_CONFIGURATION] NAME of LPAR n in an HVM stand-in's state file.</summary>
-        string LparName(string host, int n)
+        internal string LparName(string host, int n)
         {
             string[] lines = File.ReadAllLines(Path.Combine(hvmDir, "hvm_" + host + ".txt"));
             int i = Array.IndexOf(lines, "[LPAR_CONFIGURATION]");
@@ -134,7 +134,7 @@ namespace ZalroDex.Tests
         /// refresh does. The HVMs are set up with the LPAR migration facility and their LPARs' WWN switch
         /// rows (HVM_FACILITY_INFORMATION / LPAR_WWNSW_INFORMATION), which the stored LPAR list needs.
         /// </summary>
-        void RegisterHvms()
+        internal void RegisterHvms()
         {
             foreach (string ip in new[] { SRC, DST })
             {
@@ -153,7 +153,7 @@ namespace ZalroDex.Tests
         /// Runs a window's work on an STA thread, as the main window's thread runs it; a message box the
         /// work opens is closed and fails the test with its text.
         /// </summary>
-        static void OnUiThread(Action a)
+        internal static void OnUiThread(Action a)
         {
             Exception err = null;
             string dialogs = "";
@@ -164,7 +164,10 @@ namespace ZalroDex.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal || f is FormMigrationMsgBox).ToList())
                     {
-                        dialogs += f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + "\n";
+                        // The migration's confirmation is answered as the user does: OK.
+                        if (f is FormConfirm && Field<Button>(f, "btnOK").Enabled) { Field<Button>(f, "btnOK").PerformClick(); continue; }
+                        // (Mono's message box keeps its text in msgbox_text.)
+                        dialogs += f.Text + ": " + string.Join(" ", Texts(f)) + "|" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) + "\n";
                         f.Close();
                     }
                 };
@@ -178,7 +181,17 @@ namespace ZalroDex.Tests
             if (err != null) throw err;
         }
 
-        static T Field<T>(object o, string name)
+        internal static void Invoke(object o, string handler, Control sender)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { sender, EventArgs.Empty });
+        }
+
+        static IEnumerable<string> Texts(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x.Text }.Concat(Texts(x))).Where(t => t != "");
+        }
+
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
@@ -208,6 +221,71 @@ namespace ZalroDex.Tests
                     Assert.Contains(dLpar.Items.Cast<object>(), i => i.ToString() == "#3 : [Undefined]");
                 }
             });
+        }
+
+        // Job 1 (window): a single shutdown migration chosen in FormMigrationMain as the user does (source
+        // HVM and LPAR, destination HVM and free slot) and run with the buttons' handlers, rehearsal first,
+        // moves the LPAR into that slot of the destination HVM.
+        [Fact]
+        public void SingleMigrationFromTheWindowMovesTheLparIntoTheChosenSlot()
+        {
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                // The Migration tab's single migration button opens the window.
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();       // closed below, so it leaves the monitor's events as the program's window does
+                    Invoke(main, "btnSingleMigration_Click", Field<Button>(main, "btnSingleMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForSingle");
+                    Assert.True(fm.Visible);
+                    Action<string, Func<string, bool>> pick = (name, match) =>
+                    {
+                        ComboBox c = Field<ComboBox>(fm, name);
+                        c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
+                    };
+                    pick("cmbSrcChassis", i => true);
+                    pick("cmbSrcHVM", i => i.EndsWith(SRC));
+                    pick("cmbSrcLPAR", i => i.EndsWith("LPAR1"));
+                    pick("cmbDstChassis", i => true);
+                    pick("cmbDstHVM", i => i.EndsWith(DST));
+                    pick("cmbDstLPAR", i => i == "#4 : [Undefined]");
+                    Assert.Equal("#4", Field<TextBox>(fm, "txtSelectedLPARDst").Text);
+                    Field<RadioButton>(fm, "rdbtnShutdown").Checked = true;
+                    Field<CheckBox>(fm, "chkActDstLPAR").Checked = true;          // "shutdown and reboot": -m shutdown
+                    Invoke(fm, "btnRehearsal_Click", Field<Button>(fm, "btnRehearsal"));
+                    Assert.Equal("LPAR1", LparName(SRC, 1));
+                    Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
+                    fm.Close();
+                    main.Close();
+                }
+            });
+            Assert.Equal("*", LparName(SRC, 1));
+            Assert.Equal("LPAR1", LparName(DST, 4));
+        }
+
+        // The program's own control of the service (the Option window's migration page: status, restart,
+        // stop) runs ..\mms\hvm_mms.exe status|start|stop and reads Running/Stop and MMSVer from it.
+        [Fact]
+        public void ProgramQueriesStopsAndRestartsTheService()
+        {
+            eMmsStatus st;
+            string msg, ver;
+            Assert.Equal(0u, fnc.MmsStatus(out st, out msg));
+            Assert.Equal(eMmsStatus.Run, st);
+            Assert.Equal(0u, fnc.MmsStop());
+            fnc.MmsStatus(out st, out msg);
+            Assert.Equal(eMmsStatus.Stop, st);
+
+            Assert.Equal(0u, fnc.MmsReStart());
+            // The start runs on its own thread: the status turns Run once hvm_mms.exe start has answered.
+            for (int i = 0; i < 100 && fnc.MmsStatus(out st, out msg) == 0 && st != eMmsStatus.Run; i++)
+                Thread.Sleep(100);
+            Assert.Equal(eMmsStatus.Run, st);
+            Assert.Equal(0u, CResource.GetInstance.mms.Version(out ver));
+            Assert.Equal("01-00", ver);
+            Assert.Single(List(SRC).BladeList);                // the restarted service answers
+            fnc.MmsStop();
         }
 
         // Job 9: the configuration comparison view shows the chosen source and destination side by side.

@@ -118,6 +118,7 @@ namespace ZalroDex.Tests
         public void Job2_MonitoringWritesDailyCsvHistoryAndStops()
         {
             string name = Register("127.0.0.62");
+            Fnc.setLogAutoAverageEnable("127.0.0.62", true, "1s");   // Auto Average, every second
             string day = Collect("127.0.0.62", name);
 
             string[] sys = Lines(Path.Combine(day, "SystemHeader.csv"));
@@ -126,6 +127,7 @@ namespace ZalroDex.Tests
             // 8 physical CPUs per sample
             Assert.Equal(0, Lines(Path.Combine(day, "PhyCpu.csv")).Length % 8);
             Assert.True(File.Exists(Path.Combine(day, "LparHeader.csv")));
+            Assert.NotEmpty(Lines(Path.Combine(day, "SystemHeaderUserAve.csv")));
             Assert.Equal(VirtMonitorFunction.StopStr, Fnc.GetMonitorStatus("127.0.0.62"));
             Assert.NotEqual("-", Fnc.GetLastUpdate("127.0.0.62"));
         }
@@ -442,13 +444,20 @@ namespace ZalroDex.Tests
             MM.MonitorAdjustLog adjust = new MM.MonitorAdjustLog("127.0.0.9", "HVM9", 0, "-");
             MemoryStream[] files = Enumerable.Range(0, 84).Select(i => new MemoryStream()).ToArray();
             StreamWriter[] writers = files.Select(f => new StreamWriter(f)).ToArray();
-            MM.MonitorManage.StDataStruct pending = null;
+            MM.MonitorAdjustLog user = new MM.MonitorAdjustLog("127.0.0.9", "HVM9", 2, "-", "2min");   // Auto Average every 2 minutes
+            MM.MonitorManage.StDataStruct pending = null, pendingUser = null;
             foreach (string[] t in new[] { new[] { "00:01:00", "0.20" }, new[] { "00:03:00", "0.40" } })
             {
                 pending = MM.MonitorManage.AppendLog(pending, Sample(t[0], t[1]));
                 pending = adjust.adjustLogWrite(pending, DateTime.Parse("2026/01/02 " + t[0]), writers, false);
+                pendingUser = MM.MonitorManage.AppendLog(pendingUser, Sample(t[0], t[1]));
+                pendingUser = user.adjustLogWrite(pendingUser, DateTime.Parse("2026/01/02 " + t[0]), writers, false);
             }
             Assert.Equal(0, files[12].Length);              // 00:00-00:05 not over yet
+            writers[36].Flush();
+            string[] userLine = Encoding.UTF8.GetString(files[36].ToArray()).Trim().Split(',');
+            Assert.Equal(14, userLine.Length);              // one line: 00:00-00:02, closed by 00:03, holds the 00:01 sample alone
+            Assert.Equal(new[] { "00:02:00", "0.20" }, new[] { userLine[2], userLine[10] });
             Assert.Equal(2, pending.sysHead.Length);
 
             pending = MM.MonitorManage.AppendLog(pending, Sample("00:06:00", "0.90"));
@@ -586,6 +595,17 @@ namespace ZalroDex.Tests
             Assert.Equal(2, adj.checkThreshold(data));
             data.lprHead[0].Used = "40";
             Assert.Equal(0, adj.checkThreshold(data));
+
+            // system base of LPAR 2 and of group 1, each behind its own enable (Phy, Lpar, then Grp enables): error 90, caution 50
+            string[] grpOn = new string[60];
+            grpOn[0] = "ON";
+            adj.setThresholdSetting(true, new[] { "OFF", "OFF", "OFF", "ON", "OFF", "OFF", "ON", "OFF" }, 2, lparOn, grpOn, new[] { "1", "99", "", "" },
+                new[] { new string[120], lpar[0], new string[120] }, new[] { new string[120], lpar[0], new string[120] }, 1);
+            data.lprData = new[] { new MM.MonitorManage.StLprData() { LparNo = "02", SystemBase = "95" } };
+            Assert.Equal(2, adj.checkThreshold(data));
+            data.lprData[0].SystemBase = "10";
+            data.phyGroup = new[] { new MM.MonitorManage.StPhyGroup() { GroupNo = "01", Used = "60", GrpUsed = "99" } };
+            Assert.Equal(1, adj.checkThreshold(data));     // group base 99% is not enabled
         }
     }
 }

@@ -67,8 +67,6 @@ namespace ZalroDex.Common
         /// Kept last so that adding it did not renumber the earlier results.
         /// </summary>
         EXCEPTION,
-
-        CLEANUP_FAILED, /// 移行は完了したが後処理に失敗
     }
 
 

@@ -157,6 +157,8 @@ namespace ZalroDex.Resource
 				// メモリ割り当てリスト
 				ret = GetMemAssignList(h.ID, out h.ListMemAss, Conf_Hvm);
 				if (ret != VirtResult.SUCCESS) { return ret; }
+				// 未割り当てメモリ容量: LPARに割り当てられていない空き (名前 "*") の合計
+				h.RemainMem = h.ListMemAss.Where(m => m.LparNo < 0 && m.Name == "*").Sum(m => m.MemSize);
 
 				// 仮想COM割り当てリスト
 				ret = GetVComAssignList(h.ID, out h.ListVComAss, Conf_Hvm);

@@ -1014,6 +1014,14 @@ namespace ZalroDex.Adapter.Migration
         {
             try
             {
+                // The Java 8 mode finds and stops the service in the Windows process list
+                // (System.Management, Win32_Process), which only Windows has (Mono does not
+                // implement it); elsewhere the service is run by its own hvm_mms.exe start|stop|status.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    return eJavaMode.Java7Mode;
+                }
+
                 int TimeOutMs = 30;
 
                 VirtProcess vp = new VirtProcess(TimeOutMs);

@@ -40,9 +40,9 @@ namespace ZalroDex.LparConf.HVM_Screen
         /// <param name="MemSize">現在の設定値(MB)</param>
         /// <param name="MaxSize">設定できる最大値(MB)</param>
         /// <param name="MinSize">設定できる最小値(MB)</param>
-        /// <param name="RemainSize">未割当のサイズ(MB)</param>
         /// <param name="EffSize">割当済みのサイズ(MB)</param>
-        public FormLparMemSet(int MemSize, int MaxSize, int MinSize, int RemainSize, int EffSize)
+        /// <param name="RemainSize">未割当のサイズ(MB)</param>
+        public FormLparMemSet(int MemSize, int MaxSize, int MinSize, int EffSize, int RemainSize)
         {
             this._PrevMemSize = MemSize;
             this._MaxSize = MaxSize;

@@ -628,9 +628,9 @@ namespace ZalroDex.Migration.UserForm
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
                             break;
-                        // A cleanup failure sets the flag to 1, which differs from both done (2)
-                        // and failed (-1).
-                        case VirtResult.CLEANUP_FAILED:
+                        // A progress report (still running) sets the flag to 1, which differs
+                        // from both done (2) and failed (-1).
+                        case VirtResult.PROCESSING:
                             m_iNowOpeProcFlg[1] = 1;
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
@@ -677,7 +677,7 @@ namespace ZalroDex.Migration.UserForm
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;
                             break;
-                        case VirtResult.CLEANUP_FAILED:
+                        case VirtResult.PROCESSING:
                             m_iNowOpeProcFlg[6] = 1;
                             m_MigraStatus = Status;
                             m_uiErrorCode = ErrorCode;

@@ -931,6 +931,29 @@ public partial class FormMigrationMain : Form
             }
         }
 
+        /// <summary>
+        /// 選択DESTINATION情報のLPAR番号を選択したときに、
+        /// LPAR情報を読み込む。
+        /// </summary>
+        /// <param name="sender">イベント発生元のオブジェクト</param>
+        /// <param name="e">イベント発生引数</param>
+        private void cmbDstLPAR_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                int iSelIndexLPAR = cmbDstLPAR.SelectedIndex;
+                LoadDestinationLPARInfo((iSelIndexLPAR < 0 || iSelIndexLPAR >= m_LPARlistDst.Count) ? null : m_LPARlistDst[iSelIndexLPAR]);
+            }
+            catch (Exception ex)
+            {
+                VirtLog.ExceptionTrace(ex, "FormMigrationMain::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "()");
+            }
+            finally
+            {
+                ExecuteBtnEnable();
+            }
+        }
+
         #endregion
     }
 }

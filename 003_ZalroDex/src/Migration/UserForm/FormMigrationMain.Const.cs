@@ -138,8 +138,8 @@ namespace ZalroDex.Migration.UserForm
         /// <summary>処理リストの状態番号(MigraProcessStateと同じ値)</summary>
         public enum MigraProcessStateNo { Error = -1, WORKING = 1, COMPLETED = 2 }
 
-        /// <summary>m_iNowOpeProcFlgの添字</summary>
-        public enum PROCFLG { REFRESH = 0, DEACTCONF = 7 }
+        /// <summary>m_iNowOpeProcFlgの添字(ehHvmUpdateStatus / ehCheckLparStatus が書く番号)</summary>
+        public enum PROCFLG { REFRESH = 3, DEACTCONF = 2 }
         #endregion
 
         #region Field

@@ -448,6 +448,7 @@ namespace ZalroDex.Migration.UserForm
             this.cmbSrcChassis.SelectedIndexChanged += new System.EventHandler(this.cmbSrcChassis_SelectedIndexChanged);
             this.cmbSrcHVM.SelectedIndexChanged += new System.EventHandler(this.cmbSrcHVM_SelectedIndexChanged);
             this.cmbDstHVM.SelectedIndexChanged += new System.EventHandler(this.cmbDstHVM_SelectedIndexChanged);
+            this.cmbDstLPAR.SelectedIndexChanged += new System.EventHandler(this.cmbDstLPAR_SelectedIndexChanged);
             this.cmbSrcLPAR.SelectedIndexChanged += new System.EventHandler(this.cmbSrcLPAR_SelectedIndexChanged);
             this.cmbSrcLPAR.SelectionChangeCommitted += new System.EventHandler(this.cmbSrcLPAR_SelectionChangeCommitted);
             this.rdbtnTVAll.CheckedChanged += new System.EventHandler(this.rdbtnTV_CheckedChanged);

@@ -593,7 +593,7 @@ namespace ZalroDex.Monitoring.UserForm
             this.txtPathExpCsv.Width = 300;
             this.txtPathSetting.Width = 300;
             this.cbExportCSVMode.Items.AddRange(new object[] { "CPU", "NIC", "HBA" });
-            this.cmbBAverageTime.Items.AddRange(new object[] { "5 Seconds", "10 Seconds", "30 Seconds", "1 Minutes", "5 Minutes", "10 Minutes", "30 Minutes", "1 Hour" });
+            this.cmbBAverageTime.Items.AddRange(new object[] { "5s", "10s", "15s", "20s", "30s", "1min", "5min", "10min", "15min", "20min", "30min", "1h", "2h", "4h", "6h", "8h", "12h", "24h" });
             for (int i = 0; i < 24; i++)
             {
                 this.cmbManualLogHour.Items.Add(i.ToString("00"));

@@ -15,7 +15,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
     {
         /// <summary>
         /// beforeLog (まだ平均していない取得分) を区切り毎に平均して writer (MonitorManage.GetPerfLog の並び) に書く
-        /// (5分平均: adjustLogMode 0、1時間平均: 1)。区切りに届いていない分を返す (次回の beforeLog の先頭になる)。
+        /// (5分平均: adjustLogMode 0、1時間平均: 1、任意間隔平均: 2)。区切りに届いていない分を返す (次回の beforeLog の先頭になる)。
         /// </summary>
         public StDataStruct adjustLogWrite(StDataStruct beforeLog, DateTime logTime, StreamWriter[] writer, bool sapHanaMode)
         {
@@ -30,7 +30,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 }
                 checkLastTimeMinutes = boundary;
             }
-            else
+            else if (adjustLogMode == 1)
             {
                 boundary = logTime - new TimeSpan(0, logTime.Minute, logTime.Second);
                 if (boundary <= checkLastTimeHour)
@@ -38,6 +38,16 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     return beforeLog;
                 }
                 checkLastTimeHour = boundary;
+            }
+            else
+            {
+                // 任意間隔: getUserAdjustTime は区切りを越えた時だけ checkLastTimeUser を進める
+                boundary = checkLastTimeUser;
+                getUserAdjustTime(logTime);
+                if (checkLastTimeUser <= boundary)
+                {
+                    return beforeLog;
+                }
             }
             StDataStruct[] adjustLog;
             StDataStruct afterLog;

@@ -79,7 +79,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         }
 
         /// <summary>
-        /// LPAR別 (サービスベース・インサフィシ) と プロセッサグループ別 (グループベース) の使用率を閾値と比べる。
+        /// LPAR別 (サービスベース・システムベース・インサフィシ) と プロセッサグループ別 (グループベース・システムベース・インサフィシ) の使用率を閾値と比べる。
         /// 超えたものを threOverStr に並べ、超過レベル (1: 注意, 2: 危険) を返す。超えなければ 0。
         /// </summary>
         private int checkLparGroupThreshold(StDataStruct log)
@@ -88,8 +88,11 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             int count = Math.Max(1, thresholdCount);
             bool useCaution = (thresholdMode != 1);
             Array.Clear(logCpuService, 0, logCpuService.Length);
+            Array.Clear(logCpuSystem, 0, logCpuSystem.Length);
             Array.Clear(logCpuInsuff, 0, logCpuInsuff.Length);
             Array.Clear(GroupUsed, 0, GroupUsed.Length);
+            Array.Clear(GroupSystem, 0, GroupSystem.Length);
+            Array.Clear(GroupInsuff, 0, GroupInsuff.Length);
             if (log.lprHead != null && lparThresholdEnables != null && logThresholdSettings != null)
             {
                 foreach (StLprHead l in log.lprHead)
@@ -114,15 +117,43 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     }
                 }
             }
-            if (log.phyGroup != null && grpThresholdEnables != null && grpThresholdSettings != null)
+            if (log.lprData != null && lparThresholdEnables != null && logThresholdSettings != null
+                && thresholdPerEnable[(int)DsHvmInfo.DsHvmInfo.LogicalResourceName.LogCpuIdle] == "ON")
+            {
+                foreach (StLprData d in log.lprData)
+                {
+                    int no;
+                    if (!Int32.TryParse(d.LparNo, out no) || no < 1 || no > 60 || lparThresholdEnables[no - 1] != "ON") continue;
+                    double.TryParse(d.SystemBase, out logCpuSystem[no - 1]);   //システムベース
+                    level = Math.Max(level, judgeThreshold(logCpuSystem[no - 1], logThresholdSettings[1], no - 1, useCaution, count,
+                        warningLogSystemCnt, dangerLogSystemCnt, "LPAR" + no + messageStr[3]));
+                }
+            }
+            // thresholdPerEnable の 5-7 はグループ別 (グループベース・システムベース・インサフィシ、messageStr と同じ並び)
+            if (log.phyGroup != null && grpThresholdEnables != null && grpThresholdSettings != null && thresholdPerEnable.Length > 7)
             {
                 foreach (StPhyGroup g in log.phyGroup)
                 {
                     int no;
                     if (!Int32.TryParse(g.GroupNo, out no) || no < 1 || no > 60 || grpThresholdEnables[no - 1] != "ON") continue;
-                    double.TryParse(g.Used, out GroupUsed[no - 1]);
-                    level = Math.Max(level, judgeThreshold(GroupUsed[no - 1], grpThresholdSettings[0], no - 1, useCaution, count,
-                        warningGroupUsedCnt, dangerGroupUsedCnt, "Group" + no + messageStr[5]));
+                    double.TryParse(g.GrpUsed, out GroupUsed[no - 1]);         //グループベース
+                    double.TryParse(g.Used, out GroupSystem[no - 1]);          //システムベース
+                    double.TryParse(g.GrpInsuff, out GroupInsuff[no - 1]);     //インサフィシ
+                    if (thresholdPerEnable[5] == "ON")
+                    {
+                        level = Math.Max(level, judgeThreshold(GroupUsed[no - 1], grpThresholdSettings[0], no - 1, useCaution, count,
+                            warningGroupUsedCnt, dangerGroupUsedCnt, "Group" + no + messageStr[5]));
+                    }
+                    if (thresholdPerEnable[6] == "ON")
+                    {
+                        level = Math.Max(level, judgeThreshold(GroupSystem[no - 1], grpThresholdSettings[1], no - 1, useCaution, count,
+                            warningGroupSystemCnt, dangerGroupSystemCnt, "Group" + no + messageStr[6]));
+                    }
+                    if (thresholdPerEnable[7] == "ON")
+                    {
+                        level = Math.Max(level, judgeThreshold(GroupInsuff[no - 1], grpThresholdSettings[2], no - 1, useCaution, count,
+                            warningGroupInsuffCnt, dangerGroupInsuffCnt, "Group" + no + messageStr[7]));
+                    }
                 }
             }
             return level;

@@ -111,6 +111,9 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         private MonitorAdjustLog adjustHour = null;     // 1時間平均
         private StDataStruct pendingMin = null;         // 5分平均にまだ入れていない取得分
         private StDataStruct pendingHour = null;        // 1時間平均にまだ入れていない取得分
+        private MonitorAdjustLog adjustUser = null;     // 任意間隔平均 (Auto Average)
+        private string adjustUserTime = null;           // adjustUser の間隔 ("5s", "10min", "1h" ...)
+        private StDataStruct pendingUser = null;        // 任意間隔平均にまだ入れていない取得分
         #endregion
 
         #region コンストラクタ
@@ -509,15 +512,15 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             data.lprData = lprData.ToArray();
             data.logGroup = logGroup.ToArray();
 
-            // プロセッサグループ
+            // プロセッサグループ: Used はシステムベース (全物理CPUに対する%)、GrpUsed はグループベース (グループの容量に対する%)
             List<StPhyGroup> phyGroup = new List<StPhyGroup>();
             foreach (Dictionary<string, string> r in Rows(cur, "GROUP_INFORMATION"))
             {
                 Dictionary<string, string> p = Prev(prev, "GROUP_INFORMATION", r, "GROUP#");
                 double used = Delta(r, p, "USED");
                 phyGroup.Add(new StPhyGroup() {
-                    GroupNo = No(r, "GROUP#", 2), GroupCap = F(Num(r, "CORE_COUNT") * 100.0), Used = Rate(used, Delta(r, p, "CAPACITY")), Insuff = F(0),
-                    GrpUsed = F(used / elapsedMs), GrpInsuff = F(0), GrpCpuUsed = F(used / elapsedMs), GrpCpuInsuff = F(0) });
+                    GroupNo = No(r, "GROUP#", 2), GroupCap = F(Num(r, "CORE_COUNT") * 100.0), Used = Rate(used, elapsedMs * cpuCount), Insuff = F(0),
+                    GrpUsed = Rate(used, Delta(r, p, "CAPACITY")), GrpInsuff = F(0), GrpCpuUsed = F(used / elapsedMs), GrpCpuInsuff = F(0) });
             }
             data.phyGroup = phyGroup.ToArray();
 
@@ -702,8 +705,9 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 lastWriteDate = dt;
             }
             bool phyCpuEnable = (MyFnc != null) && MyFnc.getLogPhyCpuEnable(HvmIp);
-            MonitorDataWrite(data, false, false, phyCpuEnable);
-            AverageWrite(data, dt);
+            int userWriteMode = UserAverageOpen(dt);
+            MonitorDataWrite(data, adjustUser != null, userWriteMode == 0, phyCpuEnable);
+            AverageWrite(data, dt, userWriteMode);
             SetRealTime(data);
             if (MyFnc != null)
             {
@@ -723,9 +727,40 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         }
 
         /// <summary>
-        /// 5分・1時間の区切りを越えたら、それまでの取得分の平均を平均値ファイルに書く
+        /// 任意間隔平均 (Log Management の Auto Average) が有効なら、その間隔の調整ログを用意し、任意間隔のファイルを開く。
+        /// 任意間隔の作業ファイルに何を書くか (0: 取得分そのまま, 1: 5分平均, 2: 1時間平均) を返す。無効なら -1。
         /// </summary>
-        private void AverageWrite(StDataStruct data, DateTime dt)
+        private int UserAverageOpen(DateTime dt)
+        {
+            if (MyFnc == null || !MyFnc.getLogAutoAverageEnable(HvmIp))
+            {
+                adjustUser = null;
+                pendingUser = null;
+                return -1;
+            }
+            string time = MyFnc.getLogAutoAverageTime(HvmIp);
+            if (adjustUser == null || time != adjustUserTime)
+            {
+                // 間隔が変わったら作業ファイルから作り直す
+                adjustUser = new MonitorAdjustLog(HvmIp, HvmLogFolderName, 2, MyFnc.GetLastUpdate(HvmIp), time);
+                adjustUserTime = time;
+                pendingUser = null;
+                CloseUserAverageLogFile();
+                OpenUserAverageLogFile(dt, true);
+            }
+            else if (GetPerfLog[36] == null)
+            {
+                OpenUserAverageLogFile(dt, false);
+            }
+            int writeMode;
+            adjustUser.checkUserFileIntervalWrite(out writeMode);
+            return writeMode;
+        }
+
+        /// <summary>
+        /// 5分・1時間 (と任意間隔) の区切りを越えたら、それまでの取得分の平均を平均値ファイルに書く
+        /// </summary>
+        private void AverageWrite(StDataStruct data, DateTime dt, int userWriteMode)
         {
             if (adjustMin == null)
             {
@@ -733,10 +768,18 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 adjustMin = new MonitorAdjustLog(HvmIp, HvmLogFolderName, 0, last);
                 adjustHour = new MonitorAdjustLog(HvmIp, HvmLogFolderName, 1, last);
             }
+            // 任意間隔が5分以上なら5分平均を、時間単位なら1時間平均を任意間隔の作業ファイルにも書く
+            adjustMin.setUserDummyFileWriteMode(userWriteMode);
+            adjustHour.setUserDummyFileWriteMode(userWriteMode);
             pendingMin = AppendLog(pendingMin, data);
             pendingMin = adjustMin.adjustLogWrite(pendingMin, dt, GetPerfLog, SapHanaModeEnable);
             pendingHour = AppendLog(pendingHour, data);
             pendingHour = adjustHour.adjustLogWrite(pendingHour, dt, GetPerfLog, SapHanaModeEnable);
+            if (adjustUser != null)
+            {
+                pendingUser = AppendLog(pendingUser, data);
+                pendingUser = adjustUser.adjustLogWrite(pendingUser, dt, GetPerfLog, SapHanaModeEnable);
+            }
         }
 
         /// <summary>
@@ -773,6 +816,10 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             threshold = new MonitorAdjustLog(HvmIp, HvmViewName, 0, MyFnc.GetLastUpdate(HvmIp));
             string[] perEnable;
             MyFnc.getLparThresholdPerEnable(HvmIp, out perEnable);
+            string[] grpPerEnable;
+            MyFnc.getGroupThresholdPerEnable(HvmIp, out grpPerEnable);
+            // Phy、Lpar、Grp別使用可否: LPARの5つの後にグループ別 (グループベース・システムベース・インサフィシ) を並べる
+            perEnable = perEnable.Concat(grpPerEnable.Skip((int)DsHvmInfo.DsHvmInfo.LogicalResourceName.LogCpuService)).ToArray();
             string[] phy;
             int count;
             MyFnc.getPhysicalThresholdSetting(HvmIp, out phy, out count);

@@ -35,6 +35,10 @@ namespace System.Windows.Forms
             }
             set
             {
+                if (this.enabledValue == value)
+                {
+                    return;
+                }
                 this.enabledValue = value;
                 // 描画を更新する
                 if (this.DataGridView != null && this.RowIndex >= 0 && this.ColumnIndex >= 0)
