@@ -606,6 +606,11 @@ namespace ZalroDex.Tests
             data.lprData[0].SystemBase = "10";
             data.phyGroup = new[] { new MM.MonitorManage.StPhyGroup() { GroupNo = "01", Used = "60", GrpUsed = "99" } };
             Assert.Equal(1, adj.checkThreshold(data));     // group base 99% is not enabled
+
+            // physical CPU insuff (SYSTEM_INSUFF) against the second physical pair: 170% passes the caution of 160
+            adj.setThresholdSetting(true, new[] { "OFF", "ON", "OFF", "OFF", "OFF" }, 2, lparOn, new string[60], new[] { "1", "99", "160", "190" }, lpar, new string[3][], 1);
+            data.sysHead[0].Insuff = "170";
+            Assert.Equal(1, adj.checkThreshold(data));
         }
     }
 }

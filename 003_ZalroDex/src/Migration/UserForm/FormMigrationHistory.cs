@@ -17,9 +17,6 @@ namespace ZalroDex.Migration.UserForm
         private TextBox txtDetail = new TextBox();
         private Button btnRerun = new Button();
 
-        /// <summary>メイン画面(再実行する移行画面へ渡す)</summary>
-        public ZalroDex.Planning.UserForm.FormMain m_fmMain = null;
-
         public FormMigrationHistory()
         {
             this.Text = "Migration History";
@@ -62,8 +59,8 @@ namespace ZalroDex.Migration.UserForm
                 return;
             }
             FormMigrationMain fm = new FormMigrationMain();
-            fm.m_fmMain = m_fmMain;
-            if (fm.LoadMigrationSelection(cmhe))
+            fm.m_fmMain = ZalroDex.Planning.UserForm.FormMain.fMain;
+            if (fm.LoadMigrationSelection() && fm.LoadMigrationSelection(cmhe))
             {
                 fm.Show();
             }

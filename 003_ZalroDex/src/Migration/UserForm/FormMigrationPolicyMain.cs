@@ -175,6 +175,8 @@ namespace ZalroDex.Migration.UserForm
             {
                 cmp = new CMigrationPolicy() { PolicyName = "Policy" + (lstPolicyData.Count + 1) };
                 lstPolicyData.Add(cmp);
+                lstPolicy.Items.Add(cmp.PolicyName);
+                lstPolicy.SelectedIndex = lstPolicy.Items.Count - 1;
             }
             CMigrationPolicyEntry e = new CMigrationPolicyEntry();
             e.EntryNo = cmp.EntryList.Count + 1;
@@ -186,6 +188,7 @@ namespace ZalroDex.Migration.UserForm
             {
                 case FormMigrationMain.TYPE_MIGRAMETHOD_ACTIVE: e.Method = ZalroDex.Migration.Common.MigrationMethod.cmaintenance; break;
                 case FormMigrationMain.TYPE_MIGRAMETHOD_STANDBYRESUME: e.Method = ZalroDex.Migration.Common.MigrationMethod.standby; break;
+                case FormMigrationMain.TYPE_MIGRAMETHOD_INACTIVE: e.Method = ZalroDex.Migration.Common.MigrationMethod.inactive; break;
                 default: e.Method = ZalroDex.Migration.Common.MigrationMethod.shutdown; break;
             }
             e.Action = (mlp.ActionType == FormMigrationMain.TYPE_MIGRAACTION_REHEARSALONLY)

@@ -79,7 +79,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         }
 
         /// <summary>
-        /// LPAR別 (サービスベース・システムベース・インサフィシ) と プロセッサグループ別 (グループベース・システムベース・インサフィシ) の使用率を閾値と比べる。
+        /// 物理CPUインサフィシ、LPAR別 (サービスベース・システムベース・インサフィシ) と プロセッサグループ別 (グループベース・システムベース・インサフィシ) の使用率を閾値と比べる。
         /// 超えたものを threOverStr に並べ、超過レベル (1: 注意, 2: 危険) を返す。超えなければ 0。
         /// </summary>
         private int checkLparGroupThreshold(StDataStruct log)
@@ -93,6 +93,20 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             Array.Clear(GroupUsed, 0, GroupUsed.Length);
             Array.Clear(GroupSystem, 0, GroupSystem.Length);
             Array.Clear(GroupInsuff, 0, GroupInsuff.Length);
+            // 物理CPUインサフィシ (SYSTEM_INSUFF): 物理の閾値の2組目
+            double phyInsuff, caution, danger;
+            if (thresholdPerEnable[(int)DsHvmInfo.DsHvmInfo.LogicalResourceName.PhyCpuInsufficient] == "ON" && phyThresholdSettings != null
+                && double.TryParse(log.sysHead[0].Insuff, out phyInsuff)
+                && double.TryParse(phyThresholdSettings[2], out caution) && double.TryParse(phyThresholdSettings[3], out danger))
+            {
+                dangerPhyInsuffCnt = (phyInsuff >= danger) ? dangerPhyInsuffCnt + 1 : 0;
+                warningPhyInsuffCnt = (useCaution && phyInsuff >= caution) ? warningPhyInsuffCnt + 1 : 0;
+                level = (dangerPhyInsuffCnt >= count) ? 2 : (warningPhyInsuffCnt >= count) ? 1 : 0;
+                if (level > 0)
+                {
+                    threOverStr += sHvmName + messageStr[1] + " (" + phyInsuff.ToString("0.00") + "%)" + ((level == 2) ? ERROR : WARNING);
+                }
+            }
             if (log.lprHead != null && lparThresholdEnables != null && logThresholdSettings != null)
             {
                 foreach (StLprHead l in log.lprHead)
