@@ -36,7 +36,7 @@ namespace HvmShStandIn
             s.Add("HVM_INFORMATION", "HVM_ID", "HVM_IP", "HVM_SN", "PRODUCT", "CURR_DATE_TIME")
                 .Add("HVM" + n, ip, hvmSn, "HVM-STANDIN", "*");
             s.Add("CHASSIS_CONFIGURATION", "CHA_SN", "ID", "TYPE", "SVP_IP", "MAX_BLADE_CNT")
-                .Add(CHASSIS_SN, "CHASSIS1", "BS-STANDIN", "127.0.0.1", "8");
+                .Add(CHASSIS_SN, "CHASSIS1", "BS-STANDIN", "127.0.0.1", "253");   // slots 0..253: every 127.0.0.N
             s.Add("BLADE_CONFIGURATION", "BLADE_SN", "CHA_SN", "TYPE", "LOCATION", "NUMA")
                 .Add(bladeSn, CHASSIS_SN, "BS1000", slot.ToString(), "Disable");
             s.Add("HVM_CONFIGURATION", "HVM_SN", "CHA_SN", "BLADE_SN", "HVM_IP", "SUB_MASK", "DEF_GW", "VNIC_SYSTEM_NO",
@@ -78,7 +78,7 @@ namespace HvmShStandIn
                 pcpu.Add(c.ToString(), "0", (c / 4).ToString(), (c % 4).ToString(), "0", "Normal", "S", "2.40", "0", "Enable", "Run", "2400", (c / 4).ToString());
 
             Table seg = s.Add("VNIC_SEGMENT_INFORMATION", "SEG#", "STATUS", "FILTER", "PORT_STATUS");
-            seg.Add("1a", "Shared", "Enable", "Up"); seg.Add("1b", "Shared", "Enable", "Up"); seg.Add("Va", "Virtual", "Enable", "Up");
+            seg.Add("1a", "Shared", "Enable", "U"); seg.Add("1b", "Shared", "Enable", "U"); seg.Add("Va", "Virtual", "Enable", "U");
 
             Table io = s.Add("PHYSICAL_IO_CONFIGURATION", "PCI#", "PORT#", "Location", "PCI_SEG", "PCI_BUS", "PCI_DEV", "PCI_FNC",
                 "TYPE", "VENDOR_NAME", "DEV_NAME", "SCH_MOD", "SNIC#", "PORT_ID_1", "PORT_ID_2", "FW_VER", "Status", "SCH_CHG",
@@ -94,7 +94,7 @@ namespace HvmShStandIn
                 "PORT_STATUS", "REMOVE", "MG_WWPN", "MG_WWNN", "DRV_SUPPORT", "WWN_STATUS", "WWN_STATUS_CODE");
             for (int port = 0; port < 2; port++)
                 for (int v = 1; v <= 4; v++)
-                    vfc.Add("1", port.ToString(), v.ToString(), "*", "2", "S", Wwn(n, 1, port, v), Wwn(n, 2, port, v), "Up", "*", "*", "*", "Yes", "Normal", "0");
+                    vfc.Add("1", port.ToString(), v.ToString(), "*", "2", "S", Wwn(n, 1, port, v), Wwn(n, 2, port, v), "A", "*", "*", "*", "Yes", "Normal", "0");
             AssignVfc(s, 1, 0, 1); AssignVfc(s, 2, 0, 2);
 
             Table vnic = s.Add("VNIC_ASSIGN_INFORMATION", "L#", "VNIC#", "SEG#", "MAC", "VLAN_MODE", "VLAN_IDS", "PRM", "REMOVE", "VF", "PCP", "TX_RATE");

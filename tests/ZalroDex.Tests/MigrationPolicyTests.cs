@@ -38,15 +38,6 @@ namespace ZalroDex.Tests
         [Fact]
         public void PolicyRunsItsEntryAndTheHistoryOpensItAgainReversed()
         {
-            // The stand-in shows port states as "Up"; the device checks read the HVM's letters (HBA "A",
-            // NIC segment "U"), else they warn that the devices are not available. The migration window's
-            // trees show the blade slots 0..MAX_BLADE_CNT of a chassis: these HVMs sit in slots 50 and 51.
-            foreach (string ip in new[] { SRC, DST })
-            {
-                string f = Path.Combine(Environment.GetEnvironmentVariable("HVMSH_STATE_DIR"), "hvm_" + ip + ".txt");
-                File.WriteAllText(f, File.ReadAllText(f).Replace("\tEnable\tUp\n", "\tEnable\tU\n").Replace("\tUp\t*\t*\t*\tYes\t", "\tA\t*\t*\t*\tYes\t")
-                    .Replace("\t127.0.0.1\t8\n", "\t127.0.0.1\t64\n"));
-            }
             mig.RegisterHvms();
             MigrationTests.OnUiThread(() =>
             {

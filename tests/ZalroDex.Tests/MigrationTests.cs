@@ -256,6 +256,9 @@ namespace ZalroDex.Tests
                     Invoke(fm, "btnRehearsal_Click", Field<Button>(fm, "btnRehearsal"));
                     Assert.Equal("LPAR1", LparName(SRC, 1));
                     Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
+                    // the Migration tab's history lists it in its own columns (the result icon column holds no text)
+                    Assert.Contains(Field<DataGridView>(main, "dgvMigraHistory").Rows.Cast<DataGridViewRow>(),
+                        r => (string)r.Cells["colSrc"].Value == SRC + " #1" && !(r.Cells["colResultImg"].Value is string));
                     fm.Close();
                     main.Close();
                 }

@@ -407,6 +407,21 @@ namespace ZalroDex.Migration.Function
                 int idx = dgv.Rows.Add();
                 System.Windows.Forms.DataGridViewRow row = dgv.Rows[idx];
                 row.Tag = e;
+                if (dgv.Columns.Contains("colResultImg"))
+                {
+                    // 主画面の移行履歴一覧 (名前付きの列、結果はアイコン列と文字列)
+                    CMigrationHistoryEntry m = e as CMigrationHistoryEntry;
+                    int img = (int)e.EvenLevel / 10 - 1;
+                    row.Cells["colDate"].Value = e.EventTime.ToString("yyyy/MM/dd HH:mm:ss");
+                    row.Cells["colResultImg"].Value = (imgLevel != null && img >= 0 && img < imgLevel.Images.Count) ? imgLevel.Images[img] : null;
+                    row.Cells["colResult"].Value = e.EvenLevel.ToString();
+                    row.Cells["colMethod"].Value = (m != null) ? m.GetMigraType() : "";
+                    row.Cells["colSrc"].Value = (m != null) ? m.SrcHvmIp + " #" + m.SrcLparNo : "";
+                    row.Cells["colDst"].Value = (m != null) ? m.DstHvmIp + " #" + m.DstLparNo : "";
+                    row.Cells["colInfo"].Value = e.GetHeaderMessage();
+                    row.Cells["colDetail"].Value = e.GetDetailMessage();
+                    continue;
+                }
                 row.Cells[0].Value = e.EventTime.ToString("yyyy/MM/dd HH:mm:ss");
                 if (dgv.Columns.Count > 1)
                 {
