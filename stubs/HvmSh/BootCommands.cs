@@ -81,6 +81,7 @@ namespace HvmShStandIn
                     string[] dev = fc.Get(f, "BOOT_DEVICES").Split(',');
                     for (int i = 0; i + 1 < dev.Length; i += 2)
                     {
+                        if (dev[i] == "*" || dev[i].Length == 0) continue;   // an unset entry of the boot device list
                         lines.Add(string.Join("\t", n + ":LU*", Slot(s, f), fc.Get(f, "PORT#"), dev[i], dev[i + 1],
                             "PciRoot(0x0)/Pci(0x2,0x" + fc.Get(f, "PORT#") + ")/Fibre(0x" + dev[i] + ",0x" + dev[i + 1] + ")",
                             "\"0000 02 00 " + fc.Get(f, "PORT#") + "\"", "FC LU " + dev[i + 1]));
@@ -169,9 +170,12 @@ namespace HvmShStandIn
             string[] v = Vfcs(c).FirstOrDefault(r => vfc.Get(r, "L#") == l.ToString());
             if (v == null) throw new HvmShError(HvmShError.NOT_FOUND, "LPAR" + l + " has no vfc on this port.");
             string pci = vfc.Get(v, "PCI#"), port = vfc.Get(v, "PORT#"), no = vfc.Get(v, "VFC#");
+            // The parameters given change the vfc's present settings (a pending set starts from the committed ones).
+            string[] old = fc.Rows.Where(r => fc.Get(r, "ID") == no && fc.Get(r, "PORT#") == port).OrderBy(r => fc.Get(r, "PENDING") == pending ? 0 : 1).FirstOrDefault();
             fc.Rows.RemoveAll(r => fc.Get(r, "ID") == no && fc.Get(r, "PORT#") == port && fc.Get(r, "PENDING") == pending);
             string[] f = fc.Add(pci, port, l.ToString(), no, "Disable", "Auto", "Auto", "0", "3", "Disable", "Disable", "Disable", "*", "", pending);
             if (c.Cmd.Get("opt") == "clear") return;
+            if (old != null) foreach (string col in FcColumns.Skip(1).Concat(new[] { "BOOT_DEVICES" })) fc.Set(f, col, fc.Get(old, col));
             foreach (var p in c.Cmd.Params)
             {
                 string col;

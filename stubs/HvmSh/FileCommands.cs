@@ -33,8 +33,8 @@ namespace HvmShStandIn
             map["opr HvmDumpToSvp"] = c => { MakeDump(c); c.Accept(); };
             map["opr HvmDumpToSystem"] = c => { MakeDump(c); c.Accept(); };
             map["opr HvmDumpToSystemCompress"] = c => { MakeDump(c); c.Accept(); };
-            map["get HvmDumpData"] = DumpData;
-            map["get HvmDumpDataCompress"] = DumpData;
+            map["get HvmDumpData"] = c => DumpData(c, true);
+            map["get HvmDumpDataCompress"] = c => DumpData(c, false);
             map["opr LparFrontPanelDump"] = c => { c.State.Lpar(c.Lpar()); NewHvm.Log(c.State, "opr", "Info", "LPAR Dump", "LPAR" + c.Lpar() + " front panel dump."); c.Accept(); };
             map["opr LPARFrontPanelDump"] = map["opr LparFrontPanelDump"];
             map["get LPARConsoleLog"] = ConsoleLog;
@@ -207,8 +207,9 @@ namespace HvmShStandIn
             NewHvm.Log(c.State, "sys", "Info", "HVM Dump", "HVM dump created.");
         }
 
-        /// <summary>get HvmDumpData filename=F [offset=N]: writes the dump (from offset N, 14 KB at a time) and prints offset/size/dumpsize.</summary>
-        private static void DumpData(Ctx c)
+        /// <summary>get HvmDumpData filename=F [offset=N]: writes the dump (from offset N, 14 KB at a time) and prints offset/size/dumpsize.
+        /// Without offset, get HvmDumpData writes the dump in its two parts, F_01 and F_02 (before F's extension).</summary>
+        private static void DumpData(Ctx c, bool parts)
         {
             Table d = c.State.Tables.FirstOrDefault(x => x.Name == "DUMP");
             if (d == null || d.Rows.Count == 0) throw new HvmShError(HvmShError.NOT_FOUND, "No HVM dump exists.");
@@ -221,7 +222,14 @@ namespace HvmShStandIn
                 offset = Math.Min(int.Parse(off), dump.Length);
                 size = Math.Min(DumpChunk, dump.Length - offset);
             }
-            using (FileStream fs = new FileStream(file, offset == 0 ? FileMode.Create : FileMode.OpenOrCreate, FileAccess.Write))
+            if (parts && string.IsNullOrEmpty(off))
+            {
+                int half = dump.Length / 2, dot = file.LastIndexOf('.');
+                if (dot < Math.Max(file.LastIndexOf('/'), file.LastIndexOf('\\'))) dot = file.Length;   // the program's paths use either separator
+                File.WriteAllBytes(file.Substring(0, dot) + "_01" + file.Substring(dot), dump.Take(half).ToArray());
+                File.WriteAllBytes(file.Substring(0, dot) + "_02" + file.Substring(dot), dump.Skip(half).ToArray());
+            }
+            else using (FileStream fs = new FileStream(file, offset == 0 ? FileMode.Create : FileMode.OpenOrCreate, FileAccess.Write))
             {
                 fs.Seek(offset, SeekOrigin.Begin);
                 fs.Write(dump, offset, size);

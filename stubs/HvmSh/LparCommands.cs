@@ -368,7 +368,8 @@ namespace HvmShStandIn
         {
             int l = c.Lpar();
             CheckActivatable(c.State, l);
-            SetStatus(c.State, l, true);
+            // opt= (GetBootDevice, SetBootOrder, ...) runs the LPAR's EFI for that job only: the LPAR stays deactivated.
+            if (c.Cmd.Get("opt") == null) SetStatus(c.State, l, true);
             c.Accept();
         }
 

@@ -75,7 +75,7 @@ namespace HvmShStandIn
             Table pcpu = s.Add("PHYSICAL_CPU_CONFIGURATION", "CPU#", "BLADE#", "DIE#", "CORE#", "THREAD#", "STATUS", "SCHD", "GHZ",
                 "GROUP", "STATE", "RUN_STATUS", "FREQ", "NODE#");
             for (int c = 0; c < CPU_COUNT; c++)
-                pcpu.Add(c.ToString(), "0", (c / 4).ToString(), (c % 4).ToString(), "0", "Normal", "S", "2.40", "0", "Enable", "Run", "2400", (c / 4).ToString());
+                pcpu.Add(c.ToString(), "0", (c / 4).ToString(), (c % 4).ToString(), "0", "RUN", "S", "2.40", "0", "Enable", "Run", "2400", (c / 4).ToString());
 
             Table seg = s.Add("VNIC_SEGMENT_INFORMATION", "SEG#", "STATUS", "FILTER", "PORT_STATUS");
             seg.Add("1a", "Shared", "Enable", "U"); seg.Add("1b", "Shared", "Enable", "U"); seg.Add("Va", "Virtual", "Enable", "U");
@@ -106,7 +106,7 @@ namespace HvmShStandIn
             max.Add("LPAR", MAX_LPAR.ToString()); max.Add("VIR_NIC", "16"); max.Add("VFC", "4"); max.Add("LCPU", CPU_COUNT.ToString()); max.Add("GROUP", "4");
             Table fac = s.Add("HVM_FACILITY_INFORMATION", "NAME", "VALUE");
             // Facility names as the program's FacilityName spells them; "ON" enables one.
-            foreach (string f in new[] { "EfiBootSetting", "iScsiBootSetting", "GetHvmDumpData", "LparMigrationInfo", "CMainteMigration", "HvmRestart" })
+            foreach (string f in new[] { "HvmCap", "EfiBootSetting", "iScsiBootSetting", "GetHvmDumpData", "LparMigrationInfo", "CMainteMigration", "HvmRestart" })
                 fac.Add(f, "ON");
             s.Add("LOGICAL_CPUID_INFORMATION", "L#", "INITIAL_EAX", "EAX", "EBX", "ECX", "EDX")
                 .Add("MASK", "00000001", "ffffffff", "ffffffff", "ffffffff", "ffffffff");

@@ -112,7 +112,8 @@ namespace ZalroDex.Tests
             Assert.True(dump.thread.Join(120000));
 
             Assert.Equal(VirtResult.SUCCESS, dump.Result);
-            Assert.True(new FileInfo(file).Length > 0);
+            // Without an offset the HVM writes the dump in its two parts, file_01 and file_02.
+            Assert.True(new FileInfo(Path.Combine(tmp, "hvmdump_01.dat")).Length > 0);
         }
 
         /// <summary>Registers the HVM stand-in at Ip as the Profile tab's "Add" does and reads it back.</summary>
@@ -162,6 +163,9 @@ namespace ZalroDex.Tests
                     Field<Button>(scr, "btBootOrderUpdate").PerformClick();
                     DataGridView order = Field<DataGridView>(scr, "dgvdBootOrder");
                     Assert.Equal(before, order.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["BootOrderName"].Value.ToString()));
+                    // A second update reads the boot order again (the LPAR's EFI ran for the first one only).
+                    Field<Button>(scr, "btBootOrderUpdate").PerformClick();
+                    Assert.Equal("", Field<ErrorProvider>(scr, "errorProvider1").GetError(Field<Button>(scr, "btBootOrderUpdate")));
                     order.CurrentCell = order.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                     Call(scr, "btDownOrder_Click", scr, EventArgs.Empty);
                     Assert.Equal(before[1], order.Rows[0].Cells["BootOrderName"].Value.ToString());

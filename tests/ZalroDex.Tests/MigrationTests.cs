@@ -267,6 +267,88 @@ namespace ZalroDex.Tests
             Assert.Equal("LPAR1", LparName(DST, 4));
         }
 
+        // Job 3 (window): in the Migration tab's "Concurrent Maintenance" mode the window moves an active LPAR
+        // through the full pre-checks, with the migration monitor open while it runs. The destination's
+        // LPARs are renamed first (both stand-ins name theirs LPAR1/LPAR2) and each HVM gets its
+        // migration path as the path window stores it. The HVM backup around the move ("Exec ExportHVMInfo")
+        // is left off here: run from the window's two backup threads it stops now and then under Mono.
+        [Fact]
+        public void ConcurrentMaintenanceFromTheWindowMovesTheActiveLpar()
+        {
+            VirtInitialValue.SetInitialValue("Exec ExportHVMInfo", "false");
+            int monitorRows = -1, mapRows = -1;
+            SetHvmSetting(DST, "MigrationStageMs", "2000");      // a move long enough for the monitor to show data
+            HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
+            HvmSh(DST, "set LPARName lpar=2 lparname=DST2");
+            HvmSh(SRC, "opr Activate lpar=1");
+            // Concurrent maintenance needs HVMs of the Advanced or Enterprise edition (LICENSETYPE).
+            foreach (string ip in new[] { SRC, DST })
+            {
+                string f = Path.Combine(hvmDir, "hvm_" + ip + ".txt");
+                File.WriteAllText(f, File.ReadAllText(f).Replace("\tEssential\t", "\tAdvanced\t"));
+            }
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                foreach (string[] p in new[] { new[] { SRC, "192.168.10.5" }, new[] { DST, "192.168.10.6" } })
+                    using (var fp = new FormMigrationPath())
+                    {
+                        fp.Show();
+                        ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
+                        hvm.SelectedIndex = hvm.Items.IndexOf(p[0]);
+                        Field<DataGridView>(fp, "dgvPath").Rows.Add("path1", "0000", "01", "00", "0", p[1], "255.255.255.0", "");
+                        Field<Button>(fp, "btnApply").PerformClick();
+                    }
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Field<RadioButton>(main, "rbtnCMainte").Checked = true;
+                    Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
+                    Assert.True(fm.Visible);
+                    Action<string, Func<string, bool>> pick = (name, match) =>
+                    {
+                        ComboBox c = Field<ComboBox>(fm, name);
+                        c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
+                    };
+                    pick("cmbSrcChassis", i => true);
+                    pick("cmbSrcHVM", i => i.EndsWith(SRC));
+                    pick("cmbSrcLPAR", i => i.EndsWith("LPAR1"));
+                    pick("cmbDstChassis", i => true);
+                    pick("cmbDstHVM", i => i.EndsWith(DST));
+                    pick("cmbDstLPAR", i => i == "#4 : [Undefined]");
+                    pick("cmbDstProcGrp", i => i.StartsWith("#0 "));
+                    pick("cmbMPSrc", i => i.StartsWith("path1"));
+                    pick("cmbMPDst", i => i.StartsWith("path1"));
+                    // The monitor the window opens while the move runs, the rows it shows, and its dirty memory map.
+                    var watch = new System.Windows.Forms.Timer { Interval = 100 };
+                    watch.Tick += (s, e) =>
+                    {
+                        foreach (FormMigrationMonitor m in Application.OpenForms.OfType<FormMigrationMonitor>().ToList())
+                        {
+                            monitorRows = Math.Max(monitorRows, Field<DataGridView>(m, "dataGridView1").Rows.Count);
+                            if (monitorRows > 0 && mapRows < 0)
+                                Field<ToolStripMenuItem>(m, "viewDirtyMemoryMapToolStripMenuItem").PerformClick();
+                        }
+                        foreach (FormMigrationDirtyMemoryMap d in Application.OpenForms.OfType<FormMigrationDirtyMemoryMap>().ToList())
+                            mapRows = Math.Max(mapRows, Field<DataGridView>(d, "dgvMap").Rows.Count);
+                    };
+                    watch.Start();
+                    Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
+                    watch.Dispose();
+                    Assert.Empty(Application.OpenForms.OfType<FormMigrationMonitor>());
+                    Assert.Empty(Application.OpenForms.OfType<FormMigrationDirtyMemoryMap>());
+                    fm.Close();
+                    main.Close();
+                }
+            });
+            VirtInitialValue.SetInitialValue("Exec ExportHVMInfo", "true");
+            Assert.True(monitorRows > 0 && mapRows > 0, "monitor rows: " + monitorRows + ", map rows: " + mapRows);
+            Assert.Equal("*", LparName(SRC, 1));
+            Assert.Equal("LPAR1", LparName(DST, 4));
+            Assert.Contains("status=Activated", HvmSh(DST, "get LparStatus lpar=4"));
+        }
+
         // The program's own control of the service (the Option window's migration page: status, restart,
         // stop) runs ..\mms\hvm_mms.exe status|start|stop and reads Running/Stop and MMSVer from it.
         [Fact]

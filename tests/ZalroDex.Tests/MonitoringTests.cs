@@ -78,6 +78,7 @@ namespace ZalroDex.Tests
             ((Button)graph.Controls.Find("btDetail", true).Single()).PerformClick();
             using (FormMonitorSubScreen sub = graph.OwnedForms.OfType<FormMonitorSubScreen>().Single())
             {
+                Assert.True(sub.ClientSize.Width > 600);     // the designer's size, not the default form size
                 Chart ct = Controls(sub).OfType<Chart>().Single();
                 Assert.NotEmpty(ct.Series);
                 Assert.All(ct.Series, s => Assert.NotEmpty(s.Points));
@@ -258,6 +259,11 @@ namespace ZalroDex.Tests
         public void Job7_LogManagementBackupExportClearAndSettings()
         {
             string name = Register("127.0.0.67");
+            // no output or clear kind is preselected: the kind the jobs use is set only by choosing one
+            using (FormMonitorLogManage frm = new FormMonitorLogManage("127.0.0.67", name, Fnc))
+            {
+                Assert.DoesNotContain(Controls(frm).OfType<RadioButton>(), r => r.Checked && (r.Name.StartsWith("rbSelection") || r.Name.StartsWith("rbClear")));
+            }
             string day = Collect("127.0.0.67", name);
             string date = Path.GetFileName(day);
 

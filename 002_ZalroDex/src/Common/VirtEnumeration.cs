@@ -67,6 +67,8 @@ namespace ZalroDex.Common
         /// Kept last so that adding it did not renumber the earlier results.
         /// </summary>
         EXCEPTION,
+
+        WARNING, /// 警告あり (エラーではない指摘を含む)
     }
 
 

@@ -113,9 +113,11 @@ namespace ZalroDex.Configuration
         private void FormConfigCommon_Shown(object sender, EventArgs e)
         {
             Screen.Refresh(hvm);
-            // The screen decides (NoticeEfiUpdate) whether its LPAR's boot order is read again.
-            if (IsPreUpdate && RefreshBootOrder() == VirtResult.SUCCESS)
+            // The screen decides (NoticeEfiUpdate) whether its LPAR's boot order is read again; it
+            // stops its grids' diff tracking for that and is drawn again whether the read succeeds or not.
+            if (IsPreUpdate)
             {
+                RefreshBootOrder();
                 Screen.Refresh(hvm);
             }
         }
@@ -207,10 +209,8 @@ namespace ZalroDex.Configuration
 
         private void OnNeedUpdate()
         {
-            if (RefreshBootOrder() == VirtResult.SUCCESS)
-            {
-                Screen.Refresh(hvm);
-            }
+            RefreshBootOrder();
+            Screen.Refresh(hvm);
         }
 
         /// <summary>

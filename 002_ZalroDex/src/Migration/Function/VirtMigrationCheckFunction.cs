@@ -418,7 +418,7 @@ namespace ZalroDex.Migration.Function
 				VirtLog.MgcTrace(LogLevel.Info, "<==== End Migration All Check (Warning:{0}, Error:{1}). =====", vErrList.Count(x => x.Level == eErrLevel.warn), vErrList.Count(x => x.Level == eErrLevel.err));
                 // Any collected entry makes the overall result WARNING, even when every entry is
                 // at error level. Callers have to read the entry levels to tell the two apart.
-                ret = vErrList.Count > 0 ? VirtResult.SUCCESS : VirtResult.SUCCESS;
+                ret = vErrList.Count > 0 ? VirtResult.WARNING : VirtResult.SUCCESS;
             } catch (Exception e) {
                 // An exception ends the remaining checks. Findings already collected stay in the
                 // list, along with the exception entry.

@@ -727,8 +727,9 @@ namespace ZalroDex.Resource.Data
 
         public VirtResult GetNaviSetting(string HvmIp, out CRscNaviSettingList NaviData)
         {
-            NaviData = GetRows<CRscNaviSettingList>(DtNaviSetting, r => Equals(r["HvmIp"], HvmIp)).FirstOrDefault();
-            return (NaviData == null) ? VirtResult.NOT_FOUND : VirtResult.SUCCESS;
+            // An HVM with no saved settings reads an empty row (InitiaizeResourceNsSecuritySettings gives it the defaults).
+            NaviData = GetRows<CRscNaviSettingList>(DtNaviSetting, r => Equals(r["HvmIp"], HvmIp)).FirstOrDefault() ?? new CRscNaviSettingList();
+            return VirtResult.SUCCESS;
         }
 
         public VirtResult SetNaviSetting(CRscNaviSettingList NaviData)

@@ -164,6 +164,9 @@ namespace ZalroDex.Common.UserForm
                 }
             }
 
+            // Mono の DataGridView は列の AllCells を行の追加後に計算し直さない
+            this.dgvList.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+
             if (groupColumn >= 0 && groupColumn < colCount)
             {
                 this.dgvList.InitGridColorBySort("col" + groupColumn, DgvBKColor1, DgvBKColor2);

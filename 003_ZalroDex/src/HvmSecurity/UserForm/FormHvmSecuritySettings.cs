@@ -117,6 +117,8 @@ namespace ZalroDex.HvmSecurity.UserForm
 			if (AutoLoad)
 			{
 				List<CNsSecuritySettings> lstNsSecSet;
+				// Registered HVMs without settings get the default ones first.
+				vsf.InitiaizeResourceNsSecuritySettings();
 				var rtn = vsf.GetAllNsSecuritySettings("", out lstNsSecSet);
 				if (rtn.isSuccess())
 				{

@@ -108,7 +108,7 @@ namespace ZalroDex.LparConf.HVM_Screen
         /// <summary>0: easy view, 1: FC detail view, 2: iSCSI detail view.</summary>
         private int viewMode = 0;
         /// <summary>Border colour of the grid rows.</summary>
-        private Color myColor = Color.Black;
+        private Color myColor = Color.PaleGreen;
         /// <summary>The HVM data as last committed (or refreshed).</summary>
         private CHvmData CommitResultHvm = null;
         /// <summary>Language of the tooltips and messages.</summary>

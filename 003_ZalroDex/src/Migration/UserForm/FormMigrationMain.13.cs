@@ -538,7 +538,7 @@ namespace ZalroDex.Migration.UserForm
 						// A missing boot order file does not fail the backup. The partition
 						// numbers are collected into one warning; for example, partitions 2 and 5
 						// give "...LparNo=2, 5".
-						if (Status == VirtResult.NOT_FOUND)
+						if (Status == VirtResult.INVALID_PARAM)
 						{
 							ErrLog += string.IsNullOrEmpty(ErrLog)? "BootOrderConf file is not exist - HVM IP=" + HVMIPS + " - LparNo=" + LPAR.LparNo :", " + LPAR.LparNo  ;
 						}else{

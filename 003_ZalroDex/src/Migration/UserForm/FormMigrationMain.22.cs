@@ -625,9 +625,9 @@ namespace ZalroDex.Migration.UserForm
 										Thread.Sleep(1);
 									}
 
-									// FailedFileNotFound is tolerated. Any other error fails the
-									// whole backup with no retry, even if refresh retries remain.
-									if (Status == VirtResult.NOT_FOUND)
+									// A missing file (INVALID_PARAM from GetBootOrderInfo) is tolerated. Any other
+									// error fails the whole backup with no retry, even if refresh retries remain.
+									if (Status == VirtResult.INVALID_PARAM)
 									{
 										sBootOrderMsg += string.IsNullOrEmpty(sBootOrderMsg) ?
 											"BootOrderConf file is not exist - HVM IP=" + wHvmIP + " - LparNo=" + LPAR.LparNo

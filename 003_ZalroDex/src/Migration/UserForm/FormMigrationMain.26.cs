@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using ZalroDex.Common;
 using ZalroDex.Migration.Common;
@@ -884,6 +885,7 @@ public partial class FormMigrationMain : Form
             try
             {
                 cmbDstLPAR.Items.Clear();//入力されているテキストを削除
+                cmbDstProcGrp.Items.Clear();
                 btnDoMigra.Enabled = false;
                 picBoxMPdst.Visible = false;
 
@@ -917,6 +919,13 @@ public partial class FormMigrationMain : Form
                     {
                         cmbDstLPAR.Items.Add("#" + data.LparNo + " : [Undefined]");
                     }
+                }
+                // 移行先プロセッサグループ("#No : 名称")
+                List<CProcGroupData> listProcGroup;
+                VViewFnc.GetProcGroupData(m_HVMlistDst[iSelIndexHVM].ID, out listProcGroup);
+                foreach (CProcGroupData grp in listProcGroup ?? new List<CProcGroupData>())
+                {
+                    cmbDstProcGrp.Items.Add("#" + grp.ProcGroupNo + " : " + grp.GroupName);
                 }
                 LoadDestinationHVMInfo(m_HVMlistDst[iSelIndexHVM]);
             }

@@ -287,8 +287,10 @@ namespace ZalroDex.Migration.UserForm
             return ProcessExportHVMInfo(ref frmPD, ref mplst, lstIndex, mlp, srcdst, fileheader, fileheaderd, mretry_setting);
         }
 
+        private readonly object syncHvmDataBackup = new object();
+
         /// <summary>
-        /// 1台のHVMの構成情報とダンプを保存する(_ProcessExportHVMInfo2 の1ホスト分の手順)
+        /// 1台のHVMの構成情報とダンプを保存する(ProcessExportHVMInfo の移行元1台分の手順)
         /// </summary>
         private VirtResult ExecuteHvmDataBackup(CHvmData chd, DateTime StartTime, string FHeadCnf, string FHeadDmp,
             MigraRetrySetting mrs, ProgressInfo ProgInfo, VirtStopReq StopReq)
@@ -296,7 +298,7 @@ namespace ZalroDex.Migration.UserForm
             MigraListPara mlp = new MigraListPara();
             mlp.chdSrc = chd;
             mlp.chdDst = chd;
-            List<MigraProgressList> mplst = new List<MigraProgressList>() { new MigraProgressList() { strProcess = "Export HVM Information : " + chd.HvmIP } };
+            List<MigraProgressList> mplst = new List<MigraProgressList>() { new MigraProgressList() { strProcess = "Export HVM Information : " + chd.HvmIP, dtStartTime = StartTime } };
             FormProgressDisplay frmPD = null;
             try
             {
@@ -309,12 +311,17 @@ namespace ZalroDex.Migration.UserForm
                 {
                     return VirtResult.USER_CANCEL;
                 }
-                bool bRet = _ProcessExportHVMInfo2(frmPD, mplst, 0, mlp, FHeadCnf, FHeadDmp, FHeadCnf, FHeadDmp, mrs);
-                ProgInfo.AddProgress("Export HVM Information " + (bRet ? "end" : "failed") + " : " + chd.HvmIP);
-                if (!bRet)
+                // この HVM だけを保存する。移行元・移行先は呼出し元がそれぞれのスレッドで呼ぶが、
+                // ProcessExportHVMInfo は画面のフィールド (HVMXmlPath, m_MigraStatus) を使うので1台ずつ行う
+                lock (syncHvmDataBackup)
                 {
-                    ProgInfo.ErrMessage = m_MigraStatus.Message;
-                    return VirtResult.ERROR_RESPONSE;
+                    bool bRet = ProcessExportHVMInfo(ref frmPD, ref mplst, 0, mlp, "src", FHeadCnf, FHeadDmp, mrs);
+                    ProgInfo.AddProgress("Export HVM Information " + (bRet ? "end" : "failed") + " : " + chd.HvmIP);
+                    if (!bRet)
+                    {
+                        ProgInfo.ErrMessage = m_MigraStatus.Message;
+                        return VirtResult.ERROR_RESPONSE;
+                    }
                 }
                 return VirtResult.SUCCESS;
             }
@@ -369,7 +376,11 @@ namespace ZalroDex.Migration.UserForm
         public bool LoadMigrationSelectionForCMainte(bool bExeLS)
         {
             m_bActive = true;
-            return LoadMigrationSelection(bExeLS);
+            bool bRet = LoadMigrationSelection(bExeLS);
+            // 保守切替画面: 表題と移行方法(コンカレント保守)
+            lblMigraTitle.Text = STR_LBLTXT_MIGRATITLE_CMAINTE;
+            rdbtnActive.Checked = true;
+            return bRet;
         }
 
         /// <summary>直前の移行を逆方向に行うための移行選択画面を初期化する</summary>

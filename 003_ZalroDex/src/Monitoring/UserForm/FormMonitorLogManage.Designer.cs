@@ -162,6 +162,7 @@ namespace ZalroDex.Monitoring.UserForm
             this.treeView1.Dock = DockStyle.Fill;
             this.treeView1.Nodes.Add(new TreeNode("Target HVM") { Name = "Target HVM" });
             this.splitContainer1.Dock = DockStyle.Fill;
+            this.splitContainer1.Size = new System.Drawing.Size(900, 578);
             this.splitContainer1.SplitterDistance = 180;
             this.splitContainer1.Panel1.Controls.Add(this.treeView1);
             this.tabctlOperation.Dock = DockStyle.Fill;
@@ -605,9 +606,7 @@ namespace ZalroDex.Monitoring.UserForm
                 this.cmbManualTargetMin.Items.Add(i.ToString("00"));
             }
             this.rdAll.Checked = true;
-            this.rbSelectionInterval.Checked = true;
             this.rdUnitSet1.Checked = true;
-            this.rbClearAll.Checked = true;
             this.timer1.Interval = 500;
             this.btLogManageSave.Click += new System.EventHandler(this.btAutoAverageLogSave_Click);
             this.btAutoBackupSave.Click += new System.EventHandler(this.button2_Click);

@@ -938,6 +938,5 @@ namespace ZalroDex.Monitoring.UserForm
         private System.Windows.Forms.ToolStripMenuItem Count_Sys_20;
         private System.Windows.Forms.ToolStripMenuItem Count_Sys_10;
         private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Drawing.Size ClientSize;
     }
 }

@@ -613,6 +613,7 @@ namespace ZalroDex.Planning.UserForm
             dgvMonHvmList[ClmId_Threshold, idx].Value= "OFF";
 
             dgvDic.Add(HvmIp, dgvMonHvmList.Rows[idx]);
+            StopMonCnt++;
 
             return;
         }
@@ -637,6 +638,7 @@ namespace ZalroDex.Planning.UserForm
             {
                 dgvMonHvmList.Rows.Remove(dgvDic[HvmIp]);
                 dgvDic.Remove(HvmIp);
+                StopMonCnt--;
             }
         }
 
