@@ -270,13 +270,12 @@ namespace ZalroDex.Tests
         // Job 3 (window): in the Migration tab's "Concurrent Maintenance" mode the window moves an active LPAR
         // through the full pre-checks, with the migration monitor open while it runs. The destination's
         // LPARs are renamed first (both stand-ins name theirs LPAR1/LPAR2) and each HVM gets its
-        // migration path as the path window stores it. The HVM backup around the move ("Exec ExportHVMInfo")
-        // is left off here: run from the window's two backup threads it stops now and then under Mono.
+        // migration path as the path window stores it.
         [Fact]
         public void ConcurrentMaintenanceFromTheWindowMovesTheActiveLpar()
         {
-            VirtInitialValue.SetInitialValue("Exec ExportHVMInfo", "false");
             int monitorRows = -1, mapRows = -1;
+            DateTime start = DateTime.Now.AddSeconds(-1);
             SetHvmSetting(DST, "MigrationStageMs", "2000");      // a move long enough for the monitor to show data
             HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
             HvmSh(DST, "set LPARName lpar=2 lparname=DST2");
@@ -342,8 +341,10 @@ namespace ZalroDex.Tests
                     main.Close();
                 }
             });
-            VirtInitialValue.SetInitialValue("Exec ExportHVMInfo", "true");
             Assert.True(monitorRows > 0 && mapRows > 0, "monitor rows: " + monitorRows + ", map rows: " + mapRows);
+            // the HVM backup after the move: the destination's dump in its two parts, compressed
+            Assert.Equal(2, Directory.GetFiles(VirtLib.GetFullPathByExeDir("..\\MigrationData"), "*_AtMigra_Dst_Dump_0?.dmp.gz", SearchOption.AllDirectories)
+                .Count(f => File.GetLastWriteTime(f) >= start));
             Assert.Equal("*", LparName(SRC, 1));
             Assert.Equal("LPAR1", LparName(DST, 4));
             Assert.Contains("status=Activated", HvmSh(DST, "get LparStatus lpar=4"));

@@ -287,8 +287,6 @@ namespace ZalroDex.Migration.UserForm
             return ProcessExportHVMInfo(ref frmPD, ref mplst, lstIndex, mlp, srcdst, fileheader, fileheaderd, mretry_setting);
         }
 
-        private readonly object syncHvmDataBackup = new object();
-
         /// <summary>
         /// 1台のHVMの構成情報とダンプを保存する(ProcessExportHVMInfo の移行元1台分の手順)
         /// </summary>
@@ -311,17 +309,20 @@ namespace ZalroDex.Migration.UserForm
                 {
                     return VirtResult.USER_CANCEL;
                 }
-                // この HVM だけを保存する。移行元・移行先は呼出し元がそれぞれのスレッドで呼ぶが、
-                // ProcessExportHVMInfo は画面のフィールド (HVMXmlPath, m_MigraStatus) を使うので1台ずつ行う
-                lock (syncHvmDataBackup)
+                // この HVM だけを保存する。ProcessExportHVMInfo は進捗画面を更新し Application.DoEvents で待つので
+                // 画面のスレッドで行う (移行元・移行先のスレッドから呼ばれても1台ずつになる)
+                bool bRet = false;
+                string errMsg = "";
+                this.Invoke((MethodInvoker)(() =>
                 {
-                    bool bRet = ProcessExportHVMInfo(ref frmPD, ref mplst, 0, mlp, "src", FHeadCnf, FHeadDmp, mrs);
-                    ProgInfo.AddProgress("Export HVM Information " + (bRet ? "end" : "failed") + " : " + chd.HvmIP);
-                    if (!bRet)
-                    {
-                        ProgInfo.ErrMessage = m_MigraStatus.Message;
-                        return VirtResult.ERROR_RESPONSE;
-                    }
+                    bRet = ProcessExportHVMInfo(ref frmPD, ref mplst, 0, mlp, "src", FHeadCnf, FHeadDmp, mrs);
+                    errMsg = m_MigraStatus.Message;
+                }));
+                ProgInfo.AddProgress("Export HVM Information " + (bRet ? "end" : "failed") + " : " + chd.HvmIP);
+                if (!bRet)
+                {
+                    ProgInfo.ErrMessage = errMsg;
+                    return VirtResult.ERROR_RESPONSE;
                 }
                 return VirtResult.SUCCESS;
             }
