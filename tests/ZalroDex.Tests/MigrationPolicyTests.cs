@@ -49,17 +49,7 @@ namespace ZalroDex.Tests
                     MigrationTests.Field<Button>(pol, "btnAdd").PerformClick();
                     // The source, the destination's free slot 3 and "shutdown and reboot", as the user picks them.
                     FormMigrationMain fm = Application.OpenForms.OfType<FormMigrationMain>().Single(f => f.Visible);
-                    Action<string, Func<string, bool>> pick = (name, match) =>
-                    {
-                        ComboBox c = MigrationTests.Field<ComboBox>(fm, name);
-                        c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
-                    };
-                    pick("cmbSrcChassis", i => true);
-                    pick("cmbSrcHVM", i => i.EndsWith(SRC));
-                    pick("cmbSrcLPAR", i => i.EndsWith("LPAR1"));
-                    pick("cmbDstChassis", i => true);
-                    pick("cmbDstHVM", i => i.EndsWith(DST));
-                    pick("cmbDstLPAR", i => i == "#3 : [Undefined]");
+                    MigrationTests.PickLpar1ToSlot(fm, "#3 : [Undefined]");
                     MigrationTests.Field<RadioButton>(fm, "rdbtnShutdown").Checked = true;
                     MigrationTests.Field<CheckBox>(fm, "chkActDstLPAR").Checked = true;
                     MigrationTests.Invoke(fm, "btnDoMigra_Click", MigrationTests.Field<Button>(fm, "btnDoMigra"));

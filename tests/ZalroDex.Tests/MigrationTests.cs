@@ -191,6 +191,24 @@ namespace ZalroDex.Tests
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x.Text }.Concat(Texts(x))).Where(t => t != "");
         }
 
+        /// <summary>Picks a migration window's combo box entry as the user does.</summary>
+        internal static void Pick(Form fm, string name, Func<string, bool> match)
+        {
+            ComboBox c = Field<ComboBox>(fm, name);
+            c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
+        }
+
+        /// <summary>Picks LPAR1 of the source HVM and the free slot of the destination HVM in a migration window.</summary>
+        internal static void PickLpar1ToSlot(Form fm, string dstSlot)
+        {
+            Pick(fm, "cmbSrcChassis", i => true);
+            Pick(fm, "cmbSrcHVM", i => i.EndsWith(SRC));
+            Pick(fm, "cmbSrcLPAR", i => i.EndsWith("LPAR1"));
+            Pick(fm, "cmbDstChassis", i => true);
+            Pick(fm, "cmbDstHVM", i => i.EndsWith(DST));
+            Pick(fm, "cmbDstLPAR", i => i == dstSlot);
+        }
+
         internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
@@ -239,17 +257,7 @@ namespace ZalroDex.Tests
                     Invoke(main, "btnSingleMigration_Click", Field<Button>(main, "btnSingleMigration"));
                     var fm = Field<FormMigrationMain>(main, "frmMigraForSingle");
                     Assert.True(fm.Visible);
-                    Action<string, Func<string, bool>> pick = (name, match) =>
-                    {
-                        ComboBox c = Field<ComboBox>(fm, name);
-                        c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
-                    };
-                    pick("cmbSrcChassis", i => true);
-                    pick("cmbSrcHVM", i => i.EndsWith(SRC));
-                    pick("cmbSrcLPAR", i => i.EndsWith("LPAR1"));
-                    pick("cmbDstChassis", i => true);
-                    pick("cmbDstHVM", i => i.EndsWith(DST));
-                    pick("cmbDstLPAR", i => i == "#4 : [Undefined]");
+                    PickLpar1ToSlot(fm, "#4 : [Undefined]");
                     Assert.Equal("#4", Field<TextBox>(fm, "txtSelectedLPARDst").Text);
                     Field<RadioButton>(fm, "rdbtnShutdown").Checked = true;
                     Field<CheckBox>(fm, "chkActDstLPAR").Checked = true;          // "shutdown and reboot": -m shutdown
@@ -305,20 +313,10 @@ namespace ZalroDex.Tests
                     Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
                     var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
                     Assert.True(fm.Visible);
-                    Action<string, Func<string, bool>> pick = (name, match) =>
-                    {
-                        ComboBox c = Field<ComboBox>(fm, name);
-                        c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
-                    };
-                    pick("cmbSrcChassis", i => true);
-                    pick("cmbSrcHVM", i => i.EndsWith(SRC));
-                    pick("cmbSrcLPAR", i => i.EndsWith("LPAR1"));
-                    pick("cmbDstChassis", i => true);
-                    pick("cmbDstHVM", i => i.EndsWith(DST));
-                    pick("cmbDstLPAR", i => i == "#4 : [Undefined]");
-                    pick("cmbDstProcGrp", i => i.StartsWith("#0 "));
-                    pick("cmbMPSrc", i => i.StartsWith("path1"));
-                    pick("cmbMPDst", i => i.StartsWith("path1"));
+                    PickLpar1ToSlot(fm, "#4 : [Undefined]");
+                    Pick(fm, "cmbDstProcGrp", i => i.StartsWith("#0 "));
+                    Pick(fm, "cmbMPSrc", i => i.StartsWith("path1"));
+                    Pick(fm, "cmbMPDst", i => i.StartsWith("path1"));
                     // The monitor the window opens while the move runs, the rows it shows, and its dirty memory map.
                     var watch = new System.Windows.Forms.Timer { Interval = 100 };
                     watch.Tick += (s, e) =>
