@@ -51,7 +51,7 @@ namespace ZalroDex.Tests
             string name = new MM.MonitorManage(ip, Fnc).TestConfig(ip, out mode);
             Assert.Equal(VirtResult.SUCCESS, Fnc.RegistHvm(ip, name, mode));
             registered.Add(ip);
-            Fnc.SetCurrentLogFolder(name, ip, logDir);
+            Fnc.SetCurrentLogFolder(ip, name, logDir);
             Fnc.SetInterval(ip, 1);
             return name;
         }
@@ -349,6 +349,141 @@ namespace ZalroDex.Tests
             Assert.Equal(new[] { "admin@127.0.0.1", "127.0.0.1", "user", "secret" }, mail);
             Assert.Equal(2525, port);
             Assert.True(Fnc.getMailReportEnable("127.0.0.68"));
+        }
+
+        // ---- the Monitor tab and Log Manage in use (issue 16) ----
+
+        /// <summary>The Monitor tab's Add HVM and Delete HVM: Add is refused by the licence limit; behind it, one of two HVMs is deleted.</summary>
+        [Fact]
+        public void Fault1_AddAndDeleteHvmOnTheMonitorTab()
+        {
+            string dialogs = "";
+            Exception err = null;
+            Thread t = new Thread(() =>
+            {
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 300 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        TextBox ip = (f is FormAddHvm) ? MigrationTests.Field<TextBox>(f, "textBox_HvmIp") : null;
+                        if (ip != null && ip.Text != "127.0.0.73")
+                        {
+                            // the user enters an address, searches it and confirms it
+                            ip.Text = "127.0.0.73";
+                            f.BeginInvoke((Action)(() => { MigrationTests.Field<Button>(f, "btDiscovery").PerformClick(); MigrationTests.Field<Button>(f, "btOK").PerformClick(); }));
+                            continue;
+                        }
+                        dialogs += f.Text + ":" + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) + "\n";
+                        f.DialogResult = DialogResult.OK;
+                    }
+                };
+                answer.Start();
+                ZalroDex.Planning.UserForm.FormMain main = new ZalroDex.Planning.UserForm.FormMain();
+                try
+                {
+                    main.Show();
+                    MigrationTests.Field<TabControl>(main, "tabMain").SelectedTab = MigrationTests.Field<TabPage>(main, "tabPageMonitor");
+                    Button add = MigrationTests.Field<Button>(main, "btMonAddHvm"), del = MigrationTests.Field<Button>(main, "btMonDelHvm");
+                    Assert.All(new[] { add, del }, b => Assert.True(b.Visible && b.Width >= TextRenderer.MeasureText(b.Text, b.Font).Width, b.Text));
+                    add.PerformClick();
+                    Assert.Contains("LICENSE_LIMIT_OVER", dialogs);
+                    Assert.False(Fnc.IsHvmRegisted("127.0.0.73"));
+
+                    // behind the licence check: registered as Add HVM does once allowed; Delete HVM removes the ticked one
+                    Register("127.0.0.73");
+                    Register("127.0.0.75");
+                    DataGridView grid = MigrationTests.Field<DataGridView>(main, "dgvMonHvmList");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => "127.0.0.73".Equals(c.Value)));
+                    row.Cells["Target"].Value = true;
+                    main.GetType().GetMethod("dgvMonHvmList_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(main, new object[] { grid, new DataGridViewCellEventArgs(row.Cells["Target"].ColumnIndex, row.Index) });
+                    del.PerformClick();
+                }
+                catch (Exception x) { err = x; }
+                finally { main.Close(); answer.Dispose(); }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            Assert.True(t.Join(120000), dialogs);
+            if (err != null) throw err;
+            Assert.False(Fnc.IsHvmRegisted("127.0.0.73"), dialogs);
+            Assert.True(Fnc.IsHvmRegisted("127.0.0.75"));
+        }
+
+        /// <summary>Log Manage lists the dates of the HVM's log folder; a Specific date picked from the lists is backed up.</summary>
+        [Fact]
+        public void Fault2_LogManageDateListsComeFromTheLogFolder()
+        {
+            string name = Register("127.0.0.74");
+            string date = Path.GetFileName(Collect("127.0.0.74", name));
+            string backup = Path.Combine(logDir, "backup");
+            Directory.CreateDirectory(backup);
+            MigrationTests.OnUiThread(() =>
+            {
+                using (FormMonitorLogManage frm = new FormMonitorLogManage("127.0.0.74", name, Fnc))
+                {
+                    frm.Show();
+                    foreach (string[] ymd in new[] { new[] { "cbSpeYear", "cbSpeMonth", "cbSpeDay" }, new[] { "cbFromYear", "cbFromMonth", "cbFromDay" }, new[] { "cbToYear", "cbToMonth", "cbToDay" } })
+                    {
+                        Assert.Equal(date, string.Concat(ymd.Select(n => MigrationTests.Field<ComboBox>(frm, n).SelectedItem)));
+                    }
+                    MigrationTests.Field<TabControl>(frm, "tabctlOperation").SelectedTab = MigrationTests.Field<TabPage>(frm, "tabBackUp");
+                    // the folder as the folder button leaves it; then the date picked from the lists
+                    MigrationTests.Field<TextBox>(frm, "txtManualBackupPath").Text = backup;
+                    MigrationTests.Field<RadioButton>(frm, "rdSpacific").Checked = true;
+                    MigrationTests.Field<CheckBox>(frm, "cbManualCPU").Checked = true;
+                    MigrationTests.Field<CheckBox>(frm, "cbManualInterval").Checked = true;
+                    MigrationTests.Field<RadioButton>(frm, "rbManualFormat1").Checked = true;
+                    MigrationTests.Field<Button>(frm, "btExecuteBackup").PerformClick();
+                    Assert.True(MigrationTests.Field<Thread>(frm, "thWorker").Join(60000));
+                }
+            });
+            Assert.NotEmpty(Directory.GetFiles(backup, "*.csv", SearchOption.AllDirectories));
+        }
+
+        /// <summary>A history log folder saved in Log Manage is where the next samples go.</summary>
+        [Fact]
+        public void Fault3_LogManageLogFolderTakesEffect()
+        {
+            string name = Register("127.0.0.76");
+            string moved = Path.Combine(logDir, "moved");
+            Directory.CreateDirectory(moved);
+            MigrationTests.OnUiThread(() =>
+            {
+                using (FormMonitorLogManage frm = new FormMonitorLogManage("127.0.0.76", name, Fnc))
+                {
+                    // the folder as Select Setting leaves it once chosen
+                    MigrationTests.Field<TextBox>(frm, "txtPathSetting").Text = moved;
+                    typeof(FormMonitorLogManage).GetField("PathChangeSaveFlg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, true);
+                    MigrationTests.Invoke(frm, "btAutoAverageLogSave_Click", MigrationTests.Field<Button>(frm, "btLogManageSave"));
+                }
+            });
+            string day = Collect("127.0.0.76", name).Replace(logDir, moved);
+            Assert.NotEmpty(Lines(Path.Combine(day, "SystemHeader.csv")));
+        }
+
+        /// <summary>Ticking Enable Auto Average Log and Enable Auto Back Up enables their fields; the picked average time is saved.</summary>
+        [Fact]
+        public void Fault4_LogManageAutoSettingsEnableTheirFields()
+        {
+            string name = Register("127.0.0.77");
+            MigrationTests.OnUiThread(() =>
+            {
+                using (FormMonitorLogManage frm = new FormMonitorLogManage("127.0.0.77", name, Fnc))
+                {
+                    ComboBox time = MigrationTests.Field<ComboBox>(frm, "cmbBAverageTime");
+                    TextBox days = MigrationTests.Field<TextBox>(frm, "txtAutoBackUpDays");
+                    Assert.False(time.Enabled || days.Enabled);
+                    MigrationTests.Field<CheckBox>(frm, "cbEnableAutoAverageLog").Checked = true;
+                    MigrationTests.Field<CheckBox>(frm, "cbEnableAutoBackUp").Checked = true;
+                    Assert.True(time.Enabled && days.Enabled);
+                    time.SelectedItem = "1min";
+                    MigrationTests.Invoke(frm, "btAutoAverageLogSave_Click", MigrationTests.Field<Button>(frm, "btLogManageSave"));
+                }
+            });
+            Assert.True(Fnc.getLogAutoAverageEnable("127.0.0.77"));
+            Assert.Equal("1min", Fnc.getLogAutoAverageTime("127.0.0.77"));
         }
 
         // ---- rules ----

@@ -248,7 +248,7 @@ namespace ZalroDex.Monitoring.UserForm
 				{
 					logFolderHvmName = hvmName;
 				}
-				string[] hvmHistoryDate = this.MyFnc.GetHvmHistoryDate(sHvmIp, logFolderHvmName, LogPath);
+				string[] hvmHistoryDate = this.MyFnc.GetHvmHistoryDate(sHvmIp, logFolderHvmName, string.IsNullOrEmpty(LogPath) ? this.MyFnc.GetCurrentLogFolder(sHvmIp) : LogPath);
 				string[] array = hvmHistoryDate;
 				for (int index2 = 0; index2 < array.Length; index2++)
 				{
@@ -284,6 +284,12 @@ namespace ZalroDex.Monitoring.UserForm
 				this.cbFromMonth.Items.Add(string.Format("{0,0:d2}", index3));
 				this.cbToMonth.Items.Add(string.Format("{0,0:d2}", index3));
 				this.cbSpeMonth.Items.Add(string.Format("{0,0:d2}", index3));
+			}
+			for (int index4 = 1; index4 <= 31; index4++)
+			{
+				this.cbFromDay.Items.Add(string.Format("{0,0:d2}", index4));
+				this.cbToDay.Items.Add(string.Format("{0,0:d2}", index4));
+				this.cbSpeDay.Items.Add(string.Format("{0,0:d2}", index4));
 			}
 			if (list.Count > 0)
 			{
@@ -722,8 +728,8 @@ namespace ZalroDex.Monitoring.UserForm
 					this.cbColumn.CheckState = CheckState.Indeterminate;
 				}
 			}
-			// Dependent controls are enabled here only when the enable checkbox is Indeterminate;
-			// other states leave them disabled.
+			// A ticked enable checkbox has enabled the dependent controls in its CheckedChanged
+			// handler; Indeterminate enables them here.
 			this.cbEnableAutoBackUp.Enabled = true;
 			if (this.cbEnableAutoBackUp.CheckState == CheckState.Indeterminate)
 			{

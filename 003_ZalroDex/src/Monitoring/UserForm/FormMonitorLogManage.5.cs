@@ -50,6 +50,29 @@ namespace ZalroDex.Monitoring.UserForm
         }
 
         /// <summary>
+        /// 自動平均ログの有効/無効に合わせて平均時間の選択を有効にする
+        /// </summary>
+        private void cbEnableAutoAverageLog_CheckedChanged(object sender, EventArgs e)
+        {
+            this.cmbBAverageTime.Enabled = this.cbEnableAutoAverageLog.Checked;
+            this.lblAutoAverageLog.Enabled = this.cbEnableAutoAverageLog.Checked;
+            rb_CheckedChanged(sender, e);
+        }
+
+        /// <summary>
+        /// 自動バックアップの有効/無効に合わせて設定欄を有効にする
+        /// </summary>
+        private void cbEnableAutoBackUp_CheckedChanged(object sender, EventArgs e)
+        {
+            foreach (Control c in new Control[] { txtAutoBackUpDays, txtBackUpPathSetting, cmbAutoBackupStartHour, cmbAutoBackupStartMin,
+                cbCpu, cbNic, cbHba, cbInterval, cbMin, cbHour, cbUser, rbFormat1, rbFormat2 })
+            {
+                c.Enabled = this.cbEnableAutoBackUp.Checked;
+            }
+            rb_CheckedChanged(sender, e);
+        }
+
+        /// <summary>
         /// フォルダの選択 (選んだパスをテキストに入れる)
         /// </summary>
         private void SelectFolder(TextBox target, string description)

@@ -649,6 +649,8 @@ namespace ZalroDex.Monitoring.UserForm
             this.cmbTargetHour.SelectedIndexChanged += new System.EventHandler(this.cmb_SelectedIndexChanged);
             this.cmbTargetMin.SelectedIndexChanged += new System.EventHandler(this.cmb_SelectedIndexChanged);
             this.cmbBAverageTime.SelectedIndexChanged += new System.EventHandler(this.cmb_SelectedIndexChanged);
+            this.cbEnableAutoAverageLog.CheckedChanged += new System.EventHandler(this.cbEnableAutoAverageLog_CheckedChanged);
+            this.cbEnableAutoBackUp.CheckedChanged += new System.EventHandler(this.cbEnableAutoBackUp_CheckedChanged);
             this.btExecuteExpCsv.Click += new System.EventHandler(this.btExecuteExpCsv_Click);
             this.btSelectExpCsv.Click += new System.EventHandler(this.btSelectExpCsv_Click);
             this.btSelectSetting.Click += new System.EventHandler(this.btSelectSetting_Click);

@@ -651,13 +651,12 @@ namespace ZalroDex.Planning.UserForm {
             // btMonDelHvm
             // 
             this.btMonDelHvm.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btMonDelHvm.Location = new System.Drawing.Point(703, 262);
+            this.btMonDelHvm.Location = new System.Drawing.Point(667, 291);
             this.btMonDelHvm.Name = "btMonDelHvm";
-            this.btMonDelHvm.Size = new System.Drawing.Size(30, 23);
+            this.btMonDelHvm.Size = new System.Drawing.Size(88, 23);
             this.btMonDelHvm.TabIndex = 1;
             this.btMonDelHvm.Text = "Delete HVM";
             this.btMonDelHvm.UseVisualStyleBackColor = true;
-            this.btMonDelHvm.Visible = false;
             this.btMonDelHvm.Click += new System.EventHandler(this.btDelHvm_Click);
             // 
             // gOpe
@@ -699,11 +698,10 @@ namespace ZalroDex.Planning.UserForm {
             this.btMonAddHvm.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btMonAddHvm.Location = new System.Drawing.Point(667, 262);
             this.btMonAddHvm.Name = "btMonAddHvm";
-            this.btMonAddHvm.Size = new System.Drawing.Size(30, 23);
+            this.btMonAddHvm.Size = new System.Drawing.Size(88, 23);
             this.btMonAddHvm.TabIndex = 0;
             this.btMonAddHvm.Text = "Add HVM";
             this.btMonAddHvm.UseVisualStyleBackColor = true;
-            this.btMonAddHvm.Visible = false;
             this.btMonAddHvm.Click += new System.EventHandler(this.btAddHvm_Click);
             // 
             // gViewer

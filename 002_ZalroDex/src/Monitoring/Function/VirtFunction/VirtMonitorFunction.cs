@@ -353,7 +353,7 @@ namespace ZalroDex.Monitoring.Function.VirtFunction
             return dir;
         }
 
-        public void SetCurrentLogFolder(string HvmId, string HvmIp, string Path)
+        public void SetCurrentLogFolder(string HvmIp, string HvmName, string Path)
         {
             Ds.SetLogDir(HvmIp, Path);
         }
