@@ -178,6 +178,27 @@ namespace ZalroDex.Tests
             Assert.Equal(before, HvmBootOrder(ip, 2));
         }
 
+        [Fact]
+        public void WindowReadsBootOrderOnOpenAndClosesWithoutValidatingHiddenBoxes()
+        {
+            CHvmData hvm = Discover("127.0.0.89");
+            FormConfigCommon frm = new FormConfigCommon("Related Console", hvm);
+            EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
+            int rows = 0;
+            List<string> msgs = CloseMessages(() =>
+            {
+                frm.Show();
+                Application.DoEvents();
+                rows = Field<DataGridView>(scr, "dgvdBootOrder").Rows.Count;
+                frm.Close();
+            });
+            Assert.Empty(msgs);
+            Assert.True(frm.IsDisposed);
+            // Opening read LPAR 1's boot order (one device) from the HVM.
+            Assert.Equal(1, rows);
+            Assert.Equal(rows, HvmBootOrder("127.0.0.89", 1).Count);
+        }
+
         static void frm_KeyDown(Form frm, Keys key)
         {
             Call(frm, "FormConfigCommon_KeyDown", frm, new KeyEventArgs(key));

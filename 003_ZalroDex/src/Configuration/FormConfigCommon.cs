@@ -122,6 +122,14 @@ namespace ZalroDex.Configuration
             }
         }
 
+        /// <summary>
+        /// Closing the window (Mono's WM_CLOSE) validates only the boxes of the screen shown.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return ValidateChildren(ValidationConstraints.Selectable | ValidationConstraints.Visible);
+        }
+
         private void FormConfigCommon_KeyDown(object sender, KeyEventArgs e)
         {
             Screen.NoticeKeyDown(e);

@@ -48,10 +48,10 @@ namespace ZalroDex.LparConf.HVM_Screen
         private int LocationIndex = 24;
         private string befInitiatorName = "";
         /// <summary>
-        /// This starts out true, so NoticeEfiUpdate returns false unless this flag has been
-        /// cleared.
+        /// False until the Boot Order Update button has run once, so the window's first read
+        /// (IsPreUpdate) reads the boot order.
         /// </summary>
-        private bool NoEfiUpdate = true;
+        private bool NoEfiUpdate = false;
         private string UpdateErrMsg = "";
 
         #region"言語設定用辞書"
