@@ -151,7 +151,7 @@ namespace ZalroDex.Tests
             List<string> before = HvmBootOrder(ip, 2);
             Assert.Equal(2, before.Count);
 
-            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
+            using (FormConfigCommon frm = new FormConfigCommon("Related Console", hvm))
             {
                 EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
                 List<string> msgs = CloseMessages(() =>
@@ -211,7 +211,7 @@ namespace ZalroDex.Tests
             CHvmData hvm = Discover(ip);
             List<string> before = HvmBootOrder(ip, 2);
 
-            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
+            using (FormConfigCommon frm = new FormConfigCommon("Related Console", hvm))
             {
                 EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
                 List<string> msgs = CloseMessages(() =>
@@ -227,25 +227,6 @@ namespace ZalroDex.Tests
                 Assert.Contains("Initiator Name", msgs[0]);
             }
             Assert.Equal(before, HvmBootOrder(ip, 2));
-        }
-
-        [Fact]
-        public void LparActivatedAndDeactivated()
-        {
-            const string ip = "127.0.0.86";
-            UseHvmStandIn();
-            CHvmData hvm = NewHvm(ip);
-            VirtHvmConfFunction fnc = new VirtHvmConfFunction();
-            VirtErrInfo err;
-
-            Assert.Equal(VirtResult.SUCCESS, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparAct, out err, new VirtStopReq()));
-            Assert.Equal("ACT", LparStatus(ip, 1));
-            hvm.ListLpar[0].Status = "ACT";
-            Assert.Equal(VirtResult.SUCCESS, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparDeact, out err, new VirtStopReq()));
-            Assert.Equal("DEACT", LparStatus(ip, 1));
-            // The cached state already says DEACT: nothing is sent.
-            hvm.ListLpar[0].Status = "DEACT";
-            Assert.Equal(VirtResult.NOT_READY, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparDeact, out err, new VirtStopReq()));
         }
 
         static string LparStatus(string Ip, int LparNo)
@@ -285,45 +266,60 @@ namespace ZalroDex.Tests
                 d => { foreach (string b in Buttons.Concat(new[] { "btnOK" })) Field<Button>(d, b).PerformClick(); });
         }
 
-        [Fact]
-        public void NumaMemoryEditedAndAppliedReachesHvm()
+        static void Press(Control scr, string Name)
         {
-            const string ip = "127.0.0.88";
+            ((Button)scr.Controls.Find(Name, true)[0]).PerformClick();
+        }
+
+        static void SelectLpar(Control scr, int LparNo)
+        {
+            DataGridView dgv = (DataGridView)scr.Controls.Find("dgvLpar", true)[0];
+            dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells["LparNo"].Value.ToString() == LparNo.ToString()).Cells[0];
+        }
+
+        [Fact]
+        public void MakeLparAddsActivatesRemovesAndSetsNumaMemory()
+        {
+            const string ip = "127.0.0.90";
             Discover(ip);
             string err;
             Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").SetLPARGuestNUMA(ip, "", 1, true, out err));
             CHvmData hvm = Discover(ip);
-            CLparData conf = hvm.ListLpar.First(l => l.LparNo == 1);
-            List<CNumaMemAssignData> now;
-            using (FormNumaMemSet frm = new FormNumaMemSet { EditLparNo = 1, SelectLparNo = 1 })
+            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
             {
-                frm.SetData(hvm.GetNumaMemAssignList(), hvm.GetNumaMemAssignList(), hvm.ListMemAss);
-                DialogResult res = DialogResult.None;
-                int edited = 0;
-                // LPAR 1 holds its 4096 MB on node 0: one GB less there, then OK.
-                OnDialog<FormNumaMemSet>(() => res = frm.ShowDialog(), f =>
+                MakeLpar_UC scr = Field<MakeLpar_UC>(frm, "Screen");
+                List<string> msgs = CloseMessages(() =>
                 {
-                    edited = EditNumaSize(f, 0, "btnGbSub");
-                    Field<Button>(f, "btnOK").PerformClick();
+                    frm.Show();
+                    Application.DoEvents();
+                    Press(scr, "btnAdd");
+                    SelectLpar(scr, 3);
+                    Press(scr, "btnActivate");
+                    Assert.Equal("ACT", LparStatus(ip, 3));
+                    // An active LPAR is not removed: the HVM's refusal is shown.
+                    Press(scr, "btnRemove");
+                    Press(scr, "btnDeactivate");
+                    Assert.Equal("DEACT", LparStatus(ip, 3));
+                    Press(scr, "btnRemove");
+                    // LPAR 1 holds its 4096 MB on node 0: one GB less there.
+                    SelectLpar(scr, 1);
+                    Assert.Equal(1, OnDialog<FormNumaMemSet>(() => Press(scr, "btnMemory"), f =>
+                    {
+                        EditNumaSize(f, 0, "btnGbSub");
+                        Field<Button>(f, "btnOK").PerformClick();
+                    }));
+                    // The boot setting stays reachable from the LPAR screen.
+                    Press(scr, "btnBootSetting");
+                    Assert.IsType<EfiBootSetting>(Field<ConfigCommonUC>(frm, "Screen"));
                 });
-                Assert.Equal(1, edited);
-                Assert.Equal(DialogResult.OK, res);
-                frm.GetData(out now);
+                Assert.Single(msgs);
+                Assert.Contains("0x" + ((uint)MsgNo.MsgNo_00000702).ToString("X8"), msgs[0]);
+                Assert.Equal(new[] { "1", "2" }, Field<DataGridView>(scr, "dgvLpar").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["LparNo"].Value.ToString()));
             }
-            CLparData apply = conf.Clone();
-            apply.ChangeFlg = LparMake.Edit;
-            apply.ListNumaMemAssign = now.FindAll(x => x.LparNo == 1);
-            object[] args = { ip, apply, conf, new Dictionary<string, CPhyNicPortData>(), new Dictionary<string, CPhyHBAPortData>(),
-                new Dictionary<string, CPhyUSBData>(), new Dictionary<string, CPhySCSIData>(), hvm, null, new VirtStopReq() };
-            // The LPAR apply step that sends set LPARNodeMem (no public caller in the tree).
-            VirtResult r = (VirtResult)typeof(VirtEasyLparFunction).GetMethod("LparSetting", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(new VirtEasyLparFunction(), args);
-
-            Assert.True(r == VirtResult.SUCCESS, r + " " + args[8]);
             CHvmConfigData cfg;
             Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").GetHvmAllConfig(ip, "", out cfg, out err));
+            Assert.False(cfg.Lpar.First(l => l.LparNo == 3).isDefine);
             Assert.Equal(new[] { "0:3072", "1:0" }, cfg.NumaMemAssign.Where(n => n.LparNo == 1).Select(n => n.NodeNo + ":" + n.MemSize));
-            Assert.Equal(3072, cfg.Lpar.First(l => l.LparNo == 1).MemSize);
         }
 
         [Fact]

@@ -7,17 +7,21 @@ using ZalroDex.EasyLpar.Function;
 using ZalroDex.HvmConf.Function;
 using ZalroDex.LparConf;
 using ZalroDex.LparConf.HVM_Screen;
+using ZalroDex.Resource;
 using ZalroDex.Viewer.Common;
+using ZalroDex.Viewer.Function;
 
 namespace ZalroDex.Configuration
 {
     /// <summary>
     /// HVM構成ウィンドウ
-    /// One window per HVM, opened from the LPAR Configuration tab under a menu name ("Make LPAR",
-    /// "HVM Console", "Related Console"). It hosts the HVM's configuration screen (the EFI/FC/iSCSI
-    /// boot setting screen, EfiBootSetting), hands it the key presses and answers its callbacks:
-    /// commit (F11) through VirtEasyLparFunction, save (F12) with "opr SaveConfig", and the boot
-    /// order refresh through VirtHvmConfFunction.GetBootOrder.
+    /// One window per HVM, opened from the LPAR Configuration tab under a menu name ("Make LPAR"
+    /// opens on the LPAR screen, "HVM Console" on the HVM menu, "Related Console" on the boot
+    /// setting). It hosts the HVM's screens (HvmCnfMenuID: LPAR, HVM menu, EFI/FC/iSCSI boot
+    /// setting, system log), shows one at a time, hands it the key presses and answers its
+    /// callbacks: menu change, commit (boot setting: F11, LPAR: its NUMA memory) through
+    /// VirtEasyLparFunction, save (F12) with "opr SaveConfig", the LPAR functions through
+    /// VirtHvmConfFunction and the boot order refresh through VirtHvmConfFunction.GetBootOrder.
     /// </summary>
     public class FormConfigCommon : Form
     {
@@ -27,6 +31,9 @@ namespace ZalroDex.Configuration
         private CHvmData hvm = null;
         private string MenuName = "";
         private ConfigCommonUC Screen = null;
+        private ConfigCommonUC BootScreen = null;
+        private bool BootOrderRead = false;
+        private Dictionary<HvmCnfMenuID, ConfigCommonUC> Screens = new Dictionary<HvmCnfMenuID, ConfigCommonUC>();
         private Label lblMenu;
         private eConfigState ConfigState = eConfigState.Clean;
         private VirtStopReq StopReq = new VirtStopReq();
@@ -64,30 +71,57 @@ namespace ZalroDex.Configuration
             this.IsPreUpdate = true;
             InitializeComponent();
 
-            EfiBootSetting efi = new EfiBootSetting(hvm);
-            efi.Dock = DockStyle.Fill;
-            efi.ahi = OnMenuChange;
-            efi.ConfigStateChanged = OnConfigStateChanged;
-            efi.ahk = OnHvmConfCommit;
-            efi.ahl = OnNeedUpdate;
-            efi.ahm = OnFuncExe;
-            Screen = efi;
-            this.Controls.Add(Screen);
-            Screen.BringToFront();
+            BootScreen = new EfiBootSetting(hvm);
+            BootScreen.Text = "Boot Setting";
+            AddScreen(HvmCnfMenuID.BootSetting, BootScreen);
+            AddScreen(HvmCnfMenuID.Lpar, new MakeLpar_UC());
 
             ChangeMenu(Name);
             OpenForms.Add(this);
         }
 
+        private void AddScreen(HvmCnfMenuID MenuId, ConfigCommonUC uc)
+        {
+            uc.Dock = DockStyle.Fill;
+            uc.Visible = false;
+            uc.ahi = OnMenuChange;
+            uc.ConfigStateChanged = OnConfigStateChanged;
+            uc.ahk = OnHvmConfCommit;
+            uc.ahl = OnNeedUpdate;
+            uc.ahm = OnFuncExe;
+            Screens[MenuId] = uc;
+            this.Controls.Add(uc);
+        }
+
         /// <summary>
-        /// メニュー切替
+        /// メニュー切替: the menu's first screen.
         /// </summary>
         public void ChangeMenu(string Name)
         {
             VirtLog.OpeTrace(LogLevel.Info, "[Menu:{0}]", Name);
             MenuName = Name;
-            lblMenu.Text = Name + " > Boot Setting";
             this.Text = Name + " - " + (hvm != null ? hvm.HvmIP : "");
+            ShowMenu(Name == "Make LPAR" ? HvmCnfMenuID.Lpar : Name == "HVM Console" ? HvmCnfMenuID.HvmMenu : HvmCnfMenuID.BootSetting);
+        }
+
+        /// <summary>
+        /// 画面切替: shows the screen; once the window is shown the screen is drawn again.
+        /// </summary>
+        public void ShowMenu(HvmCnfMenuID MenuId)
+        {
+            VirtLog.OpeTrace(LogLevel.Info, "[Screen:{0}]", MenuId);
+            if (Screen != null)
+            {
+                Screen.Visible = false;
+            }
+            Screen = Screens[MenuId];
+            Screen.Visible = true;
+            Screen.BringToFront();
+            lblMenu.Text = MenuName + " > " + Screen.Text;
+            if (this.Visible)
+            {
+                RefreshScreen();
+            }
         }
 
         /// <summary>
@@ -112,11 +146,20 @@ namespace ZalroDex.Configuration
 
         private void FormConfigCommon_Shown(object sender, EventArgs e)
         {
+            RefreshScreen();
+        }
+
+        /// <summary>
+        /// 表示中の画面を描画する。IsPreUpdate: the boot order is read before the boot setting is first shown.
+        /// </summary>
+        private void RefreshScreen()
+        {
             Screen.Refresh(hvm);
             // The screen decides (NoticeEfiUpdate) whether its LPAR's boot order is read again; it
             // stops its grids' diff tracking for that and is drawn again whether the read succeeds or not.
-            if (IsPreUpdate)
+            if (IsPreUpdate && Screen == BootScreen && !BootOrderRead)
             {
+                BootOrderRead = true;
                 RefreshBootOrder();
                 Screen.Refresh(hvm);
             }
@@ -147,7 +190,7 @@ namespace ZalroDex.Configuration
         private VirtResult RefreshBootOrder()
         {
             List<int> Lpars = new List<int>();
-            if (!Screen.NoticeEfiUpdate(Lpars))
+            if (!BootScreen.NoticeEfiUpdate(Lpars))
             {
                 return VirtResult.SUCCESS;
             }
@@ -161,13 +204,32 @@ namespace ZalroDex.Configuration
             Cursor = Cursors.WaitCursor;
             VirtResult result = HvmFnc.GetBootOrder(hvm, SelLpar, out vErrInfo, StopReq);
             Cursor = Cursors.Default;
-            Screen.SetEfiUpdateError(result.isError() ? vErrInfo.GetMsg() : "");
+            BootScreen.SetEfiUpdateError(result.isError() ? vErrInfo.GetMsg() : "");
             return result;
+        }
+
+        /// <summary>
+        /// HVM情報の再取得: the HVM's configuration is read again into the stored data.
+        /// </summary>
+        private void UpdateHvm()
+        {
+            string ErrMsg;
+            CHvmUpdateInfo info;
+            CHvmData h;
+            Cursor = Cursors.WaitCursor;
+            VirtResult result = CResource.GetInstance.HvmRefresh(hvm.ID, out ErrMsg, out info, StopReq);
+            Cursor = Cursors.Default;
+            if (result.isError() || new VirtViewerFunction().GetHvmDataAll("", hvm.HvmIP, out h).isError() || h == null)
+            {
+                VirtLog.OpeTrace(LogLevel.Error, "HvmRefresh [IP:{0}] {1} {2}", hvm.HvmIP, result, ErrMsg);
+                return;
+            }
+            hvm = h;
         }
 
         private void OnMenuChange(HvmCnfMenuID MenuId)
         {
-            ChangeMenu(MenuName);
+            ShowMenu(MenuId);
         }
 
         private void OnConfigStateChanged(eConfigState State)
@@ -186,7 +248,10 @@ namespace ZalroDex.Configuration
             VirtErrInfo vErrInfo = VirtErrInfo.Success;
             // The screen answers with its LPAR and no refresh while it commits.
             List<int> Lpars = new List<int>();
-            Screen.NoticeEfiUpdate(Lpars);
+            if (Unit == HvmCommitUnit.BootSetting)
+            {
+                Screen.NoticeEfiUpdate(Lpars);
+            }
 
             VirtEasyLparFunction EzFnc = new VirtEasyLparFunction();
             Cursor = Cursors.WaitCursor;
@@ -195,6 +260,21 @@ namespace ZalroDex.Configuration
                 foreach (int LparNo in Lpars)
                 {
                     result = EzFnc.SetBootSetting(hvm, ResultHvm, LparNo, out vErrInfo, StopReq);
+                    if (result != VirtResult.SUCCESS)
+                    {
+                        break;
+                    }
+                }
+                // LPAR: the LPARs the screen changed (ChangeFlg) against the data they were read with.
+                foreach (CLparData Lpar in (Unit == HvmCommitUnit.Lpar) ? hvm.ListLpar : new List<CLparData>())
+                {
+                    if (Lpar.ChangeFlg == LparMake.Non)
+                    {
+                        continue;
+                    }
+                    result = EzFnc.LparSetting(hvm.HvmIP, Lpar, ResultHvm.ListLpar.Find(l => l.LparNo == Lpar.LparNo),
+                        ResultHvm.GetPhyNicPortDictionary(), ResultHvm.GetPhyHbaPortDictionary(), ResultHvm.GetPhyUsbDictionary(), ResultHvm.GetPhyScsiDictionary(),
+                        ResultHvm, out vErrInfo, StopReq);
                     if (result != VirtResult.SUCCESS)
                     {
                         break;
@@ -211,7 +291,11 @@ namespace ZalroDex.Configuration
                 return result;
             }
             this.hvm = hvm;
-            Screen.Refresh(hvm);
+            if (Unit == HvmCommitUnit.Lpar)
+            {
+                UpdateHvm();
+            }
+            Screen.Refresh(this.hvm);
             return result;
         }
 
@@ -222,12 +306,40 @@ namespace ZalroDex.Configuration
         }
 
         /// <summary>
-        /// 機能実行命令: the screens of these functions are not part of this window.
+        /// 機能実行命令: the LPAR functions (add / remove, activate / deactivate / reactivate) run
+        /// on the HVM and the HVM is read again; the screens of the other functions are not part
+        /// of this window.
         /// </summary>
         private VirtResult OnFuncExe(HvmCnfFuncID FuncID, Int32 SelectNo)
         {
-            VirtLog.OpeTrace(LogLevel.Info, "[Func:{0} LparNo:{1}] not available", FuncID, SelectNo);
-            return VirtResult.UN_SUPPORTED;
+            VirtResult result;
+            VirtErrInfo vErrInfo;
+            VirtHvmConfFunction HvmFnc = new VirtHvmConfFunction();
+            Cursor = Cursors.WaitCursor;
+            switch (FuncID)
+            {
+                case HvmCnfFuncID.LparAdd:
+                case HvmCnfFuncID.LparRemove:
+                    result = HvmFnc.OprLparAddDel(hvm, SelectNo, FuncID, out vErrInfo, StopReq);
+                    break;
+                case HvmCnfFuncID.LparAct:
+                case HvmCnfFuncID.LparDeact:
+                case HvmCnfFuncID.LparReact:
+                    result = HvmFnc.CngLparSta(hvm, SelectNo, FuncID, out vErrInfo, StopReq);
+                    break;
+                default:
+                    Cursor = Cursors.Default;
+                    VirtLog.OpeTrace(LogLevel.Info, "[Func:{0} LparNo:{1}] not available", FuncID, SelectNo);
+                    return VirtResult.UN_SUPPORTED;
+            }
+            Cursor = Cursors.Default;
+            if (result.isError() && !vErrInfo.isSuccess())
+            {
+                FormMessage.ShowDialog(this, this.Text, vErrInfo);
+            }
+            UpdateHvm();
+            Screen.Refresh(hvm);
+            return result;
         }
 
         private void InitializeComponent()

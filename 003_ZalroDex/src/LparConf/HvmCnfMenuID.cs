@@ -5,12 +5,14 @@ namespace ZalroDex.LparConf
     {
         HvmMenu = 0,
         BootSetting,
-        SysLog
+        SysLog,
+        Lpar
     }
 
     /// <summary>コミット単位</summary>
     public enum HvmCommitUnit
     {
-        BootSetting = 0
+        BootSetting = 0,
+        Lpar
     }
 }

@@ -34,7 +34,7 @@ namespace ZalroDex.EasyLpar.Function
 		///     エラー時:  EXCEPTION例外、ERR_ADD_LPAR追加失敗、ERR_DEL_LPAR削除失敗
 		///     成功:      SUCCESS 
 		/// </returns>
-		private ZalroDex.Common.VirtResult LparSetting(string HvmIp, ZalroDex.Viewer.Common.CLparData ApplyLpar, ZalroDex.Viewer.Common.CLparData ConfLpar,
+		public ZalroDex.Common.VirtResult LparSetting(string HvmIp, ZalroDex.Viewer.Common.CLparData ApplyLpar, ZalroDex.Viewer.Common.CLparData ConfLpar,
 			Dictionary<string, CPhyNicPortData> DicPNicPort, Dictionary<string, CPhyHBAPortData> DicPHbaPort, Dictionary<string, CPhyUSBData> DicPUsbDev, Dictionary<string, CPhySCSIData> DicPScsi,
 			ZalroDex.Viewer.Common.CHvmData ConfHvm, out ZalroDex.Common.VirtErrInfo vErrInfo, ZalroDex.Common.VirtStopReq StopReq)
 		{
