@@ -87,21 +87,6 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
-        public void SystemLogIsReadFromHvm()
-        {
-            UseHvmStandIn();
-            CHvmData hvm = NewHvm("127.0.0.81");
-            List<CHvmSysLog> logs = new List<CHvmSysLog>();
-            VirtErrInfo err;
-
-            VirtResult r = new VirtHvmConfFunction().GetSystemLogs(hvm, GetSysLogType.sys, logs, out err, new VirtStopReq());
-
-            Assert.Equal(VirtResult.SUCCESS, r);
-            Assert.NotEmpty(logs);
-            Assert.All(logs, l => Assert.False(string.IsNullOrEmpty(l.Level)));
-        }
-
-        [Fact]
         public void HvmDumpIsWrittenToFile()
         {
             UseHvmStandIn();
@@ -320,6 +305,54 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").GetHvmAllConfig(ip, "", out cfg, out err));
             Assert.False(cfg.Lpar.First(l => l.LparNo == 3).isDefine);
             Assert.Equal(new[] { "0:3072", "1:0" }, cfg.NumaMemAssign.Where(n => n.LparNo == 1).Select(n => n.NodeNo + ":" + n.MemSize));
+        }
+
+        [Fact]
+        public void SystemLogFromMigrationLinkListsDetailsOutputsAndHvmMenuSwitches()
+        {
+            const string ip = "127.0.0.91";
+            Discover(ip);
+            string file = Path.Combine(tmp, "syslog.xml");
+            // The Migration window's HVM console link.
+            VirtGuiLib.ShowHvmConsole(ip, HvmCnfMenuID.SysLog);
+            FormConfigCommon frm = FormConfigCommon.FindForm("HVM Console", Discover(ip));
+            try
+            {
+                SystemLog_UC scr = (SystemLog_UC)Field<ConfigCommonUC>(frm, "Screen");
+                DataGridView dgv = Field<DataGridView>(scr, "dgvSysLog");
+                List<string> msgs = CloseMessages(() =>
+                {
+                    Application.DoEvents();
+                    Assert.Contains("HVM started", dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Event"].Value));
+                    Field<ComboBox>(scr, "cbLevel").SelectedItem = "Info";
+                    Assert.All(dgv.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Info", r.Cells["Level"].Value));
+                    dgv.CurrentCell = dgv.Rows[0].Cells[0];
+                    Assert.Equal(1, OnDialog<FormSystemLogDetail>(() => Press(scr, "btnDetail"), d =>
+                    {
+                        Assert.Equal(dgv.Rows[0].Cells["Detail"].Value, d.LogDetail);
+                        d.Close();
+                    }));
+                    Call(scr, "OutputLog", file);
+                    // Esc: the HVM menu; its Boot Setting shows the boot screen.
+                    frm_KeyDown(frm, Keys.Escape);
+                    HvmMenu_UC menu = (HvmMenu_UC)Field<ConfigCommonUC>(frm, "Screen");
+                    Field<ListBox>(menu, "lbMenu").SelectedIndex = 0;
+                    Press(menu, "btnOpen");
+                    Assert.IsType<EfiBootSetting>(Field<ConfigCommonUC>(frm, "Screen"));
+                });
+                Assert.Empty(msgs);
+                List<HvmSysLogOutput> outList;
+                using (StreamReader sr = new StreamReader(file))
+                {
+                    outList = (List<HvmSysLogOutput>)new System.Xml.Serialization.XmlSerializer(typeof(List<HvmSysLogOutput>)).Deserialize(sr);
+                }
+                Assert.Equal(dgv.Rows.Count, outList.Count);
+                Assert.Contains(outList, o => o.Event == "HVM started" && o.Level == "Info");
+            }
+            finally
+            {
+                frm.Dispose();
+            }
         }
 
         [Fact]

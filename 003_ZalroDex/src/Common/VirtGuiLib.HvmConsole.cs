@@ -34,6 +34,7 @@ namespace ZalroDex.Common
             if (frm == null)
             {
                 frm = new FormConfigCommon(MENU_NAME_HVM_CONSOLE, hvm);
+                frm.ShowMenu(MenuId);
                 frm.Show();
             }
             else
@@ -44,6 +45,7 @@ namespace ZalroDex.Common
                 }
                 frm.Activate();
                 frm.ChangeMenu(MENU_NAME_HVM_CONSOLE);
+                frm.ShowMenu(MenuId);
             }
         }
 

@@ -75,6 +75,8 @@ namespace ZalroDex.Configuration
             BootScreen.Text = "Boot Setting";
             AddScreen(HvmCnfMenuID.BootSetting, BootScreen);
             AddScreen(HvmCnfMenuID.Lpar, new MakeLpar_UC());
+            AddScreen(HvmCnfMenuID.HvmMenu, new HvmMenu_UC());
+            AddScreen(HvmCnfMenuID.SysLog, new SystemLog_UC());
 
             ChangeMenu(Name);
             OpenForms.Add(this);
