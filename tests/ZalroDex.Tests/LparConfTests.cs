@@ -4,9 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 using ZalroDex.Common;
 using ZalroDex.Configuration;
+using ZalroDex.Configuration.SetUpHvm;
+using ZalroDex.Configuration.SetUpHvm.UC;
 using ZalroDex.EasyLpar.Function;
 using ZalroDex.HvmConf;
 using ZalroDex.HvmConf.Function;
@@ -378,6 +381,49 @@ namespace ZalroDex.Tests
                 // LPAR 2 is not the one edited: its sizes open no dialog.
                 Assert.Equal(0, EditNumaSize(frm, 2, "btnGbSub"));
                 Assert.Equal("2048", dgv["colMemSize", 2].Value);
+            }
+        }
+
+        static void Type(Control page, string Name, string Text)
+        {
+            page.Controls.Find(Name, true)[0].Text = Text;
+        }
+
+        [Fact]
+        public void InitialSetupSetsHvmThroughSvpAndPowersPartitionOn()
+        {
+            using (StandIns si = new StandIns())
+            using (FormSetUpHvmMain frm = new FormSetUpHvmMain())
+            {
+                List<string> msgs = CloseMessages(() =>
+                {
+                    frm.Show();
+                    Type(frm.CurrentUc, "txtSvpIp", StandIns.SvpIp);
+                    Type(frm.CurrentUc, "txtSvpUser", StandIns.SvpUser);
+                    Type(frm.CurrentUc, "txtSvpPass", StandIns.SvpPass);
+                    Press(frm, "btnNext");
+                    // Partition 2 (its HVM 127.0.0.4), powered off.
+                    DataGridView dgv = (DataGridView)frm.CurrentUc.Controls.Find("dgvBlade", true)[0];
+                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => (int)r.Cells["PartNo"].Value == 2).Cells[0];
+                    Press(frm, "btnNext");
+                    Type(frm.CurrentUc, "txtHvmId", "HVM15");
+                    Type(frm.CurrentUc, "txtHvmMask", "255.255.255.0");
+                    Type(frm.CurrentUc, "txtVnicSysNo", "15");
+                    Type(frm.CurrentUc, "txtCliIp", "127.0.0.1");
+                    // No HVM IP address: the setting's message, the page stays.
+                    Press(frm, "btnNext");
+                    Assert.IsType<SU3_HvmSetting_UC>(frm.CurrentUc);
+                    Type(frm.CurrentUc, "txtHvmIp", StandIns.Hvm(4));
+                    Press(frm, "btnNext");
+                    Assert.Contains("Chassis ID : CHASSIS1 > Partition # : 2 > HVM : ", frm.CurrentUc.Controls.Find("txtResult", true)[0].Text);
+                    Press(frm, "btnNext");
+                });
+                Assert.Single(msgs);
+                Assert.Contains("0x10000003", msgs[0]);
+                Assert.False(frm.Visible);
+                XElement part = XDocument.Load(Path.Combine(si.StateDir, "svp_127.0.0.1.xml")).Descendants("Partition").First(p => (string)p.Element("Number") == "2");
+                Assert.Equal(new[] { "On", "HVM15", "127.0.0.4", "15", "127.0.0.1" },
+                    new[] { "Power", "HvmId", "HvmIp", "VnicSystemNo", "CliIps" }.Select(n => part.Element(n).Value));
             }
         }
 
