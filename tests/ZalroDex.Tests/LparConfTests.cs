@@ -4,9 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 using ZalroDex.Common;
 using ZalroDex.Configuration;
+using ZalroDex.Configuration.SetUpHvm;
+using ZalroDex.Configuration.SetUpHvm.UC;
 using ZalroDex.EasyLpar.Function;
 using ZalroDex.HvmConf;
 using ZalroDex.HvmConf.Function;
@@ -87,21 +90,6 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
-        public void SystemLogIsReadFromHvm()
-        {
-            UseHvmStandIn();
-            CHvmData hvm = NewHvm("127.0.0.81");
-            List<CHvmSysLog> logs = new List<CHvmSysLog>();
-            VirtErrInfo err;
-
-            VirtResult r = new VirtHvmConfFunction().GetSystemLogs(hvm, GetSysLogType.sys, logs, out err, new VirtStopReq());
-
-            Assert.Equal(VirtResult.SUCCESS, r);
-            Assert.NotEmpty(logs);
-            Assert.All(logs, l => Assert.False(string.IsNullOrEmpty(l.Level)));
-        }
-
-        [Fact]
         public void HvmDumpIsWrittenToFile()
         {
             UseHvmStandIn();
@@ -151,7 +139,7 @@ namespace ZalroDex.Tests
             List<string> before = HvmBootOrder(ip, 2);
             Assert.Equal(2, before.Count);
 
-            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
+            using (FormConfigCommon frm = new FormConfigCommon("Related Console", hvm))
             {
                 EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
                 List<string> msgs = CloseMessages(() =>
@@ -178,6 +166,27 @@ namespace ZalroDex.Tests
             Assert.Equal(before, HvmBootOrder(ip, 2));
         }
 
+        [Fact]
+        public void WindowReadsBootOrderOnOpenAndClosesWithoutValidatingHiddenBoxes()
+        {
+            CHvmData hvm = Discover("127.0.0.89");
+            FormConfigCommon frm = new FormConfigCommon("Related Console", hvm);
+            EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
+            int rows = 0;
+            List<string> msgs = CloseMessages(() =>
+            {
+                frm.Show();
+                Application.DoEvents();
+                rows = Field<DataGridView>(scr, "dgvdBootOrder").Rows.Count;
+                frm.Close();
+            });
+            Assert.Empty(msgs);
+            Assert.True(frm.IsDisposed);
+            // Opening read LPAR 1's boot order (one device) from the HVM.
+            Assert.Equal(1, rows);
+            Assert.Equal(rows, HvmBootOrder("127.0.0.89", 1).Count);
+        }
+
         static void frm_KeyDown(Form frm, Keys key)
         {
             Call(frm, "FormConfigCommon_KeyDown", frm, new KeyEventArgs(key));
@@ -190,7 +199,7 @@ namespace ZalroDex.Tests
             CHvmData hvm = Discover(ip);
             List<string> before = HvmBootOrder(ip, 2);
 
-            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
+            using (FormConfigCommon frm = new FormConfigCommon("Related Console", hvm))
             {
                 EfiBootSetting scr = Field<EfiBootSetting>(frm, "Screen");
                 List<string> msgs = CloseMessages(() =>
@@ -206,25 +215,6 @@ namespace ZalroDex.Tests
                 Assert.Contains("Initiator Name", msgs[0]);
             }
             Assert.Equal(before, HvmBootOrder(ip, 2));
-        }
-
-        [Fact]
-        public void LparActivatedAndDeactivated()
-        {
-            const string ip = "127.0.0.86";
-            UseHvmStandIn();
-            CHvmData hvm = NewHvm(ip);
-            VirtHvmConfFunction fnc = new VirtHvmConfFunction();
-            VirtErrInfo err;
-
-            Assert.Equal(VirtResult.SUCCESS, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparAct, out err, new VirtStopReq()));
-            Assert.Equal("ACT", LparStatus(ip, 1));
-            hvm.ListLpar[0].Status = "ACT";
-            Assert.Equal(VirtResult.SUCCESS, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparDeact, out err, new VirtStopReq()));
-            Assert.Equal("DEACT", LparStatus(ip, 1));
-            // The cached state already says DEACT: nothing is sent.
-            hvm.ListLpar[0].Status = "DEACT";
-            Assert.Equal(VirtResult.NOT_READY, fnc.CngLparSta(hvm, 1, HvmCnfFuncID.LparDeact, out err, new VirtStopReq()));
         }
 
         static string LparStatus(string Ip, int LparNo)
@@ -264,45 +254,108 @@ namespace ZalroDex.Tests
                 d => { foreach (string b in Buttons.Concat(new[] { "btnOK" })) Field<Button>(d, b).PerformClick(); });
         }
 
-        [Fact]
-        public void NumaMemoryEditedAndAppliedReachesHvm()
+        static void Press(Control scr, string Name)
         {
-            const string ip = "127.0.0.88";
+            ((Button)scr.Controls.Find(Name, true)[0]).PerformClick();
+        }
+
+        static void SelectLpar(Control scr, int LparNo)
+        {
+            DataGridView dgv = (DataGridView)scr.Controls.Find("dgvLpar", true)[0];
+            dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => r.Cells["LparNo"].Value.ToString() == LparNo.ToString()).Cells[0];
+        }
+
+        [Fact]
+        public void MakeLparAddsActivatesRemovesAndSetsNumaMemory()
+        {
+            const string ip = "127.0.0.90";
             Discover(ip);
             string err;
             Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").SetLPARGuestNUMA(ip, "", 1, true, out err));
             CHvmData hvm = Discover(ip);
-            CLparData conf = hvm.ListLpar.First(l => l.LparNo == 1);
-            List<CNumaMemAssignData> now;
-            using (FormNumaMemSet frm = new FormNumaMemSet { EditLparNo = 1, SelectLparNo = 1 })
+            using (FormConfigCommon frm = new FormConfigCommon("Make LPAR", hvm))
             {
-                frm.SetData(hvm.GetNumaMemAssignList(), hvm.GetNumaMemAssignList(), hvm.ListMemAss);
-                DialogResult res = DialogResult.None;
-                int edited = 0;
-                // LPAR 1 holds its 4096 MB on node 0: one GB less there, then OK.
-                OnDialog<FormNumaMemSet>(() => res = frm.ShowDialog(), f =>
+                MakeLpar_UC scr = Field<MakeLpar_UC>(frm, "Screen");
+                List<string> msgs = CloseMessages(() =>
                 {
-                    edited = EditNumaSize(f, 0, "btnGbSub");
-                    Field<Button>(f, "btnOK").PerformClick();
+                    frm.Show();
+                    Application.DoEvents();
+                    Press(scr, "btnAdd");
+                    SelectLpar(scr, 3);
+                    Press(scr, "btnActivate");
+                    Assert.Equal("ACT", LparStatus(ip, 3));
+                    // An active LPAR is not removed: the HVM's refusal is shown.
+                    Press(scr, "btnRemove");
+                    Press(scr, "btnDeactivate");
+                    Assert.Equal("DEACT", LparStatus(ip, 3));
+                    Press(scr, "btnRemove");
+                    // LPAR 1 holds its 4096 MB on node 0: one GB less there.
+                    SelectLpar(scr, 1);
+                    Assert.Equal(1, OnDialog<FormNumaMemSet>(() => Press(scr, "btnMemory"), f =>
+                    {
+                        EditNumaSize(f, 0, "btnGbSub");
+                        Field<Button>(f, "btnOK").PerformClick();
+                    }));
+                    // The boot setting stays reachable from the LPAR screen.
+                    Press(scr, "btnBootSetting");
+                    Assert.IsType<EfiBootSetting>(Field<ConfigCommonUC>(frm, "Screen"));
                 });
-                Assert.Equal(1, edited);
-                Assert.Equal(DialogResult.OK, res);
-                frm.GetData(out now);
+                Assert.Single(msgs);
+                Assert.Contains("0x" + ((uint)MsgNo.MsgNo_00000702).ToString("X8"), msgs[0]);
+                Assert.Equal(new[] { "1", "2" }, Field<DataGridView>(scr, "dgvLpar").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["LparNo"].Value.ToString()));
             }
-            CLparData apply = conf.Clone();
-            apply.ChangeFlg = LparMake.Edit;
-            apply.ListNumaMemAssign = now.FindAll(x => x.LparNo == 1);
-            object[] args = { ip, apply, conf, new Dictionary<string, CPhyNicPortData>(), new Dictionary<string, CPhyHBAPortData>(),
-                new Dictionary<string, CPhyUSBData>(), new Dictionary<string, CPhySCSIData>(), hvm, null, new VirtStopReq() };
-            // The LPAR apply step that sends set LPARNodeMem (no public caller in the tree).
-            VirtResult r = (VirtResult)typeof(VirtEasyLparFunction).GetMethod("LparSetting", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(new VirtEasyLparFunction(), args);
-
-            Assert.True(r == VirtResult.SUCCESS, r + " " + args[8]);
             CHvmConfigData cfg;
             Assert.Equal(VirtResult.SUCCESS, new HVMAdapter(30, "").GetHvmAllConfig(ip, "", out cfg, out err));
+            Assert.False(cfg.Lpar.First(l => l.LparNo == 3).isDefine);
             Assert.Equal(new[] { "0:3072", "1:0" }, cfg.NumaMemAssign.Where(n => n.LparNo == 1).Select(n => n.NodeNo + ":" + n.MemSize));
-            Assert.Equal(3072, cfg.Lpar.First(l => l.LparNo == 1).MemSize);
+        }
+
+        [Fact]
+        public void SystemLogFromMigrationLinkListsDetailsOutputsAndHvmMenuSwitches()
+        {
+            const string ip = "127.0.0.91";
+            Discover(ip);
+            string file = Path.Combine(tmp, "syslog.xml");
+            // The Migration window's HVM console link.
+            VirtGuiLib.ShowHvmConsole(ip, HvmCnfMenuID.SysLog);
+            FormConfigCommon frm = FormConfigCommon.FindForm("HVM Console", Discover(ip));
+            try
+            {
+                SystemLog_UC scr = (SystemLog_UC)Field<ConfigCommonUC>(frm, "Screen");
+                DataGridView dgv = Field<DataGridView>(scr, "dgvSysLog");
+                List<string> msgs = CloseMessages(() =>
+                {
+                    Application.DoEvents();
+                    Assert.Contains("HVM started", dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Event"].Value));
+                    Field<ComboBox>(scr, "cbLevel").SelectedItem = "Info";
+                    Assert.All(dgv.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Info", r.Cells["Level"].Value));
+                    dgv.CurrentCell = dgv.Rows[0].Cells[0];
+                    Assert.Equal(1, OnDialog<FormSystemLogDetail>(() => Press(scr, "btnDetail"), d =>
+                    {
+                        Assert.Equal(dgv.Rows[0].Cells["Detail"].Value, d.LogDetail);
+                        d.Close();
+                    }));
+                    Call(scr, "OutputLog", file);
+                    // Esc: the HVM menu; its Boot Setting shows the boot screen.
+                    frm_KeyDown(frm, Keys.Escape);
+                    HvmMenu_UC menu = (HvmMenu_UC)Field<ConfigCommonUC>(frm, "Screen");
+                    Field<ListBox>(menu, "lbMenu").SelectedIndex = 0;
+                    Press(menu, "btnOpen");
+                    Assert.IsType<EfiBootSetting>(Field<ConfigCommonUC>(frm, "Screen"));
+                });
+                Assert.Empty(msgs);
+                List<HvmSysLogOutput> outList;
+                using (StreamReader sr = new StreamReader(file))
+                {
+                    outList = (List<HvmSysLogOutput>)new System.Xml.Serialization.XmlSerializer(typeof(List<HvmSysLogOutput>)).Deserialize(sr);
+                }
+                Assert.Equal(dgv.Rows.Count, outList.Count);
+                Assert.Contains(outList, o => o.Event == "HVM started" && o.Level == "Info");
+            }
+            finally
+            {
+                frm.Dispose();
+            }
         }
 
         [Fact]
@@ -328,6 +381,49 @@ namespace ZalroDex.Tests
                 // LPAR 2 is not the one edited: its sizes open no dialog.
                 Assert.Equal(0, EditNumaSize(frm, 2, "btnGbSub"));
                 Assert.Equal("2048", dgv["colMemSize", 2].Value);
+            }
+        }
+
+        static void Type(Control page, string Name, string Text)
+        {
+            page.Controls.Find(Name, true)[0].Text = Text;
+        }
+
+        [Fact]
+        public void InitialSetupSetsHvmThroughSvpAndPowersPartitionOn()
+        {
+            using (StandIns si = new StandIns())
+            using (FormSetUpHvmMain frm = new FormSetUpHvmMain())
+            {
+                List<string> msgs = CloseMessages(() =>
+                {
+                    frm.Show();
+                    Type(frm.CurrentUc, "txtSvpIp", StandIns.SvpIp);
+                    Type(frm.CurrentUc, "txtSvpUser", StandIns.SvpUser);
+                    Type(frm.CurrentUc, "txtSvpPass", StandIns.SvpPass);
+                    Press(frm, "btnNext");
+                    // Partition 2 (its HVM 127.0.0.4), powered off.
+                    DataGridView dgv = (DataGridView)frm.CurrentUc.Controls.Find("dgvBlade", true)[0];
+                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => (int)r.Cells["PartNo"].Value == 2).Cells[0];
+                    Press(frm, "btnNext");
+                    Type(frm.CurrentUc, "txtHvmId", "HVM15");
+                    Type(frm.CurrentUc, "txtHvmMask", "255.255.255.0");
+                    Type(frm.CurrentUc, "txtVnicSysNo", "15");
+                    Type(frm.CurrentUc, "txtCliIp", "127.0.0.1");
+                    // No HVM IP address: the setting's message, the page stays.
+                    Press(frm, "btnNext");
+                    Assert.IsType<SU3_HvmSetting_UC>(frm.CurrentUc);
+                    Type(frm.CurrentUc, "txtHvmIp", StandIns.Hvm(4));
+                    Press(frm, "btnNext");
+                    Assert.Contains("Chassis ID : CHASSIS1 > Partition # : 2 > HVM : ", frm.CurrentUc.Controls.Find("txtResult", true)[0].Text);
+                    Press(frm, "btnNext");
+                });
+                Assert.Single(msgs);
+                Assert.Contains("0x10000003", msgs[0]);
+                Assert.False(frm.Visible);
+                XElement part = XDocument.Load(Path.Combine(si.StateDir, "svp_127.0.0.1.xml")).Descendants("Partition").First(p => (string)p.Element("Number") == "2");
+                Assert.Equal(new[] { "On", "HVM15", "127.0.0.4", "15", "127.0.0.1" },
+                    new[] { "Power", "HvmId", "HvmIp", "VnicSystemNo", "CliIps" }.Select(n => part.Element(n).Value));
             }
         }
 
