@@ -2,7 +2,7 @@
 // packet dumps and LPAR console logs. Everything is made from the HVM's state: the system log
 // entries its commands wrote, the LPARs' configuration and how long they have been activated.
 //
-// "get HvmPerfMon filename=F ..." writes F as one block from "Return: 0x00000000" to "End":
+// "get HvmPerfMon filename=F ..." writes F as one block from "Return: 0x00000000" to "End" and prints the same block:
 //   [MONITORING_INFORMATION]   HVM_ID HVM_IP CURR_DATE_TIME PCPU_COUNT LPAR_COUNT
 //   [PHYSICAL_CPU_INFORMATION] CPU# GROUP# SYS_TIME LPAR_TIME TOTAL_TIME            (cumulative ms)
 //   [GROUP_INFORMATION]        GROUP# GRP_NAME CORE_COUNT CAPACITY USED             (cumulative ms)
@@ -174,7 +174,7 @@ namespace HvmShStandIn
             vh.Write(sb);
             sb.Append("End\n");
             File.WriteAllText(c.Cmd.Need("filename"), sb.ToString(), new UTF8Encoding(false));
-            c.Ok();
+            c.Out.Write(sb.ToString());
         }
 
         private static void ControlStatistics(Ctx c)

@@ -231,6 +231,20 @@ namespace ZalroDex.Tests
             Receive(new CloudRequest(Doc(Req(2, ok.sessionId, ""))));
         }
 
+        // Job: the Remote LPAR Control status window shows each request's message (a refused login here).
+        [Fact]
+        public void StatusRowsCarryTheirMessages()
+        {
+            SaveUser("cl18msg", "right");
+            Receive(new CloudRequest(Doc(Req(1, "", "<LoginId>cl18msg</LoginId><Password>bad</Password>"))));
+            using (FormCloudStatus s = new FormCloudStatus())
+            {
+                s.RefreshStatus();
+                DataGridView log = (DataGridView)s.Controls.Find("dgvLog", true)[0];
+                Assert.Contains(log.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[1].Value == "cl18msg" && ((string)r.Cells[4].Value).StartsWith("Message 0x7"));
+            }
+        }
+
         static XmlDocument Doc(string xml) { XmlDocument d = new XmlDocument(); d.LoadXml(xml); return d; }
     }
 }

@@ -111,6 +111,27 @@ namespace ZalroDex.Tests
             }
         }
 
+        // Job: the connect check compares the file with the HVM: an LPAR asking more memory than the HVM has, or another
+        // blade type (BS500 on the stand-in's BS1000), stops that server.
+        [Fact]
+        public void ConnectCheckRefusesMoreMemoryThanTheHvmHas()
+        {
+            using (FormEasyStartMain form = new FormEasyStartMain())
+            {
+                form.Show();
+                string file = ConfFile("es_mem", "127.0.0.64", "false");
+                File.WriteAllText(file, File.ReadAllText(file).Replace(">1024<", ">131072<"), Encoding.GetEncoding("shift_jis"));
+                Ok(((ES1_ReadConfigFile_UC)form.CurrentUc).ReadConfigFile(file, ""));
+                Assert.True(form.Next());
+                ((ES_StepBase_UC)form.CurrentUc).Execute();
+                CListData d = Only(form);
+                Assert.Equal(COperationEntry.OPE_ERROR, d.ResultSVPConnect.iLastOpeStatus);
+                Assert.Contains(d.ResultSVPConnect.MsgErr, e => e.GetMsg().Contains("<MemSize>, 131072"));
+                Assert.Contains(d.ResultSVPConnect.MsgErr, e => e.GetMsg().Contains("<BladeType>, BS500"));
+                Assert.False(d.Select);
+            }
+        }
+
         [Fact]
         public void StepResultRecordsErrorWarningAndDone()
         {

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using Xunit;
 using ZalroDex.Common;
 using ZalroDex.Planning.UserForm;
+using ZalroDex.Resource;
+using ZalroDex.Viewer.Common;
 
 namespace ZalroDex.Tests
 {
@@ -23,7 +25,7 @@ namespace ZalroDex.Tests
 
         /// <summary>
         /// Runs Program.Main on an STA thread; once the main window is shown, drive runs on the UI thread.
-        /// Modal dialogs that drive opens are answered by closing them, and their texts are collected.
+        /// Modal dialogs that drive opens are answered with their OK button (else closed), and their texts are collected.
         /// </summary>
         private static string RunProgram(Action<FormMain> drive)
         {
@@ -38,7 +40,8 @@ namespace ZalroDex.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         dialogs += f.Text + ":" + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + "\n";
-                        f.Close();
+                        Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                        if (ok != null) ok.PerformClick(); else f.Close();
                     }
                 };
                 EventHandler idle = null;
@@ -123,6 +126,36 @@ namespace ZalroDex.Tests
                 f.Close();
             });
             Assert.StartsWith(ZalroDex.Properties.Resources.MSG_TITLE + ":", dialogs);   // the warning was shown
+        }
+
+        // Job: the Profile tab shows the stored HVMs from the program's start; Delete on an HVM node removes
+        // that HVM, and it stays gone after the next start.
+        [Fact]
+        public void Profile_ShowsStoredHvmsAtStart_DeleteRemovesTheHvm()
+        {
+            using (new StandIns())
+            {
+                string ip = StandIns.Hvm(121), err;
+                CHvmUpdateInfo info;
+                Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmDiscovery(ip, VirtLib.GetHvmShSrcIp(), VirtLib.GetHvmShTO(), false, true,
+                    out err, out info, new VirtStopReq(), VirtLib.GetHvmAdpSecureSettings(ip)));
+                CHvmData hvm;
+                FormMain.ViewCom.VFnc.GetHvmList(ip, out hvm);
+                RunProgram(f =>
+                {
+                    Member<TabControl>(f, "tabMain").SelectedTab = Member<TabPage>(f, "tabPageProfile");
+                    TreeView tree = Member<TreeView>(f, "treeCompositionSystem");
+                    tree.SelectedNode = FormMain.ViewCom.FindNodeByNodeName(tree, hvm.ID);
+                    Assert.NotNull(tree.SelectedNode);
+                    Member<Button>(f, "btnCompositionDel").PerformClick();
+                    f.Close();
+                });
+                RunProgram(f =>
+                {
+                    Assert.Null(FormMain.ViewCom.FindNodeByNodeName(Member<TreeView>(f, "treeCompositionSystem"), hvm.ID));
+                    f.Close();
+                });
+            }
         }
 
         // Job: Setting > Operation Mode switches between normal and reference (read-only) mode.

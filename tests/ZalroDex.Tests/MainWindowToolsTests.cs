@@ -227,7 +227,7 @@ namespace ZalroDex.Tests
             }
             string run = Directory.GetDirectories(tmp, "Trouble_*").Single();
             string perf = Directory.GetFiles(run, "*_" + Hvm + "_*_GetPerfMon1.txt").Single();
-            Assert.Contains("Return: 0x00000000", File.ReadAllText(perf));
+            Assert.Contains("[LPAR_CPU_INFORMATION]", File.ReadAllText(perf));   // the performance data, not only the return line
             Assert.Equal(dumpable ? 2 : 0, Directory.GetFiles(run, "*_" + Hvm + "_*_HvmDump1_0?.bin").Length);   // the dump in its two parts
         }
 

@@ -225,6 +225,21 @@ namespace ZalroDex.Tests
             Assert.Equal("Stop(Error);", status);
         }
 
+        // Job: the Sizing tab refuses while unlicensed (the tests above call what it guards).
+        [Fact]
+        public void SizingTabIsOffWithoutLicence()
+        {
+            Assert.False(ZalroDex.Common.VirtLicense.VirtLicense.isSizingEnable());
+            using (FormMain main = new FormMain())
+            {
+                main.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.False(main.Controls.Find("btnDoCollect", true)[0].Enabled);
+                Assert.False(main.Controls.Find("btnSaveActionName", true)[0].Enabled);
+                main.Close();
+            }
+        }
+
         [Fact]
         public void ProjectIsSavedLoadedAndDeleted()
         {

@@ -281,6 +281,25 @@ namespace ZalroDex.Tests
             return u;
         }
 
+        // Job: clicking an HVM node of the Profile tree shows its details, and the window keeps painting.
+        [Fact]
+        public void ProfileNodeShowsItsDetails()
+        {
+            CHvmData hvm = AddHvm("127.0.0.45", null);
+            using (FormMain main = new FormMain())
+            {
+                main.Show();
+                Find<TabControl>(main, "tabMain").SelectedTab = Find<TabPage>(main, "tabPageProfile");
+                TreeView tree = Find<TreeView>(main, "treeCompositionSystem");
+                tree.SelectedNode = FormMain.ViewCom.FindNodeByNodeName(tree, hvm.ID);
+                DataGridView grid = Find<DataGridView>(main, "dgvCompositionSystem");
+                grid.Refresh();
+                Application.DoEvents();
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "HvmIP" && (string)r.Cells[1].Value == "127.0.0.45");
+                main.Close();
+            }
+        }
+
         [Fact]
         public void SystemViewDrawsEachChassisWithItsHvms()
         {

@@ -343,6 +343,11 @@ namespace ZalroDex.Resource
         public string UserID = "";
         public int CommandId;
         public string LparName = "";
+        // メッセージ (VirtErrInfo のままではXMLに残らないため、コード・レベル・引数で持つ)
+        public ulong ErrCode;
+        public eErrLevel Level;
+        public string[] MsgArgs = new string[0];
+        public string[] ActionArgs = new string[0];
 
         internal static CRscCloudServiceInfo ConvertData(CloudServiceInfo i)
         {
@@ -353,6 +358,10 @@ namespace ZalroDex.Resource
                 UserID = i.UserID,
                 CommandId = i.CommandId,
                 LparName = i.LparName,
+                ErrCode = i.Info.ErrCode,
+                Level = i.Info.Level,
+                MsgArgs = Array.ConvertAll(i.Info.MsgArgs, a => Convert.ToString(a)),
+                ActionArgs = Array.ConvertAll(i.Info.ActionArgs, a => Convert.ToString(a)),
             };
         }
 
@@ -365,6 +374,7 @@ namespace ZalroDex.Resource
                 UserID = i.UserID,
                 CommandId = i.CommandId,
                 LparName = i.LparName,
+                Info = new VirtErrInfo(i.ErrCode, i.Level, i.MsgArgs, i.ActionArgs),
             };
         }
     }

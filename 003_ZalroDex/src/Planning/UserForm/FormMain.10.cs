@@ -118,6 +118,7 @@ namespace ZalroDex.Planning.UserForm
             InitializeMonitor();
             RefreshMonitor();
             InitializeFWUpdate();
+            RefreshProfile();
         }
 
         #endregion
@@ -332,6 +333,7 @@ namespace ZalroDex.Planning.UserForm
             NoJavaLabel.Visible = !java;
             ReflectVNaviOpeMode(VirtGlobal.VNaviMode);
             SetMigraBtnEnable();
+            tabPageSizing.Enabled = VirtLicense.isSizingEnable();
             LoadMigrationHistory();
             timer1.Interval = 1000;
             timer1.Start();
@@ -585,7 +587,17 @@ namespace ZalroDex.Planning.UserForm
             {
                 return;
             }
-            VFnc.RemoveSystem(node.Text);
+            VirtTreeNode vn = node as VirtTreeNode;
+            if (vn != null && vn.NodeType == VirtTreeNodeType.HVM)
+            {
+                string errMsg;
+                VirtResult ret = CResource.GetInstance.RemoveHvm(node.Name, out errMsg);
+                VirtLog.OpeTrace(LogLevel.Info, "Delete HVM [{0}] Result={1} {2}", node.Name, ret, errMsg);
+            }
+            else
+            {
+                VFnc.RemoveSystem(node.Text);
+            }
             RefreshProfile();
             InitializeViewer();
         }
@@ -626,6 +638,7 @@ namespace ZalroDex.Planning.UserForm
 
         private void treeCompositionSystem_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            dgvCompositionSystem.AllowUserToAddRows = false;
             ViewCom.SelectNodeDetails(dgvCompositionSystem, e.Node);
         }
 

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using ZalroDex.Common;
 using ZalroDex.HvmConf;
 using ZalroDex.Common.Sequrity;
 using ZalroDex.HvmConf.Function;
+using ZalroDex.Resource;
 using ZalroDex.Viewer.Common;
 
 namespace ZalroDex.Configuration.EasyStart.UC
@@ -32,6 +34,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
                     continue;
                 }
                 VirtErrInfo err;
+                List<VirtErrInfo> wrn = new List<VirtErrInfo>(), errs = new List<VirtErrInfo>();
                 if (d.ExtData.FileInfo.InitialSetup.ToLower() == "true")
                 {
                     if (string.IsNullOrEmpty(d.ExtData.ChassisInfo.SvpIP))
@@ -66,9 +69,38 @@ namespace ZalroDex.Configuration.EasyStart.UC
                     if (err.isSuccess())
                     {
                         d.HvmDataBefore = before;
+                        // 定義ファイルをHVMの構成と照合する: HVMをプロファイルに登録し、その全構成と照合する
+                        // (エラーはそのサーバを止め、警告は表示する)
+                        string ip = d.ExtData.HvmConf.HvmIP, msg;
+                        CHvmUpdateInfo info;
+                        CHvmData hvm = null;
+                        VirtResult ret = CResource.GetInstance.HvmDiscovery(ip, VirtLib.GetHvmShSrcIp(), CResource.option.HvmShTimeOut, false, true,
+                            out msg, out info, StopReq, VirtLib.GetHvmAdpSecureSettings(ip));
+                        if (ret == VirtResult.SUCCESS)
+                        {
+                            ret = CResource.GetInstance.GetHvmDataAll("", ip, out hvm);
+                        }
+                        if (ret != VirtResult.SUCCESS)
+                        {
+                            err = VirtErrInfo.InternalErrorOpe("HVM Discovery : " + ret + " " + msg);
+                        }
+                        else
+                        {
+                            ChkExtData.WrnChkConfig(d.ExtData, hvm, ref wrn);
+                            ChkExtData.ErrChkPhyConfig(d.ExtData, hvm, ref errs);
+                            ChkExtData.ErrChkLogConfig(d.ExtData, hvm, ref errs);
+                            if (errs.Count > 0)
+                            {
+                                err = errs[0];
+                            }
+                        }
                     }
                 }
-                d.ResultSVPConnect.SetResult(err, null);
+                d.ResultSVPConnect.SetResult(err, wrn);
+                if (errs.Count > 0)
+                {
+                    d.ResultSVPConnect.MsgErr = errs;
+                }
                 VirtLog.OpeTrace(LogLevel.Info, "[{0}] HVM IP={1} Result={2}", FunctionName, d.ExtData.HvmConf.HvmIP, err.GetMsgWithEC());
                 if (!err.isSuccess())
                 {
