@@ -74,7 +74,7 @@ namespace ZalroDex.Configuration.EasyStart.UC
                         string ip = d.ExtData.HvmConf.HvmIP, msg;
                         CHvmUpdateInfo info;
                         CHvmData hvm = null;
-                        VirtResult ret = CResource.GetInstance.HvmDiscovery(ip, VirtLib.GetHvmShSrcIp(), CResource.option.HvmShTimeOut, false, true,
+                        VirtResult ret = CResource.GetInstance.HvmDiscovery(ip, VirtLib.GetHvmShSrcIp(), CResource.option.HvmShTimeOut, false, false,
                             out msg, out info, StopReq, VirtLib.GetHvmAdpSecureSettings(ip));
                         if (ret == VirtResult.SUCCESS)
                         {
