@@ -216,8 +216,8 @@ namespace MmsStandIn
 
             if (method == "pathtest")
             {
-                using (HvmState s = OpenHvm(srcIp)) { }
-                using (HvmState d = OpenHvm(dstIp)) { }
+                using (HvmState s = OpenHvm(srcIp)) TestPath(s, opt, "--spath-");
+                using (HvmState d = OpenHvm(dstIp)) TestPath(d, opt, "--dpath-");
                 output("Stage:" + STAGES[0]);
                 output("Success");
                 return;
@@ -268,7 +268,7 @@ namespace MmsStandIn
                         if (failAt == i + 1)
                         {
                             // The LPAR stays in the source, marked failed: it needs a recovery.
-                            SetMigStatus(src, srcLpar, "Failure", "*");
+                            SetMigStatus(src, srcLpar, "Failure", "DAMAGED");
                             throw new MmsError(EC_MIGRATION_FAILED, 0, 49, "Connection timeout (Source HVM - Destination HVM).");
                         }
                     }
@@ -308,6 +308,21 @@ namespace MmsStandIn
             }
             output("Success");
         }
+
+        /// <summary>
+        /// The path test of one side: "management" and "mms_default" use the HVM's own address; a NIC path
+        /// needs the NIC (SSSS.BB.DD.F) in the HVM's PHYSICAL_IO_CONFIGURATION and an address that an HVM holds.
+        /// </summary>
+        private static void TestPath(HvmState s, Dictionary<string, string> opt, string side)
+        {
+            string nic, addr;
+            if (!opt.TryGetValue(side + "nic", out nic) || nic == "management" || nic == "mms_default") return;
+            Table io = s["PHYSICAL_IO_CONFIGURATION"];
+            if (!io.Rows.Any(r => string.Join(".", io.Get(r, "PCI_SEG"), io.Get(r, "PCI_BUS"), io.Get(r, "PCI_DEV"), io.Get(r, "PCI_FNC")) == nic))
+                throw new MmsError(EC_CONNECTION, 0, 1, "The path NIC " + nic + " is not found.");
+            if (!opt.TryGetValue(side + "addr", out addr) || !File.Exists(HvmState.FileOf(addr)))
+                throw new MmsError(EC_CONNECTION, 0, 1, "Connection test failed. No answer from " + addr + ".");
+        }
         #endregion
 
         #region recovery
@@ -321,6 +336,7 @@ namespace MmsStandIn
                 if (m == null || s["LPAR_MIGRATION_INFORMATION"].Get(m, "MG_MAIN_STATUS") != "Failure")
                     throw new MmsError(EC_RECOVERY_NOT_NEEDED, 0, 1, "LPAR" + lpar + " does not need a recovery.");
                 s["LPAR_MIGRATION_INFORMATION"].Set(m, "MG_MAIN_STATUS", "Ready");
+                s["LPAR_MIGRATION_INFORMATION"].Set(m, "MG_SUB_STATUS", "NONE");
                 NewHvm.Log(s, "sys", "Info", "LPAR recovered", "LPAR" + lpar + " recovered.");
                 s.Save();
             }

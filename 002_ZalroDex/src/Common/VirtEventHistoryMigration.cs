@@ -257,11 +257,8 @@ namespace ZalroDex.Common
         {
             //履歴固有設定
             this.OpeType = OpeType;
-            // HvmIp is stored in SrcHvmId and HvmId in SrcHvmIp, the reverse of what the parameter
-            // names suggest. GetHeaderMessage prints SrcHvmId for recovery entries, so the header
-            // text depends on this assignment.
-            this.SrcHvmId = HvmIp;
-            this.SrcHvmIp = HvmId;
+            this.SrcHvmId = HvmId;
+            this.SrcHvmIp = HvmIp;
             this.SrcLparNo = LparNo;
             this.LparName = LparName;
             // A recovery has only one target, so the destination fields are cleared to empty

@@ -458,6 +458,8 @@ namespace ZalroDex.Migration.UserForm
             this.timerToolTip.Tick += new System.EventHandler(this.timerToolTip_Tick);
             this.toolStripMenuItemGTI.Click += new System.EventHandler(this.toolStripMenuItemGTI_Click);
             this.txtSelectedLPARDst.TextChanged += new System.EventHandler(this.txtSelectedLPARDst_TextChanged);
+            this.treeViewSrc.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewSrc_AfterSelect);
+            this.treeViewDst.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewDst_AfterSelect);
             this.Controls.Add(this.grpBoxTargetSelection);
             this.grpBoxTargetSelection.Controls.Add(this.splitCtrTargetSelection);
             this.splitCtrTargetSelection.Panel1.Controls.Add(this.splitCtrSrc);

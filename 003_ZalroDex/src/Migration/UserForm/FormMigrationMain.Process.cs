@@ -195,11 +195,37 @@ namespace ZalroDex.Migration.UserForm
         private bool MajorProcessConnTestMigration()
         {
             MigraListPara mlp;
-            if (!SetMigraParamFromWindow(MigrationExecuteType.ConnectivityTest, out mlp))
+            // 接続テストは移行元・移行先のHVMだけで行う(LPARは選ばなくてよい)
+            SetMigraParamFromWindow(MigrationExecuteType.ConnectivityTest, out mlp);
+            if (mlp.chdSrc == null || mlp.chdDst == null)
             {
                 return false;
             }
             mlp.MigraType = TYPE_MIGRAMETHOD_CONNTEST;
+            // 接続テスト専用のチェック結果を確認画面に出す(エラー時はOKできない)
+            FormConfirm.MigraConfDispItem confItem = new FormConfirm.MigraConfDispItem();
+            confItem.strWarningMsg = "";
+            confItem.WarningMsgLevel = CheckParameterForConnectivityTest(mlp, ref confItem.strWarningMsg);
+            confItem.isConnTest = true;
+            confItem.SrcChassis = cmbSrcChassis.Text;
+            confItem.SrcHVM = cmbSrcHVM.Text;
+            confItem.DstChassis = cmbDstChassis.Text;
+            confItem.DstHVM = cmbDstHVM.Text;
+            confItem.SrcMP = mlp.MPSrc != null ? cmbMPSrc.Text : "-";
+            confItem.DstMP = mlp.MPDst != null ? cmbMPDst.Text : "-";
+            confItem.MigraType = mlp.MigraType;
+            confItem.ActionType = mlp.ActionType;
+            confItem.strSrcGBCaption = "Source";
+            confItem.strDstGBCaption = "Destination";
+            confItem.strOptGBCaption = "Migration Option";
+            using (FormConfirm fmConfirm = new FormConfirm(confItem))
+            {
+                fmConfirm.ShowDialog(this);
+                if (fmConfirm.Result != DialogResult.OK)
+                {
+                    return false;
+                }
+            }
             List<MigraProgressList> listProgress = new List<MigraProgressList>();
             MakeProcessList(mlp, ref listProgress);
             bool bResult = RunProcessList(mlp, listProgress, (frmPD, i) =>
@@ -209,8 +235,12 @@ namespace ZalroDex.Migration.UserForm
             VEntry.SetCommonData(DateTime.Now, FunctionType.Migration, bResult ? HistoryLevel.Information : HistoryLevel.Error);
             VEntry.OpeType = MigOpeType.ConnectivityTest;
             VEntry.Method = MigrationMethod.pathtest;
+            VEntry.SrcHvmId = mlp.chdSrc.HvmID;
             VEntry.SrcHvmIp = mlp.chdSrc.HvmIP;
+            VEntry.DstHvmId = mlp.chdDst.HvmID;
             VEntry.DstHvmIp = mlp.chdDst.HvmIP;
+            VEntry.SrcMigraPath = mlp.MPSrc;
+            VEntry.DstMigraPath = mlp.MPDst;
             VEntry.Status = bResult ? VirtResult.SUCCESS : m_MigraStatus.Status;
             VEntry.ErrorCode = m_uiErrorCode;
             VEntry.ErrorMsg = m_MigraStatus.Message;
@@ -228,7 +258,9 @@ namespace ZalroDex.Migration.UserForm
         private bool MajorProcessRecovery()
         {
             MigraListPara mlp;
-            if (!SetMigraParamFromWindow(MigrationExecuteType.Recovery, out mlp))
+            // 復旧は移行元LPARだけで行う(復旧対象を選ぶと移行先は選べない)
+            SetMigraParamFromWindow(MigrationExecuteType.Recovery, out mlp);
+            if (mlp.chdSrc == null || mlp.cldSrc == null)
             {
                 return false;
             }
@@ -423,6 +455,48 @@ namespace ZalroDex.Migration.UserForm
         private void treeViewDst_BeforeSelectForPolicy(object sender, TreeViewCancelEventArgs e)
         {
             e.Cancel = !(e.Node.Tag is CLparData || e.Node.Tag is CHvmData);
+        }
+
+        /// <summary>選んだノード(シャーシ・HVM・LPAR)をコンボボックスへ反映する</summary>
+        private void treeViewSrc_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            SelectComboFromNode(e.Node, true);
+        }
+
+        private void treeViewDst_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            SelectComboFromNode(e.Node, false);
+        }
+
+        /// <summary>ノード名(ID)で上位から順にコンボを選ぶ: シャーシ(階層1)・HVM(階層2)・LPAR(グループの下、階層4)</summary>
+        private void SelectComboFromNode(TreeNode node, bool bSrc)
+        {
+            if (node == null || node.Level < 1)
+            {
+                return;
+            }
+            TreeNode tnChas = node;
+            while (tnChas.Level > 1) tnChas = tnChas.Parent;
+            SelectComboIndex(bSrc ? cmbSrcChassis : cmbDstChassis, m_ListInChassisData.FindIndex(x => x.ID == tnChas.Name));
+            if (node.Level < 2)
+            {
+                return;
+            }
+            TreeNode tnHvm = node;
+            while (tnHvm.Level > 2) tnHvm = tnHvm.Parent;
+            SelectComboIndex(bSrc ? cmbSrcHVM : cmbDstHVM, (bSrc ? m_HVMlistSrc : m_HVMlistDst).FindIndex(x => x.ID == tnHvm.Name));
+            if (node.Level == 4)
+            {
+                SelectComboIndex(bSrc ? cmbSrcLPAR : cmbDstLPAR, (bSrc ? m_LPARlistSrc : m_LPARlistDst).FindIndex(x => x.ID == node.Name));
+            }
+        }
+
+        private static void SelectComboIndex(ComboBox cmb, int index)
+        {
+            if (index >= 0 && index < cmb.Items.Count && cmb.SelectedIndex != index)
+            {
+                cmb.SelectedIndex = index;
+            }
         }
         #endregion
     }

@@ -102,13 +102,14 @@ namespace ZalroDex.Migration.UserForm
             }
             dgvPath.EndEdit();
             List<CMigraPathData> list = new List<CMigraPathData>();
+            string hvmId = lstHvm[cmbHvm.SelectedIndex].ID;
             foreach (DataGridViewRow row in dgvPath.Rows)
             {
                 if (row.IsNewRow)
                 {
                     continue;
                 }
-                CMigraPathData p = (row.Tag as CMigraPathData) ?? new CMigraPathData();
+                CMigraPathData p = (row.Tag as CMigraPathData) ?? new CMigraPathData { PathID = CResource.GetInstance.MakeMigraPathID(hvmId) };
                 p.Name = Cell(row, "colName");
                 p.PCI_Seg = Cell(row, "colSeg");
                 p.PCI_Bus = Cell(row, "colBus");
@@ -119,7 +120,6 @@ namespace ZalroDex.Migration.UserForm
                 p.VLanID = Cell(row, "colVlan");
                 list.Add(p);
             }
-            string hvmId = lstHvm[cmbHvm.SelectedIndex].ID;
             VirtResult ret = CResource.GetInstance.SetMigraPathList(hvmId, list, list.Count > 0 ? list[0].PathID : "");
             VirtLog.OpeTrace(LogLevel.Info, "SetMigraPathList HVM={0} count={1} ret={2}", hvmId, list.Count, ret);
             LoadPath();

@@ -112,6 +112,10 @@ namespace ZalroDex.Planning.UserForm
             ctrl_OpMenuCloud.Selected += ctrl_OpMenuCloud_Selected;
             ctrl_OpMenuCloudService.Selected += ctrl_OpMenuCloudService_Selected;
             ctrl_OpMenuCloudTcpSetting.Selected += ctrl_OpMenuCloudTcpSetting_Selected;
+            btnMultiMigration.Click += btnMultiMigration_Click;
+            btnSetMigraPath.Click += btnSetMigraPath_Click;
+            btnRegisterWWN.Click += btnRegisterWWN_Click;
+            btnRefresh.Click += btnRefresh_Click;
 
             CheckTmpFolder();
             InitializeViewer();
