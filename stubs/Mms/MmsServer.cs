@@ -36,7 +36,7 @@ namespace MmsStandIn
         public const ulong EC_RECOVERY_NOT_NEEDED = 0x801;
         public const ulong EC_MIGRATION_FAILED = 0x3004;
 
-        private static readonly string[] STAGES = { "0x1000:check", "0x2000:prepare", "0x3000:transfer", "0x4000:switch", "0x5000:finish" };
+        private static readonly string[] STAGES = { "0x1000:check", "0x2000:prepare", "0x3000:transfer", "0x4000:switch", "0x4050:memory transfer", "0x5000:finish" };
 
         private readonly MmsConfig conf;
 
@@ -262,8 +262,9 @@ namespace MmsStandIn
                         string[] m = MigRow(src, srcLpar);
                         if (m != null && src["LPAR_MIGRATION_INFORMATION"].Get(m, "MG_SUB_STATUS") == "Canceled")
                         {
-                            SetMigStatus(src, srcLpar, "Ready", "Canceled");
-                            throw new MmsError(EC_MIGRATION_FAILED, 0, 32, "Terminated by user.");
+                            // The source HVM's LPAR Mover reports the cancel (EMG...3504006:...2f:...30:).
+                            SetMigStatus(src, srcLpar, "Ready", "NONE");
+                            throw new MmsError(EC_MIGRATION_FAILED, 0, 32, "Terminated by user. EMG0000000003504006:000000000000002f:0000000000000030:");
                         }
                         if (failAt == i + 1)
                         {

@@ -9,6 +9,8 @@
 //   auhgwwn -unit N -refer                        ports with assignable and assigned WWNs
 //   auhgwwn -assign|-add|-rm|-chg -unit N -port <ctl> <port> -gno G -wwn W [-gname GN] [-wname NICK]
 //   auconstitute -unit N -export -config <file>   write the array's configuration to a file
+//   aupasswd -unit N -add|-chg -uid U -passwd P / -rm -uid U      password protection user (sets/clears it)
+//   auhgout -unit N -file <file>                  write the array's host groups ("port gno name") to a file
 // Each array (a device on the network) is a state file <name>.xml in the folder named by the environment
 // variable STORAGECLI_STATE_DIR (default: StorageCliState beside the program): its addresses, security,
 // registration, login state, ports, host groups and WWNs. Errors go to stderr as "DMxxxxxxxx : text"
@@ -129,6 +131,8 @@ namespace StorageCliStandIn
                     case "auaccountenv": AccountEnv(all, opt); break;
                     case "auhgwwn": HgWwn(all, opt); break;
                     case "auconstitute": Constitute(all, opt); break;
+                    case "aupasswd": Passwd(all, opt); break;
+                    case "auhgout": HgOut(all, opt); break;
                     default: throw new CliError("DMEC000001 : Unknown command " + cmd + ".");
                 }
                 return 0;
@@ -349,6 +353,49 @@ namespace StorageCliStandIn
         private static string Nick(Wwn w)
         {
             return string.IsNullOrEmpty(w.Nickname) ? "-" : w.Nickname.Replace(' ', '_');
+        }
+
+        private static void Passwd(List<ArrayState> all, Dictionary<string, List<string>> opt)
+        {
+            ArrayState a = Unit(all, opt);
+            string uid = Get(opt, "-uid");
+            if (opt.ContainsKey("-add"))
+            {
+                if (a.Security == "PasswordProtection") throw new CliError("DMEC002148 : A password protection user is already registered on unit " + a.UnitName + ".");
+                a.Security = "PasswordProtection";
+                a.UserId = uid;
+                a.Password = Get(opt, "-passwd");
+            }
+            else
+            {
+                if (a.Security != "PasswordProtection" || a.UserId != uid) throw new CliError("DMEC002147 : The user ID " + uid + " is not registered on unit " + a.UnitName + ".");
+                if (opt.ContainsKey("-rm"))
+                {
+                    a.Security = "None";
+                    a.UserId = a.Password = "";
+                    a.LoggedIn = false;
+                }
+                else
+                {
+                    a.Password = Get(opt, "-passwd");
+                }
+            }
+            a.Save();
+            Console.WriteLine("The password protection user " + uid + " of unit " + a.UnitName + " has been " + (opt.ContainsKey("-rm") ? "removed." : "set."));
+        }
+
+        private static void HgOut(List<ArrayState> all, Dictionary<string, List<string>> opt)
+        {
+            ArrayState a = Unit(all, opt);
+            CheckAccess(a);
+            string file = Get(opt, "-file");
+            StringBuilder sb = new StringBuilder();
+            foreach (Port p in a.Ports)
+                foreach (HostGroup g in p.Groups)
+                    sb.AppendLine(p.Name + " " + g.No + " " + g.Name);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            File.WriteAllText(file, sb.ToString());
+            Console.WriteLine("The host groups of unit " + a.UnitName + " have been output to " + file + ".");
         }
 
         private static void Constitute(List<ArrayState> all, Dictionary<string, List<string>> opt)

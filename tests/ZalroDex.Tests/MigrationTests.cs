@@ -153,7 +153,7 @@ namespace ZalroDex.Tests
         /// Runs a window's work on an STA thread, as the main window's thread runs it; a message box the
         /// work opens is closed and fails the test with its text.
         /// </summary>
-        internal static void OnUiThread(Action a)
+        internal static void OnUiThread(Action a, bool answerOk = false)
         {
             Exception err = null;
             string dialogs = "";
@@ -166,6 +166,9 @@ namespace ZalroDex.Tests
                     {
                         // The migration's confirmation is answered as the user does: OK.
                         if (f is FormConfirm && Field<Button>(f, "btnOK").Enabled) { Field<Button>(f, "btnOK").PerformClick(); continue; }
+                        // A job that asks for confirmations (the storage password, "WWNs will be added.") is answered OK.
+                        Button ok = answerOk && !(f.GetType().Name.Contains("MessageBox")) ? Buttons(f).FirstOrDefault(b => b.Text == "OK" && b.Enabled) : null;
+                        if (ok != null) { Console.WriteLine("ANSWER " + f.Text + ": " + string.Join(" ", Texts(f))); ok.PerformClick(); continue; }
                         // (Mono's message box keeps its text in msgbox_text.)
                         dialogs += f.Text + ": " + string.Join(" ", Texts(f)) + "|" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) + "\n";
                         f.Close();
@@ -178,12 +181,23 @@ namespace ZalroDex.Tests
             t.Start();
             Assert.True(t.Join(120000), "the window did not finish: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " modal=" + f.Modal)));
             Assert.True(dialogs == "", dialogs);
-            if (err != null) throw err;
+            if (err != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(err).Throw();
         }
 
         internal static void Invoke(object o, string handler, Control sender)
         {
             o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>Raises a button's Click as a click does; the licensed buttons stay disabled without a licence.</summary>
+        internal static void Click(Button b)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+        }
+
+        static IEnumerable<Button> Buttons(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => (x is Button ? new[] { (Button)x } : new Button[0]).Concat(Buttons(x)));
         }
 
         static IEnumerable<string> Texts(Control c)
@@ -531,6 +545,63 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.SUCCESS, wf.DeleateWWN("AMS01", "0", "A", "5000008700A1B2C3", "001", "", "", "HUS110", out err));
             wf.GetWWNInfo("AMS01", "HUS110", out ports, out err);
             Assert.Empty(ports.SelectMany(p => p.ListHG).SelectMany(g => g.ListAssignedWWN));
+        }
+
+        // Fault 7: the Register WWN window (from the Migration tab's button) lists the array's host group of the
+        // checked LPAR's vfcWWPN, and registers, renames and unregisters the LPAR's migration WWN on the array.
+        [Fact]
+        public void RegisterWwnWindowRegistersRenamesAndUnregistersOnTheArray()
+        {
+            // LPAR1's first vfc (PCI 1 port 0 vfc 1) gets its migration WWNs (MG_WWPN, MG_WWNN)
+            string hf = Path.Combine(hvmDir, "hvm_" + SRC + ".txt");
+            File.WriteAllLines(hf, File.ReadAllLines(hf).Select(l => System.Text.RegularExpressions.Regex.Replace(l, @"^(1\t0\t1\t1\t(?:[^\t]*\t){6})\*\t\*", "${1}53000087003410A1\t54000087003410A1")));
+            RegisterHvms();
+            string err, stdout, f = Path.Combine(strgDir, "AMS01.xml");
+            File.WriteAllText(f, "<ArrayState><Name>AMS01</Name><Type>HUS110</Type><Ip0>127.0.0.60</Ip0><Ip1>127.0.0.61</Ip1><Security>None</Security><Ports/></ArrayState>");
+            CResource.option.StoNaviPath = Bin;
+            Assert.Equal(VirtResult.SUCCESS, new VirtMigrationRegistWWNFunction().DoAddUnitInfo("127.0.0.60", out err, out stdout));
+            OnUiThread(() =>
+            {
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Click(Field<Button>(main, "btnRegisterWWN"));
+                    var fw = Field<FormMigrationRegistWWN>(main, "frmRegisterWWN");
+                    Func<TreeNode, IEnumerable<TreeNode>> all = null;
+                    all = n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(all));
+                    TreeNode lpar = Field<TreeView>(fw, "tvTarget").Nodes.Cast<TreeNode>().SelectMany(all)
+                        .First(n => n.Tag is CLparData && ((CLparData)n.Tag).LparNo == 1 && n.Parent.Text == SRC);
+                    CLogHBAPortData hba = ((CLparData)lpar.Tag).ListLHba[0];
+                    // the array: the LPAR's vfcWWPN in host group 001 of port 0A, its migration WWPN detected there
+                    File.WriteAllText(f, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<Ports ?/>", "<Ports><Port><Name>0A</Name><Assignable><Wwn><Name>" + hba.MgWWPN + "</Name><Nickname></Nickname></Wwn></Assignable>" +
+                        "<Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn></Wwns></HostGroup></Groups></Port></Ports>"));
+                    lpar.Checked = true;
+                    Field<Button>(fw, "btnUpdate").PerformClick();
+                    DataGridView dgv = Field<DataGridView>(fw, "dgvWWNList");
+                    // the user ticks the row's select box
+                    Action<DataGridViewRow> Select = r =>
+                    {
+                        r.Cells["colSelect"].Value = true;
+                        fw.GetType().GetMethod("dgvWWNList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fw, new object[] { dgv, new DataGridViewCellEventArgs(0, r.Index) });
+                    };
+                    DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                    Assert.Equal("001", row.Cells["colHostGroupNo"].Value);
+                    Select(row);
+                    Field<Button>(fw, "btnRegister").PerformClick();
+                    Assert.Contains("<Name>" + hba.MgWWPN.ToUpperInvariant() + "</Name>", File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+                    row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                    Select(row);
+                    row.Cells["colMigWWNNickname"].Value = "MIG_2";
+                    Field<Button>(fw, "btnChangeNickname").PerformClick();
+                    Assert.Contains("<Nickname>MIG_2</Nickname>", File.ReadAllText(f));
+                    row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                    Select(row);
+                    Field<Button>(fw, "btnUnregister").PerformClick();
+                    Assert.DoesNotContain(hba.MgWWPN.ToUpperInvariant(), File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+                    fw.Close();
+                    main.Close();
+                }
+            }, true);
         }
 
         [Fact]

@@ -233,6 +233,7 @@ namespace ZalroDex.Migration.UserForm
                     {
                         continue;
                     }
+                    ReadStorageWWNInfo(storage);
                     foreach (TreeNode nodeChas in tvTarget.Nodes)
                     {
                         CChassisData ccd = nodeChas.Tag as CChassisData;
@@ -300,6 +301,33 @@ namespace ZalroDex.Migration.UserForm
             finally
             {
                 mbLodingWWNList = false;
+            }
+        }
+
+        /// <summary>
+        /// ストレージのポート・ホストグループ・WWNを読む(認証が要るストレージはログインして読み、ログアウトする)
+        /// </summary>
+        private void ReadStorageWWNInfo(CStorageData storage)
+        {
+            string err, stdout;
+            StorageSecurityType type = (storage.Security != null) ? storage.Security.SecurityType : StorageSecurityType.None;
+            if (type == StorageSecurityType.AccountAuthentication)
+            {
+                VMigraRegistWWNFnc.DoSetScriptAccount(storage.UnitName, storage.Security, out err, out stdout);
+            }
+            else if (type == StorageSecurityType.PasswordProtection)
+            {
+                VMigraRegistWWNFnc.DoLoginPasswordProtection(storage.UnitName, storage.Security, out err, out stdout);
+            }
+            VirtResult ret = VMigraRegistWWNFnc.GetWWNInfo(storage.UnitName, storage.Type, out storage.ListStrgPort, out err);
+            VirtLog.OpeTrace(LogLevel.Info, "GetWWNInfo Array={0} ret={1} {2}", storage.UnitName, ret, err);
+            if (type == StorageSecurityType.AccountAuthentication)
+            {
+                VMigraRegistWWNFnc.DoRemoveScriptAccount(storage.UnitName, storage.Security, out err, out stdout);
+            }
+            else if (type == StorageSecurityType.PasswordProtection)
+            {
+                VMigraRegistWWNFnc.DoLogoutPasswordProtection(storage.UnitName, storage.Security, out err, out stdout);
             }
         }
 
