@@ -414,7 +414,8 @@ namespace ZalroDex.Tests
             });
         }
 
-        // Job 7: the migration path setting window stores an HVM's path; the window shows it again.
+        // Job 7: the migration path setting window stores an HVM's paths; the window shows them again,
+        // also after the HVM's next refresh (fault 2: new paths had no ID, so the refresh put the default back).
         [Fact]
         public void MigrationPathIsStoredForTheHvmAndShownAgain()
         {
@@ -428,13 +429,19 @@ namespace ZalroDex.Tests
                     DataGridView dgv = Field<DataGridView>(fp, "dgvPath");
                     hvm.SelectedIndex = hvm.Items.IndexOf(SRC);
                     dgv.Rows.Add("path1", "0000", "02", "00", "0", "192.168.10.5", "255.255.255.0", "");
+                    dgv.Rows.Add("path2", "0000", "01", "00", "1", "192.168.10.7", "255.255.255.0", "");
                     Field<Button>(fp, "btnApply").PerformClick();
                 }
+                string err;
+                CHvmUpdateInfo h;
+                Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmRefresh(CResource.GetInstance.GetHvmObjID(SRC), out err, out h, null));
                 using (var fp = new FormMigrationPath())
                 {
                     ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
                     hvm.SelectedIndex = hvm.Items.IndexOf(SRC);
-                    DataGridViewRow row = Field<DataGridView>(fp, "dgvPath").Rows.Cast<DataGridViewRow>().Single(x => !x.IsNewRow && "path1".Equals(x.Cells[0].Value));
+                    List<DataGridViewRow> rows = Field<DataGridView>(fp, "dgvPath").Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).ToList();
+                    Assert.Equal(new[] { "path1", "path2" }, rows.Select(x => (string)x.Cells[0].Value).OrderBy(x => x));
+                    DataGridViewRow row = rows.Single(x => "path1".Equals(x.Cells[0].Value));
                     Assert.Equal("192.168.10.5", row.Cells[5].Value);
                     Assert.Equal("0000.02.00.0", FormMigrationPath.MakePCIAddress((CMigraPathData)row.Tag));
                 }
@@ -576,12 +583,16 @@ namespace ZalroDex.Tests
                     File.WriteAllText(f, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<Ports ?/>", "<Ports><Port><Name>0A</Name><Assignable><Wwn><Name>" + hba.MgWWPN + "</Name><Nickname></Nickname></Wwn></Assignable>" +
                         "<Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn></Wwns></HostGroup></Groups></Port></Ports>"));
                     lpar.Checked = true;
+                    Field<List<CStorageData>>(fw, "_lstStorage")[0].Security.SecurityType = ZalroDex.Migration.Function.StorageSecurityType.ManageMode;
+                    Field<RadioButton>(fw, "rbWWNSimple").Checked = true;
                     Field<Button>(fw, "btnUpdate").PerformClick();
                     DataGridView dgv = Field<DataGridView>(fw, "dgvWWNList");
                     // the user ticks the row's select box
                     Action<DataGridViewRow> Select = r =>
                     {
-                        r.Cells["colSelect"].Value = true;
+                        dgv.CurrentCell = r.Cells["colSelect"];
+                        dgv.BeginEdit(false);
+                        ((IDataGridViewEditingCell)r.Cells["colSelect"]).EditingCellFormattedValue = true;
                         fw.GetType().GetMethod("dgvWWNList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fw, new object[] { dgv, new DataGridViewCellEventArgs(0, r.Index) });
                     };
                     DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
@@ -589,6 +600,8 @@ namespace ZalroDex.Tests
                     Select(row);
                     Field<Button>(fw, "btnRegister").PerformClick();
                     Assert.Contains("<Name>" + hba.MgWWPN.ToUpperInvariant() + "</Name>", File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+                    // the nickname is edited in the list of the multiple mode
+                    Field<RadioButton>(fw, "rbWWNMultiple").Checked = true;
                     row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
                     Select(row);
                     row.Cells["colMigWWNNickname"].Value = "MIG_2";

@@ -337,7 +337,7 @@ namespace ZalroDex.Resource.Data
         }
 
         /// <summary>
-        /// HVM・LPAR 以外の指定HVMの情報を消す
+        /// HVM・LPAR 以外の指定HVMの情報を消す (利用者が設定したマイグレーションパスは残す)
         /// </summary>
         public VirtResult ClearWithOutHvmLpar(string HVM_IP)
         {
@@ -349,7 +349,7 @@ namespace ZalroDex.Resource.Data
             {
                 foreach (DataTable t in Tables)
                 {
-                    if (t == DtHvm || t == DtLpar || t == DtChassis || !t.Columns.Contains("HvmIP"))
+                    if (t == DtHvm || t == DtLpar || t == DtChassis || t == DtMigraPath || !t.Columns.Contains("HvmIP"))
                     {
                         continue;
                     }

@@ -156,15 +156,18 @@ namespace ZalroDex.Migration.UserForm
             }
         }
 
-        /// <summary>ストレージツリーを作成する</summary>
+        /// <summary>ストレージツリーを作成する(ルート"Storage"の下にストレージ)</summary>
         private void CreateStorageTree()
         {
             tvStorage.Nodes.Clear();
+            TreeNode root = tvStorage.Nodes.Add("Storage", "Storage");
+            root.Checked = true;
             foreach (CStorageData storage in _lstStorage)
             {
                 TreeNode node = new TreeNode(storage.UnitName) { Name = storage.UnitName, Tag = storage, Checked = true };
-                tvStorage.Nodes.Add(node);
+                root.Nodes.Add(node);
             }
+            tvStorage.ExpandAll();
         }
 
         /// <summary>
@@ -182,13 +185,14 @@ namespace ZalroDex.Migration.UserForm
         }
 
         /// <summary>
-        /// シャーシ→HVM→LPARのツリーを作成する
+        /// BladeServer→シャーシ→HVM→LPARのツリーを作成する
         /// </summary>
         private void CreateTree(TreeView tv, List<CChassisData> lstChassis)
         {
             VirtViewerFunction vf = new VirtViewerFunction();
             tv.BeginUpdate();
             tv.Nodes.Clear();
+            TreeNode root = tv.Nodes.Add("BladeServer", "BladeServer");
             foreach (CChassisData ccd in lstChassis)
             {
                 TreeNode nodeChas = new TreeNode(ccd.ChassisID) { Name = ccd.ID, Tag = ccd };
@@ -211,7 +215,7 @@ namespace ZalroDex.Migration.UserForm
                         nodeChas.Nodes.Add(nodeHvm);
                     }
                 }
-                tv.Nodes.Add(nodeChas);
+                root.Nodes.Add(nodeChas);
             }
             tv.ExpandAll();
             tv.EndUpdate();
@@ -226,7 +230,7 @@ namespace ZalroDex.Migration.UserForm
             try
             {
                 List<StorageSettingData> lst = new List<StorageSettingData>();
-                foreach (TreeNode nodeStrg in tvStorage.Nodes)
+                foreach (TreeNode nodeStrg in tvStorage.Nodes.Cast<TreeNode>().SelectMany(x => x.Nodes.Cast<TreeNode>()))
                 {
                     CStorageData storage = nodeStrg.Tag as CStorageData;
                     if (storage == null || !nodeStrg.Checked)
@@ -234,7 +238,7 @@ namespace ZalroDex.Migration.UserForm
                         continue;
                     }
                     ReadStorageWWNInfo(storage);
-                    foreach (TreeNode nodeChas in tvTarget.Nodes)
+                    foreach (TreeNode nodeChas in tvTarget.Nodes.Cast<TreeNode>().SelectMany(x => x.Nodes.Cast<TreeNode>()))
                     {
                         CChassisData ccd = nodeChas.Tag as CChassisData;
                         foreach (TreeNode nodeHvm in nodeChas.Nodes)
@@ -370,6 +374,10 @@ namespace ZalroDex.Migration.UserForm
                 ssd.HvmIp = chd.HvmIP;
                 ssd.LparNo = cld.LparNo.ToString();
                 ssd.CLHbaPort = lhba;
+                if (chd.ListPHba != null)
+                {
+                    chd.GetPhyHbaPortDictionary().TryGetValue(lhba.PhyPortID ?? "", out ssd.CPHbaPort);
+                }
                 ssd.vfcWWPN = lhba.WWPN;
                 ssd.vfcWWNN = lhba.WWNN;
                 ssd.migration_WWPN = lhba.MgWWPN;
@@ -386,6 +394,8 @@ namespace ZalroDex.Migration.UserForm
                 }
                 else
                 {
+                    // どのホストグループにも無い行は"*"(具体的な設定でない行として書き込まない)
+                    ssd.port_name = ssd.ctrl_no = ssd.port_no = ssd.hostgroup_no = "*";
                     ssd.vfcRgstStat = RegisteredStatus.NotRegistered;
                     ssd.migRgstStat = RegisteredStatus.NotRegistered;
                 }
@@ -442,7 +452,7 @@ namespace ZalroDex.Migration.UserForm
             btnNicknameDef.Enabled = bSelected;
             btnNicknameClr.Enabled = bSelected;
             btnNicknameRst.Enabled = bSelected;
-            btnUpdate.Enabled = (tvStorage.Nodes.Count > 0);
+            btnUpdate.Enabled = (tvStorage.Nodes.Count > 0 && tvStorage.Nodes[0].Nodes.Count > 0);
         }
 
         /// <summary>プログレスバー画面を表示する</summary>
