@@ -71,6 +71,12 @@ namespace ZalroDex.Tests
                     TreeNode back = MigrationTests.Field<TreeView>(again, "treeViewDst").SelectedNode;
                     Assert.Equal("#1 : [Undefined]", back.Text);
                     Assert.Contains(SRC, back.Parent.Parent.Text);
+                    // fault 4: the selected nodes reach the combo boxes, and the migration can run
+                    Assert.EndsWith(DST, MigrationTests.Field<ComboBox>(again, "cmbSrcHVM").Text);
+                    Assert.EndsWith("LPAR1", MigrationTests.Field<ComboBox>(again, "cmbSrcLPAR").Text);
+                    Assert.EndsWith(SRC, MigrationTests.Field<ComboBox>(again, "cmbDstHVM").Text);
+                    Assert.Equal("#1 : [Undefined]", MigrationTests.Field<ComboBox>(again, "cmbDstLPAR").Text);
+                    Assert.True(MigrationTests.Field<Button>(again, "btnDoMigra").Enabled);
                     again.Close();
                     pol.Close();
                     his.Close();

@@ -289,6 +289,69 @@ namespace ZalroDex.Tests
             Assert.Equal("LPAR1", LparName(DST, 4));
         }
 
+        // Fault 1: the Migration tab's "Multi Migration", "Migration Path Setting" and "Reflesh HVMData" buttons
+        // reach their windows and work ("Register WWN": RegisterWwnWindowRegistersRenamesAndUnregistersOnTheArray).
+        [Fact]
+        public void MigrationTabButtonsReachTheirWindows()
+        {
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Click(Field<Button>(main, "btnMultiMigration"));
+                    Assert.True(Field<FormMigrationPolicyMain>(main, "frmMigraPolicy").Visible);
+                    Click(Field<Button>(main, "btnSetMigraPath"));
+                    Assert.True(Field<FormMigrationPath>(main, "frmMigraPath").Visible);
+                    // the refresh runs (meanwhile the button cancels it) and ends
+                    Button refresh = Field<Button>(main, "btnRefresh");
+                    string caption = refresh.Text;
+                    Click(refresh);
+                    Assert.NotEqual(caption, refresh.Text);
+                    for (int i = 0; i < 600 && refresh.Text != caption; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                    Assert.Equal(caption, refresh.Text);
+                    Field<Form>(main, "frmMigraPolicy").Close();
+                    Field<Form>(main, "frmMigraPath").Close();
+                    main.Close();
+                }
+            });
+        }
+
+        // Faults 3 and 8: an LPAR whose move failed is offered for recovery in the migration window; Recovery, from
+        // the source LPAR alone, clears it on the HVM, and the history names the HVM by its ID and its address.
+        [Fact]
+        public void FailedMoveIsRecoveredFromTheWindow()
+        {
+            RegisterHvms();
+            SetHvmSetting(DST, "MigrationFailAtStage", "3");
+            Assert.Equal(0x90000103u, Migrate(Req("shutdown", 1)).Item1);
+            string err;
+            CHvmUpdateInfo h;
+            Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmRefresh(CResource.GetInstance.GetHvmObjID(SRC), out err, out h, null));
+            OnUiThread(() =>
+            {
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Invoke(main, "btnSingleMigration_Click", Field<Button>(main, "btnSingleMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForSingle");
+                    Pick(fm, "cmbSrcChassis", i => true);
+                    Pick(fm, "cmbSrcHVM", i => i.EndsWith(SRC));
+                    Pick(fm, "cmbSrcLPAR", i => i.EndsWith("LPAR1"));
+                    Assert.Equal(FormMigrationMain.STR_CAPTION_DOMIGRABUTTON_RECOV, Field<Button>(fm, "btnDoMigra").Text);
+                    Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
+                    DataGridViewRow row = Field<DataGridView>(main, "dgvMigraHistory").Rows[0];
+                    Assert.Equal("Recovery", row.Cells["colMethod"].Value);
+                    Assert.Equal(SRC + " #1", row.Cells["colSrc"].Value);
+                    Assert.Contains("ID:" + CResource.GetInstance.GetHvm(SRC).HvmID + " ", (string)row.Cells["colInfo"].Value);
+                    fm.Close();
+                    main.Close();
+                }
+            });
+            Assert.False(List(SRC).BladeList.Single().LparList.Single(l => l.LparNo == 1).NeedRecovery);
+        }
+
         // Job 3 (window): in the Migration tab's "Concurrent Maintenance" mode the window moves an active LPAR
         // through the full pre-checks, with the migration monitor open while it runs. The destination's
         // LPARs are renamed first (both stand-ins name theirs LPAR1/LPAR2) and each HVM gets its

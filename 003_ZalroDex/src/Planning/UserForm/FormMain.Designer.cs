@@ -1421,7 +1421,7 @@ namespace ZalroDex.Planning.UserForm {
             this.btnRefresh.Name = "btnRefresh";
             this.btnRefresh.Size = new System.Drawing.Size(120, 23);
             this.btnRefresh.TabIndex = 2;
-            this.btnRefresh.Text = "Reflesh HVMData";
+            this.btnRefresh.Text = bt_UPDATE_TEXT;
             this.btnRefresh.UseVisualStyleBackColor = true;
             // 
             // btnCMainte
