@@ -149,6 +149,35 @@ namespace ZalroDex.Tests
             }
         }
 
+        /// <summary>The Migration tab's history rows, newest first.</summary>
+        internal static List<DataGridViewRow> History(Form main)
+        {
+            return Field<DataGridView>(main, "dgvMigraHistory").Rows.Cast<DataGridViewRow>().OrderByDescending(r => (string)r.Cells["colDate"].Value).ToList();
+        }
+
+        /// <summary>Concurrent maintenance needs HVMs of the Advanced or Enterprise edition (LICENSETYPE).</summary>
+        void AdvancedEdition()
+        {
+            foreach (string ip in new[] { SRC, DST })
+            {
+                string f = Path.Combine(hvmDir, "hvm_" + ip + ".txt");
+                File.WriteAllText(f, File.ReadAllText(f).Replace("\tEssential\t", "\tAdvanced\t"));
+            }
+        }
+
+        /// <summary>Stores a migration path (NIC 0000.01.00.0) of the HVM as the path window does.</summary>
+        static void StorePath(string hvmIp, string name, string addr)
+        {
+            using (var fp = new FormMigrationPath())
+            {
+                fp.Show();
+                ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
+                hvm.SelectedIndex = hvm.Items.IndexOf(hvmIp);
+                Field<DataGridView>(fp, "dgvPath").Rows.Add(name, "0000", "01", "00", "0", addr, "255.255.255.0", "");
+                Field<Button>(fp, "btnApply").PerformClick();
+            }
+        }
+
         /// <summary>
         /// Runs a window's work on an STA thread, as the main window's thread runs it; a message box the
         /// work opens is closed and fails the test with its text.
@@ -341,7 +370,7 @@ namespace ZalroDex.Tests
                     Pick(fm, "cmbSrcLPAR", i => i.EndsWith("LPAR1"));
                     Assert.Equal(FormMigrationMain.STR_CAPTION_DOMIGRABUTTON_RECOV, Field<Button>(fm, "btnDoMigra").Text);
                     Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
-                    DataGridViewRow row = Field<DataGridView>(main, "dgvMigraHistory").Rows[0];
+                    DataGridViewRow row = History(main)[0];
                     Assert.Equal("Recovery", row.Cells["colMethod"].Value);
                     Assert.Equal(SRC + " #1", row.Cells["colSrc"].Value);
                     Assert.Contains("ID:" + CResource.GetInstance.GetHvm(SRC).HvmID + " ", (string)row.Cells["colInfo"].Value);
@@ -350,6 +379,43 @@ namespace ZalroDex.Tests
                 }
             });
             Assert.False(List(SRC).BladeList.Single().LparList.Single(l => l.LparNo == 1).NeedRecovery);
+        }
+
+        // Fault 5: the connectivity test of the "Concurrent Maintenance" window tests the chosen paths: a path address
+        // an HVM holds passes, one that no HVM holds fails, and the history lists both runs.
+        [Fact]
+        public void ConnectivityTestFailsForAPathAddressNoHvmHolds()
+        {
+            AdvancedEdition();
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                StorePath(SRC, "good", SRC);
+                StorePath(DST, "good", DST);
+                StorePath(DST, "bad", "192.168.10.6");
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Field<RadioButton>(main, "rbtnCMainte").Checked = true;
+                    Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
+                    Pick(fm, "cmbSrcChassis", i => true);
+                    Pick(fm, "cmbSrcHVM", i => i.EndsWith(SRC));
+                    Pick(fm, "cmbDstChassis", i => true);
+                    Pick(fm, "cmbDstHVM", i => i.EndsWith(DST));
+                    Pick(fm, "cmbMPSrc", i => i.StartsWith("good"));
+                    foreach (string dst in new[] { "good", "bad" })
+                    {
+                        Pick(fm, "cmbMPDst", i => i.StartsWith(dst));
+                        Invoke(fm, "btnConnTest_Click", Field<Button>(fm, "btnConnTest"));
+                    }
+                    List<DataGridViewRow> rows = History(main).Take(2).ToList();
+                    Assert.Equal(new[] { "Connectivity Test", "Connectivity Test" }, rows.Select(r => r.Cells["colMethod"].Value));
+                    Assert.Equal(new[] { "Error", "Information" }, rows.Select(r => r.Cells["colResult"].Value));
+                    fm.Close();
+                    main.Close();
+                }
+            });
         }
 
         // Job 3 (window): in the Migration tab's "Concurrent Maintenance" mode the window moves an active LPAR
@@ -365,24 +431,12 @@ namespace ZalroDex.Tests
             HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
             HvmSh(DST, "set LPARName lpar=2 lparname=DST2");
             HvmSh(SRC, "opr Activate lpar=1");
-            // Concurrent maintenance needs HVMs of the Advanced or Enterprise edition (LICENSETYPE).
-            foreach (string ip in new[] { SRC, DST })
-            {
-                string f = Path.Combine(hvmDir, "hvm_" + ip + ".txt");
-                File.WriteAllText(f, File.ReadAllText(f).Replace("\tEssential\t", "\tAdvanced\t"));
-            }
+            AdvancedEdition();
             RegisterHvms();
             OnUiThread(() =>
             {
-                foreach (string[] p in new[] { new[] { SRC, "192.168.10.5" }, new[] { DST, "192.168.10.6" } })
-                    using (var fp = new FormMigrationPath())
-                    {
-                        fp.Show();
-                        ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
-                        hvm.SelectedIndex = hvm.Items.IndexOf(p[0]);
-                        Field<DataGridView>(fp, "dgvPath").Rows.Add("path1", "0000", "01", "00", "0", p[1], "255.255.255.0", "");
-                        Field<Button>(fp, "btnApply").PerformClick();
-                    }
+                StorePath(SRC, "path1", "192.168.10.5");
+                StorePath(DST, "path1", "192.168.10.6");
                 using (var main = new ZalroDex.Planning.UserForm.FormMain())
                 {
                     main.Show();
@@ -423,6 +477,51 @@ namespace ZalroDex.Tests
             Assert.Equal("*", LparName(SRC, 1));
             Assert.Equal("LPAR1", LparName(DST, 4));
             Assert.Contains("status=Activated", HvmSh(DST, "get LparStatus lpar=4"));
+        }
+
+        // Fault 9: a concurrent maintenance move cancelled from its progress window (Cancel while the memory is
+        // transferred) is logged as the first commit's cancel path records it, a warning; the LPAR stays in the source.
+        [Fact]
+        public void CancelledMoveIsLoggedAsAWarning()
+        {
+            SetHvmSetting(DST, "MigrationStageMs", "4000");      // time for the cancel to reach the source HVM
+            HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
+            HvmSh(SRC, "opr Activate lpar=1");
+            AdvancedEdition();
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                StorePath(SRC, "path1", "192.168.10.5");
+                StorePath(DST, "path1", "192.168.10.6");
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Field<RadioButton>(main, "rbtnCMainte").Checked = true;
+                    Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
+                    PickLpar1ToSlot(fm, "#4 : [Undefined]");
+                    Pick(fm, "cmbDstProcGrp", i => i.StartsWith("#0 "));
+                    Pick(fm, "cmbMPSrc", i => i.StartsWith("path1"));
+                    Pick(fm, "cmbMPDst", i => i.StartsWith("path1"));
+                    var watch = new System.Windows.Forms.Timer { Interval = 100 };
+                    watch.Tick += (s, e) =>
+                    {
+                        foreach (FormProgressDisplay pd in Application.OpenForms.OfType<FormProgressDisplay>().ToList())
+                            if (Field<bool>(pd, "bCancelWindow") && Field<Button>(pd, "btnCancel").Enabled)
+                                Field<Button>(pd, "btnCancel").PerformClick();
+                    };
+                    watch.Start();
+                    Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
+                    watch.Dispose();
+                    DataGridViewRow row = History(main)[0];
+                    Assert.Equal("Concurrent Maintenance", row.Cells["colMethod"].Value);
+                    Assert.Equal("Warning", row.Cells["colResult"].Value);
+                    Assert.Equal("Warning", row.Cells["colResult"].Value);
+                    fm.Close();
+                    main.Close();
+                }
+            });
+            Assert.Equal("LPAR1", LparName(SRC, 1));
         }
 
         // The program's own control of the service (the Option window's migration page: status, restart,
@@ -615,6 +714,22 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.SUCCESS, wf.DeleateWWN("AMS01", "0", "A", "5000008700A1B2C3", "001", "", "", "HUS110", out err));
             wf.GetWWNInfo("AMS01", "HUS110", out ports, out err);
             Assert.Empty(ports.SelectMany(p => p.ListHG).SelectMany(g => g.ListAssignedWWN));
+        }
+
+        // Fault 6: Setting > Option > Migration Option takes the storage CLI folder (the stand-in's au*.exe beside the program).
+        [Fact]
+        public void OptionTakesTheStorageCliFolder()
+        {
+            OnUiThread(() =>
+            {
+                using (var c = new ZalroDex.Common.UserForm.OptionControl.Ctrl_MigrationOption())
+                {
+                    Field<TextBox>(c, "txtSNMPath").Text = Bin;
+                    Assert.True(c.isCheckOK());
+                    c.DoSave();
+                }
+            });
+            Assert.Equal(Bin, new VirtMigrationRegistWWNFunction().GetStoNaviPath());
         }
 
         // Fault 7: the Register WWN window (from the Migration tab's button) lists the array's host group of the

@@ -21,7 +21,8 @@ namespace ZalroDex.Migration.Function
     {
         #region マイグレーションオプション(設定値)
         private static int s_MigTimeout = (int)VirtInitialValue.GetIntInitialValue("MigTimeout", 900 * 1000);
-        private static int s_MigOsShutWaitTimeOut = (int)VirtInitialValue.GetIntInitialValue("OS Shutdown WaitTime", 600 * 1000);
+        // OSシャットダウン待ちのタイムアウト[分] (オプション画面は1～60分、"OS Shutdown WaitTime"[ms]は別の待ち時間)
+        private static int s_MigOsShutWaitTimeOut = (int)VirtInitialValue.GetIntInitialValue("MigOsShutWaitTimeOut", 10);
         private static int s_MigHbaLoginTimeOut = (int)VirtInitialValue.GetIntInitialValue("MigHbaLoginTimeOut", 60);
         private static int s_MigHbaLoginDelayTime = (int)VirtInitialValue.GetIntInitialValue("MigHbaLoginDelayTime", 0);
         private static int s_MigHbaLogoutDelayTime = (int)VirtInitialValue.GetIntInitialValue("MigHbaLogoutDelayTime", 0);

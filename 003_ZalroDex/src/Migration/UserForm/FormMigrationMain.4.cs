@@ -450,6 +450,7 @@ namespace ZalroDex.Migration.UserForm
 									bMigraForceShutdown = true;
 								break;
 							}
+							m_CurMigraPara = parameter;	// 進捗画面のキャンセルはこの移行を取り消す
 							bResult = ProcessMigraReal(ref fmProgressDisplay, ref listProgress, i
 								, SrcHVM.HvmIP, SrcLPAR.LparNo, DstHVM.HvmIP, cldDestination.LparNo
 								, method_restore, bMigraForceShutdown, parameter.ProcGroupNo, parameter);

@@ -316,7 +316,11 @@ namespace ZalroDex.Migration.UserForm
         private bool ProcessExportHVMInfoForError(ref FormProgressDisplay frmPD, ref List<MigraProgressList> mplst, int lstIndex,
             MigraListPara mlp, string srcdst, string fileheader, string fileheaderd, MigraRetrySetting mretry_setting)
         {
-            return ProcessExportHVMInfo(ref frmPD, ref mplst, lstIndex, mlp, srcdst, fileheader, fileheaderd, mretry_setting);
+            // 移行の結果(m_MigraStatus)は履歴に残すので、エクスポートの結果で上書きしない
+            MigrationStatus st = m_MigraStatus.Copy();
+            bool bRet = ProcessExportHVMInfo(ref frmPD, ref mplst, lstIndex, mlp, srcdst, fileheader, fileheaderd, mretry_setting);
+            m_MigraStatus = st;
+            return bRet;
         }
 
         /// <summary>
@@ -345,10 +349,13 @@ namespace ZalroDex.Migration.UserForm
                 // 画面のスレッドで行う (移行元・移行先のスレッドから呼ばれても1台ずつになる)
                 bool bRet = false;
                 string errMsg = "";
+                // 移行の状態(m_MigraStatus)は呼出し元のものなので、このHVMの保存の結果で上書きしない
                 this.Invoke((MethodInvoker)(() =>
                 {
+                    MigrationStatus st = m_MigraStatus.Copy();
                     bRet = ProcessExportHVMInfo(ref frmPD, ref mplst, 0, mlp, "src", FHeadCnf, FHeadDmp, mrs);
                     errMsg = m_MigraStatus.Message;
+                    m_MigraStatus = st;
                 }));
                 ProgInfo.AddProgress("Export HVM Information " + (bRet ? "end" : "failed") + " : " + chd.HvmIP);
                 if (!bRet)
