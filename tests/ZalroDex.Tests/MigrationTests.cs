@@ -146,6 +146,8 @@ namespace ZalroDex.Tests
                 CHvmUpdateInfo h;
                 Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmDiscovery(ip, "127.0.0.1", 30, false, false, out err, out h, null, null));
                 Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmRefresh(CResource.GetInstance.GetHvmObjID(ip), out err, out h, null));
+                // paths an earlier test stored stay with the HVM: a new registration starts without them
+                CResource.GetInstance.SetMigraPathList(CResource.GetInstance.GetHvmObjID(ip), new List<CMigraPathData>(), "");
             }
         }
 
