@@ -4,7 +4,9 @@
 // a destination the service chose, the "HVM IP=..." blade lines with " LPARnn,NAME=..." lines, then
 // "Success" - or an "EMG<code1><code2>--<code3> <text>" error line (three 16-digit hex codes).
 // The HVMs are the HvmSh stand-in's state files (HvmShStandIn.HvmState); a migration moves the LPAR's
-// row from the source HVM's [LPAR_CONFIGURATION] into a free slot of the destination HVM's.
+// row from the source HVM's [LPAR_CONFIGURATION] into a free slot of the destination HVM's; a failed move
+// leaves the source LPAR's migration "Failure"/"DAMAGED" until a recovery. A path test (-m pathtest) checks
+// each side's path NIC in that HVM's [PHYSICAL_IO_CONFIGURATION] and that an HVM holds the path address.
 using System;
 using System.Collections.Generic;
 using System.IO;
