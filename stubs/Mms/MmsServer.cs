@@ -4,7 +4,9 @@
 // a destination the service chose, the "HVM IP=..." blade lines with " LPARnn,NAME=..." lines, then
 // "Success" - or an "EMG<code1><code2>--<code3> <text>" error line (three 16-digit hex codes).
 // The HVMs are the HvmSh stand-in's state files (HvmShStandIn.HvmState); a migration moves the LPAR's
-// row from the source HVM's [LPAR_CONFIGURATION] into a free slot of the destination HVM's.
+// row from the source HVM's [LPAR_CONFIGURATION] into a free slot of the destination HVM's; a failed move
+// leaves the source LPAR's migration "Failure"/"DAMAGED" until a recovery. A path test (-m pathtest) checks
+// each side's path NIC in that HVM's [PHYSICAL_IO_CONFIGURATION] and that an HVM holds the path address.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +38,7 @@ namespace MmsStandIn
         public const ulong EC_RECOVERY_NOT_NEEDED = 0x801;
         public const ulong EC_MIGRATION_FAILED = 0x3004;
 
-        private static readonly string[] STAGES = { "0x1000:check", "0x2000:prepare", "0x3000:transfer", "0x4000:switch", "0x5000:finish" };
+        private static readonly string[] STAGES = { "0x1000:check", "0x2000:prepare", "0x3000:transfer", "0x4000:switch", "0x4050:memory transfer", "0x5000:finish" };
 
         private readonly MmsConfig conf;
 
@@ -216,8 +218,8 @@ namespace MmsStandIn
 
             if (method == "pathtest")
             {
-                using (HvmState s = OpenHvm(srcIp)) { }
-                using (HvmState d = OpenHvm(dstIp)) { }
+                using (HvmState s = OpenHvm(srcIp)) TestPath(s, opt, "--spath-");
+                using (HvmState d = OpenHvm(dstIp)) TestPath(d, opt, "--dpath-");
                 output("Stage:" + STAGES[0]);
                 output("Success");
                 return;
@@ -262,13 +264,14 @@ namespace MmsStandIn
                         string[] m = MigRow(src, srcLpar);
                         if (m != null && src["LPAR_MIGRATION_INFORMATION"].Get(m, "MG_SUB_STATUS") == "Canceled")
                         {
-                            SetMigStatus(src, srcLpar, "Ready", "Canceled");
-                            throw new MmsError(EC_MIGRATION_FAILED, 0, 32, "Terminated by user.");
+                            // The source HVM's LPAR Mover reports the cancel (EMG...3504006:...2f:...30:).
+                            SetMigStatus(src, srcLpar, "Ready", "NONE");
+                            throw new MmsError(EC_MIGRATION_FAILED, 0, 32, "Terminated by user. EMG0000000003504006:000000000000002f:0000000000000030:");
                         }
                         if (failAt == i + 1)
                         {
                             // The LPAR stays in the source, marked failed: it needs a recovery.
-                            SetMigStatus(src, srcLpar, "Failure", "*");
+                            SetMigStatus(src, srcLpar, "Failure", "DAMAGED");
                             throw new MmsError(EC_MIGRATION_FAILED, 0, 49, "Connection timeout (Source HVM - Destination HVM).");
                         }
                     }
@@ -308,6 +311,21 @@ namespace MmsStandIn
             }
             output("Success");
         }
+
+        /// <summary>
+        /// The path test of one side: "management" and "mms_default" use the HVM's own address; a NIC path
+        /// needs the NIC (SSSS.BB.DD.F) in the HVM's PHYSICAL_IO_CONFIGURATION and an address that an HVM holds.
+        /// </summary>
+        private static void TestPath(HvmState s, Dictionary<string, string> opt, string side)
+        {
+            string nic, addr;
+            if (!opt.TryGetValue(side + "nic", out nic) || nic == "management" || nic == "mms_default") return;
+            Table io = s["PHYSICAL_IO_CONFIGURATION"];
+            if (!io.Rows.Any(r => string.Join(".", io.Get(r, "PCI_SEG"), io.Get(r, "PCI_BUS"), io.Get(r, "PCI_DEV"), io.Get(r, "PCI_FNC")) == nic))
+                throw new MmsError(EC_CONNECTION, 0, 1, "The path NIC " + nic + " is not found.");
+            if (!opt.TryGetValue(side + "addr", out addr) || !File.Exists(HvmState.FileOf(addr)))
+                throw new MmsError(EC_CONNECTION, 0, 1, "Connection test failed. No answer from " + addr + ".");
+        }
         #endregion
 
         #region recovery
@@ -321,6 +339,7 @@ namespace MmsStandIn
                 if (m == null || s["LPAR_MIGRATION_INFORMATION"].Get(m, "MG_MAIN_STATUS") != "Failure")
                     throw new MmsError(EC_RECOVERY_NOT_NEEDED, 0, 1, "LPAR" + lpar + " does not need a recovery.");
                 s["LPAR_MIGRATION_INFORMATION"].Set(m, "MG_MAIN_STATUS", "Ready");
+                s["LPAR_MIGRATION_INFORMATION"].Set(m, "MG_SUB_STATUS", "NONE");
                 NewHvm.Log(s, "sys", "Info", "LPAR recovered", "LPAR" + lpar + " recovered.");
                 s.Save();
             }

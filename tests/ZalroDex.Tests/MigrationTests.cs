@@ -146,6 +146,37 @@ namespace ZalroDex.Tests
                 CHvmUpdateInfo h;
                 Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmDiscovery(ip, "127.0.0.1", 30, false, false, out err, out h, null, null));
                 Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmRefresh(CResource.GetInstance.GetHvmObjID(ip), out err, out h, null));
+                // paths an earlier test stored stay with the HVM: a new registration starts without them
+                CResource.GetInstance.SetMigraPathList(CResource.GetInstance.GetHvmObjID(ip), new List<CMigraPathData>(), "");
+            }
+        }
+
+        /// <summary>The Migration tab's history rows, newest first.</summary>
+        internal static List<DataGridViewRow> History(Form main)
+        {
+            return Field<DataGridView>(main, "dgvMigraHistory").Rows.Cast<DataGridViewRow>().OrderByDescending(r => (string)r.Cells["colDate"].Value).ToList();
+        }
+
+        /// <summary>Concurrent maintenance needs HVMs of the Advanced or Enterprise edition (LICENSETYPE).</summary>
+        void AdvancedEdition()
+        {
+            foreach (string ip in new[] { SRC, DST })
+            {
+                string f = Path.Combine(hvmDir, "hvm_" + ip + ".txt");
+                File.WriteAllText(f, File.ReadAllText(f).Replace("\tEssential\t", "\tAdvanced\t"));
+            }
+        }
+
+        /// <summary>Stores a migration path (NIC 0000.01.00.0) of the HVM as the path window does.</summary>
+        static void StorePath(string hvmIp, string name, string addr)
+        {
+            using (var fp = new FormMigrationPath())
+            {
+                fp.Show();
+                ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
+                hvm.SelectedIndex = hvm.Items.IndexOf(hvmIp);
+                Field<DataGridView>(fp, "dgvPath").Rows.Add(name, "0000", "01", "00", "0", addr, "255.255.255.0", "");
+                Field<Button>(fp, "btnApply").PerformClick();
             }
         }
 
@@ -153,7 +184,7 @@ namespace ZalroDex.Tests
         /// Runs a window's work on an STA thread, as the main window's thread runs it; a message box the
         /// work opens is closed and fails the test with its text.
         /// </summary>
-        internal static void OnUiThread(Action a)
+        internal static void OnUiThread(Action a, bool answerOk = false)
         {
             Exception err = null;
             string dialogs = "";
@@ -166,6 +197,9 @@ namespace ZalroDex.Tests
                     {
                         // The migration's confirmation is answered as the user does: OK.
                         if (f is FormConfirm && Field<Button>(f, "btnOK").Enabled) { Field<Button>(f, "btnOK").PerformClick(); continue; }
+                        // A job that asks for confirmations (the storage password, "WWNs will be added.") is answered OK.
+                        Button ok = answerOk && !(f.GetType().Name.Contains("MessageBox")) ? Buttons(f).FirstOrDefault(b => b.Text == "OK" && b.Enabled) : null;
+                        if (ok != null) { Console.WriteLine("ANSWER " + f.Text + ": " + string.Join(" ", Texts(f))); ok.PerformClick(); continue; }
                         // (Mono's message box keeps its text in msgbox_text.)
                         dialogs += f.Text + ": " + string.Join(" ", Texts(f)) + "|" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) + "\n";
                         f.Close();
@@ -178,12 +212,23 @@ namespace ZalroDex.Tests
             t.Start();
             Assert.True(t.Join(120000), "the window did not finish: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " modal=" + f.Modal)));
             Assert.True(dialogs == "", dialogs);
-            if (err != null) throw err;
+            if (err != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(err).Throw();
         }
 
         internal static void Invoke(object o, string handler, Control sender)
         {
             o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>Raises a button's Click as a click does; the licensed buttons stay disabled without a licence.</summary>
+        internal static void Click(Button b)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+        }
+
+        static IEnumerable<Button> Buttons(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => (x is Button ? new[] { (Button)x } : new Button[0]).Concat(Buttons(x)));
         }
 
         static IEnumerable<string> Texts(Control c)
@@ -275,6 +320,106 @@ namespace ZalroDex.Tests
             Assert.Equal("LPAR1", LparName(DST, 4));
         }
 
+        // Fault 1: the Migration tab's "Multi Migration", "Migration Path Setting" and "Reflesh HVMData" buttons
+        // reach their windows and work ("Register WWN": RegisterWwnWindowRegistersRenamesAndUnregistersOnTheArray).
+        [Fact]
+        public void MigrationTabButtonsReachTheirWindows()
+        {
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Click(Field<Button>(main, "btnMultiMigration"));
+                    Assert.True(Field<FormMigrationPolicyMain>(main, "frmMigraPolicy").Visible);
+                    Click(Field<Button>(main, "btnSetMigraPath"));
+                    Assert.True(Field<FormMigrationPath>(main, "frmMigraPath").Visible);
+                    // the refresh runs (meanwhile the button cancels it) and ends
+                    Button refresh = Field<Button>(main, "btnRefresh");
+                    string caption = refresh.Text;
+                    Click(refresh);
+                    Assert.NotEqual(caption, refresh.Text);
+                    for (int i = 0; i < 600 && refresh.Text != caption; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                    Assert.Equal(caption, refresh.Text);
+                    Field<Form>(main, "frmMigraPolicy").Close();
+                    Field<Form>(main, "frmMigraPath").Close();
+                    main.Close();
+                }
+            });
+        }
+
+        // Faults 3 and 8: an LPAR whose move failed is offered for recovery in the migration window; Recovery, from
+        // the source LPAR alone, clears it on the HVM, and the history names the HVM by its ID and its address.
+        [Fact]
+        public void FailedMoveIsRecoveredFromTheWindow()
+        {
+            RegisterHvms();
+            SetHvmSetting(DST, "MigrationFailAtStage", "3");
+            Assert.Equal(0x90000103u, Migrate(Req("shutdown", 1)).Item1);
+            string err;
+            CHvmUpdateInfo h;
+            Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmRefresh(CResource.GetInstance.GetHvmObjID(SRC), out err, out h, null));
+            OnUiThread(() =>
+            {
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Invoke(main, "btnSingleMigration_Click", Field<Button>(main, "btnSingleMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForSingle");
+                    Pick(fm, "cmbSrcChassis", i => true);
+                    Pick(fm, "cmbSrcHVM", i => i.EndsWith(SRC));
+                    Pick(fm, "cmbSrcLPAR", i => i.EndsWith("LPAR1"));
+                    Assert.Equal(FormMigrationMain.STR_CAPTION_DOMIGRABUTTON_RECOV, Field<Button>(fm, "btnDoMigra").Text);
+                    Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
+                    DataGridViewRow row = History(main)[0];
+                    Assert.Equal("Recovery", row.Cells["colMethod"].Value);
+                    Assert.Equal(SRC + " #1", row.Cells["colSrc"].Value);
+                    Assert.Contains("ID:" + CResource.GetInstance.GetHvm(SRC).HvmID + " ", (string)row.Cells["colInfo"].Value);
+                    fm.Close();
+                    main.Close();
+                }
+            });
+            Assert.False(List(SRC).BladeList.Single().LparList.Single(l => l.LparNo == 1).NeedRecovery);
+        }
+
+        // Fault 5: the connectivity test of the "Concurrent Maintenance" window tests the chosen paths: a path address
+        // an HVM holds passes, one that no HVM holds fails, and the history lists both runs.
+        [Fact]
+        public void ConnectivityTestFailsForAPathAddressNoHvmHolds()
+        {
+            AdvancedEdition();
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                StorePath(SRC, "good", SRC);
+                StorePath(DST, "good", DST);
+                StorePath(DST, "bad", "192.168.10.6");
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Field<RadioButton>(main, "rbtnCMainte").Checked = true;
+                    Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
+                    Pick(fm, "cmbSrcChassis", i => true);
+                    Pick(fm, "cmbSrcHVM", i => i.EndsWith(SRC));
+                    Pick(fm, "cmbDstChassis", i => true);
+                    Pick(fm, "cmbDstHVM", i => i.EndsWith(DST));
+                    Pick(fm, "cmbMPSrc", i => i.StartsWith("good"));
+                    foreach (string dst in new[] { "good", "bad" })
+                    {
+                        Pick(fm, "cmbMPDst", i => i.StartsWith(dst));
+                        Invoke(fm, "btnConnTest_Click", Field<Button>(fm, "btnConnTest"));
+                    }
+                    List<DataGridViewRow> rows = History(main).Take(2).ToList();
+                    Assert.Equal(new[] { "Connectivity Test", "Connectivity Test" }, rows.Select(r => r.Cells["colMethod"].Value));
+                    Assert.Equal(new[] { "Error", "Information" }, rows.Select(r => r.Cells["colResult"].Value));
+                    fm.Close();
+                    main.Close();
+                }
+            });
+        }
+
         // Job 3 (window): in the Migration tab's "Concurrent Maintenance" mode the window moves an active LPAR
         // through the full pre-checks, with the migration monitor open while it runs. The destination's
         // LPARs are renamed first (both stand-ins name theirs LPAR1/LPAR2) and each HVM gets its
@@ -288,24 +433,12 @@ namespace ZalroDex.Tests
             HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
             HvmSh(DST, "set LPARName lpar=2 lparname=DST2");
             HvmSh(SRC, "opr Activate lpar=1");
-            // Concurrent maintenance needs HVMs of the Advanced or Enterprise edition (LICENSETYPE).
-            foreach (string ip in new[] { SRC, DST })
-            {
-                string f = Path.Combine(hvmDir, "hvm_" + ip + ".txt");
-                File.WriteAllText(f, File.ReadAllText(f).Replace("\tEssential\t", "\tAdvanced\t"));
-            }
+            AdvancedEdition();
             RegisterHvms();
             OnUiThread(() =>
             {
-                foreach (string[] p in new[] { new[] { SRC, "192.168.10.5" }, new[] { DST, "192.168.10.6" } })
-                    using (var fp = new FormMigrationPath())
-                    {
-                        fp.Show();
-                        ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
-                        hvm.SelectedIndex = hvm.Items.IndexOf(p[0]);
-                        Field<DataGridView>(fp, "dgvPath").Rows.Add("path1", "0000", "01", "00", "0", p[1], "255.255.255.0", "");
-                        Field<Button>(fp, "btnApply").PerformClick();
-                    }
+                StorePath(SRC, "path1", "192.168.10.5");
+                StorePath(DST, "path1", "192.168.10.6");
                 using (var main = new ZalroDex.Planning.UserForm.FormMain())
                 {
                     main.Show();
@@ -346,6 +479,51 @@ namespace ZalroDex.Tests
             Assert.Equal("*", LparName(SRC, 1));
             Assert.Equal("LPAR1", LparName(DST, 4));
             Assert.Contains("status=Activated", HvmSh(DST, "get LparStatus lpar=4"));
+        }
+
+        // Fault 9: a concurrent maintenance move cancelled from its progress window (Cancel while the memory is
+        // transferred) is logged as the first commit's cancel path records it, a warning; the LPAR stays in the source.
+        [Fact]
+        public void CancelledMoveIsLoggedAsAWarning()
+        {
+            SetHvmSetting(DST, "MigrationStageMs", "4000");      // time for the cancel to reach the source HVM
+            HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
+            HvmSh(SRC, "opr Activate lpar=1");
+            AdvancedEdition();
+            RegisterHvms();
+            OnUiThread(() =>
+            {
+                StorePath(SRC, "path1", "192.168.10.5");
+                StorePath(DST, "path1", "192.168.10.6");
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Field<RadioButton>(main, "rbtnCMainte").Checked = true;
+                    Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
+                    var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
+                    PickLpar1ToSlot(fm, "#4 : [Undefined]");
+                    Pick(fm, "cmbDstProcGrp", i => i.StartsWith("#0 "));
+                    Pick(fm, "cmbMPSrc", i => i.StartsWith("path1"));
+                    Pick(fm, "cmbMPDst", i => i.StartsWith("path1"));
+                    var watch = new System.Windows.Forms.Timer { Interval = 100 };
+                    watch.Tick += (s, e) =>
+                    {
+                        foreach (FormProgressDisplay pd in Application.OpenForms.OfType<FormProgressDisplay>().ToList())
+                            if (Field<bool>(pd, "bCancelWindow") && Field<Button>(pd, "btnCancel").Enabled)
+                                Field<Button>(pd, "btnCancel").PerformClick();
+                    };
+                    watch.Start();
+                    Invoke(fm, "btnDoMigra_Click", Field<Button>(fm, "btnDoMigra"));
+                    watch.Dispose();
+                    DataGridViewRow row = History(main)[0];
+                    Assert.Equal("Concurrent Maintenance", row.Cells["colMethod"].Value);
+                    Assert.Equal("Warning", row.Cells["colResult"].Value);
+                    Assert.Equal("Warning", row.Cells["colResult"].Value);
+                    fm.Close();
+                    main.Close();
+                }
+            });
+            Assert.Equal("LPAR1", LparName(SRC, 1));
         }
 
         // The program's own control of the service (the Option window's migration page: status, restart,
@@ -400,7 +578,8 @@ namespace ZalroDex.Tests
             });
         }
 
-        // Job 7: the migration path setting window stores an HVM's path; the window shows it again.
+        // Job 7: the migration path setting window stores an HVM's paths; the window shows them again,
+        // also after the HVM's next refresh (fault 2: new paths had no ID, so the refresh put the default back).
         [Fact]
         public void MigrationPathIsStoredForTheHvmAndShownAgain()
         {
@@ -414,13 +593,19 @@ namespace ZalroDex.Tests
                     DataGridView dgv = Field<DataGridView>(fp, "dgvPath");
                     hvm.SelectedIndex = hvm.Items.IndexOf(SRC);
                     dgv.Rows.Add("path1", "0000", "02", "00", "0", "192.168.10.5", "255.255.255.0", "");
+                    dgv.Rows.Add("path2", "0000", "01", "00", "1", "192.168.10.7", "255.255.255.0", "");
                     Field<Button>(fp, "btnApply").PerformClick();
                 }
+                string err;
+                CHvmUpdateInfo h;
+                Assert.Equal(VirtResult.SUCCESS, CResource.GetInstance.HvmRefresh(CResource.GetInstance.GetHvmObjID(SRC), out err, out h, null));
                 using (var fp = new FormMigrationPath())
                 {
                     ComboBox hvm = Field<ComboBox>(fp, "cmbHvm");
                     hvm.SelectedIndex = hvm.Items.IndexOf(SRC);
-                    DataGridViewRow row = Field<DataGridView>(fp, "dgvPath").Rows.Cast<DataGridViewRow>().Single(x => !x.IsNewRow && "path1".Equals(x.Cells[0].Value));
+                    List<DataGridViewRow> rows = Field<DataGridView>(fp, "dgvPath").Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).ToList();
+                    Assert.Equal(new[] { "path1", "path2" }, rows.Select(x => (string)x.Cells[0].Value).OrderBy(x => x));
+                    DataGridViewRow row = rows.Single(x => "path1".Equals(x.Cells[0].Value));
                     Assert.Equal("192.168.10.5", row.Cells[5].Value);
                     Assert.Equal("0000.02.00.0", FormMigrationPath.MakePCIAddress((CMigraPathData)row.Tag));
                 }
@@ -531,6 +716,85 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.SUCCESS, wf.DeleateWWN("AMS01", "0", "A", "5000008700A1B2C3", "001", "", "", "HUS110", out err));
             wf.GetWWNInfo("AMS01", "HUS110", out ports, out err);
             Assert.Empty(ports.SelectMany(p => p.ListHG).SelectMany(g => g.ListAssignedWWN));
+        }
+
+        // Fault 6: Setting > Option > Migration Option takes the storage CLI folder (the stand-in's au*.exe beside the program).
+        [Fact]
+        public void OptionTakesTheStorageCliFolder()
+        {
+            OnUiThread(() =>
+            {
+                using (var c = new ZalroDex.Common.UserForm.OptionControl.Ctrl_MigrationOption())
+                {
+                    Field<TextBox>(c, "txtSNMPath").Text = Bin;
+                    Assert.True(c.isCheckOK());
+                    c.DoSave();
+                }
+            });
+            Assert.Equal(Bin, new VirtMigrationRegistWWNFunction().GetStoNaviPath());
+        }
+
+        // Fault 7: the Register WWN window (from the Migration tab's button) lists the array's host group of the
+        // checked LPAR's vfcWWPN, and registers, renames and unregisters the LPAR's migration WWN on the array.
+        [Fact]
+        public void RegisterWwnWindowRegistersRenamesAndUnregistersOnTheArray()
+        {
+            // LPAR1's first vfc (PCI 1 port 0 vfc 1) gets its migration WWNs (MG_WWPN, MG_WWNN)
+            string hf = Path.Combine(hvmDir, "hvm_" + SRC + ".txt");
+            File.WriteAllLines(hf, File.ReadAllLines(hf).Select(l => System.Text.RegularExpressions.Regex.Replace(l, @"^(1\t0\t1\t1\t(?:[^\t]*\t){6})\*\t\*", "${1}53000087003410A1\t54000087003410A1")));
+            RegisterHvms();
+            string err, stdout, f = Path.Combine(strgDir, "AMS01.xml");
+            File.WriteAllText(f, "<ArrayState><Name>AMS01</Name><Type>HUS110</Type><Ip0>127.0.0.60</Ip0><Ip1>127.0.0.61</Ip1><Security>None</Security><Ports/></ArrayState>");
+            CResource.option.StoNaviPath = Bin;
+            Assert.Equal(VirtResult.SUCCESS, new VirtMigrationRegistWWNFunction().DoAddUnitInfo("127.0.0.60", out err, out stdout));
+            OnUiThread(() =>
+            {
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Click(Field<Button>(main, "btnRegisterWWN"));
+                    var fw = Field<FormMigrationRegistWWN>(main, "frmRegisterWWN");
+                    Func<TreeNode, IEnumerable<TreeNode>> all = null;
+                    all = n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(all));
+                    TreeNode lpar = Field<TreeView>(fw, "tvTarget").Nodes.Cast<TreeNode>().SelectMany(all)
+                        .First(n => n.Tag is CLparData && ((CLparData)n.Tag).LparNo == 1 && n.Parent.Text == SRC);
+                    CLogHBAPortData hba = ((CLparData)lpar.Tag).ListLHba[0];
+                    // the array: the LPAR's vfcWWPN in host group 001 of port 0A, its migration WWPN detected there
+                    File.WriteAllText(f, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<Ports ?/>", "<Ports><Port><Name>0A</Name><Assignable><Wwn><Name>" + hba.MgWWPN + "</Name><Nickname></Nickname></Wwn></Assignable>" +
+                        "<Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn></Wwns></HostGroup></Groups></Port></Ports>"));
+                    lpar.Checked = true;
+                    Field<List<CStorageData>>(fw, "_lstStorage")[0].Security.SecurityType = ZalroDex.Migration.Function.StorageSecurityType.ManageMode;
+                    Field<RadioButton>(fw, "rbWWNSimple").Checked = true;
+                    Field<Button>(fw, "btnUpdate").PerformClick();
+                    DataGridView dgv = Field<DataGridView>(fw, "dgvWWNList");
+                    // the user ticks the row's select box
+                    Action<DataGridViewRow> Select = r =>
+                    {
+                        dgv.CurrentCell = r.Cells["colSelect"];
+                        dgv.BeginEdit(false);
+                        ((IDataGridViewEditingCell)r.Cells["colSelect"]).EditingCellFormattedValue = true;
+                        fw.GetType().GetMethod("dgvWWNList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fw, new object[] { dgv, new DataGridViewCellEventArgs(0, r.Index) });
+                    };
+                    DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                    Assert.Equal("001", row.Cells["colHostGroupNo"].Value);
+                    Select(row);
+                    Field<Button>(fw, "btnRegister").PerformClick();
+                    Assert.Contains("<Name>" + hba.MgWWPN.ToUpperInvariant() + "</Name>", File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+                    // the nickname is edited in the list of the multiple mode
+                    Field<RadioButton>(fw, "rbWWNMultiple").Checked = true;
+                    row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                    Select(row);
+                    row.Cells["colMigWWNNickname"].Value = "MIG_2";
+                    Field<Button>(fw, "btnChangeNickname").PerformClick();
+                    Assert.Contains("<Nickname>MIG_2</Nickname>", File.ReadAllText(f));
+                    row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                    Select(row);
+                    Field<Button>(fw, "btnUnregister").PerformClick();
+                    Assert.DoesNotContain(hba.MgWWPN.ToUpperInvariant(), File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+                    fw.Close();
+                    main.Close();
+                }
+            }, true);
         }
 
         [Fact]
