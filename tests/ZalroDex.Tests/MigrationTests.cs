@@ -39,8 +39,10 @@ namespace ZalroDex.Tests
             HvmSh(SRC, "get HvmStatus");
             HvmSh(DST, "get HvmStatus");
             // The service's configuration as the program writes it (the adapter is made at the start,
-            // CResource.StartService): the managed HVMs and the port.
-            CResource.GetInstance.StartService();
+            // CResource.StartService, once: each start adds a worker thread that the runner must stop): the
+            // managed HVMs and the port.
+            if (CResource.GetInstance.mms == null)
+                CResource.GetInstance.StartService();
             MmsConfigInfo conf;
             CResource.GetInstance.mms.GetMmsConfig(out conf);
             foreach (string ip in conf.ip_List)
@@ -199,7 +201,7 @@ namespace ZalroDex.Tests
                         if (f is FormConfirm && Field<Button>(f, "btnOK").Enabled) { Field<Button>(f, "btnOK").PerformClick(); continue; }
                         // A job that asks for confirmations (the storage password, "WWNs will be added.") is answered OK.
                         Button ok = answerOk && !(f.GetType().Name.Contains("MessageBox")) ? Buttons(f).FirstOrDefault(b => b.Text == "OK" && b.Enabled) : null;
-                        if (ok != null) { Console.WriteLine("ANSWER " + f.Text + ": " + string.Join(" ", Texts(f))); ok.PerformClick(); continue; }
+                        if (ok != null) { ok.PerformClick(); continue; }
                         // (Mono's message box keeps its text in msgbox_text.)
                         dialogs += f.Text + ": " + string.Join(" ", Texts(f)) + "|" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) + "\n";
                         f.Close();
