@@ -245,6 +245,20 @@ namespace ZalroDex.Tests
             c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
         }
 
+        /// <summary>The main window's Migration window in concurrent maintenance: LPAR 1 of SRC to slot 4 of DST over path1.</summary>
+        static FormMigrationMain OpenConcurrentMove(ZalroDex.Planning.UserForm.FormMain main)
+        {
+            main.Show();
+            Field<RadioButton>(main, "rbtnCMainte").Checked = true;
+            Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
+            var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
+            PickLpar1ToSlot(fm, "#4 : [Undefined]");
+            Pick(fm, "cmbDstProcGrp", i => i.StartsWith("#0 "));
+            Pick(fm, "cmbMPSrc", i => i.StartsWith("path1"));
+            Pick(fm, "cmbMPDst", i => i.StartsWith("path1"));
+            return fm;
+        }
+
         /// <summary>Picks LPAR1 of the source HVM and the free slot of the destination HVM in a migration window.</summary>
         internal static void PickLpar1ToSlot(Form fm, string dstSlot)
         {
@@ -443,15 +457,8 @@ namespace ZalroDex.Tests
                 StorePath(DST, "path1", "192.168.10.6");
                 using (var main = new ZalroDex.Planning.UserForm.FormMain())
                 {
-                    main.Show();
-                    Field<RadioButton>(main, "rbtnCMainte").Checked = true;
-                    Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
-                    var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
+                    var fm = OpenConcurrentMove(main);
                     Assert.True(fm.Visible);
-                    PickLpar1ToSlot(fm, "#4 : [Undefined]");
-                    Pick(fm, "cmbDstProcGrp", i => i.StartsWith("#0 "));
-                    Pick(fm, "cmbMPSrc", i => i.StartsWith("path1"));
-                    Pick(fm, "cmbMPDst", i => i.StartsWith("path1"));
                     // The monitor the window opens while the move runs, the rows it shows, and its dirty memory map.
                     var watch = new System.Windows.Forms.Timer { Interval = 100 };
                     watch.Tick += (s, e) =>
@@ -499,14 +506,7 @@ namespace ZalroDex.Tests
                 StorePath(DST, "path1", "192.168.10.6");
                 using (var main = new ZalroDex.Planning.UserForm.FormMain())
                 {
-                    main.Show();
-                    Field<RadioButton>(main, "rbtnCMainte").Checked = true;
-                    Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
-                    var fm = Field<FormMigrationMain>(main, "frmMigraForCMainte");
-                    PickLpar1ToSlot(fm, "#4 : [Undefined]");
-                    Pick(fm, "cmbDstProcGrp", i => i.StartsWith("#0 "));
-                    Pick(fm, "cmbMPSrc", i => i.StartsWith("path1"));
-                    Pick(fm, "cmbMPDst", i => i.StartsWith("path1"));
+                    var fm = OpenConcurrentMove(main);
                     var watch = new System.Windows.Forms.Timer { Interval = 100 };
                     watch.Tick += (s, e) =>
                     {
@@ -519,7 +519,6 @@ namespace ZalroDex.Tests
                     watch.Dispose();
                     DataGridViewRow row = History(main)[0];
                     Assert.Equal("Concurrent Maintenance", row.Cells["colMethod"].Value);
-                    Assert.Equal("Warning", row.Cells["colResult"].Value);
                     Assert.Equal("Warning", row.Cells["colResult"].Value);
                     fm.Close();
                     main.Close();
