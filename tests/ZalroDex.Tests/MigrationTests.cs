@@ -245,9 +245,24 @@ namespace ZalroDex.Tests
             c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(i => match(i.ToString()));
         }
 
-        /// <summary>The main window's Migration window in concurrent maintenance: LPAR 1 of SRC to slot 4 of DST over path1.</summary>
+        /// <summary>A concurrent maintenance move of the active LPAR 1 of SRC (Advanced edition) whose stages take stageMs;
+        /// the destination's LPARs are renamed (both stand-ins name theirs LPAR1/LPAR2).</summary>
+        void ArrangeConcurrentMove(string stageMs)
+        {
+            SetHvmSetting(DST, "MigrationStageMs", stageMs);
+            HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
+            HvmSh(DST, "set LPARName lpar=2 lparname=DST2");
+            HvmSh(SRC, "opr Activate lpar=1");
+            AdvancedEdition();
+            RegisterHvms();
+        }
+
+        /// <summary>The main window's Migration window in concurrent maintenance: LPAR 1 of SRC to slot 4 of DST over
+        /// path1, each HVM's path stored as the path window stores it.</summary>
         static FormMigrationMain OpenConcurrentMove(ZalroDex.Planning.UserForm.FormMain main)
         {
+            StorePath(SRC, "path1", "192.168.10.5");
+            StorePath(DST, "path1", "192.168.10.6");
             main.Show();
             Field<RadioButton>(main, "rbtnCMainte").Checked = true;
             Invoke(main, "btnMigration_Click", Field<Button>(main, "btnMigration"));
@@ -445,16 +460,9 @@ namespace ZalroDex.Tests
         {
             int monitorRows = -1, mapRows = -1;
             DateTime start = DateTime.Now.AddSeconds(-1);
-            SetHvmSetting(DST, "MigrationStageMs", "2000");      // a move long enough for the monitor to show data
-            HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
-            HvmSh(DST, "set LPARName lpar=2 lparname=DST2");
-            HvmSh(SRC, "opr Activate lpar=1");
-            AdvancedEdition();
-            RegisterHvms();
+            ArrangeConcurrentMove("2000");                     // a move long enough for the monitor to show data
             OnUiThread(() =>
             {
-                StorePath(SRC, "path1", "192.168.10.5");
-                StorePath(DST, "path1", "192.168.10.6");
                 using (var main = new ZalroDex.Planning.UserForm.FormMain())
                 {
                     var fm = OpenConcurrentMove(main);
@@ -495,15 +503,9 @@ namespace ZalroDex.Tests
         [Fact]
         public void CancelledMoveIsLoggedAsAWarning()
         {
-            SetHvmSetting(DST, "MigrationStageMs", "4000");      // time for the cancel to reach the source HVM
-            HvmSh(DST, "set LPARName lpar=1 lparname=DST1");
-            HvmSh(SRC, "opr Activate lpar=1");
-            AdvancedEdition();
-            RegisterHvms();
+            ArrangeConcurrentMove("4000");                     // time for the cancel to reach the source HVM
             OnUiThread(() =>
             {
-                StorePath(SRC, "path1", "192.168.10.5");
-                StorePath(DST, "path1", "192.168.10.6");
                 using (var main = new ZalroDex.Planning.UserForm.FormMain())
                 {
                     var fm = OpenConcurrentMove(main);

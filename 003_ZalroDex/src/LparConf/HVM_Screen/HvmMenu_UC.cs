@@ -10,8 +10,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 {
     /// <summary>
     /// HVMメニュー画面 (HVM Console)
-    /// The HVM's screens as a list of MenuItem_IF; choosing an enabled one (double click, Enter or
-    /// Open) shows it (ahi).
+    /// The HVM's screens as a list of MenuItem_IF; opening an enabled one shows it (ahi).
     /// </summary>
     public class HvmMenu_UC : ConfigCommonUC
     {
@@ -37,14 +36,6 @@ namespace ZalroDex.LparConf.HVM_Screen
             lbMenu.SelectedIndex = 0;
         }
 
-        public override void NoticeKeyDown(KeyEventArgs eKey)
-        {
-            if (eKey.KeyCode == Keys.Enter)
-            {
-                OpenMenu();
-            }
-        }
-
         /// <summary>
         /// 選択中のメニューを開く
         /// </summary>
@@ -63,11 +54,6 @@ namespace ZalroDex.LparConf.HVM_Screen
             OpenMenu();
         }
 
-        private void lbMenu_DoubleClick(object sender, EventArgs e)
-        {
-            OpenMenu();
-        }
-
         private void InitializeComponent()
         {
             this.lbMenu = new ListBox();
@@ -79,7 +65,6 @@ namespace ZalroDex.LparConf.HVM_Screen
             this.lbMenu.Location = new Point(12, 12);
             this.lbMenu.Size = new Size(240, 120);
             this.lbMenu.Name = "lbMenu";
-            this.lbMenu.DoubleClick += new EventHandler(this.lbMenu_DoubleClick);
             // 
             // btnOpen
             // 

@@ -16,7 +16,7 @@ namespace ZalroDex.LparConf.HVM_Screen
     /// システムログ画面 (System Log)
     /// The HVM's system logs of one kind (sys / agn / opr) read with
     /// VirtHvmConfFunction.GetSystemLogs and listed by level (Level, Date, Time, Event, Detail);
-    /// Detail (or a double click) opens FormSystemLogDetail on the row, Output writes the listed
+    /// Detail opens FormSystemLogDetail on the row, Output writes the listed
     /// entries as HvmSysLogOutput.
     /// </summary>
     public class SystemLog_UC : ConfigCommonUC
@@ -142,14 +142,6 @@ namespace ZalroDex.LparConf.HVM_Screen
             ShowDetail();
         }
 
-        private void dgvSysLog_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            if (e.RowIndex >= 0)
-            {
-                ShowDetail();
-            }
-        }
-
         private void btnOutput_Click(object sender, EventArgs e)
         {
             using (SaveFileDialog dlg = new SaveFileDialog())
@@ -250,7 +242,6 @@ namespace ZalroDex.LparConf.HVM_Screen
             this.dgvSysLog.Columns.Add("Event", HvmSysLogStrings.TOOLTIP_HVM_SYSTEMLOG_EVENT);
             this.dgvSysLog.Columns.Add("Detail", HvmSysLogStrings.TOOLTIP_HVM_SYSTEMLOG_DETAIL);
             this.dgvSysLog.Columns["Detail"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            this.dgvSysLog.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvSysLog_CellDoubleClick);
             // 
             // btnDetail / btnOutput
             // 
