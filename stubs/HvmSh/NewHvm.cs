@@ -103,7 +103,9 @@ namespace HvmShStandIn
             vnic.Add("2", "1", "1b", Mac(n, 2, 1), "Undef", "*", "Restricted", "*", "*", "*", "*");
 
             Table max = s.Add("MAX_VALUE_INFORMATION", "NAME", "MAX");
-            max.Add("LPAR", MAX_LPAR.ToString()); max.Add("VIR_NIC", "16"); max.Add("VFC", "4"); max.Add("LCPU", CPU_COUNT.ToString()); max.Add("GROUP", "4");
+            // Named as the program reads them (MaxValueName): every LPAR may be active, vNIC 0..15, 2 PCI slots, vNIC system no. one MAC byte.
+            max.Add("LPAR_DEF", MAX_LPAR.ToString()); max.Add("LPAR_ACT", MAX_LPAR.ToString()); max.Add("LOG_CPU", CPU_COUNT.ToString());
+            max.Add("SHR_NIC", "2"); max.Add("VIR_NIC", "16"); max.Add("VNIC_SYSTEM_NO", "255");
             Table fac = s.Add("HVM_FACILITY_INFORMATION", "NAME", "VALUE");
             // Facility names as the program's FacilityName spells them; "ON" enables one.
             foreach (string f in new[] { "HvmCap", "EfiBootSetting", "iScsiBootSetting", "GetHvmDumpData", "LparMigrationInfo", "CMainteMigration", "HvmRestart" })

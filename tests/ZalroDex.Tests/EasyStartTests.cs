@@ -132,6 +132,30 @@ namespace ZalroDex.Tests
             }
         }
 
+        // Job: an LPAR that only renames (memory and CPUs empty) passes the connect check of a BS500 HVM against its maxima;
+        // the existing LPAR and the other vNIC system number are cautions.
+        [Fact]
+        public void ConnectCheckPassesAnLparThatOnlyRenames()
+        {
+            using (FormEasyStartMain form = new FormEasyStartMain())
+            {
+                form.Show();
+                CHvmData hvm; VirtErrInfo err;
+                new HvmExternal().GetHvmData("127.0.0.65", out hvm, out err, null);
+                string state = Path.Combine(System.Environment.GetEnvironmentVariable("HVMSH_STATE_DIR"), "hvm_127.0.0.65.txt");
+                File.WriteAllText(state, File.ReadAllText(state).Replace("\tBS1000\t", "\tBS500\t"));
+                string file = ConfFile("es_ren", "127.0.0.65", "false");
+                File.WriteAllText(file, File.ReadAllText(file).Replace("<LparNo>3<", "<LparNo>1<").Replace(">1024<", "><")
+                    .Replace(">0</DedCPU><ShrCPU>1<", "></DedCPU><ShrCPU><"), Encoding.GetEncoding("shift_jis"));
+                Ok(((ES1_ReadConfigFile_UC)form.CurrentUc).ReadConfigFile(file, ""));
+                Assert.True(form.Next());
+                ((ES_StepBase_UC)form.CurrentUc).Execute();
+                CListData d = Only(form);
+                Assert.Equal(COperationEntry.OPE_WARNING, d.ResultSVPConnect.iLastOpeStatus);
+                Assert.True(d.Select);
+            }
+        }
+
         [Fact]
         public void StepResultRecordsErrorWarningAndDone()
         {

@@ -1039,7 +1039,7 @@ namespace ZalroDex.HvmConf
                 }
 
                 //MEM_SIZE 			メモリ実装量（TOTAL_MEM）以下であること
-                if (Convert.ToInt32(ex.MemSize) > d.TotalMem)
+                if (isParse(ex.MemSize) > d.TotalMem)
                 {
                     // A memory overflow is reported at error level using the resource-diff warning
                     // code.
@@ -1047,11 +1047,11 @@ namespace ZalroDex.HvmConf
                 }
                 
                 //DED_CPU SHR_CPU 論理CPU最大数以下であること
-                if (Convert.ToInt32(ex.DedCPU) > MAX_PROC)
+                if (isParse(ex.DedCPU) > MAX_PROC)
                 {
                     ErrList.Add(new VirtErrInfo(ERRCODE_ASSIGNPROCOVER, eErrLevel.err, new Object[] { Lpar + "<DedCPU>", ex.DedCPU, MAX_PROC }));
                 }
-                if (Convert.ToInt32(ex.ShrCPU) > MAX_PROC)
+                if (isParse(ex.ShrCPU) > MAX_PROC)
                 {
                     ErrList.Add(new VirtErrInfo(ERRCODE_ASSIGNPROCOVER, eErrLevel.err, new Object[] { Lpar + "<ShrCPU>", ex.ShrCPU, MAX_PROC }));
                 }
