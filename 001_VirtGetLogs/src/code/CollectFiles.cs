@@ -122,7 +122,18 @@ namespace VirtGetLogs.code
             {
                 string destFileName = "";
                 destFileName = destDirName + Path.GetFileName(file);
-                File.Copy(file, destFileName, true);
+                try
+                {
+                    File.Copy(file, destFileName, true);
+                }
+                catch (System.Exception e)
+                {
+                    if (!(e is IOException) && !(e is UnauthorizedAccessException))
+                        throw;
+                    Program.PrintLog("Could not copy File [" + file + " ] " + e.Message + "\n");
+                    Program.Print("_");
+                    continue;
+                }
                 Program.PrintLog("copy " + file + " -> " + destFileName + "\n");
                 Program.Print(".");
             }
