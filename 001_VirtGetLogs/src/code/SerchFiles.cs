@@ -119,6 +119,14 @@ namespace VirtGetLogs.code
                 }
 
             } // End of try
+            catch (System.UnauthorizedAccessException e)
+            {
+                Program.PrintLog("\nCould not read Directory [" + DirName + " ] " + e.Message + "\n");
+            }
+            catch (System.IO.IOException e)
+            {
+                Program.PrintLog("\nCould not read Directory [" + DirName + " ] " + e.Message + "\n");
+            }
             finally
             {
                 depth--;
