@@ -723,7 +723,7 @@ namespace ZalroDex.Adapter.HVM
             string stdout;
             string stderr;
 
-            string Cmd = Cmd_SetAutoVnicMac.Replace("lpar=", "lpar=" + LparNo.ToString());
+            string Cmd = Cmd_SetAutoVnicMac.Replace(" lpar=", " lpar=" + LparNo.ToString());
             Cmd = Cmd.Replace("vnicsysno=", "vnicsysno=" + VNicSystemNo);
             Cmd = Cmd.Replace("seedlpar=", "seedlpar=" + SeedLparNo);
 
