@@ -382,7 +382,7 @@ namespace ZalroDex.Adapter.HVM
 
         private static VirtResult GetVNicMac(ref string StdOut, ref string StdErr, List<CVnicAllMac> vnic)
         {
-            int i = 0;
+            int i = -1;
             string[] Items;
 
             int nItems = -1;
@@ -404,8 +404,7 @@ namespace ZalroDex.Adapter.HVM
             //[LPAR_VNIC_MACADDRESS]の配下の情報以降を取得するので[LPAR_VNIC_MACADDRESS]以降を取得
             do
             {
-                // The loop starts at index 1. Since the header search begins there, a header on
-                // line 0 would be skipped and the loop would run past the end of the array.
+                // The loop starts at index 0, so a header on line 0 is found like any other.
                 i = i + 1;
             } while (Lines[i].Equals("[LPAR_VNIC_MACADDRESS]") == false);
 
