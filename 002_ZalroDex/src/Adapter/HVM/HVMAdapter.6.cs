@@ -515,6 +515,9 @@ namespace ZalroDex.Adapter.HVM
                     {
                         return VirtResult.SUCCESS;
                     }
+                    ret = VirtResult.ERROR_RESPONSE;
+                    ErrTrace(VirtLog._FncLine(), " [ HVM Access Fail (" + ret + ") ] " + HvmIp + "\n" + StdOut);
+                    ErrMsg = ErrMsg + "Internal Error \nTarget HVM : " + HvmIp + "\nMessage    : " + StdOut;
                 }
                 else if (ret == VirtResult.ERROR_RESPONSE)
                 {
