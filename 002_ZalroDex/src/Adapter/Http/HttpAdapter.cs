@@ -113,7 +113,6 @@ namespace ZalroDex.Adapter.Http
             this.TimeOutMSec = (int)ZalroDex.Common.VirtInitialValue.GetIntInitialValue("HttpTimeOutMSec", this.TimeOutMSec);
 
             this.OnSendFileProgresEventHandler += (object sender, EventArgs e) => { return; };
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(OnRemoteCertificateValidationCallback);
         }
         #endregion
         #region Post Method
@@ -131,6 +130,7 @@ namespace ZalroDex.Adapter.Http
 
                 //HttpWebRequestの作成
                 HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(url);
+                webReq.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
                 webReq.AllowWriteStreamBuffering = true;
                 webReq.Timeout = this.TimeOutMSec;
                 webReq.Method = "POST";
@@ -250,6 +250,7 @@ namespace ZalroDex.Adapter.Http
                 string boundary = Environment.TickCount.ToString(); //バウンダリ文字列
                 //HttpWebRequestの作成
                 HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(url);
+                webReq.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
                 webReq.AllowWriteStreamBuffering = false; //ストリームバッファOFF
                 webReq.Timeout = TimeOutSec*1000;
                 webReq.Method = "POST";
@@ -418,6 +419,7 @@ namespace ZalroDex.Adapter.Http
 
                 //HttpWebRequestの作成
                 HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(url);
+                webReq.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
                 webReq.AllowWriteStreamBuffering = true;
                 webReq.Timeout = this.TimeOutMSec;
                 webReq.Method = "GET";
@@ -521,6 +523,7 @@ namespace ZalroDex.Adapter.Http
 
                 //HttpWebRequestの作成
                 HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(url);
+                webReq.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
                 webReq.AllowWriteStreamBuffering = true;
                 webReq.Timeout = this.TimeOutMSec;
                 webReq.Method = "GET";
@@ -1152,7 +1155,7 @@ namespace ZalroDex.Adapter.Http
 
 
         //サーバ証明書が自己署名証明書でも通信できるよう、常にTrueを返す。
-        //全てのサーバ証明書を有効とする
+        //このアダプタの要求に限り、全てのサーバ証明書を有効とする
         private bool OnRemoteCertificateValidationCallback(
             object sender,
             X509Certificate certificate,
