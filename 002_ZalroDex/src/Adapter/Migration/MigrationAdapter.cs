@@ -1,6 +1,7 @@
 #define TRACE_2
 
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -68,6 +69,7 @@ namespace ZalroDex.Adapter.Migration
 		public VirtProcess CurrentProcess;
 
 		private MigrationRequest CurReq;
+		private Dictionary<VirtProcess, MigrationRequest> ReqByProcess = new Dictionary<VirtProcess, MigrationRequest>();
 
 		private string HvmIp;
 		private int LparNo;
@@ -462,6 +464,10 @@ namespace ZalroDex.Adapter.Migration
 
 			VirtProcess vp = new VirtProcess(0, 100);
 			CurrentProcess = vp;
+			lock (ReqByProcess)
+			{
+				ReqByProcess[vp] = req;
+			}
 			vp.ExecuteProcessASync(FilePath_Cmd, Arguments, Execute_mg_lparHandler);
 			return 0;
 		}
@@ -470,7 +476,15 @@ namespace ZalroDex.Adapter.Migration
 		{
 			MigrationStatus resp = new MigrationStatus();
 			uint ErrorCode = Virtage.EC_OK;
-			resp.request = CurReq;
+			MigrationRequest req;
+			lock (ReqByProcess)
+			{
+				if (!ReqByProcess.TryGetValue(vp, out req))
+				{
+					req = CurReq;
+				}
+			}
+			resp.request = req;
 			resp.Status = Status;
 
 			// 'Stage：0x{num}'を抽出
@@ -498,7 +512,7 @@ namespace ZalroDex.Adapter.Migration
 					int findIndex = header.IndexOf("LPAR#") + "LPAR#".Length;
 					string subbuf = header.Substring(findIndex);
 					// When the request had no destination partition, the one the tool picked is
-					// written back into CurReq, which is the same object the caller passed in. The
+					// written back into the request, which is the same object the caller passed in. The
 					// value is 0 if it does not parse.
 					int.TryParse(subbuf, out resp.request.DstLpar);
 				}
@@ -517,6 +531,10 @@ namespace ZalroDex.Adapter.Migration
 				return true;
 			}
 
+			lock (ReqByProcess)
+			{
+				ReqByProcess.Remove(vp);
+			}
 			NotifyFinishMmc();
 
 			if (Status != VirtResult.SUCCESS)
@@ -571,7 +589,7 @@ namespace ZalroDex.Adapter.Migration
 				}
 				// An EMG message with this code pattern gets its own error code instead of the
 				// generic received-error code. The dots match any eight characters.
-				if (EMG_LPAR_ACT.IsMatch(resp.Message))
+				if (resp.Message != null && EMG_LPAR_ACT.IsMatch(resp.Message))
 				{
 					ErrorCode = EC_MMC_MG_SLPAR_ACT;
 				}
