@@ -1145,8 +1145,9 @@ namespace ZalroDex.Adapter.OS
                                         retCode = ExecLinCmd(exec, "ps -ef | grep " + AheadScriptPath[type]
                                             + " | grep -v grep | awk '{print $2}'");
 
-                                        if ((retCode != 0) ||
-                                             (ProcessID[type] != OutMsg.Replace("\n", "")))
+                                        if ((type != Typeinfo._System) &&
+                                            ((retCode != 0) ||
+                                             (ProcessID[type] != OutMsg.Replace("\n", ""))))
                                         {
                                             retCode = ExecLinCmd(exec, AheadScriptPath[type] + " >> " + OutputDataPath[type] + " 2> /dev/null &");
                                             if (retCode != 0)
