@@ -323,11 +323,9 @@ namespace ZalroDex.Adapter.SVP
             }
             catch (Exception xmle)
             {
-                // The catch reports InternalError in vErr but returns SUCCESS, so callers must
-                // look at vErr or at whether info is null, not only at the result.
                 VirtLog.ExceptionTrace(xmle, "");
                 vErr = VirtErrInfo.InternalError;
-                return VirtResult.SUCCESS;
+                return VirtResult.EXCEPTION;
             }
 
             vErr = VirtErrInfo.Success;
@@ -397,7 +395,7 @@ namespace ZalroDex.Adapter.SVP
             {
                 VirtLog.ExceptionTrace(xmle, "");
                 vErr = VirtErrInfo.InternalError;
-                return VirtResult.SUCCESS;
+                return VirtResult.EXCEPTION;
             }
 
             vErr = VirtErrInfo.Success;
@@ -470,7 +468,7 @@ namespace ZalroDex.Adapter.SVP
             {
                 VirtLog.ExceptionTrace(xmle, "");
                 vErr = VirtErrInfo.InternalError;
-                return VirtResult.SUCCESS;
+                return VirtResult.EXCEPTION;
             }
 
             vErr = VirtErrInfo.Success;
@@ -541,7 +539,7 @@ namespace ZalroDex.Adapter.SVP
             {
                 VirtLog.ExceptionTrace(xmle, "");
                 vErr = VirtErrInfo.InternalError;
-                return VirtResult.SUCCESS;
+                return VirtResult.EXCEPTION;
             }
 
             vErr = VirtErrInfo.Success;
