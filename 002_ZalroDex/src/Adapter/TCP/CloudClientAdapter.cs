@@ -36,21 +36,25 @@ namespace ZalroDex.Adapter.TCP
             MemoryStream ms = new MemoryStream();
             byte[] resBytes = new byte[256];
             int resSize;
-            // Reading stops as soon as no more bytes are buffered, so a reply that arrives in
-            // several delayed segments can be cut short.
+            // Reading continues until the reply ends with the terminator or the peer closes the
+            // connection after sending data.
             do
             {
                 //full size unknown
                 resSize = transport.Read(resBytes, 0, resBytes.Length);
-                // Zero bytes read means the peer closed the socket; the method returns here before
-                // closing the stream and client.
+                // Zero bytes read means the peer closed the socket; with nothing received the method
+                // returns here before closing the stream and client.
                 if (resSize == 0)
                 {
+                    if (ms.Length > 0)
+                    {
+                        break;
+                    }
                     VirtLog.SrvTrace(LogLevel.Info, "クライアントが切断しました。");
                     return VirtResult.CONNECT_ERROR;
                 }
                 ms.Write(resBytes, 0, resSize);
-            } while (transport.DataAvailable);
+            } while (!EndsWithTerminator(ms));
             // The reply is decoded as UTF-8 even though the server side of this protocol decodes
             // packets as UTF-16.
             Encoding encoder = Encoding.UTF8;
@@ -62,6 +66,23 @@ namespace ZalroDex.Adapter.TCP
             VirtLog.SrvTrace(LogLevel.Info, "切断しました。正常終了");
 
             return VirtResult.SUCCESS;
+        }
+        private static bool EndsWithTerminator(MemoryStream ms)
+        {
+            int len = (int)ms.Length;
+            if (len < TERMINATOR.Length)
+            {
+                return false;
+            }
+            byte[] data = ms.GetBuffer();
+            for (int i = 0; i < TERMINATOR.Length; i++)
+            {
+                if (data[len - TERMINATOR.Length + i] != TERMINATOR[i])
+                {
+                    return false;
+                }
+            }
+            return true;
         }
         private byte[] SendDocument(XmlDocument SendXml)
         {
