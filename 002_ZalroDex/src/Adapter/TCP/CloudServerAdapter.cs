@@ -728,12 +728,12 @@ namespace ZalroDex.Adapter.TCP
                     wrCloud.ServiceInfo(eServiceInfoPoint.AdpListener, errInfo);
                     VirtLog.TcpTrace(LogLevel.Error, "[XML Conversion Error ] IP={0} \r\nData={1} \r\nMessage={2}", new object[] { remoteAddress.ToString(), sendLog, ex.Message });
 
-                    // The raw bytes are logged as hex, 32 bytes (64 hex characters) per line: cnt
-                    // goes 0..31, and after the 32nd byte a line break is added and the count
-                    // restarts.
+                    // The masked text is logged as UTF-8 bytes in hex, 32 bytes (64 hex characters)
+                    // per line: cnt goes 0..31, and after the 32nd byte a line break is added and
+                    // the count restarts.
                     string data = "";
                     int cnt = 0;
-                    foreach (byte bt in ByteData)
+                    foreach (byte bt in ENCODING.GetBytes(sendLog))
                     {
                         data += bt.ToString("X2");
                         cnt++;
