@@ -74,8 +74,8 @@ namespace ZalroDex.Adapter.TCP
             int chksize = Header.Length + Footer.Length + 1;
             lock (LockPropObj)
             {
-                // Returns empty unless something was pushed since the last call, even when restRcv
-                // still holds a complete packet.
+                // Returns empty unless something was pushed, or a packet may remain in restRcv,
+                // since the last call.
                 if (bRcvExist == false) return strRcvStr;
                 bRcvExist = false;
                 //受信があった場合、先頭が空き、または先頭が小さい
@@ -107,12 +107,13 @@ namespace ZalroDex.Adapter.TCP
 
                     if (FoundHeader >= 0)
                     {
-                        // The footer is searched from the start of the buffer, so a footer before
-                        // the header gives a non-positive size.
-                        FoundFooter = FindByteArray(restRcv, Footer);
+                        // The footer is searched from just after the header, so a footer before
+                        // the header is ignored.
+                        FoundFooter = FindByteArray(restRcv.Skip(FoundHeader + Header.Length).ToArray(), Footer);
+                        if (FoundFooter >= 0) FoundFooter += FoundHeader + Header.Length;
                         //先頭ー終端のデータ長が0の場合
                         int ContentSize = FoundFooter - FoundHeader - Header.Length;
-                        if (FoundFooter >= 0 && ContentSize > 0)
+                        if (FoundFooter >= 0 && ContentSize >= 0)
                         {
                             byte[] cont = new byte[ContentSize];
                             System.Array.Copy(restRcv, FoundHeader + Header.Length, cont, 0, ContentSize);
@@ -123,6 +124,7 @@ namespace ZalroDex.Adapter.TCP
                             // Drops everything up to and including the footer; bytes after it stay
                             // in restRcv for the next call.
                             SafeByteArrayRemove(ref restRcv, (uint)(FoundFooter + Footer.Length));
+                            bRcvExist = (_rcvque.Count > 0) || (restRcv.Length >= chksize);
                             //受信パケットを得られたので終了
                             break;
                         }
