@@ -184,7 +184,8 @@ namespace ZalroDex.Adapter.TCP
 				mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
 				System.Net.IPHostEntry hostEntry = System.Net.Dns.GetHostEntry(SendIPAddress);
-				System.Net.IPAddress ipAddr = hostEntry.AddressList[0];
+				System.Net.IPAddress ipAddr = Array.Find(hostEntry.AddressList,
+					delegate(System.Net.IPAddress a) { return a.AddressFamily == AddressFamily.InterNetwork; }) ?? hostEntry.AddressList[0];
 				System.Net.IPEndPoint ipEndPoint = new System.Net.IPEndPoint(ipAddr, PortNo);
 
 				try
@@ -218,6 +219,11 @@ namespace ZalroDex.Adapter.TCP
 			catch (Exception e)
 			{
 				VirtLog.ExceptionTrace(e, "SocketCL::Connect()");
+				if (mSocket != null)
+				{
+					mSocket.Close();
+					mSocket = null;
+				}
 				return VirtResult.EXCEPTION;
 			}
 
