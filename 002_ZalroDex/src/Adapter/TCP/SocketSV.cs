@@ -231,9 +231,10 @@ namespace ZalroDex.Adapter.TCP {
                 VirtLog.SrvTrace(LogLevel.Info, "[SocketSV][Snd][{0}] Len={1}", ipAddress, sendData.GetLength(0));
             }
             catch (SocketException e) {
-                // A socket error is logged but the call still returns SUCCESS; only other
-                // exceptions return EXCEPTION.
+                // A socket error is logged and returns CONNECT_ERROR; other exceptions return
+                // EXCEPTION.
                 VirtLog.SrvTrace(LogLevel.Error, "SocketCL Send Failed, ErrMsg={0}, ErrCode={1}, SockErrCode={2}, IP Address={3}, Trace={4}", e.Message, e.ErrorCode.ToString(), e.SocketErrorCode.ToString(), ipAddress, e.StackTrace.ToString());
+                return VirtResult.CONNECT_ERROR;
             }
             catch (Exception e) {
                 VirtLog.ExceptionTrace(e, @"SocketSV::Send()");
@@ -285,8 +286,9 @@ namespace ZalroDex.Adapter.TCP {
                         break;
                     }
 
-                    // At the cap the accepted socket is neither served nor closed and is left
-                    // unregistered.
+                    // Entries whose socket is gone are dropped; at the cap the accepted socket
+                    // is closed and left unregistered.
+                    lstConnect.RemoveAll(x => x._socket == null);
                     if (lstConnect.Count != MaxConnect) {
                         lock (ci.LockAccessObj) {
                             ci._thread = new Thread(ThreadFunc2);
@@ -300,6 +302,8 @@ namespace ZalroDex.Adapter.TCP {
                         // Added to the list only after the thread is running, so a Send for this
                         // number can fail with NOT_FOUND for a short time.
                         lstConnect.Add(ci);
+                    } else {
+                        ci._socket.Close();
                     }
                 }
             }catch {
@@ -340,8 +344,8 @@ namespace ZalroDex.Adapter.TCP {
                     ci.PushData(byteRcvBufferCut);
                     byteRcvBufferCut = null;
                 }
-                // Any exception, including a reset from the peer, skips this cleanup and leaves
-                // the entry in the list.
+                // Any exception, including a reset from the peer, is handled by the catch below,
+                // which closes the socket so the entry can be dropped from the list.
                 if (ci._socket != null) {
                     if (ci._socket.Connected) {
                         ci._socket.Shutdown(SocketShutdown.Both);
@@ -350,6 +354,11 @@ namespace ZalroDex.Adapter.TCP {
                     ci._socket = null;
                 }
             }catch {
+                Socket s = ci != null ? ci._socket : null;
+                if (s != null) {
+                    s.Close();
+                    ci._socket = null;
+                }
             }
         }
         #endregion
