@@ -215,9 +215,8 @@ namespace ZalroDex.Common
                                 // 数値変換エラー
                                 this.Result = VirtResult.ERROR_RESPONSE;
                                 VirtLog.Trace(LogType.Srv, LogLevel.Error, "DumpOffset Error. Offset=" + offsetStr);
-                                // The break leaves only the line loop; the stop check and size
-                                // test still run, and a later SUCCESS can replace this
-                                // ERROR_RESPONSE.
+                                // The break leaves only the line loop; this ERROR_RESPONSE is
+                                // checked after it and ends the dump.
                                 break;
                             }
                         }
@@ -248,6 +247,10 @@ namespace ZalroDex.Common
                                 }
                             }
                         }
+                    }
+                    if (this.Result == VirtResult.ERROR_RESPONSE)
+                    {
+                        return; // 不正応答受信
                     }
 
                     // 所得情報要求が来ている場合はループを抜ける。
