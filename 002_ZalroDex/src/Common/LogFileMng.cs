@@ -192,6 +192,21 @@ namespace ZalroDex.Common
             {
             }
 
+            // When another process has truncated or written to generation 00, this stream's position
+            // is no longer the end of the file; the file is reopened so writing continues at its
+            // actual end (a stream opened to append cannot seek back).
+            if (!ExtendLogMode && OFStrm.Position != OFStrm.Length)
+            {
+                lock (StrmLock)
+                {
+                    Out.Dispose();
+                    OFStrm = new FileStream(OutFileName, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                    OSWrite = new StreamWriter(OFStrm, Encoding.GetEncoding("sjis"));
+                    OSWrite.AutoFlush = true;
+                    Out = OSWrite;
+                }
+            }
+
             // Rollover also happens in extend mode when the current number is already beyond
             // MaxGeneration, which can come from a stored or passed-in value.
             if (!checkFileSize(msg.Length) || (ExtendLogMode && (CurrentGeneration > MaxGeneration)))
@@ -521,7 +536,9 @@ namespace ZalroDex.Common
             {
                 Console.WriteLine(e.ToString());
                 // An abandoned mutex means another holder exited without releasing it; a fresh
-                // handle to the same name is opened and waited on again.
+                // handle to the same name is opened and waited on again. The wait that threw has
+                // already acquired the mutex, so that ownership is released first.
+                mLock.ReleaseMutex();
                 mLock = new Mutex(false, OutFileName.Replace('\\', '-'));
                 mLock.WaitOne();
             }
