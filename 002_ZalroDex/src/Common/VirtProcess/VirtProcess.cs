@@ -275,11 +275,10 @@ namespace ZalroDex.Common.VirtProcess
                     {
                         foreach (var envvar in _lstEnvVar)
                         {
-                            // Add throws if the name is already in the inherited environment or
-                            // repeated in the list, which aborts before Start.
-                            myProcess.StartInfo.EnvironmentVariables.Add(
-                                envvar.EnvironmentVariable_name,
-                                envvar.EnvironmentVariable_value);
+                            // The indexer replaces a name already in the inherited environment;
+                            // a name repeated in the list keeps its last value.
+                            myProcess.StartInfo.EnvironmentVariables[envvar.EnvironmentVariable_name] =
+                                envvar.EnvironmentVariable_value;
                         }
                     }
                     // ...end of procedure.
@@ -288,8 +287,8 @@ namespace ZalroDex.Common.VirtProcess
                     //-------------------------------------------------
 
                     myProcess.OutputDataReceived += new DataReceivedEventHandler(process_StdOutReceived);
-                    // Handlers append on thread-pool threads while the polling loop reads the same
-                    // StringBuilder without a lock.
+                    // Handlers append on thread-pool threads under a lock on the StringBuilder,
+                    // which the polling loop also takes when it reads it.
                     myProcess.ErrorDataReceived += new DataReceivedEventHandler(process_StdErrReceived);
 
                     myProcess.StartInfo.FileName = myFileName;
@@ -367,10 +366,10 @@ namespace ZalroDex.Common.VirtProcess
                     {
                         // 入力補完
 
-                        String _strBufOut = strStdOut.ToString();
+                        String _strBufOut; lock (strStdOut) _strBufOut = strStdOut.ToString();
                         // Snapshots are compared with the previous pass so a prompt is answered
                         // once per change of output, not on every poll.
-                        String _strBufErr = strStdErr.ToString();
+                        String _strBufErr; lock (strStdErr) _strBufErr = strStdErr.ToString();
 
                         // Redirected output is changed ...
                         if (_strPrevOut != _strBufOut ||
@@ -542,9 +541,10 @@ namespace ZalroDex.Common.VirtProcess
         public VirtResult ExecuteProcessASync(string FileName, string Arguments, VirtAsyncHandler handler)
         {
             // 非同期戻り値の参照
+            arw -= CurEvent;
             CurEvent = handler;
-            // Adds to arw directly, not through AsyncEvent; a second call adds another handler, so
-            // earlier handlers keep receiving results.
+            // Adds to arw directly, not through AsyncEvent; a second call replaces the handler of
+            // the previous call.
             arw += CurEvent;
 
 
@@ -647,8 +647,8 @@ namespace ZalroDex.Common.VirtProcess
                     {
                         _dtCurrent = System.DateTime.Now;
 
-                        _StrOut = strStdOut.ToString();
-                        _StrErr = strStdErr.ToString();
+                        lock (strStdOut) _StrOut = strStdOut.ToString();
+                        lock (strStdErr) _StrErr = strStdErr.ToString();
 
                         // The handler is called on every pass with the whole output so far, and
                         // returning false stops watching; the finally block then kills the child.
@@ -788,7 +788,7 @@ namespace ZalroDex.Common.VirtProcess
             // captured text.
             if (!String.IsNullOrEmpty(e.Data))
             {
-                strStdOut.AppendLine(e.Data);
+                lock (strStdOut) strStdOut.AppendLine(e.Data);
             }
         }
 
@@ -802,7 +802,7 @@ namespace ZalroDex.Common.VirtProcess
         {
             if (!String.IsNullOrEmpty(e.Data))
             {
-                strStdErr.AppendLine(e.Data);
+                lock (strStdErr) strStdErr.AppendLine(e.Data);
             }
         }
 
@@ -851,8 +851,8 @@ namespace ZalroDex.Common.VirtProcess
 
         #region "固定構造体"　Structures
         /// <summary>
-        /// Name and value go straight to StartInfo.EnvironmentVariables.Add, so names must be
-        /// unique.
+        /// Name and value are set in StartInfo.EnvironmentVariables, replacing an inherited value
+        /// of the same name.
         /// </summary>
         public struct EnvironmentVariable
         {
