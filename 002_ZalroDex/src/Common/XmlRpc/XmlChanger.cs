@@ -72,7 +72,7 @@ namespace ZalroDex.Common.XmlRpc
 
                     // Only the first child of value is examined. Whitespace before the typed
                     // element would make it a text node, and it would be handled as a plain value.
-                    var subValue = value.FirstChild as XmlNode;
+                    var subValue = (value.FirstChild ?? value) as XmlNode;
 
 
                     string valueType = subValue.LocalName;
@@ -133,7 +133,7 @@ namespace ZalroDex.Common.XmlRpc
                     }
                     else
                     {
-                        _member = parent.OwnerDocument.CreateTextNode(getInnerXml(paramValue));
+                        _member = parent.OwnerDocument.CreateTextNode(getInnerText(paramValue));
                     }
                     parent.AppendChild(_member);
 
