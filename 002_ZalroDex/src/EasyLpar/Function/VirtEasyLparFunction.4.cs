@@ -575,11 +575,12 @@ namespace ZalroDex.EasyLpar.Function
                     // BootNo、BootIndexが-1のものを再定義
                     List<CEfiBootOrderData> ConfList = new List<CEfiBootOrderData>();
                     List<CEfiBootOrderData> ApplyList = new List<CEfiBootOrderData>();
-                    // Current entries are sorted by BootNo and requested ones by BootIndex;
+                    // Current and requested entries are both sorted by BootIndex (current ones
+                    // read from the HVM carry no BootIndex and keep their BootNo order);
                     // entries with -1 are dropped. Two lists are then equal only if, position by
                     // position, BootNo and BootName match, e.g. current BootNo 1,3 against
                     // requested entries whose BootIndex order yields BootNo 1,3.
-                    foreach (CEfiBootOrderData ced in ConfLpar.ListEfiBootOrder.OrderBy(Ce => Ce.BootNo))
+                    foreach (CEfiBootOrderData ced in ConfLpar.ListEfiBootOrder.OrderBy(Ce => Ce.BootIndex).ThenBy(Ce => Ce.BootNo))
                     {
                         if (ced.BootNo != -1)
                         {
