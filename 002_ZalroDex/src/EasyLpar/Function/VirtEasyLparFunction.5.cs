@@ -296,11 +296,10 @@ namespace ZalroDex.EasyLpar.Function
             }
 
             // The eight boot devices are compared as one joined string and, if any differs, all
-            // eight are sent together so the boot order is replaced as a whole. A shift between
-            // slots can join to the same string (for example "ab"+"c" and "a"+"bc"); in that case
-            // no change is detected.
-            string src_BootDev_Value = src.BootDev1 + src.BootDev2 + src.BootDev3 + src.BootDev4 + src.BootDev5 + src.BootDev6 + src.BootDev7 + src.BootDev8;
-            string dst_BootDev_Value = dst.BootDev1 + dst.BootDev2 + dst.BootDev3 + dst.BootDev4 + dst.BootDev5 + dst.BootDev6 + dst.BootDev7 + dst.BootDev8;
+            // eight are sent together so the boot order is replaced as a whole. A separator is
+            // placed between the slots, so a shift between slots gives a different joined string.
+            string src_BootDev_Value = src.BootDev1 + "\n" + src.BootDev2 + "\n" + src.BootDev3 + "\n" + src.BootDev4 + "\n" + src.BootDev5 + "\n" + src.BootDev6 + "\n" + src.BootDev7 + "\n" + src.BootDev8;
+            string dst_BootDev_Value = dst.BootDev1 + "\n" + dst.BootDev2 + "\n" + dst.BootDev3 + "\n" + dst.BootDev4 + "\n" + dst.BootDev5 + "\n" + dst.BootDev6 + "\n" + dst.BootDev7 + "\n" + dst.BootDev8;
 
             if (src_BootDev_Value != dst_BootDev_Value)
             {
