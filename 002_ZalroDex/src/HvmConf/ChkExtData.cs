@@ -458,9 +458,9 @@ namespace ZalroDex.HvmConf
                 //<MemSize>テスト　0より大きく、メモリ数256(MB)単位の倍数であること
                 if (!String.IsNullOrEmpty(ex.MemSize))
                 {
-                    // Convert.ToInt32 throws on non-numeric text instead of reporting invalid
-                    // data. For example, 512 passes, while 300 and 0 are rejected.
-                    if (Convert.ToInt32(ex.MemSize) % 256 != 0 || Convert.ToInt32(ex.MemSize) == 0)
+                    // Non-numeric text is reported as invalid data. For example, 512 passes,
+                    // while 300 and 0 are rejected.
+                    if (isParse(ex.MemSize) % 256 != 0 || isParse(ex.MemSize) == 0)
                     {
                         return new VirtErrInfo(ERRCODE_INVALIDDATA, eErrLevel.err, new[] { Lpar + "<MemSize>", ex.MemSize });
                     }
@@ -871,9 +871,9 @@ namespace ZalroDex.HvmConf
                 CHvmFwVerData VirtFw = d.ListFwVer.Find(x => x.FwName == "HVM F/W");
                 if (VirtFw != null)
                 {
-                    // PowerControl is dereferenced here even though ChkHVMData treats it as
-                    // optional.
-                    if (cls.HvmConf.PowerControl.ToLower() == "reboot" && !d.isFacEnable(FacilityName.HvmRestart))
+                    // PowerControl is optional, as in ChkHVMData, so a missing value is
+                    // skipped.
+                    if (!String.IsNullOrEmpty(cls.HvmConf.PowerControl) && cls.HvmConf.PowerControl.ToLower() == "reboot" && !d.isFacEnable(FacilityName.HvmRestart))
                     {
                         WrnList.Add(new VirtErrInfo(WRNCODE_UNSUPPORTHVMRESTART, eErrLevel.warn, new[] { VirtFw.Version }));
                     }
@@ -1027,7 +1027,7 @@ namespace ZalroDex.HvmConf
             {
                 string Lpar = "<LparNo>" + ex.LparNo + " ";
                 //LPAR_NO                                 ≦ (LPAR管理数）
-                if (Convert.ToInt32(ex.LparNo) > MAX_LPAR)
+                if (isParse(ex.LparNo) > MAX_LPAR)
                 {
                     ErrList.Add(new VirtErrInfo(ERRCODE_SETVALUEOVER, eErrLevel.err, new Object[] { Lpar, ex.LparNo, MAX_LPAR }));
                 }
