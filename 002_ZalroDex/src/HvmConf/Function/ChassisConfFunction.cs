@@ -919,7 +919,7 @@ namespace ZalroDex.HvmConf.Function
                     case eOSMode.Basic:
                     default:
                         vErr = new VirtErrInfo(0x20020003, eErrLevel.err);
-                        break;
+                        return vErr;
                     case eOSMode.HVM:
                         break;
                 }
