@@ -2489,10 +2489,13 @@ namespace ZalroDex.HvmConf.Function
             }
 
             // After the scan, each noted WWPN is looked up in dic, the table of this LPAR's ports
-            // keyed by WWPN, and that entry is appended after the foreign ports.
+            // keyed by WWPN, and any entry found is appended after the foreign ports.
             for (int i = 0; i < watchList.Count; i++)
             {
-                LogHbaList.Add(dic[watchList[i]]);
+                if (dic.ContainsKey(watchList[i]))
+                {
+                    LogHbaList.Add(dic[watchList[i]]);
+                }
             }
 
             sw.Stop();
@@ -2635,7 +2638,10 @@ namespace ZalroDex.HvmConf.Function
 
             for (int i = 0; i < watchList.Count; i++)
             {
-                LogHbaList.Add(dic[watchList[i]]);
+                if (dic.ContainsKey(watchList[i]))
+                {
+                    LogHbaList.Add(dic[watchList[i]]);
+                }
             }
 
             sw.Stop();
