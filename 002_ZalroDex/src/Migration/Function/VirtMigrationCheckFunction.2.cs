@@ -42,8 +42,8 @@ namespace ZalroDex.Migration.Function
                 // in that case.
                 int SrcVNicSysNo_Int = -1;
                 int DstVNicSysNo_Int = -1;
-                // GetMaxVal is compared only with other GetMaxVal results here, so no default is
-                // substituted. If both hosts report the same value (including -1), the check
+                // No default is substituted for GetMaxVal; -1 on only one host is reported as a
+                // retrieve failure. If both hosts report the same value (including -1), the check
                 // passes before the numbers are parsed for range.
                 int SrcMax = SrcHvm.GetMaxVal("VNIC_SYSTEM_NO");
                 int DstMax = DstHvm.GetMaxVal("VNIC_SYSTEM_NO");
@@ -63,6 +63,12 @@ namespace ZalroDex.Migration.Function
                 else if (SrcMax == DstMax)
                 {
                     errCode = 0;
+                }
+                // the max could not be read on one host only
+                else if ((SrcMax == -1) || (DstMax == -1))
+                {
+                    errCode = this.ErrCodeFailtoRetrieve;
+                    errLevel = eErrLevel.warn;
                 }
                 // Dst value exceeds the Src max
                 else if (SrcMax < DstVNicSysNo_Int)
