@@ -648,9 +648,9 @@ namespace ZalroDex.Migration.Function
                 // MaxVNicNo is the highest index, so one is added to get a count. For example,
                 // MaxVNicNo 15 gives 16, which accepts VNicNo 0 to 15.
                 int dstVnicMax = DstHvm.MaxVNicNo + 1;
-                if ( dstVnicMax < 0 )
+                if ( dstVnicMax <= 0 )
                 {
-                    // A negative count falls back to 8, which allows numbers 0 to 7.
+                    // A count of zero or less falls back to 8, which allows numbers 0 to 7.
                     dstVnicMax = 8;
                 }
 
