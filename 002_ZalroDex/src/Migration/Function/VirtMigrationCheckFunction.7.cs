@@ -466,9 +466,9 @@ namespace ZalroDex.Migration.Function
                 for (int i = 0; i < logList.Count; ++i)
                 {
                     // This indexes phyList by the size of logList. If there are more matching
-                    // logical NICs than ports, the index goes past the end and throws. The calling
-                    // check then catches that and reports EXCEPTION.
-                    if (logList[i].SegID != phyList[i].SegId)
+                    // logical NICs than ports, they cannot sit one per port, which is reported as
+                    // an unequal assignment.
+                    if (i >= phyList.Count || logList[i].SegID != phyList[i].SegId)
                     {
                         return true;
                     }
