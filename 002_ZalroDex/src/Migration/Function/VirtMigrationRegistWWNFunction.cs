@@ -1526,7 +1526,7 @@ namespace ZalroDex.Migration.Function
                     {
                         // The Security object is cloned so later edits to the caller's list do not
                         // change the loaded data.
-                        csd.Security = tmpCsd.Security.Clone();
+                        csd.Security = (tmpCsd.Security != null) ? tmpCsd.Security.Clone() : null;
                         lstSetCount++;
                     }
                 }
