@@ -120,7 +120,7 @@ namespace ZalroDex.Migration
                         {
                             //移動先ｶｰﾄﾞが異常の場合、移動元ｶｰﾄﾞが正常かつﾎﾟｰﾄが無効の場合ﾁｪｯｸOK
                             // but カード移動無効
-                            errTemp += 1;
+                            errTemp += 2;
                         }
                         else if (srcCard == ZalroDex.Viewer.Common.DevStatus.Error.ToString() || srcCard == ZalroDex.Viewer.Common.DevStatus.Normal.ToString())
                         {
@@ -760,8 +760,15 @@ namespace ZalroDex.Migration
                     return VirtResult.INVALID_PARAM;
                 }
 
-                // Unlike the other cold-only checks, this method runs for every supported method,
-                // not only cold migration.
+                /// コールドマイグレーションでない場合
+                if (isCMainteMethod(method) == false)
+                {
+                    /// チェックNGは、コールドマイグレーション以外は有り得ないので、今回はチェックOK
+                    vErrInfo = VirtErrInfo.Success;
+                    return VirtResult.SUCCESS;
+                }
+
+                // Like the other cold-only checks, this method checks only cold migration.
                 try
                 {
                     // UnAllocVfcIdCnt is a signed count. A positive value passes, zero means no
