@@ -378,7 +378,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                                     totalList.Clear();
                                     ++dataIndex;
                                 }
-                                else
+                                else if (totalList.Count<StLogCpuDet>() != 0)
                                 {
                                     if (LiAdData.Count<StDataStruct>() <= dataIndex)
                                         continue;
