@@ -706,6 +706,11 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 }
             }
 
+            if (dAverageCount == 0)
+            {
+                return;
+            }
+
             StreamWriter adjustStreamWriter;
             StreamWriter addStreamWriter;
             StreamWriter dummyStreamWriter;
