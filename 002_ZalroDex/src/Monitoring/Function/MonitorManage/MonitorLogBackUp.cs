@@ -691,6 +691,25 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                                     ColumnWriteFlg = CPUUserColumnWriteFlg;
                                 }
                                 CreateSysHeadCSV(tempStDataStruct, CPUcsvFileHeadPath, LogFormat,ColumnWriteFlg);
+                                if (ABkSetting.FileType == "OneFile")
+                                {
+                                    if ((int)LogTypeValue == 1)
+                                    {
+                                        CPUIntervalColumnWriteFlg = false;
+                                    }
+                                    else if ((int)LogTypeValue == 2)
+                                    {
+                                        CPU5MinColumnWriteFlg = false;
+                                    }
+                                    else if ((int)LogTypeValue == 4)
+                                    {
+                                        CPU1HourColumnWriteFlg = false;
+                                    }
+                                    else
+                                    {
+                                        CPUUserColumnWriteFlg = false;
+                                    }
+                                }
                                 if ((LogBackUpMode & 0x01) == 0x01)
                                 {//記録選択
                                     //終了ボタン押下判定
@@ -1133,6 +1152,11 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     StartTime += new TimeSpan(1, 0, 0, 0);
 
                 }
+                //終了ボタン押下判定
+                if (_DoStop == true)
+                {
+                    return;
+                }
                 // The single OneFile folder is renamed only after every day is processed. A stop
                 // that returns earlier leaves it under its "~" name.
                 if(ABkSetting.FileType == "OneFile")
@@ -1305,6 +1329,11 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     StartDate = dt;
                     EndDate = StartDate + new TimeSpan(targetEndHour, TargetMin, 59);
                     GetLogAndBackupMain(LogDirLists, ABkSetting, LogDirPath);
+                }
+                //終了ボタン押下判定
+                if (_DoStop == true)
+                {
+                    return;
                 }
                     
                 if (ABkSetting.FileType == "OneFile")
@@ -2119,7 +2148,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     foreach (MonitorManage.StLogNic nic in stDataStruct.logNic)
                     {
                         // A name without exactly one space is logged, but processing continues.
-                        // The Format2 branch still reads the second part.
+                        // The Format2 branch writes the second part when present.
                         string[] NicName = nic.NicName.Split(' ');
                         if (NicName.Count() != 2)
                         {
@@ -2177,7 +2206,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                                    NicName[0] + CSV_DLM +
                                    LparHeadStr[0] + CSV_DLM +
                                    LparHeadStr[1] + CSV_DLM +
-                                   NicName[1] + CSV_DLM +
+                                   (NicName.Count() > 1 ? NicName[1] : "") + CSV_DLM +
                                    nic.Used + CSV_DLM +
                                    nic.UsedPer + CSV_DLM +
                                    nic.Req + CSV_DLM +
@@ -2407,7 +2436,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                                    HbaName[0] + CSV_DLM +
                                    LparHeadStr[0] + CSV_DLM +
                                    LparHeadStr[1] + CSV_DLM +
-                                   HbaName[1] + CSV_DLM +
+                                   (HbaName.Count() > 1 ? HbaName[1] : "") + CSV_DLM +
                                    hba.Used + CSV_DLM +
                                    hba.UsedPer + CSV_DLM +
                                    hba.Req + CSV_DLM +
