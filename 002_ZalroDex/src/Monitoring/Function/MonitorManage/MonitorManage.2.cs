@@ -600,12 +600,20 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             //最後の行を挿入する
             if (dr != null)
             {
-                DataRow finddr = DtHistory.Rows.Find(dr.ItemArray[0]);
-                if (finddr == null)
+                rwLockDtHistory.AcquireWriterLock(LockToMSec);
+                try
                 {
-                    DtHistory.BeginInit();
-                    DtHistory.Rows.Add(dr);
-                    DtHistory.EndInit();
+                    DataRow finddr = DtHistory.Rows.Find(dr.ItemArray[0]);
+                    if (finddr == null)
+                    {
+                        DtHistory.BeginInit();
+                        DtHistory.Rows.Add(dr);
+                        DtHistory.EndInit();
+                    }
+                }
+                finally
+                {
+                    rwLockDtHistory.ReleaseWriterLock();
                 }
             }
         }
