@@ -87,12 +87,13 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                             {
                                 // A column is created only after some record has a value that
                                 // parses. An empty or non-numeric value adds no column, and the
-                                // record is skipped.
-                                if (!double.TryParse(p.ServiceBase, out dblWk))
-                                    continue;
-                                DataColumn columnAry = new DataColumn(strWkLpar, typeof(double));
-                                columnAry.DefaultValue = (object)0;
-                                DtHistory.Columns.Add(columnAry);
+                                // record's other fields are still processed.
+                                if (double.TryParse(p.ServiceBase, out dblWk))
+                                {
+                                    DataColumn columnAry = new DataColumn(strWkLpar, typeof(double));
+                                    columnAry.DefaultValue = (object)0;
+                                    DtHistory.Columns.Add(columnAry);
+                                }
                             }
                         }
                         if (p.SystemBase != "")
@@ -220,8 +221,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                             }
                         }
                         // TOTAL exists only in the partition table. It is created from the USED
-                        // value, because pass two always writes it when the partition row is
-                        // present.
+                        // value, and pass two writes it when the partition row has this column.
                         if (p.Used != "")
                         {
                             strWkLpar = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(TOTAL)", p.LparNo, p.LProc);
@@ -307,9 +307,9 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                         // Counts distinct timestamps that matched a row.
                         ProgressCnt += 1;
                         PreviousDateTime = dDtTime;
+                        strPreLpar = "";
                     }
-                    // drBf is looked up again only when the partition changes. Consecutive records
-                    // of one partition at a new time keep the earlier drBf.
+                    // drBf is looked up again when the partition or the timestamp changes.
                     if (strPreLpar != strLpar)
                     {
                         drBf = dtAveSlow.Rows.Find(dDtTime);
@@ -417,10 +417,10 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                         }
 
                         // The sum of the six positive values, written only to the partition row.
-                        // If drBf is null it is discarded.
+                        // If drBf is null or has no TOTAL column it is discarded.
                         double wkTotal = wkUsed + wkRob + wkDelay + wkIow + wkNiow + wkIntrun;
                         string strWk2 = strWk + "(TOTAL)";
-                        if (drBf != null)
+                        if (drBf != null && drBf.Table.Columns.Contains(strWk2))
                         {
                             drBf[strWk2] = wkTotal;
                         }
