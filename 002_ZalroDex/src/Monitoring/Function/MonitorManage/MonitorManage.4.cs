@@ -257,43 +257,43 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     // text is also skipped.
                     if (double.TryParse(phyGroup.GroupCap, out dValue) && dValue != 0)
                     {
-                        // The parsed int is formatted here, so d2 pads it: group 5 gives
-                        // "Group:05(GROUP CAP)".
-                        string colamnName = string.Format("Group:{0,0:d2}(GROUP CAP)", iGroupNo);
+                        // The GroupNo string is formatted here, as in the column pass, so d2 does
+                        // nothing: "05" gives "Group:05(GROUP CAP)".
+                        string colamnName = string.Format("Group:{0,0:d2}(GROUP CAP)", phyGroup.GroupNo);
                         dataRow[colamnName] = dValue;
                     }
                     if (double.TryParse(phyGroup.Used, out dValue) && dValue != 0)
                     {
-                        string colamnName = string.Format("Group:{0,0:d2}", iGroupNo);
+                        string colamnName = string.Format("Group:{0,0:d2}", phyGroup.GroupNo);
                         dataRow[colamnName] = dValue;
                     }
                     if (double.TryParse(phyGroup.GrpUsed, out dValue) && dValue != 0)
                     {
-                        string colamnName = string.Format("Group:{0,0:d2}(USED)", iGroupNo);
+                        string colamnName = string.Format("Group:{0,0:d2}(USED)", phyGroup.GroupNo);
                         dataRow[colamnName] = dValue;
                     }
                     if (double.TryParse(phyGroup.Insuff, out dValue) && dValue != 0)
                     {
-                        string colamnName = string.Format("Group:{0,0:d2}(HSTINSUFF)", iGroupNo);
+                        string colamnName = string.Format("Group:{0,0:d2}(HSTINSUFF)", phyGroup.GroupNo);
                         // Shortage values are stored as negatives, so 12.5 becomes -12.5. This
                         // keeps them below the usage lines in the same table.
                         dataRow[colamnName] = -dValue;
                     }
                     if (double.TryParse(phyGroup.GrpInsuff, out dValue) && dValue != 0)
                     {
-                        string colamnName = string.Format("Group:{0,0:d2}(INSUFF)", iGroupNo);
+                        string colamnName = string.Format("Group:{0,0:d2}(INSUFF)", phyGroup.GroupNo);
                         dataRow[colamnName] = -dValue;
                     }
                     if (double.TryParse(phyGroup.GrpCpuUsed, out dValue) && dValue != 0)
                     {
-                        string colamnName = string.Format("Group:{0,0:d2}(CPU USED)", iGroupNo);
+                        string colamnName = string.Format("Group:{0,0:d2}(CPU USED)", phyGroup.GroupNo);
                         dataRow[colamnName] = dValue;
                     }
                     // This test has no zero check, unlike the others, so a parsed 0 is written as
                     // well.
                     if (double.TryParse(phyGroup.GrpCpuInsuff, out dValue))
                     {
-                        string colamnName = string.Format("Group:{0,0:d2}(CPU INSUFF)", iGroupNo);
+                        string colamnName = string.Format("Group:{0,0:d2}(CPU INSUFF)", phyGroup.GroupNo);
                         dataRow[colamnName] = -dValue;
                     }
                     #endregion PhyGroup
