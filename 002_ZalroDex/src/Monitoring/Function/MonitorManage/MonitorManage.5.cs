@@ -300,7 +300,9 @@ namespace ZalroDex.Monitoring.Function.MonitorManage {
                         // 40 with MaxCapacity 200 gives 40 / 200 * 100 = 20. It relies on
                         // phyCapacityInfo being set from this record above, so MaxCapa must be
                         // parsed before Used.
-                        row[HbaName + "(PhyHSTUSED%)"] = ((doubleval / phyCapacityInfo) * 100);
+                        if (phyCapacityInfo != 0) {
+                            row[HbaName + "(PhyHSTUSED%)"] = ((doubleval / phyCapacityInfo) * 100);
+                        }
                     }
                     if (!double.TryParse(rec.Sel_UsedPer, out doubleval)) {
                         VirtLog.Trace(LogType.Dat, LogLevel.Error, "Sel_UsedPer of the History data is abnormal : Sel_UsedPer=" + rec.Sel_UsedPer + "  " + VirtLog._FncLine());
@@ -369,12 +371,17 @@ namespace ZalroDex.Monitoring.Function.MonitorManage {
                 // The row for the last time is still pending after the loop, since rows are only
                 // added when the next time begins. It is added here if that time is not already in
                 // the table.
-                DataRow findRow = DtHistoryHba.Rows.Find(row.ItemArray[0]);
-                if (findRow == null) {
-                    DtHistoryHba.BeginInit();
-                    // Only this final row is added outside the writer lock.
-                    DtHistoryHba.Rows.Add(row);  //日時ごとに一回
-                    DtHistoryHba.EndInit();
+                rwLockDtHistory.AcquireWriterLock(LockToMSec);
+                try {
+                    DataRow findRow = DtHistoryHba.Rows.Find(row.ItemArray[0]);
+                    if (findRow == null) {
+                        DtHistoryHba.BeginInit();
+                        // This final row is also added under the writer lock.
+                        DtHistoryHba.Rows.Add(row);  //日時ごとに一回
+                        DtHistoryHba.EndInit();
+                    }
+                } finally {
+                    rwLockDtHistory.ReleaseWriterLock();
                 }
             }
             //論理ポート
