@@ -64,13 +64,10 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     {
                         // nicusage
                         colName = string.Format("Proc#{0,0:d3}(I_NIC)", cpudet.PProc);
-                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0)
+                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0 && double.TryParse(cpudet.NIC, out dwk))
                         {
                             if (double.TryParse(cpudet.NIC, out dwk) == false)
                             {
-                                // Inside try/finally, this continue skips the remaining sources
-                                // for this record, and the lock is still released by the finally
-                                // block.
                                 continue;
                             }
                             colwk = new DataColumn(colName, typeof(double));
@@ -85,7 +82,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     {
                         // hbausage
                         colName = string.Format("Proc#{0,0:d3}(I_HBA)", cpudet.PProc);
-                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0)
+                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0 && double.TryParse(cpudet.HBA, out dwk))
                         {
                             if (double.TryParse(cpudet.HBA, out dwk) == false)
                             {
@@ -101,7 +98,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     {
                         // usbusage
                         colName = string.Format("Proc#{0,0:d3}(I_USB)", cpudet.PProc);
-                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0)
+                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0 && double.TryParse(cpudet.USB, out dwk))
                         {
                             if (double.TryParse(cpudet.USB, out dwk) == false)
                             {
@@ -117,7 +114,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     {
                         // ipiusage
                         colName = string.Format("Proc#{0,0:d3}(I_IPI)", cpudet.PProc);
-                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0)
+                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0 && double.TryParse(cpudet.IPI, out dwk))
                         {
                             if (double.TryParse(cpudet.IPI, out dwk) == false)
                             {
@@ -133,7 +130,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                     {
                         // timusage
                         colName = string.Format("Proc#{0,0:d3}(I_TIM)", cpudet.PProc);
-                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0)
+                        if (DtHistoryCpuFast.Columns.IndexOf(colName) < 0 && double.TryParse(cpudet.TIM, out dwk))
                         {
                             if (double.TryParse(cpudet.TIM, out dwk) == false)
                             {
@@ -278,16 +275,24 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 }
 
                 // The last row is committed after the loop, because the loop only commits a row
-                // when a later timestamp replaces it. This add happens under BeginInit but without
-                // the writer lock.
+                // when a later timestamp replaces it. This add happens under BeginInit and the
+                // writer lock.
                 if (rowwk != null)
                 {
-                    var rowtemp = DtHistoryCpuFast.Rows.Find(rowwk.ItemArray[0]);
-                    if (rowtemp == null)
+                    rwLockDtHistory.AcquireWriterLock(LockToMSec);
+                    try
                     {
-                        DtHistoryCpuFast.BeginInit();
-                        DtHistoryCpuFast.Rows.Add(rowwk);
-                        DtHistoryCpuFast.EndInit();
+                        var rowtemp = DtHistoryCpuFast.Rows.Find(rowwk.ItemArray[0]);
+                        if (rowtemp == null)
+                        {
+                            DtHistoryCpuFast.BeginInit();
+                            DtHistoryCpuFast.Rows.Add(rowwk);
+                            DtHistoryCpuFast.EndInit();
+                        }
+                    }
+                    finally
+                    {
+                        rwLockDtHistory.ReleaseWriterLock();
                     }
                 }
             }
