@@ -706,6 +706,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
       // the partition that owns the pending rows, so they are committed to the right tables.
       string str1 = "";
       string s2 = "";
+      DateTime dateTime3 = DateTime.MinValue;
       foreach (MonitorManage.StLogCpuDet logCpuDet in stDataStruct.logCpuDet)
       {
         // s2 is seeded from the first record so the dictionary lookups for pending rows never use
@@ -762,12 +763,12 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
           this.rwLockDtHistory.AcquireWriterLock(LockToMSec);
           try
           {
-            // A group boundary is a change of LparNo between consecutive records. The rows of the
+            // A group boundary is a change of LparNo or sample time between consecutive records. The rows of the
             // previous group are committed first, and then rows for the new partition are looked
             // up or created at this record's time. Records are expected to arrive grouped by
             // partition. If a partition appears again later with the same time, Find returns its
             // existing row.
-            if (str1 != lparNo)
+            if (str1 != lparNo || dateTime3 != result1)
             {
               if (dataRow1 != null)
               {
@@ -803,6 +804,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 dataRow2 = dataTable2.Rows.Find((object) result1);
               str1 = lparNo;
               s2 = lparNo;
+              dateTime3 = result1;
             }
             // This is the same partition filter as in the first pass. It runs after the group
             // handling, so a rejected record can still start a group and create a row. The
@@ -1071,8 +1073,8 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
               dataRow2[str3] = (object) result;
             }
             // EndEdit commits the values to a row that is already in its table. For a new row, the
-            // values stay in the row and it joins its table only when a later LparNo change
-            // triggers the Add above.
+            // values stay in the row and it joins its table only when a later change of LparNo or
+            // time, or the end of the data, triggers an Add.
             dataRow1.EndEdit();
             dataRow2.EndEdit();
           }
@@ -1082,6 +1084,21 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             // matching EndInit in this method.
             this.rwLockDtHistory.ReleaseWriterLock();
           }
+        }
+      }
+      if (dataRow1 != null || dataRow2 != null)
+      {
+        this.rwLockDtHistory.AcquireWriterLock(LockToMSec);
+        try
+        {
+          if (dataRow1 != null && this.dicHistUsedFast[s2].Rows.Find(dataRow1.ItemArray[0]) == null)
+            this.dicHistUsedFast[s2].Rows.Add(dataRow1);
+          if (dataRow2 != null && this.dicHistAvePerFast[s2].Rows.Find(dataRow2.ItemArray[0]) == null)
+            this.dicHistAvePerFast[s2].Rows.Add(dataRow2);
+        }
+        finally
+        {
+          this.rwLockDtHistory.ReleaseWriterLock();
         }
       }
     }
