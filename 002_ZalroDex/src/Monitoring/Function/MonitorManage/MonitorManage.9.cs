@@ -219,6 +219,8 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             string ErrHead = "";
             string[] LparName = new string[60];
             string[] HeadStr1 = new string[60];
+            Dictionary<string, string[]> LparNameByDir = new Dictionary<string, string[]>();
+            Dictionary<string, string[]> HeadStr1ByDir = new Dictionary<string, string[]>();
             DateTime LogStartTime = DateTime.MinValue;
             DateTime LogEndTime = DateTime.MaxValue;
             try
@@ -343,6 +345,9 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                             }
                         }
 
+                        LparNameByDir[dirLog.Name] = (string[])LparName.Clone();
+                        HeadStr1ByDir[dirLog.Name] = (string[])HeadStr1.Clone();
+
                         uint GetDataCnt = 0;
 
                         this.intervalInputFileName = getIntervalFileName(this.fileTypeLogManage, dirLog.FullName);
@@ -430,6 +435,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                             // file.
                             if (DtMakeCsv.Columns.Count >= 2)
                             {
+                                DeleteExportCSVFile(fileTypeLogManage, dirLog.Name, "");
                                 // Third pass over the same hours: this time the rows are written
                                 // using the column set fixed above.
                                 for (int h = 0; h < 24; h++)
@@ -576,8 +582,8 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
 
                                 if ((this.ExportCSVMode & (ushort)ExportModeMask.LPAR) == (int)ExportModeMask.LPAR)
                                 {
-                                    CSVPhyGroupViewRun(rtnData, dirLog.Name, HeadStr1);
-                                    CSVLparHeaderViewRun(rtnData, dirLog.Name, LparName);
+                                    CSVPhyGroupViewRun(rtnData, dirLog.Name, HeadStr1ByDir[dirLog.Name]);
+                                    CSVLparHeaderViewRun(rtnData, dirLog.Name, LparNameByDir[dirLog.Name]);
                                 }
                                 else if ((this.ExportCSVMode & (ushort)ExportModeMask.NIC) == (int)ExportModeMask.NIC)
                                 {
