@@ -654,8 +654,8 @@ namespace ZalroDex.Planning.Function.VirtInputData
             // Each "processor : N" line of cpuinfo is passed to IncCpuNum, so every processor
             // block adds one.
             ReadLineTaskSysInfo[0] = new StReadLineTask(FK_SYS_CPUN, @"^processor[\t| ]+:|^processor:", MT_AFT_DLMIT_ONECE_ITEM, @"[ |\t]+", DS_CPU_NUM, CA_AFTER_AT_TIME_COMIT);
-            // The cpuinfo "cpu MHz" value is divided by 1024 in SetCpuMHz. For example, 2048 gives
-            // 2.0.
+            // The cpuinfo "cpu MHz" value is divided by 1000 in SetCpuMHz. For example, 2400 gives
+            // 2.4.
             ReadLineTaskSysInfo[1] = new StReadLineTask(FK_SYS_CPUGHZ, @"^cpu MHz[\t| ]+:|^cpu MHz:", MT_AFT_DLMIT_ONECE_ITEM, @"[ |\t]+", DS_CPU_MHZ, CA_AFTER_AT_TIME_COMIT);
             // The second choice in this pattern is "^cpu MHz:". Such a line has already been taken
             // by the entry above, since the first match wins.
@@ -723,12 +723,12 @@ namespace ZalroDex.Planning.Function.VirtInputData
 
             ReadLineTaskDskPerfMultiItem = new StReadLineMultiItemTask[8];
             // Positions count tokens of the whole device row, with the device name at 0. Positions
-            // 1, 2 and 8 are not read.
+            // 1, 2 and 7 are not read.
             ReadLineTaskDskPerfMultiItem[0] = new StReadLineMultiItemTask(DT_DSK_PERF, 3, DS_DSK_IOPSRD);
             ReadLineTaskDskPerfMultiItem[1] = new StReadLineMultiItemTask(DT_DSK_PERF, 4, DS_DSK_IOPSWT);
             ReadLineTaskDskPerfMultiItem[2] = new StReadLineMultiItemTask(DT_DSK_PERF, 5, DS_DSK_IOPSRKB);
             ReadLineTaskDskPerfMultiItem[3] = new StReadLineMultiItemTask(DT_DSK_PERF, 6, DS_DSK_IOPSWKB);
-            ReadLineTaskDskPerfMultiItem[4] = new StReadLineMultiItemTask(DT_DSK_PERF, 7, DS_DSK_AVGQUSZ);
+            ReadLineTaskDskPerfMultiItem[4] = new StReadLineMultiItemTask(DT_DSK_PERF, 8, DS_DSK_AVGQUSZ);
             ReadLineTaskDskPerfMultiItem[5] = new StReadLineMultiItemTask(DT_DSK_PERF, 9, DS_DSK_IOWAIT);
             ReadLineTaskDskPerfMultiItem[6] = new StReadLineMultiItemTask(DT_DSK_PERF, 10, DS_DSK_SVCTM);
             ReadLineTaskDskPerfMultiItem[7] = new StReadLineMultiItemTask(DT_DSK_PERF, 11, DS_DSK_IOBUSY);
@@ -1850,9 +1850,9 @@ namespace ZalroDex.Planning.Function.VirtInputData
                 {
                     return;
                 }
-                // Windows GHz values are divided by 1000 earlier in this file, but here cpuinfo
-                // MHz is divided by 1024, so 2048 MHz gives 2.0.
-                CpuGHz = tmp / 1024;
+                // As with the Windows GHz values earlier in this file, cpuinfo MHz is divided
+                // by 1000, so 2400 MHz gives 2.4.
+                CpuGHz = tmp / 1000;
             }
             public void SetCpuGHz(string ghz)
             {
