@@ -84,12 +84,12 @@ namespace ZalroDex.Planning.Function.VirtInputData
             if (OsTypeId.OS_WINDOWS == OsType)
             {
                 ServGroup.SetOSType(OsType);
-                InputDataFromFileOfWindows();
+                res = InputDataFromFileOfWindows();
             }
             else if (OsTypeId.OS_LINUX == OsType)
             {
                 ServGroup.SetOSType(OsType);
-                InputDataFromFileOfLinux();
+                res = InputDataFromFileOfLinux();
             }
             else
             {
@@ -533,11 +533,10 @@ namespace ZalroDex.Planning.Function.VirtInputData
                         line = sr.ReadLine();
 
 
-                        // The loop condition also holds when retRes is not SUCCESS. If the last
-                        // data line fails WinCsvDataTaking, line becomes null while retRes is
-                        // still a failure, so the next Regex.Split or WinCsvDataTaking gets null.
-                        // Any exception it raises comes back as EXCEPTION.
-                        while ((line != null) || (VirtResult.SUCCESS != retRes))
+                        // The loop runs until no line is left. A data line that fails
+                        // WinCsvDataTaking is only logged, and any exception raised while
+                        // parsing comes back as EXCEPTION.
+                        while (line != null)
                         {
                             #region Nic instance loop
                             VirtInputData.StStockResourceData stockRes;
