@@ -13,8 +13,8 @@ namespace ZalroDex.Planning.Function.VirtOsStatistics
     public class VirtOsStatisticsFunc
     {
         /// <summary>
-        /// Null when the parameterless constructor is used; getHostNameFunc then throws after a
-        /// successful lookup.
+        /// Null when the parameterless constructor is used; getHostNameFunc then does not record
+        /// the host name after a successful lookup.
         /// </summary>
         private VirtServerFunction serverFnc;
         public VirtOsStatisticsFunc()
@@ -144,7 +144,8 @@ namespace ZalroDex.Planning.Function.VirtOsStatistics
                 return ret;
             }
 
-            serverFnc.SetHostName(Info.TargetIPAddress, name);
+            if (serverFnc != null)
+                serverFnc.SetHostName(Info.TargetIPAddress, name);
 
             return OsConnectResult.Success;
         }
