@@ -319,11 +319,11 @@ namespace ZalroDex.Planning.Function.VirtSizing
 					wktgrp[i].Index = i;
 					wktgrp[i].Group = trgp.Key;
 					wktgrp[i].BladeNum = 0;
-					// Sums NumDesCore × each member's own CoreUsage. isEnoughRemain compares this
+					// Sums NumDesCore × the destination CoreUsage. isEnoughRemain compares this
 					// total against the blade remainder.
 					wktgrp[i].CoreUsageTotal = wktsrc.AsEnumerable().
 						Where(x => trgp.Key == x.Group).
-						Select(x => x.NumDesCore * x.CoreUsage).Sum();
+						Select(x => x.NumDesCore * wktdes.CoreUsage).Sum();
 
 					i++;
 				}
@@ -403,7 +403,7 @@ namespace ZalroDex.Planning.Function.VirtSizing
 			{
 				float roundup = wktsrc.AsEnumerable().
 					Where(x => x.ChassisNo == ChassisNo && x.BladeNo == BladeNo).
-					Select(x => x.NumDesCore * x.CoreUsage).Sum();
+					Select(x => x.NumDesCore * wktdes.CoreUsage).Sum();
 
 				wktdes.CoreUsageRem -= roundup;
 			}
@@ -488,7 +488,10 @@ namespace ZalroDex.Planning.Function.VirtSizing
 				// same slot and sets AllocComp, so this loop stops picking the server.
 				Int16 blad = (short)((srcdrw.ChassisNo - 1) * wktdes.BladeNum + srcdrw.BladeNo - 1);
 				wktsrc[srcdrw.Index].setting(ref wktdes, blad);
-				wktdes.updateRemain(srcdrw);
+				if (0 == blad)
+				{
+					wktdes.updateRemain(srcdrw);
+				}
 			}
 			return i;
 		}
@@ -812,9 +815,9 @@ namespace ZalroDex.Planning.Function.VirtSizing
 
 				if (grcsbs.Count() == 0)
 				{
-					// Stops at the first other group that is already placed or does not fit. Later
-					// groups are not tried.
-					return;
+					// Skips another group that is already placed or does not fit. Later
+					// groups are still tried.
+					continue;
 				}
 				// One-based, so 0 keeps meaning that the group has no blade yet.
 				wktgrp[i].BladeNum = (short)(blad + 1);
