@@ -242,7 +242,7 @@ namespace ZalroDex.Resource
             HvmWebInfo = new CRscHvmWebAccessInfo();
 
             //操作対象がない場合はエラーで返却
-            if (Conf_HVM.GetLock_R() == false)
+            if (GetCloudLock_R() == false)
             {
                 return VirtResult.LOCK_TIMEOUT;
             }
@@ -253,7 +253,7 @@ namespace ZalroDex.Resource
             }
             finally
             {
-                Conf_HVM.FreeLock_R();
+                FreeCloudLock_R();
             }
         }
 
