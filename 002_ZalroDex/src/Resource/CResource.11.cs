@@ -203,6 +203,9 @@ namespace ZalroDex.Resource {
 
                 // 3.コンフィグデータを更新する
                 Ret = SetHvmConfig(hvm, out ErrMsg, SaveReq);
+                if (Ret != ZalroDex.Common.VirtResult.SUCCESS) {
+                    return Ret;
+                }
 
                 //5.画面に返却するクラスを編集する
                 if (Ret == ZalroDex.Common.VirtResult.SUCCESS) {
