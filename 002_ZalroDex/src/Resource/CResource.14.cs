@@ -475,6 +475,10 @@ namespace ZalroDex.Resource
                 finally
                 {
                     // The lock is always released, even if ReadFile throws.
+                    if (!AutoSave)
+                    {
+                        Conf_HVM.AutoSaveStart();
+                    }
                     Conf_HVM.FreeLock_W();
                 }
             }
