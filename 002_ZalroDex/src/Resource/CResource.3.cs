@@ -391,7 +391,10 @@ namespace ZalroDex.Resource
 			}
 
 			// システムからの削除
-			Conf_System.RemoveObjectFromSystem(new string[] { HVM_ObjID });
+			if (ret == VirtResult.SUCCESS)
+			{
+				Conf_System.RemoveObjectFromSystem(new string[] { HVM_ObjID });
+			}
 
 			return ret;
 		}
