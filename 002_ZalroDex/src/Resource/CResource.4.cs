@@ -412,7 +412,7 @@ namespace ZalroDex.Resource {
 				}
 			}
 
-			return(VirtResult.SUCCESS);
+			return(ret);
 		}
 		/// ------------------------------------------------------------------------
 		/// <summary>
@@ -716,9 +716,9 @@ namespace ZalroDex.Resource {
 				foreach (CRscLpar r in rscLparList) {
 					if (r.LparNo == LparNo) {
 						r.iSCSIDataPath = targetPath;
-						ret = Conf_HVM.SetLparEfiBootOrderPath(r);
+						ret = Conf_HVM.SetLpariSCSIPath(r);
 						if (ret != VirtResult.SUCCESS) {
-							RscErrTrace("Err SetLparEfiBootOrderPath! ret:" + ret.ToString());
+							RscErrTrace("Err SetLpariSCSIDataPath! ret:" + ret.ToString());
 							return (ret);
 						}
 					}
