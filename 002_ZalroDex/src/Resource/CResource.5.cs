@@ -213,14 +213,14 @@ namespace ZalroDex.Resource
             {
                 return VirtResult.INVALID_PARAM;
             }
-            // lock中で、readロック取得
-            if (!this.Conf_HVM.GetLock_R())
+            // lock中で、writeロック取得
+            if (!this.Conf_HVM.GetLock_W())
             {
                 // lockのタイムアウトエラー
                 return VirtResult.LOCK_TIMEOUT;
             }
 
-            // Only a read lock is held here, yet this method rewrites the file on disk.
+            // A write lock is held here, because this method rewrites the file on disk.
             try
             {
                 // ファイルの読み込み
@@ -520,7 +520,7 @@ namespace ZalroDex.Resource
             finally
             {
                 // lockを解除する
-                this.Conf_HVM.FreeLock_R();
+                this.Conf_HVM.FreeLock_W();
             }
         }
 
