@@ -533,7 +533,7 @@ namespace ZalroDex.Resource
                 }
                 foreach (var b in bList)
                 {
-                    Conf_SVP.SetBladeInfo(b);
+                    ret = Conf_SVP.SetBladeInfo(b);
                     if (ret.isError())
                     {
                         RscErrTrace("SetBladeInfo Fail:{0} [{1}]", ret, b.Dump());
@@ -585,8 +585,7 @@ namespace ZalroDex.Resource
                               svpOld.Dump(),
                               svpNew.Dump());
 
-                // An error here is only logged; the file is still written, and the write result
-                // replaces this one.
+                // An error here is logged and returned; the file is not written.
                 ret = Conf_SVP.ChangeSvpInfo( svpOld,svpNew);
                 if (ret.isError())
                 {
@@ -596,6 +595,7 @@ namespace ZalroDex.Resource
                                 ret,
                                 svpOld.Dump(),
                                 svpNew.Dump());
+                    return ret;
                 }
 
                 ret = Conf_SVP.WriteFile();
