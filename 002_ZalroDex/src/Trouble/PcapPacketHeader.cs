@@ -44,7 +44,7 @@ namespace ZalroDex.Trouble
             {
                 // Values of 0x80000000 or more parse as negative, since the hex parse treats bit
                 // 31 as a sign.
-                packetSize = Convert.ToInt32(this.OrigLen, 16);
+                packetSize = Convert.ToInt32(this.InclLen, 16);
             }
             catch(Exception e)
             {
