@@ -578,11 +578,18 @@ namespace ZalroDex.Trouble
             {
                 // The computed size is not used. The line after it guarantees the run is marked
                 // stopped on every exit path, which reopens SetPerfMonParam and StartPerfMon.
-                double DirSize = 0;
-                DirectoryInfo di = new DirectoryInfo(PerfMonOutDir);
-                foreach (FileInfo file in di.GetFiles())
+                try
                 {
-                    DirSize += file.Length;
+                    double DirSize = 0;
+                    DirectoryInfo di = new DirectoryInfo(PerfMonOutDir);
+                    foreach (FileInfo file in di.GetFiles())
+                    {
+                        DirSize += file.Length;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    VirtLog.ExceptionTrace(ex);
                 }
 
                 PerfMonDoStop = true;
@@ -1001,11 +1008,18 @@ namespace ZalroDex.Trouble
             {
                 // The size is unused here. The flag reset reopens SetDumpParam and StartDump on
                 // every exit.
-                double DirSize = 0;
-                DirectoryInfo di = new DirectoryInfo(DumpOutDir);
-                foreach (FileInfo file in di.GetFiles())
+                try
                 {
-                    DirSize += file.Length;
+                    double DirSize = 0;
+                    DirectoryInfo di = new DirectoryInfo(DumpOutDir);
+                    foreach (FileInfo file in di.GetFiles())
+                    {
+                        DirSize += file.Length;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    VirtLog.ExceptionTrace(ex);
                 }
 
                 DumpDoStop = true;
