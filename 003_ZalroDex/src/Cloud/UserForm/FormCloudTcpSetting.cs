@@ -65,6 +65,7 @@ namespace ZalroDex.Cloud.UserForm
             }
             else
             {
+                this.lstSrvIP = new List<string> { "", "", "", "" };
                 this.txtTcpIpAddr1.Text = "";
                 this.txtTcpIpAddr2.Text = "";
                 this.txtTcpIpAddr3.Text = "";
