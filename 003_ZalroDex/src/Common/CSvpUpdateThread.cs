@@ -122,11 +122,22 @@ namespace ZalroDex.Common
                     // 実行開始ログを出力する
                     VirtLog.OpeTrace(LogLevel.Debug, "Start Ip:{0} User:{1} ", SvpIp, User);
 
-                    // 管理ブレード情報クラス初期化
-                    this.cFnc = new ChassisConfFunction(SvpIp, User, Pass, VirtLib.GetSvpTO());
+                    try
+                    {
+                        // 管理ブレード情報クラス初期化
+                        this.cFnc = new ChassisConfFunction(SvpIp, User, Pass, VirtLib.GetSvpTO());
 
-                    // 管理ブレード情報アップデート実行
-                    this.cFnc.UpdateSvpInfo();
+                        // 管理ブレード情報アップデート実行
+                        this.cFnc.UpdateSvpInfo();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (VirtStopReq.isNeedStop(this.StopReq))
+                        {
+                            throw;
+                        }
+                        VirtLog.ExceptionTrace(ex, "");
+                    }
 
                     // 処理完了を通知する
                     ExeSvpOpe.EnterComp();
