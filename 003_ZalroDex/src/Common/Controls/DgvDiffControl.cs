@@ -194,7 +194,7 @@ namespace ZalroDex.Common.Controls
 
                     // gridIdx stays -1 if no snapshot row matches, e.g. a row added after
                     // DiffServiceStart.
-                    backStr2 = BackGrid[e.ColumnIndex, gridIdx].Value as string;
+                    backStr2 = gridIdx == -1 ? null : BackGrid[e.ColumnIndex, gridIdx].Value as string;
                     if (mainStr != backStr2)
                     {
                         // Read-only cells show a difference by text color and editable cells by
@@ -501,10 +501,10 @@ namespace ZalroDex.Common.Controls
                 // Sort values are row indexes written by SetSortCol, so one parse usually finds
                 // the snapshot row without searching. For a row added later the value can be
                 // missing and cannot be parsed.
-                gridIdx = int.Parse(row.Cells[MainSortColIdx].Value.ToString());
-                string tmp = BackGrid[BackSortColIdx, gridIdx].Value as string;
+                gridIdx = int.TryParse(sortVal, out gridIdx) ? gridIdx : -1;
+                string tmp = gridIdx == -1 ? null : BackGrid[BackSortColIdx, gridIdx].Value as string;
 
-                if (sortVal != tmp)
+                if (gridIdx == -1 || sortVal != tmp)
                 {
                     for (int i = 0; i < BackGrid.RowCount; i++)
                     {
@@ -686,10 +686,10 @@ namespace ZalroDex.Common.Controls
             int gridIdx = -1;
             // The hidden sort value is taken as the row's index in the snapshot and then checked,
             // falling back to a linear search if it does not match.
-            gridIdx = int.Parse(sortVal);
-            tmp = BackGrid[BackSortColIdx, gridIdx].Value as string;
+            gridIdx = int.TryParse(sortVal, out gridIdx) ? gridIdx : -1;
+            tmp = gridIdx == -1 ? null : BackGrid[BackSortColIdx, gridIdx].Value as string;
 
-            if (sortVal != tmp)
+            if (gridIdx == -1 || sortVal != tmp)
             {
                 gridIdx = -1;
                 for (int i = 0; i < BackGrid.RowCount; i++)
@@ -708,7 +708,7 @@ namespace ZalroDex.Common.Controls
 
             // Returns the snapshot value as text; empty when comparison is stopped or the row has
             // no snapshot.
-            ret = BackGrid[col, gridIdx].Value.ToString();
+            ret = Convert.ToString(BackGrid[col, gridIdx].Value);
 
             return ret;
         }
