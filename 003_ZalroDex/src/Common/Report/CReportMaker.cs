@@ -282,10 +282,10 @@ namespace ZalroDex.Common.Report
         //------------------------------------------------------------------------
         private static string CnvDefToHexStr(System.Drawing.Color argColor)
         {
-            // Each channel is written in hex with no zero padding, so the result can be shorter
-            // than six digits. For example, R=255, G=8, B=0 gives "FF80" rather than "FF0800".
+            // Each channel is written as two hex digits, so the result is always six digits.
+            // For example, R=255, G=8, B=0 gives "FF0800".
             byte red = argColor.R;
-            return red.ToString("X") + argColor.G.ToString("X") + argColor.B.ToString("X");
+            return red.ToString("X2") + argColor.G.ToString("X2") + argColor.B.ToString("X2");
         }
 
     }
