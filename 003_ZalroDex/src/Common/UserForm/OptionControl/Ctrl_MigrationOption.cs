@@ -163,10 +163,10 @@ namespace ZalroDex.Common.UserForm.OptionControl
         {
             txtSNMTO.BackColor = System.Drawing.Color.LemonChiffon;
             pbMigStoNaviTimeOut.Image = System.Drawing.SystemIcons.Error.ToBitmap();
-            double nCheck;
+            int nCheck;
             // Out-of-range or empty input leaves the error icon in place. Validation of the whole
             // page follows.
-            if ((double.TryParse(txtSNMTO.Text, out nCheck)) && (1 <= nCheck) && (nCheck <= MAX_MIG_MEM_TRANSFER_TIME))
+            if ((int.TryParse(txtSNMTO.Text, out nCheck)) && (1 <= nCheck) && (nCheck <= MAX_MIG_MEM_TRANSFER_TIME))
             {
                 txtSNMTO.BackColor = System.Drawing.Color.White;
                 pbMigStoNaviTimeOut.Image = null;
@@ -237,6 +237,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 // field is out of range or unparsable.
                 bool check = true;
                 double tmpCheck;
+                int tmpInt;
 
                 #region OS Shutdown Setting - TimeOut Limit
                 // The shutdown wait is bounded by the retry-interval constants, so 1 to 60 is
@@ -260,7 +261,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 #endregion
 
                 #region Storage Login Setting - TimeOut Limit
-                if (double.TryParse(txtMigHbaLoginTimeOut.Text, out tmpCheck))
+                if (int.TryParse(txtMigHbaLoginTimeOut.Text, out tmpInt) && double.TryParse(txtMigHbaLoginTimeOut.Text, out tmpCheck))
                 {
                     // Min Max
                     if (MIN_TIMEOUT_HBALOGIN <= tmpCheck && tmpCheck <= MAX_TIMEOUT_HBALOGIN)
@@ -281,7 +282,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 #region Storage Navigator Modular Setting - TimeOut Limit
                 // The storage tool timeout is bounded by 1 and the memory-transfer maximum, so 1
                 // to 3600 is accepted here and in its TextChanged handler.
-                if (double.TryParse(txtSNMTO.Text, out tmpCheck))
+                if (int.TryParse(txtSNMTO.Text, out tmpInt) && double.TryParse(txtSNMTO.Text, out tmpCheck))
                 {
                     // Min Max
                     if (1 <= tmpCheck && tmpCheck <= MAX_MIG_MEM_TRANSFER_TIME)
@@ -300,7 +301,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 #endregion
 
                 #region Login Delay Time
-                if (double.TryParse(txtMigHbaLoginDelayTime.Text, out tmpCheck))
+                if (int.TryParse(txtMigHbaLoginDelayTime.Text, out tmpInt) && double.TryParse(txtMigHbaLoginDelayTime.Text, out tmpCheck))
                 {
                     // Min Max
                     if (MIN_LOGIN_DELAY_TIME <= tmpCheck && tmpCheck <= MAX_LOGIN_DELAY_TIME)
@@ -319,7 +320,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 #endregion
 
                 #region Logout Delay Time
-                if (double.TryParse(txtMigHbaLogoutDelayTime.Text, out tmpCheck))
+                if (int.TryParse(txtMigHbaLogoutDelayTime.Text, out tmpInt) && double.TryParse(txtMigHbaLogoutDelayTime.Text, out tmpCheck))
                 {
                     // Min Max
                     if (MIN_LOGOUT_DELAY_TIME <= tmpCheck && tmpCheck <= MAX_LOGOUT_DELAY_TIME)
@@ -338,7 +339,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 #endregion
 
                 #region Retry Count
-                if (double.TryParse(txtMigHbaRetryCount.Text, out tmpCheck))
+                if (int.TryParse(txtMigHbaRetryCount.Text, out tmpInt) && double.TryParse(txtMigHbaRetryCount.Text, out tmpCheck))
                 {
                     // Min Max
                     if (MIN_MIG_CMD_RETRY_COUNT <= tmpCheck && tmpCheck <= MAX_MIG_CMD_RETRY_COUNT)
@@ -357,7 +358,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 #endregion
 
                 #region Retry Interval
-                if (double.TryParse(txtMigHbaRetryInterval.Text, out tmpCheck))
+                if (int.TryParse(txtMigHbaRetryInterval.Text, out tmpInt) && double.TryParse(txtMigHbaRetryInterval.Text, out tmpCheck))
                 {
                     // Min Max
                     if (MIN_MIG_CMD_RETRY_INTERVAL <= tmpCheck && tmpCheck <= MAX_MIG_CMD_RETRY_INTERVAL)
@@ -376,7 +377,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                 #endregion
 
                 #region TimeOut Limit
-                if (double.TryParse(txtMigMemTransferTime.Text, out tmpCheck))
+                if (int.TryParse(txtMigMemTransferTime.Text, out tmpInt) && double.TryParse(txtMigMemTransferTime.Text, out tmpCheck))
                 {
                     // Min Max
                     if ((MIN_MIG_MEM_TRANSFER_TIME <= tmpCheck) && (tmpCheck <= MAX_MIG_MEM_TRANSFER_TIME))
