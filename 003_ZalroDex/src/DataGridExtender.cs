@@ -109,9 +109,9 @@ public static class DataGridViewExtender
                                     }
 
                                     stBuffer += "\"";
-                                    // Values are wrapped in double quotes, but embedded quotes are
-                                    // written as they are.
-                                    stBuffer += dgvbase[iCol, iRow].Value != null ? dgvbase[iCol, iRow].Value.ToString() : "";
+                                    // Values are wrapped in double quotes, and embedded quotes are
+                                    // doubled.
+                                    stBuffer += dgvbase[iCol, iRow].Value != null ? dgvbase[iCol, iRow].Value.ToString().Replace("\"", "\"\"") : "";
                                     stBuffer += "\"";
                                 }
                                 else
@@ -124,7 +124,7 @@ public static class DataGridViewExtender
                                         }
 
                                         stBuffer += "\"";
-                                        stBuffer += dgvbase[iCol, iRow].Tag != null ? dgvbase[iCol, iRow].Tag.ToString() : "";
+                                        stBuffer += dgvbase[iCol, iRow].Tag != null ? dgvbase[iCol, iRow].Tag.ToString().Replace("\"", "\"\"") : "";
                                         stBuffer += "\"";
                                     }
                                 }
