@@ -711,7 +711,7 @@ namespace ZalroDex.Debug
             string fileName = path + @"\test.bat";
             string api = path + @"\hvm_api.jar";
             string log = path + @"\log4j-1.2.3.jar";
-            string option = api + " " + log + " " + path + @"\test.txt";
+            string option = "\"" + api + "\" \"" + log + "\" \"" + path + @"\test.txt" + "\"";
 
             Process process = new Process();
             try
