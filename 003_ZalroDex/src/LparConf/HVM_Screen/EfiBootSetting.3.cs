@@ -219,8 +219,8 @@ namespace ZalroDex.LparConf.HVM_Screen
                     this.dgvdDetailFunc[ClmId_ForceDefault, newRowIndex].Value = newData.ForcePara;
                     this.dgvdDetailFunc[ClmId_MultiplePortId, newRowIndex].Value = newData.MultiplePortID;
                     // This per-cell lock overrides the column setting, so a "*" port ID stays
-                    // read-only even on an editable 16G adapter. The refresh branch does not reset
-                    // this cell lock.
+                    // read-only even on an editable 16G adapter. The refresh branch sets this cell
+                    // lock again.
                     this.dgvdDetailFunc[ClmId_MultiplePortId, newRowIndex].ReadOnly = MulLock;
                     // 選択枠色の変更
                     this.dgvdDetailFunc.RowBorderColor = myColor;
@@ -317,6 +317,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 
                     this.dgvdDetailFunc[ClmId_ForceDefault, 0].Value = newData.ForcePara;
                     this.dgvdDetailFunc.BackGrid[ClmId_ForceDefault, 0].Value = backData.ForcePara;
+                    this.dgvdDetailFunc[ClmId_MultiplePortId, 0].ReadOnly = MulLock;
                     //Exchangeボタンで変更されたかどうか見やすくするため、着色設定
                     this.dgvdDetailFunc.RowBorderColor = myColor;
                     this.dgvdDetailFunc.CellDiffColor = ChangeColor;
