@@ -426,7 +426,7 @@ namespace ZalroDex.LparConf.HVM_Screen
 							curiSCSIData.ReverseName = backiSCSIData.ReverseName;
 							curiSCSIData.ReverseSecret = backiSCSIData.ReverseSecret;
 						}
-						else if(curiSCSIData.CHAPType == "One way")
+						else if(curiSCSIData.CHAPType == "Oneway")
 						{
 							curiSCSIData.ReverseName = backiSCSIData.ReverseName;
 							curiSCSIData.ReverseSecret = backiSCSIData.ReverseSecret;
