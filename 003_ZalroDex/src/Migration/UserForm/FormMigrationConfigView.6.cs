@@ -727,7 +727,7 @@ namespace ZalroDex.Migration.UserForm
                 tgtList.Sort(complnpd);
 
                 //マッチしているか確認する。
-                for (int i = 0; i < tgtList.Count; i++) {
+                for (int i = 0; i < tgtList.Count && i < LstPnpdflt.Count; i++) {
                     // The first positional difference counts as an inconsistent assignment.
                     if (tgtList[i].SegID != LstPnpdflt[i].SegId) return true;
                 }
