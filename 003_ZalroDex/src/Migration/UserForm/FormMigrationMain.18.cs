@@ -140,7 +140,7 @@ namespace ZalroDex.Migration.UserForm
                         // bLoop is checked again after the sleep, so a completion that arrives
                         // during the sleep is not treated as a cancel.
                         if (bLoop) {
-                            if (frmPD.IsDiscontinue || VirtOpeStatus.FormClosed) {
+                            if ((frmPD != null && frmPD.IsDiscontinue) || VirtOpeStatus.FormClosed) {
                                 m_MigraStatus.Status = VirtResult.USER_CANCEL;
                                 // The pending host request is stopped before returning, so no
                                 // callback result is used after the abort.
