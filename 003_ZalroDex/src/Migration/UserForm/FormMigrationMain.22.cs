@@ -133,6 +133,7 @@ namespace ZalroDex.Migration.UserForm
 				}
 
 				CHvmData chvm = new CHvmData();
+				CHvmData chvmSrc = null;
 
 				string wHvmID = "";
 				string wHvmIP = "";
@@ -823,6 +824,7 @@ namespace ZalroDex.Migration.UserForm
 						// Dumpファイル名,出力先フォルダ(Source)
 						wFilenameDmpS = chvm.HvmID.Trim() + "_" + wFileHeadDmp + STR_EXPORT_FILEEXTENSION_d;
 						wFilepathDmpS = wFolderPath + wFilenameDmpS;
+						chvmSrc = chvm;
 					}
 					// Destination 時
 					else if (Source_OR_Destination == 1)
@@ -844,40 +846,46 @@ namespace ZalroDex.Migration.UserForm
 				int wSrc_iLoopCnt = 0;
 				int wSrc_iWaitCnt = 0;
 				int wSrc_iUnknowCnt = 0;
-				// Both dump workers receive chvm and chvm.HvmIP, which at this point hold the
-				// destination host's data. Only the output file paths differ.
-				CHvmDumpCreate wSrc_HvmDump = new CHvmDumpCreate("HvmDumpThredSrc", wFilepathDmpS, chvm.HvmIP, chvm);
+				// The source dump worker receives the source host's data and the destination dump
+				// worker receives chvm, which at this point holds the destination host's data.
+				CHvmDumpCreate wSrc_HvmDump = new CHvmDumpCreate("HvmDumpThredSrc", wFilepathDmpS, chvmSrc.HvmIP, chvmSrc);
 				CHvmDumpCreate wDst_HvmDump = new CHvmDumpCreate("HvmDumpThredDst", wFilepathDmpD, chvm.HvmIP, chvm);
 
 				int pSrc_Flg = 0;
 				int pDst_Flg = 0;
 
-				// Each round restarts only the dumps not yet marked finished. The wait loop marks
-				// at most one dump per round, checking the source first.
-				while (pSrc_Flg == 0 || pDst_Flg == 0)
+				// Each round starts only the dumps that are neither running nor finished. The wait
+				// loop marks at most one running dump per round, checking the source first.
+				while (pSrc_Flg != 1 || pDst_Flg != 1)
 				{
 					if (pSrc_Flg == 0)
 					{
 						wSrc_HvmDump.CreateHvmDumpStart();
+						pSrc_Flg = -1;
 					}
 
 					if (pDst_Flg == 0)
 					{
 						wDst_HvmDump.CreateHvmDumpStart();
+						pDst_Flg = -1;
 					}
+
+					CHvmDumpCreate wDoneDump = null;
 
 					// 収集終了待ち
 					while (true)
 					{
 						// 一定間隔で状態を見ながら待つ
-						if (wSrc_HvmDump.thread == null || wSrc_HvmDump.thread.ThreadState == System.Threading.ThreadState.Stopped)
+						if (pSrc_Flg == -1 && (wSrc_HvmDump.thread == null || wSrc_HvmDump.thread.ThreadState == System.Threading.ThreadState.Stopped))
 						{
 							pSrc_Flg = 1;
+							wDoneDump = wSrc_HvmDump;
 							break;
 						}
-						else if (wDst_HvmDump.thread == null || wDst_HvmDump.thread.ThreadState == System.Threading.ThreadState.Stopped)
+						else if (pDst_Flg == -1 && (wDst_HvmDump.thread == null || wDst_HvmDump.thread.ThreadState == System.Threading.ThreadState.Stopped))
 						{
 							pDst_Flg = 1;
+							wDoneDump = wDst_HvmDump;
 							break;
 						}
 
@@ -901,11 +909,11 @@ namespace ZalroDex.Migration.UserForm
 					CHvmDumpCreate wHvmDump = null;
 
 					// Sourceから処理対象を設定
-					if (pSrc_Flg == 1)
+					if (wDoneDump == wSrc_HvmDump)
 					{
 						wHvmDump = wSrc_HvmDump;
 					}
-					else if (pDst_Flg == 1)
+					else if (wDoneDump == wDst_HvmDump)
 					{
 						wHvmDump = wDst_HvmDump;
 					}
@@ -919,9 +927,8 @@ namespace ZalroDex.Migration.UserForm
 							"succeeded Create Dump - HVM IP={0}", wHvmIP
 						);
 
-						// The loop ends as soon as one dump succeeds, even if the other has not
-						// been marked finished.
-						break;
+						// The loop ends once both dumps have been marked finished.
+						continue;
 					}
 					else
 					{
@@ -979,6 +986,7 @@ namespace ZalroDex.Migration.UserForm
 						if (flg)
 						{
 
+							if (wHvmDump == wSrc_HvmDump) { pSrc_Flg = 0; } else { pDst_Flg = 0; }
 							int SrcDumpErrCnt = wSrc_iLoopCnt + wSrc_iWaitCnt;
 							frmPD.SetDetaileMessage("Retry(" + SrcDumpErrCnt.ToString() + ") get HVM dump .. HVM data loading");
 							VirtLog.Trace(LogType.MigChk, LogLevel.Debug, VirtLog._FncLine()
