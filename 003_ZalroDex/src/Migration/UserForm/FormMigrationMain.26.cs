@@ -66,6 +66,7 @@ public partial class FormMigrationMain : Form
               cmbSrcChassis.SelectedIndex = -1;
 
               chkRecoverOnly.Enabled = true;
+              chkMigration.Enabled = true;
               // Auto destination, migratable and group filters have no meaning while only recovery
               // targets are shown, so they stay disabled until the box is unchecked.
               chkAutoDstSelect.Enabled = !chkRecoverOnly.Checked;
