@@ -161,9 +161,9 @@ namespace ZalroDex.Migration.UserForm
                         if (!bHasADefined) lst.RemoveAt(i);
                     }
                     break;
-                // This case does not go through GetMigrationLPARStatus. A blade stays only if the
-                // management info has an entry for its HvmIP and that entry lacks one of the
-                // blade's undefined LPARs. Blades with no management entry are always removed.
+                // This case does not go through GetMigrationLPARStatus. A blade stays only if one
+                // of its undefined LPARs has no management entry or is not marked NeedRecovery,
+                // matching the LPAR list for the same policy.
                 case MakeListPolicy.UndefinedAndExcludeRecovery://*****20130109
                     for (int i = lst.Count - 1; i >= 0; i--)
                     {
@@ -177,10 +177,11 @@ namespace ZalroDex.Migration.UserForm
                                 // Blade management info is looked up by the blade's HvmIP, not by
                                 // its ID.
                                 ZalroDex.Migration.Common.MmsManegedBladeInfo mmbi = mmi.SearchBladeInfo(lst[i].HvmIP);
+                                if (mmbi == null) { bHasAnUndefined = true; break; }
                                 if (mmbi != null)
                                 {
                                     ZalroDex.Migration.Common.MmsManegedLpInfo mmpi = mmbi.SearchLparInfo(ldt.LparNo);
-                                    if (mmpi == null)
+                                    if (mmpi == null || !mmpi.NeedRecovery)
                                     {
                                         bHasAnUndefined = true;
                                         break;
