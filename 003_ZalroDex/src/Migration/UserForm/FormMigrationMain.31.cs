@@ -277,7 +277,7 @@ namespace ZalroDex.Migration.UserForm
                         continue;
                     }
                     MigrationLPARStatus LparStatus2 = GetMigrationLPARStatus(mlpara.chdSrc, clLog, m_MMSInfo, mlpara.MigraType == TYPE_MIGRAMETHOD_ACTIVE);
-                    if (LparStatus2 == MigrationLPARStatus.Activate)
+                    if (LparStatus2 == MigrationLPARStatus.Activate || LparStatus2 == MigrationLPARStatus.WWNMigration || LparStatus2 == MigrationLPARStatus.WWNUnknown || LparStatus2 == MigrationLPARStatus.ActivateWithWWN)
                     {
                         strMsg = "Activated LPAR exists in source HVM !\r\nUnable to perform \"" + mlpara.AfterHvmAction.ToString() + " source HVM\".\r\n\r\nTo return to the previous page, click \"Cancel\".";
                         ret = FormConfirm.WarningLevel.Error;
