@@ -1670,10 +1670,10 @@ namespace ZalroDex.Migration.UserForm
                         string strCode1 = Status.Message.Substring(3, 16);
                         string strCode2 = Status.Message.Substring(19, 16);
                         string strCode3 = Status.Message.Substring(37, 16);
-                        // This substring sits inside code1's digits: characters 5–12 are code1's
-                        // hex digits 2–9. Its value is therefore (code1 >> 24) & 0xFFFFFFFF. For
+                        // This substring sits inside code1's digits: characters 5–10 are code1's
+                        // hex digits 2–7. Its value is therefore (code1 >> 32) & 0xFFFFFF. For
                         // example, code1 0x0000001500001110 gives 0x15.
-                        string strLineErr = Status.Message.Substring(5, 8);
+                        string strLineErr = Status.Message.Substring(5, 6);
                         ulong ui64code1;
                         ulong ui64code2;
                         ulong ui64code3;
