@@ -241,8 +241,9 @@ namespace ZalroDex.Migration.UserForm
                             if (list != null)
                             {
                                 //同一のVFC_WWPNを持つ物を処理対象に追加する（同一のWWPNは同時設定必須のため）
-                                list.ForEach(x => executeSSD.Add(x.Clone()));
+                                list.ForEach(x => { if (!executeSSD.Exists(e => e.ID == x.ID)) executeSSD.Add(x.Clone()); });
                             }
+                            ssdList.RemoveAll(x => x.vfcWWPN == sd.vfcWWPN);
                         }
                     }
 
