@@ -20,8 +20,8 @@ namespace ZalroDex.Monitoring.UserForm
 			this.NameIpDelim = " : ";
 			this.TargetPath = "";
 			this.LogReadMsg = "The history file is being read.";
-			this.StartDate = DateTime.Now.ToString("yyyy/MM/dd");
-			this.LastDate = DateTime.Now.ToString("yyyy/MM/dd");
+			this.StartDate = DateTime.Now.ToString("yyyyMMdd");
+			this.LastDate = DateTime.Now.ToString("yyyyMMdd");
 			this.SrcLogPath = "";
 			this.ComponentNotInitialized = true;
 			this.ExcuteMabs = new MonitorAutoBackupSetting();
@@ -46,8 +46,8 @@ namespace ZalroDex.Monitoring.UserForm
 			this.NameIpDelim = " : ";
 			this.TargetPath = "";
 			this.LogReadMsg = "The history file is being read.";
-			this.StartDate = DateTime.Now.ToString("yyyy/MM/dd");
-			this.LastDate = DateTime.Now.ToString("yyyy/MM/dd");
+			this.StartDate = DateTime.Now.ToString("yyyyMMdd");
+			this.LastDate = DateTime.Now.ToString("yyyyMMdd");
 			this.SrcLogPath = "";
 			this.ComponentNotInitialized = true;
 			this.ExcuteMabs = new MonitorAutoBackupSetting();
@@ -78,8 +78,8 @@ namespace ZalroDex.Monitoring.UserForm
 			this.NameIpDelim = " : ";
 			this.TargetPath = "";
 			this.LogReadMsg = "The history file is being read.";
-			this.StartDate = DateTime.Now.ToString("yyyy/MM/dd");
-			this.LastDate = DateTime.Now.ToString("yyyy/MM/dd");
+			this.StartDate = DateTime.Now.ToString("yyyyMMdd");
+			this.LastDate = DateTime.Now.ToString("yyyyMMdd");
 			this.SrcLogPath = "";
 			this.ComponentNotInitialized = true;
 			this.ExcuteMabs = new MonitorAutoBackupSetting();
@@ -297,8 +297,7 @@ namespace ZalroDex.Monitoring.UserForm
 				this.LastDate = list[list.Count - 1];
 			}
 			// With no history found, StartDate and LastDate keep the constructor default
-			// "yyyy/MM/dd" of today, so Substring(4, 2) yields "/M" style text rather than a
-			// month; the combo boxes then show that raw text.
+			// "yyyyMMdd" of today.
 			this.cbToYear.Text = (this.cbSpeYear.Text = this.LastDate.Substring(0, 4));
 			this.cbToMonth.Text = (this.cbSpeMonth.Text = this.LastDate.Substring(4, 2));
 			this.cbToDay.Text = (this.cbSpeDay.Text = this.LastDate.Substring(6, 2));
