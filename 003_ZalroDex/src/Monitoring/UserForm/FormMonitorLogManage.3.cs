@@ -803,8 +803,8 @@ namespace ZalroDex.Monitoring.UserForm
 
                 string details = "";
 
-                // ClearStop is set to false when a clear starts. Nothing shown here sets it to
-                // true. CancelPrgBar and ClosingPrgBar only set BackUpStop.
+                // ClearStop is set to false when a clear starts. CancelPrgBar and ClosingPrgBar
+                // set it to true while the clear tab is selected.
                 if (ClearStop == true)
                 {
                     if (ClearMng != null)
@@ -1007,6 +1007,10 @@ namespace ZalroDex.Monitoring.UserForm
             {
                 this.BackUpStop = true;
             }
+            if (TabCtlParent.SelectedTab == this.tabClear)
+            {
+                this.ClearStop = true;
+            }
             return true;
         }
         public string SuspendOrResume_PrgBar()
@@ -1035,6 +1039,10 @@ namespace ZalroDex.Monitoring.UserForm
             if (TabCtlParent.SelectedTab == this.tabBackUp)
             {
                 this.BackUpStop = true;
+            }
+            if (TabCtlParent.SelectedTab == this.tabClear)
+            {
+                this.ClearStop = true;
             }
             return true;
         }
