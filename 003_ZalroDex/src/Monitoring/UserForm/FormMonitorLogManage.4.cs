@@ -519,7 +519,6 @@ namespace ZalroDex.Monitoring.UserForm
 
                 // 設定変更完了後、フラグを戻す
                 SaveNecessaryFlg = false;
-                PathChangeSaveFlg = false;
                 TabChangeMsgFlg = false;
             }
             catch (Exception ex)
