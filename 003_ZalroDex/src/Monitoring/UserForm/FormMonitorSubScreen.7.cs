@@ -449,37 +449,37 @@ namespace ZalroDex.Monitoring.UserForm
                         else if (FastPerRegex.IsMatch(dc.ColumnName))
                         {
                             FastPerDic.Add(targetPhyKey, targetValue.ToString("0.00"));
-                            if (dicSeriesEnable[FastPerStr] == false) { targetFlg = false; }
+                            if (fastView == false || dicSeriesEnable[FastPerStr] == false) { targetFlg = false; }
                         }
                         else if (FastTImerPerRegex.IsMatch(dc.ColumnName))
                         {
                             FastTimerPerDic.Add(targetPhyKey, targetValue.ToString("0.00"));
-                            if (dicSeriesEnable[FastTimerPerStr] == false) { targetFlg = false; }
+                            if (fastView || dicSeriesEnable[FastTimerPerStr] == false) { targetFlg = false; }
                         }
                         else if (FastNifPerRegex.IsMatch(dc.ColumnName))
                         {
                             FastNicPerDic.Add(targetPhyKey, targetValue.ToString("0.00"));
-                            if (dicSeriesEnable[FastNicPerStr] == false) { targetFlg = false; }
+                            if (fastView || dicSeriesEnable[FastNicPerStr] == false) { targetFlg = false; }
                         }
                         else if (FastHbaPerRegex.IsMatch(dc.ColumnName))
                         {
                             FastHbaPerDic.Add(targetPhyKey, targetValue.ToString("0.00"));
-                            if (dicSeriesEnable[FastHbaPerStr] == false) { targetFlg = false; }
+                            if (fastView || dicSeriesEnable[FastHbaPerStr] == false) { targetFlg = false; }
                         }
                         else if (FastIpiPerRegex.IsMatch(dc.ColumnName))
                         {
                             FastIpiPerDic.Add(targetPhyKey, targetValue.ToString("0.00"));
-                            if (dicSeriesEnable[FastIpiPerStr] == false) { targetFlg = false; }
+                            if (fastView || dicSeriesEnable[FastIpiPerStr] == false) { targetFlg = false; }
                         }
                         else if (FastWiniPerRegex.IsMatch(dc.ColumnName))
                         {
                             FastWiniPerDic.Add(targetPhyKey, targetValue.ToString("0.00"));
-                            if (dicSeriesEnable[FastWiniPerStr] == false) { targetFlg = false; }
+                            if (fastView || dicSeriesEnable[FastWiniPerStr] == false) { targetFlg = false; }
                         }
                         else if (FastOthPerRegex.IsMatch(dc.ColumnName))
                         {
                             FastOthPerDic.Add(targetPhyKey, targetValue.ToString("0.00"));
-                            if (dicSeriesEnable[FastOthPerStr] == false) { targetFlg = false; }
+                            if (fastView || dicSeriesEnable[FastOthPerStr] == false) { targetFlg = false; }
                         }
 
                         // Only categories that are enabled in the legend count towards a
