@@ -21,7 +21,7 @@ namespace ZalroDex.Monitoring.UserForm
                 // (oldest first). Other modes keep every row.
                 while (rd.Rows.Count > 10)
                 {
-                    rd.Rows[0].Delete();
+                    rd.Rows.RemoveAt(0);
                 }
             }
 
@@ -260,7 +260,7 @@ namespace ZalroDex.Monitoring.UserForm
                 // Each display column gets a numeric key, and the columns are added in ascending
                 // key order. The low keys 1 to 7 place host-wide columns first. LPAR columns use a
                 // base of 20 to 32 plus LPAR*100, virtual processor columns use 51 to 57 plus
-                // LPAR*100 plus PROC*1000, and group columns use 70 to 79 plus Group*100, with
+                // LPAR*100 plus PROC*10000, and group columns use 70 to 79 plus Group*100, with
                 // LPAR*10000 added where an LPAR is named.
                 List<int> sortedCPUfreqkey = new List<int>();
 
@@ -617,7 +617,7 @@ namespace ZalroDex.Monitoring.UserForm
                     {
                         // The LPAR digits are read at index 5 and the PROC digits two characters
                         // after "PROC:". For "LPAR:02 PROC:05(SERVICE RATE)" the key is 51 + 200 +
-                        // 5000 = 5251.
+                        // 50000 = 50251.
                         string vpStr = columnName.Substring(5, 2);
                         // Characters 8 to 14 are "PROC:nn". This becomes the header text, while
                         // the column name keeps the full source name.
@@ -628,10 +628,10 @@ namespace ZalroDex.Monitoring.UserForm
                         {
                             columnName += "\r\n(%)";
 
-                            data_SortedCPU.Add(51 + key * 100 + keyProc * 1000, columnName);
-                            data_Sorted.Add(51 + key * 100 + keyProc * 1000, vpLPARstr);
+                            data_SortedCPU.Add(51 + key * 100 + keyProc * 10000, columnName);
+                            data_Sorted.Add(51 + key * 100 + keyProc * 10000, vpLPARstr);
 
-                            sortedCPUfreqkey.Add(51 + key * 100 + keyProc * 1000);
+                            sortedCPUfreqkey.Add(51 + key * 100 + keyProc * 10000);
 
                             label6.Text = "LPAR : " + vpStr;
                             label5.Text = "Usage Rate : Service Rate Base";
@@ -647,10 +647,10 @@ namespace ZalroDex.Monitoring.UserForm
                         {
                             columnName += "\r\n(%)";
 
-                            data_SortedCPU.Add(52 + key * 100 + keyProc * 1000, columnName);
-                            data_Sorted.Add(52 + key * 100 + keyProc * 1000, vpLPARstr);
+                            data_SortedCPU.Add(52 + key * 100 + keyProc * 10000, columnName);
+                            data_Sorted.Add(52 + key * 100 + keyProc * 10000, vpLPARstr);
 
-                            sortedCPUfreqkey.Add(52 + key * 100 + keyProc * 1000);
+                            sortedCPUfreqkey.Add(52 + key * 100 + keyProc * 10000);
 
                             label6.Text = "LPAR : " + vpStr;
                             label5.Text = "Usage Rate : System Base";
@@ -671,10 +671,10 @@ namespace ZalroDex.Monitoring.UserForm
                             data = data.Substring(8);
                             data += "\r\n(%)";
 
-                            data_SortedCPU.Add(53 + key * 100 + keyProc * 1000, data);
-                            data_Sorted.Add(53 + key * 100 + keyProc * 1000, data);
+                            data_SortedCPU.Add(53 + key * 100 + keyProc * 10000, data);
+                            data_Sorted.Add(53 + key * 100 + keyProc * 10000, data);
 
-                            sortedCPUfreqkey.Add(53 + key * 100 + keyProc * 1000);
+                            sortedCPUfreqkey.Add(53 + key * 100 + keyProc * 10000);
 
                             label6.Text = "LPAR : " + vpStr;
                             label5.Text = "Usage Rate : Resource Base";
@@ -691,10 +691,10 @@ namespace ZalroDex.Monitoring.UserForm
                             data = data.Substring(8);
                             data += "\r\n(%)";
 
-                            data_SortedCPU.Add(54 + key * 100 + keyProc * 1000, data);
-                            data_Sorted.Add(54 + key * 100 + keyProc * 1000, data);
+                            data_SortedCPU.Add(54 + key * 100 + keyProc * 10000, data);
+                            data_Sorted.Add(54 + key * 100 + keyProc * 10000, data);
 
-                            sortedCPUfreqkey.Add(54 + key * 100 + keyProc * 1000);
+                            sortedCPUfreqkey.Add(54 + key * 100 + keyProc * 10000);
                         }
                     }
                     else if (rVPUSED.IsMatch(columnName))
@@ -708,10 +708,10 @@ namespace ZalroDex.Monitoring.UserForm
                             data = data.Substring(8);
                             data += "\r\n(%)";
 
-                            data_SortedCPU.Add(55 + key * 100 + keyProc * 1000, data);
-                            data_Sorted.Add(55 + key * 100 + keyProc * 1000, data);
+                            data_SortedCPU.Add(55 + key * 100 + keyProc * 10000, data);
+                            data_Sorted.Add(55 + key * 100 + keyProc * 10000, data);
 
-                            sortedCPUfreqkey.Add(55 + key * 100 + keyProc * 1000);
+                            sortedCPUfreqkey.Add(55 + key * 100 + keyProc * 10000);
                         }
                     }
                     else if (rVPUSR.IsMatch(columnName))
@@ -725,10 +725,10 @@ namespace ZalroDex.Monitoring.UserForm
                             data = data.Substring(8);
                             data += "\r\n(%)";
 
-                            data_SortedCPU.Add(56 + key * 100 + keyProc * 1000, data);
-                            data_Sorted.Add(56 + key * 100 + keyProc * 1000, data);
+                            data_SortedCPU.Add(56 + key * 100 + keyProc * 10000, data);
+                            data_Sorted.Add(56 + key * 100 + keyProc * 10000, data);
 
-                            sortedCPUfreqkey.Add(56 + key * 100 + keyProc * 1000);
+                            sortedCPUfreqkey.Add(56 + key * 100 + keyProc * 10000);
                         }
                     }
                     else if (rVPLTM.IsMatch(columnName))
@@ -742,10 +742,10 @@ namespace ZalroDex.Monitoring.UserForm
                             data = data.Substring(8);
                             data += "\r\n(%)";
 
-                            data_SortedCPU.Add(57 + key * 100 + keyProc * 1000, data);
-                            data_Sorted.Add(57 + key * 100 + keyProc * 1000, data);
+                            data_SortedCPU.Add(57 + key * 100 + keyProc * 10000, data);
+                            data_Sorted.Add(57 + key * 100 + keyProc * 10000, data);
 
-                            sortedCPUfreqkey.Add(57 + key * 100 + keyProc * 1000);
+                            sortedCPUfreqkey.Add(57 + key * 100 + keyProc * 10000);
                         }
                     }
                     else if (rGRPCAP.IsMatch(columnName))
@@ -1077,6 +1077,19 @@ namespace ZalroDex.Monitoring.UserForm
                             // "Error r" LPAR:n
                             columnName = columnName.Insert(columnName.IndexOf('('), "\r\n");
                             columnName = columnName.Replace("HST", "");
+                            columnName = columnName.Insert(columnName.Length, "\r\n(%)");
+                            double value;
+                            if (double.TryParse(rd.Rows[cnt][cnt2].ToString(), out value))
+                            {
+                                value *= -1;
+                                dgvTable[columnName, nowRow].Value = value;
+                            }
+                        }
+                        else if (rLPARSRV.IsMatch(columnName))
+                        {
+                            // "Error" LPAR:n
+                            columnName = columnName.Insert(columnName.IndexOf('('), "\r\n");
+                            columnName = columnName.Replace("SRV", "");
                             columnName = columnName.Insert(columnName.Length, "\r\n(%)");
                             double value;
                             if (double.TryParse(rd.Rows[cnt][cnt2].ToString(), out value))
