@@ -381,7 +381,7 @@ namespace ZalroDex.Planning.UserForm
                                 }
                                 // Pump pending messages and pause briefly between the end check
                                 // and the final stop. After a failed step the flag and wait cursor
-                                // stay set, because break skips their reset.
+                                // are reset after the switch.
                                 Application.DoEvents();
                                 Thread.Sleep(100);
                                 result = fnc.MonitorStop(HvmIp);
@@ -411,6 +411,9 @@ namespace ZalroDex.Planning.UserForm
                                 VirtLog.Trace(LogType.Ope, LogLevel.Debug, VirtLog._FncLine() + string.Format("CurrStatus Invalid:[{0}]", CurrState_Str));
                                 break;
                         }
+
+                        monitorStoppingFlg = false;
+                        this.Cursor = Cursors.Default;
 
                         // Startボタン使用可
                         Btn1.Enabled = false;
