@@ -521,10 +521,14 @@ namespace ZalroDex.Planning.UserForm
             }
             catch (Exception exp)
             {
+                VirtLog.ExceptionTrace(LogType.Ope, exp);
                 if (SMV != null)
                 {
+                    SMV_List.Remove(SMV);
                     SMV = null;
                 }
+                foreach (var item in list)
+                    SysMngViewIpList.Remove(item[1]);
             }
             Enabled = true;
             dgv.ClearSelection();
