@@ -117,7 +117,7 @@ namespace ZalroDex.Planning.UserForm
 				}
 				// The chart form may be reused while the result form is new, so the link is set
 				// here too; otherwise result updates would not refresh the chart.
-				if (frmSzgResult.frmSzgResChart == null)
+				if (frmSzgResult.frmSzgResChart != frmSzgRltChart)
 				{
 					frmSzgResult.frmSzgResChart = frmSzgRltChart;
 				}
