@@ -222,6 +222,13 @@ namespace ZalroDex.Planning.UserForm
                 }
                 if (frmSzgRltChart != null)
                 {
+                    if (frmSzgRltChart.IsDisposed)
+                    {
+                        frmSzgRltChart = new FormSizingResultChart(frmSzgResult.GetResult().Copy());
+                        frmSzgRltChart.Owner = this;
+                        frmSzgRltChart.frmSizingResult = frmSzgResult;
+                        frmSzgResult.frmSzgResChart = frmSzgRltChart;
+                    }
                     frmSzgRltChart.Show();
                 }
                 VirtLog.Trace(LogType.Usr, LogLevel.Debug, VirtLog._FncLine() + "return OK");
