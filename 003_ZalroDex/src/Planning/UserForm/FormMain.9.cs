@@ -661,8 +661,10 @@ namespace ZalroDex.Planning.UserForm
                 dgvDetail.SelectionChanged -= new EventHandler(dgvDetail_SelectionChanged);
                 dgvDetail.SelectionChanged += new EventHandler(dgvDetail_SelectionChanged);
             }
-            catch
+            catch (Exception err)
             {
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
+                System.Windows.Forms.MessageBox.Show(err.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
@@ -761,8 +763,8 @@ namespace ZalroDex.Planning.UserForm
                         Function.NICDetail nic = new Function.NICDetail();
                         nic.NICName = dr.Cells["colNICName"].Value.ToString();
                         // float.Parse uses the current culture, so the values must be formatted
-                        // for that culture. A failure is caught below, which ends the loop and
-                        // leaves only the entries built so far.
+                        // for that culture. A failure is logged below and passed on to the
+                        // caller.
                         nic.NICBand = float.Parse(dr.Cells["colNICBand"].Value.ToString());
                         nic.NICUsageAve = float.Parse(dr.Cells["colNicAveUsage"].Value.ToString());
                         nic.NICUsageMax = float.Parse(dr.Cells["colNicMaxUsage"].Value.ToString());
@@ -779,8 +781,10 @@ namespace ZalroDex.Planning.UserForm
                     }
                 }
             }
-            catch
+            catch (Exception err)
             {
+                VirtLog.Trace(LogType.Ope, LogLevel.Error, VirtLog._FncLine() + "return Err=" + "(Exception)" + err.Message + ",Source=" + err.Source);
+                throw;
             }
         }
 
