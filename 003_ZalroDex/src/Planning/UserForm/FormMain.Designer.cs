@@ -349,7 +349,7 @@ namespace ZalroDex.Planning.UserForm {
             // 
             // btnLogin
             // 
-            this.btnLogin.Location = new System.Drawing.Point(686, 453);
+            this.btnLogin.Location = new System.Drawing.Point(686, 416);
             this.btnLogin.Name = "btnLogin";
             this.btnLogin.Size = new System.Drawing.Size(75, 23);
             this.btnLogin.TabIndex = 1;
