@@ -892,6 +892,7 @@ namespace ZalroDex.Planning.UserForm
                 // とりあえずカーソルをデフォルトにしておく
                 dgv.Cursor = Cursors.Default;
                 if (this.MousedownPoint.MouseInformation == null || this.MousedownPoint.info == null) { return; }
+                if (this.MousedownPoint.info.RowIndex < 0) { return; }
 
                 // マウスがドラッグ可能幅を超えたら
                 MouseButtons button = this.MousedownPoint.MouseInformation.Button;
