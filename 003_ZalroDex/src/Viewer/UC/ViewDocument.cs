@@ -122,6 +122,8 @@ namespace ZalroDex.Viewer.UC
         /// </summary>
         private void CreateView()
         {
+            bool viewInit = false;
+            bool docInit = false;
             try
             {
                 if (this.createObj == null)
@@ -143,6 +145,7 @@ namespace ZalroDex.Viewer.UC
                 // Paired with EndInit after all shapes are added, so the view is not refreshed
                 // part-way through building.
                 this.BeginInit();
+                viewInit = true;
 
                 Document = nDrawingDocument1;
 
@@ -181,6 +184,7 @@ namespace ZalroDex.Viewer.UC
                 // Paired with nDrawingDocument1.EndInit below, so the style sheets and shapes are
                 // added as one batch.
                 nDrawingDocument1.BeginInit();
+                docInit = true;
 
                 NStyleSheet styleSheet;
                 
@@ -443,7 +447,9 @@ namespace ZalroDex.Viewer.UC
 
                 }
 
+                docInit = false;
                 nDrawingDocument1.EndInit();
+                viewInit = false;
                 this.EndInit();
 
                 // The same Fit-then-Normal sequence as in UpdateViewSetting, followed by
@@ -457,6 +463,14 @@ namespace ZalroDex.Viewer.UC
                 // Any exception during the build is logged and not rethrown, so callers of
                 // CreateView and UpdateView do not see a failure.
                 VirtLog.ExceptionTrace(ex, "");
+                if (docInit)
+                {
+                    nDrawingDocument1.EndInit();
+                }
+                if (viewInit)
+                {
+                    this.EndInit();
+                }
             }
 
         }
