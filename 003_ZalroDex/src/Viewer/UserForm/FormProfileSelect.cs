@@ -1341,7 +1341,7 @@ namespace ZalroDex.Viewer.UserForm
                         foreach (CPhyNICData n in ListNic)
                         {
                             Application.DoEvents();
-                            if (chkPhysicsNic.Checked && h.ListPNic[nicCount].isVNic == true)
+                            if (chkPhysicsNic.Checked && n.isVNic == true)
                             {
                                 continue;
                             }
