@@ -117,7 +117,19 @@ namespace VirtGetLogs.code
                 destDirName = destDirName + Path.DirectorySeparatorChar;
 
             //ファイルのコピー
-            string[] files = Directory.GetFiles(sourceDirName);
+            string[] files;
+            try
+            {
+                files = Directory.GetFiles(sourceDirName);
+            }
+            catch (System.Exception e)
+            {
+                if (!(e is IOException) && !(e is UnauthorizedAccessException))
+                    throw;
+                Program.PrintLog("Could not read Directory [" + sourceDirName + " ] " + e.Message + "\n");
+                Program.Print("_");
+                return;
+            }
             foreach (string file in files)
             {
                 string destFileName = "";
