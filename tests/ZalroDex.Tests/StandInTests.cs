@@ -3,10 +3,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Xml;
 using Xunit;
 using ZalroDex.Adapter.HVM;
 using ZalroDex.Adapter.SVP;
 using ZalroDex.Common;
+using ZalroDex.Common.XmlRpc;
 using ZalroDex.ConsoleFunc;
 
 namespace ZalroDex.Tests
@@ -118,6 +120,19 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.NOT_READY, sso.OpenFromSVP(3, out err));
             // A wrong password is refused at svp.login.
             Assert.Equal(VirtResult.ERROR_RESPONSE, new RKvmJavaSso(StandIns.SvpIp, StandIns.SvpUser, "wrong") { DebugNoOpenJava = true }.OpenFromSVP(1, out err));
+        }
+
+        // KVM single sign-on reads the SVP's partition reply: a member left empty (<value/>) keeps the members after it.
+        [Fact]
+        public void SvpXmlRpcReply_EmptyMemberValue_KeepsTheMembersAfterIt()
+        {
+            XmlDocument reply = new XmlDocument();
+            reply.LoadXml("<value><struct><member><name>hvmIpAddress</name><value/></member>"
+                + "<member><name>capabilityInfo</name><value><struct><member><name>remoteKvmSso</name><value><boolean>1</boolean></value></member></struct></value></member>"
+                + "</struct></value>");
+            XmlDocument parHwConfig = XmlChanger.convertRpcToStruct(reply.DocumentElement);
+            Assert.Equal("", parHwConfig.SelectSingleNode("/params/hvmIpAddress").InnerText);
+            Assert.True(XmlChanger.getBoolean(parHwConfig.SelectSingleNode("/params/capabilityInfo/remoteKvmSso")));
         }
     }
 }
