@@ -111,6 +111,20 @@ namespace ZalroDex.Tests
             }
         }
 
+        // Job: a memory size that is not a number (a typo in the file) is reported as invalid data; the file is not taken.
+        [Fact]
+        public void ConfigurationFileCheckReportsNonNumericMemorySize()
+        {
+            using (FormEasyStartMain form = new FormEasyStartMain())
+            {
+                string file = ConfFile("es_memtext", "127.0.0.62", "false");
+                File.WriteAllText(file, File.ReadAllText(file).Replace(">1024<", ">1GB<"), Encoding.GetEncoding("shift_jis"));
+                VirtErrInfo err = ((ES1_ReadConfigFile_UC)form.CurrentUc).ReadConfigFile(file, "");
+                Assert.Equal(ChkExtData.ERRCODE_INVALIDDATA, err.ErrCode);
+                Assert.Empty(((CEasyStartInputData)form.InputHandle).EasyStartDataList);
+            }
+        }
+
         // Job: the connect check compares the file with the HVM: an LPAR asking more memory than the HVM has, or another
         // blade type (BS500 on the stand-in's BS1000), stops that server.
         [Fact]
