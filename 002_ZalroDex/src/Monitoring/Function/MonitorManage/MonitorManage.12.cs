@@ -228,7 +228,10 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                             SetMonHistoryToCsvDt(nicName + "(PHY USED)", indexTime, doubleData);
                             // Usage as a share of the shared capacity. For example, Used 250 with
                             // MaxCapa 1000 gives 250 / 1000 * 100 = 25.
-                            SetMonHistoryToCsvDt(nicName + "(PHY SYSTEM USED%)", indexTime, (doubleData / dPhySystemMaxCapa) * 100);
+                            if (dPhySystemMaxCapa != 0)
+                            {
+                                SetMonHistoryToCsvDt(nicName + "(PHY SYSTEM USED%)", indexTime, (doubleData / dPhySystemMaxCapa) * 100);
+                            }
                         }
                         if (!double.TryParse(csvDataSet.Sel_UsedPer, out doubleData))
                         {
@@ -432,7 +435,10 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                             SetMonHistoryToCsvDt(hbaName + "(PHY USED)", indexTime, doubleData);
                             // Example: Used 40 with a shared capacity of 160 gives 40 / 160 * 100
                             // = 25.
-                            SetMonHistoryToCsvDt(hbaName + "(PHY SYSTEM USED%)", indexTime, (doubleData / dPhySystemMaxCapa) * 100);
+                            if (dPhySystemMaxCapa != 0)
+                            {
+                                SetMonHistoryToCsvDt(hbaName + "(PHY SYSTEM USED%)", indexTime, (doubleData / dPhySystemMaxCapa) * 100);
+                            }
                         }
                         if (!double.TryParse(csvDataSet.Sel_UsedPer, out doubleData))
                         {
