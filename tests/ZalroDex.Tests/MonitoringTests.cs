@@ -612,6 +612,23 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void LogicalCpuHistoryKeepsEachSampleOfOneLpar()
+        {
+            // one LPAR with one logical CPU, sampled twice (23-column layout: date, time, HVM, LPAR, LPROC, ALL, MM1, ...)
+            string day = Path.Combine(logDir, "20260102");
+            Directory.CreateDirectory(day);
+            string zeros = string.Concat(Enumerable.Repeat(",0", 16));
+            File.WriteAllText(Path.Combine(day, "LogCpuDet.csv"),
+                "2026/01/02,00:00:01,HVM9,01,0,10,1" + zeros + "\r\n" +
+                "2026/01/02,00:00:02,HVM9,01,0,20,2" + zeros + "\r\n");
+            MM.MonitorManage history = new MM.MonitorManage("127.0.0.9", "HVM9", "HVM9", logDir);
+            history.HistoryViewRun("20260102");
+            Assert.Equal("", history.ErrMsg);
+            DataTable used = history.getDtHistoryLogFastUser()["01"];
+            Assert.Equal(new[] { 1.0, 2.0 }, used.Rows.Cast<DataRow>().Select(r => (double)r["LPAR:01 PROC:0(X_MM1)"]).ToArray());
+        }
+
+        [Fact]
         public void ThresholdValuesDefaultAndGroupRowsAreCreated()
         {
             Register("127.0.0.69");
