@@ -284,7 +284,7 @@ namespace ZalroDex.Tests
                 DataRow lnx = list.Select("SrvName = 'lnx01'").Single();
                 Assert.Equal(2, (int)lnx["CpuNum"]);                          // two "processor" blocks
                 Assert.Contains("E5-2680", (string)lnx["CpuName"]);
-                Assert.Equal(2.7f, (float)lnx["CpuGHz"], 2);                  // cpu MHz / 1024
+                Assert.Equal(2.76f, (float)lnx["CpuGHz"], 2);                 // cpu MHz / 1000
                 Assert.Equal(45f, (float)lnx["CpuAvr"], 3);                   // user + system: 30 and 60
                 Assert.Equal(60f, (float)lnx["CpuMax"], 3);
 
