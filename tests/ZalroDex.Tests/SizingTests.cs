@@ -306,6 +306,34 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void ImportEndsWhenTheLastCsvLineIsShort()
+        {
+            VirtSizingFunction f = new VirtSizingFunction();
+            string action = NewAction();
+            string dir = NewDir();
+            try
+            {
+                WriteWindowsServer(dir, "win02");
+                // typeperf stopped while writing: the last sample lacks its last column.
+                File.AppendAllLines(Path.Combine(dir, "win02_CPU.csv"), new[] { "\"12/01/2013 10:20:00.000\",\"20.0\"" });
+                DataTable list, result;
+                SizingCondition cond;
+                IFDetailList details;
+                f.LoadSizingAction(action, out list, out cond, out result, out details);
+                VirtResult ret = VirtResult.ABORTED;
+                System.Threading.Tasks.Task run = System.Threading.Tasks.Task.Run(() => ret = f.RegisterImportFile(dir, action, ref list, Condition(action), result, false));
+                Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "import did not end");
+                Assert.Equal(VirtResult.SUCCESS, ret);
+                Assert.Single(list.Select("SrvName = 'win02'"));
+            }
+            finally
+            {
+                f.DeleteSizingAction(action);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void SizingPlacesTargetServersOnBladesWithinTheirCores()
         {
             VirtSizingFunction f = new VirtSizingFunction();
