@@ -371,6 +371,31 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void SizingWithSameGroupOnOneBladeJoinsLaterGroupsThatFit()
+        {
+            VirtSizingFunction f = new VirtSizingFunction();
+            DataTable list, result;
+            SizingCondition cond;
+            IFDetailList details;
+            string action = NewAction();
+            f.LoadSizingAction(action, out list, out cond, out result, out details);
+            f.DeleteSizingAction(action);
+            // a needs 14 of the 16 cores, b and c 4 each: b and c do not fit beside a, but together on the next blade.
+            Server(list, "a", 14, 80)["Group"] = "A";
+            Server(list, "b", 4, 80)["Group"] = "B";
+            Server(list, "c", 4, 80)["Group"] = "C";
+            SizingCondition c = Condition("group");
+            c.FlgSmGrpSmBd = true;
+
+            DataSet ds;
+            Assert.Equal(VirtResult.SUCCESS, f.DoSizing(c, list, out ds));
+            DataRow[] placed = ds.Tables["DtSizingResult"].Select("DataType = 1");
+            Func<string, string> blade = n => placed.Single(r => (string)r["SrvName"] == n)["ChassisNo"] + "-" + placed.Single(r => (string)r["SrvName"] == n)["BladeNo"];
+            Assert.NotEqual(blade("a"), blade("b"));
+            Assert.Equal(blade("b"), blade("c"));
+        }
+
+        [Fact]
         public void SizingWithoutTargetServersFails()
         {
             VirtSizingFunction f = new VirtSizingFunction();
