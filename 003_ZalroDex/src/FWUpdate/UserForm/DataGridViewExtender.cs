@@ -107,7 +107,7 @@ namespace ZalroDex.FWUpdate.UserForm
                             strLine += "\"";
                             // A null Value is written as an empty quoted field "". Other values
                             // use ToString() with the current culture.
-                            strLine += dgvbase[iCol, iRow].Value != null ? dgvbase[iCol, iRow].Value.ToString() : "";
+                            strLine += dgvbase[iCol, iRow].Value != null ? dgvbase[iCol, iRow].Value.ToString().Replace("\"", "\"\"") : "";
                             strLine += "\"";
                         }
                         objWriter.WriteLine(strLine);
