@@ -737,6 +737,23 @@ namespace ZalroDex.Tests
             Assert.Equal(Bin, new VirtMigrationRegistWWNFunction().GetStoNaviPath());
         }
 
+        // A decimal pasted into the storage CLI timeout box (a whole number of seconds) leaves the page invalid,
+        // so Save is not offered for a value that DoSave's int.Parse cannot take.
+        [Fact]
+        public void OptionRefusesADecimalStorageCliTimeout()
+        {
+            OnUiThread(() =>
+            {
+                using (var c = new ZalroDex.Common.UserForm.OptionControl.Ctrl_MigrationOption())
+                {
+                    Field<TextBox>(c, "txtSNMPath").Text = Bin;
+                    Assert.True(c.isCheckOK());
+                    Field<TextBox>(c, "txtSNMTO").Text = "30" + System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + "5";
+                    Assert.False(c.isCheckOK());
+                }
+            });
+        }
+
         // Fault 7: the Register WWN window (from the Migration tab's button) lists the array's host group of the
         // checked LPAR's vfcWWPN, and registers, renames and unregisters the LPAR's migration WWN on the array.
         [Fact]
