@@ -486,6 +486,26 @@ namespace ZalroDex.Tests
             Assert.Equal("1min", Fnc.getLogAutoAverageTime("127.0.0.77"));
         }
 
+        /// <summary>Log Manage of a host with no history yet shows today in its month and day lists.</summary>
+        [Fact]
+        public void LogManageDatesDefaultToTodayWithoutHistory()
+        {
+            string name = Register("127.0.0.78");
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            MigrationTests.OnUiThread(() =>
+            {
+                using (FormMonitorLogManage frm = new FormMonitorLogManage("127.0.0.78", name, Fnc))
+                {
+                    frm.Show();
+                    foreach (string md in new[] { "cbSpe", "cbFrom", "cbTo" })
+                    {
+                        Assert.Equal(today.Substring(4, 2), MigrationTests.Field<ComboBox>(frm, md + "Month").SelectedItem);
+                        Assert.Equal(today.Substring(6, 2), MigrationTests.Field<ComboBox>(frm, md + "Day").SelectedItem);
+                    }
+                }
+            });
+        }
+
         // ---- rules ----
 
         const string Block1 = "Return: 0x00000000\n[MONITORING_INFORMATION]\nHVM_ID\tHVM_IP\tCURR_DATE_TIME\tPCPU_COUNT\tLPAR_COUNT\n" +
