@@ -506,6 +506,21 @@ namespace ZalroDex.Tests
             });
         }
 
+        /// <summary>The Each CPU table fills an LPAR's service shortage column, shown positive as the other shortages.</summary>
+        [Fact]
+        public void TableScreenFillsTheLparServiceShortage()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Time", typeof(string));
+            dt.Columns.Add("LPAR:01(SRVINSUFF)", typeof(double));
+            dt.Rows.Add("10:00:00", -2.5);
+            using (FormViewTable table = new FormViewTable("Each CPU", dt, new List<string> { "Time", "LPAR:01(SRVINSUFF)" }, true))
+            {
+                DataGridView grid = (DataGridView)table.Controls.Find("dgvTable", true).Single();
+                Assert.Equal(2.5, grid["LPAR:01\r\n(INSUFF)\r\n(%)", 0].Value);
+            }
+        }
+
         // ---- rules ----
 
         const string Block1 = "Return: 0x00000000\n[MONITORING_INFORMATION]\nHVM_ID\tHVM_IP\tCURR_DATE_TIME\tPCPU_COUNT\tLPAR_COUNT\n" +
