@@ -213,8 +213,11 @@ namespace ZalroDex.Planning.UserForm
                     }
                     catch (System.Exception ex)
                     {
+                        VirtLog.ExceptionTrace(LogType.Ope, ex);
                         if (frm != null)
                         {
+                            SMV_List.Remove(frm);
+                            SysMngViewIpList.Remove(HvmIp);
                             frm = null;
                         }
                     }
