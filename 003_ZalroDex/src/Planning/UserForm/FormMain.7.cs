@@ -186,9 +186,9 @@ namespace ZalroDex.Planning.UserForm
                     frmSzgRltChart.frmSizingResult = frmSzgResult;
                 }
                 frmSzgRltChart.Show();
-                // The link from the result form to the chart is set only once. A chart rebuilt
-                // after disposal is not linked back here while the old reference is still set.
-                if (frmSzgResult.frmSzgResChart == null)
+                // The link from the result form to the chart is set again whenever the chart is
+                // rebuilt after disposal.
+                if (frmSzgResult.frmSzgResChart != frmSzgRltChart)
                 {
                     frmSzgResult.frmSzgResChart = frmSzgRltChart;
                 }
