@@ -276,9 +276,8 @@ namespace ZalroDex.Planning.UserForm
                     frmSzgRltChart.frmSizingResult = frmSzgResult;
                 }
 
-                // Links the result form to the chart only when no link exists yet, so an existing
-                // link is kept even after the chart is recreated.
-                if (frmSzgResult.frmSzgResChart == null)
+                // Links the result form to the chart, also when the chart was recreated.
+                if (frmSzgResult.frmSzgResChart != frmSzgRltChart)
                 {
                     frmSzgResult.frmSzgResChart = frmSzgRltChart;
                 }
