@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -126,6 +127,18 @@ namespace ZalroDex.Tests
                 f.Close();
             });
             Assert.StartsWith(ZalroDex.Properties.Resources.MSG_TITLE + ":", dialogs);   // the warning was shown
+        }
+
+        // Job: log in; the Login button lies wholly inside the Login tab, so it can be clicked.
+        [Fact]
+        public void Login_ButtonLiesInsideTheLoginTab()
+        {
+            RunProgram(f =>
+            {
+                Rectangle page = Member<TabPage>(f, "tabPageLogin").ClientRectangle;
+                Assert.True(page.Contains(Member<Button>(f, "btnLogin").Bounds), "the Login button is clipped");
+                f.Close();
+            });
         }
 
         // Job: the Profile tab shows the stored HVMs from the program's start; Delete on an HVM node removes
