@@ -486,6 +486,41 @@ namespace ZalroDex.Tests
             Assert.Equal("1min", Fnc.getLogAutoAverageTime("127.0.0.77"));
         }
 
+        /// <summary>Log Manage of a host with no history yet shows today in its month and day lists.</summary>
+        [Fact]
+        public void LogManageDatesDefaultToTodayWithoutHistory()
+        {
+            string name = Register("127.0.0.78");
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            MigrationTests.OnUiThread(() =>
+            {
+                using (FormMonitorLogManage frm = new FormMonitorLogManage("127.0.0.78", name, Fnc))
+                {
+                    frm.Show();
+                    foreach (string md in new[] { "cbSpe", "cbFrom", "cbTo" })
+                    {
+                        Assert.Equal(today.Substring(4, 2), MigrationTests.Field<ComboBox>(frm, md + "Month").SelectedItem);
+                        Assert.Equal(today.Substring(6, 2), MigrationTests.Field<ComboBox>(frm, md + "Day").SelectedItem);
+                    }
+                }
+            });
+        }
+
+        /// <summary>The Each CPU table fills an LPAR's service shortage column, shown positive as the other shortages.</summary>
+        [Fact]
+        public void TableScreenFillsTheLparServiceShortage()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Time", typeof(string));
+            dt.Columns.Add("LPAR:01(SRVINSUFF)", typeof(double));
+            dt.Rows.Add("10:00:00", -2.5);
+            using (FormViewTable table = new FormViewTable("Each CPU", dt, new List<string> { "Time", "LPAR:01(SRVINSUFF)" }, true))
+            {
+                DataGridView grid = (DataGridView)table.Controls.Find("dgvTable", true).Single();
+                Assert.Equal(2.5, grid["LPAR:01\r\n(INSUFF)\r\n(%)", 0].Value);
+            }
+        }
+
         // ---- rules ----
 
         const string Block1 = "Return: 0x00000000\n[MONITORING_INFORMATION]\nHVM_ID\tHVM_IP\tCURR_DATE_TIME\tPCPU_COUNT\tLPAR_COUNT\n" +
@@ -609,6 +644,23 @@ namespace ZalroDex.Tests
             Assert.Equal("0.30", line[10]);                 // CoreUsed of 00:01 and 00:03
             Assert.Equal(new[] { "00:06:00" }, pending.sysHead.Select(h => h.GetTime).ToArray());
             Assert.Equal(files[12].Length, files[60].Length); // also kept for the hour average
+        }
+
+        [Fact]
+        public void LogicalCpuHistoryKeepsEachSampleOfOneLpar()
+        {
+            // one LPAR with one logical CPU, sampled twice (23-column layout: date, time, HVM, LPAR, LPROC, ALL, MM1, ...)
+            string day = Path.Combine(logDir, "20260102");
+            Directory.CreateDirectory(day);
+            string zeros = string.Concat(Enumerable.Repeat(",0", 16));
+            File.WriteAllText(Path.Combine(day, "LogCpuDet.csv"),
+                "2026/01/02,00:00:01,HVM9,01,0,10,1" + zeros + "\r\n" +
+                "2026/01/02,00:00:02,HVM9,01,0,20,2" + zeros + "\r\n");
+            MM.MonitorManage history = new MM.MonitorManage("127.0.0.9", "HVM9", "HVM9", logDir);
+            history.HistoryViewRun("20260102");
+            Assert.Equal("", history.ErrMsg);
+            DataTable used = history.getDtHistoryLogFastUser()["01"];
+            Assert.Equal(new[] { 1.0, 2.0 }, used.Rows.Cast<DataRow>().Select(r => (double)r["LPAR:01 PROC:0(X_MM1)"]).ToArray());
         }
 
         [Fact]

@@ -284,7 +284,7 @@ namespace ZalroDex.Tests
                 DataRow lnx = list.Select("SrvName = 'lnx01'").Single();
                 Assert.Equal(2, (int)lnx["CpuNum"]);                          // two "processor" blocks
                 Assert.Contains("E5-2680", (string)lnx["CpuName"]);
-                Assert.Equal(2.7f, (float)lnx["CpuGHz"], 2);                  // cpu MHz / 1024
+                Assert.Equal(2.76f, (float)lnx["CpuGHz"], 2);                 // cpu MHz / 1000
                 Assert.Equal(45f, (float)lnx["CpuAvr"], 3);                   // user + system: 30 and 60
                 Assert.Equal(60f, (float)lnx["CpuMax"], 3);
 
@@ -297,6 +297,34 @@ namespace ZalroDex.Tests
                 // A second import of the same server replaces its row, not adds one.
                 Assert.Equal(VirtResult.SUCCESS, f.RegisterImportFile(Path.Combine(dir, "lnx01_System.txt"), action, ref list, Condition(action), result, false));
                 Assert.Single(list.Select("SrvName = 'lnx01'"));
+            }
+            finally
+            {
+                f.DeleteSizingAction(action);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ImportEndsWhenTheLastCsvLineIsShort()
+        {
+            VirtSizingFunction f = new VirtSizingFunction();
+            string action = NewAction();
+            string dir = NewDir();
+            try
+            {
+                WriteWindowsServer(dir, "win02");
+                // typeperf stopped while writing: the last sample lacks its last column.
+                File.AppendAllLines(Path.Combine(dir, "win02_CPU.csv"), new[] { "\"12/01/2013 10:20:00.000\",\"20.0\"" });
+                DataTable list, result;
+                SizingCondition cond;
+                IFDetailList details;
+                f.LoadSizingAction(action, out list, out cond, out result, out details);
+                VirtResult ret = VirtResult.ABORTED;
+                System.Threading.Tasks.Task run = System.Threading.Tasks.Task.Run(() => ret = f.RegisterImportFile(dir, action, ref list, Condition(action), result, false));
+                Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "import did not end");
+                Assert.Equal(VirtResult.SUCCESS, ret);
+                Assert.Single(list.Select("SrvName = 'win02'"));
             }
             finally
             {
@@ -340,6 +368,31 @@ namespace ZalroDex.Tests
             {
                 Assert.True((double)total["CpuUsage"] <= 16.0 + 1e-6);
             }
+        }
+
+        [Fact]
+        public void SizingWithSameGroupOnOneBladeJoinsLaterGroupsThatFit()
+        {
+            VirtSizingFunction f = new VirtSizingFunction();
+            DataTable list, result;
+            SizingCondition cond;
+            IFDetailList details;
+            string action = NewAction();
+            f.LoadSizingAction(action, out list, out cond, out result, out details);
+            f.DeleteSizingAction(action);
+            // a needs 14 of the 16 cores, b and c 4 each: b and c do not fit beside a, but together on the next blade.
+            Server(list, "a", 14, 80)["Group"] = "A";
+            Server(list, "b", 4, 80)["Group"] = "B";
+            Server(list, "c", 4, 80)["Group"] = "C";
+            SizingCondition c = Condition("group");
+            c.FlgSmGrpSmBd = true;
+
+            DataSet ds;
+            Assert.Equal(VirtResult.SUCCESS, f.DoSizing(c, list, out ds));
+            DataRow[] placed = ds.Tables["DtSizingResult"].Select("DataType = 1");
+            Func<string, string> blade = n => placed.Single(r => (string)r["SrvName"] == n)["ChassisNo"] + "-" + placed.Single(r => (string)r["SrvName"] == n)["BladeNo"];
+            Assert.NotEqual(blade("a"), blade("b"));
+            Assert.Equal(blade("b"), blade("c"));
         }
 
         [Fact]
