@@ -1,5 +1,5 @@
 // Stand-in for the SVP (the chassis management module) as its command-line interface answers:
-// the SVPCLI class (002_ZalroDex/src/Adapter/SVP/SVPCLI.cs) logs in and sends the commands of
+// the SVPCLI class (ZalroDex/src/Adapter/SVP/SVPCLI.cs) logs in and sends the commands of
 // SvpCliCmd.cs; each answer is the XML that the Adapter/SVP/XML/* classes deserialise ("show ...")
 // or empty ("set ...", "poweron ...", ...), and a refused command answers the event XML of
 // Adapter/SVP/XML/EVENT*. Every answer comes from the chassis' state (ChassisState.cs), and the
