@@ -19,7 +19,7 @@ using ZalroDex.Viewer.Function;
 namespace ZalroDex.Tests
 {
     /// <summary>
-    /// The data model, the resource store and the adapters (issue 4): HVM refresh through HvmSh,
+    /// The data model, the resource store and the adapters: HVM refresh through HvmSh,
     /// the stored configuration under ..\RscData, SSH to a Linux server, the remote-LPAR TCP service.
     /// </summary>
     [Collection("ResourceStore")]

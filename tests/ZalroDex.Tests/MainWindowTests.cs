@@ -14,7 +14,7 @@ using ZalroDex.Viewer.Common;
 namespace ZalroDex.Tests
 {
     /// <summary>
-    /// The program's start and its main window (issue 9): Main, login, operation mode, exit.
+    /// The program's start and its main window: Main, login, operation mode, exit.
     /// </summary>
     [Collection("ResourceStore")]
     public class MainWindowTests

@@ -351,7 +351,7 @@ namespace ZalroDex.Tests
             Assert.True(Fnc.getMailReportEnable("127.0.0.68"));
         }
 
-        // ---- the Monitor tab and Log Manage in use (issue 16) ----
+        // ---- the Monitor tab and Log Manage in use ----
 
         /// <summary>The Monitor tab's Add HVM and Delete HVM: Add is refused by the licence limit; behind it, one of two HVMs is deleted.</summary>
         [Fact]
