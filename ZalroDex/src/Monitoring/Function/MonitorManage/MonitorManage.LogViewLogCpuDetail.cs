@@ -99,7 +99,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
               // adds no padding. For example, LparNo "5" and LProc "3" produce "LPAR:5
               // PROC:3(X_MM1)". The second pass builds the same prefix with the same format, and
               // the names must match exactly or the row assignment will not find the column.
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MM1)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MM1)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.MM1, out fieldValue))
@@ -107,199 +107,199 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
                 // A default of 0 means that counters missing from a sample read as zero in new
                 // rows instead of DBNull, so charts get a number for every time point.
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.MM2 != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MM2)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MM2)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.MM2, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.MM3 != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MM3)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MM3)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.MM3, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.IOP != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_IOP)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_IOP)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.IOP, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.IPI != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_IPI)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_IPI)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.IPI, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.EXTG != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXTG)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXTG)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.EXTG, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.EXTH != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXTH)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXTH)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.EXTH, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.HALT1 != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_HALT1)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_HALT1)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.HALT1, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.HALT2 != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_HALT2)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_HALT2)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.HALT2, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.OTH != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_OTH)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_OTH)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.OTH, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.CPUID != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_CPUID)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_CPUID)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.CPUID, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.EXCEPT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXCEPT)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXCEPT)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.EXCEPT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.EXTINT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXTINT)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EXTINT)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.EXTINT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.MSR != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MSR)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_MSR)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.MSR, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.VMCALL != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_VMCALL)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_VMCALL)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.VMCALL, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.VMX != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_VMX)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_VMX)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.VMX, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.EPT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EPT)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_EPT)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.EPT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
@@ -310,37 +310,37 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             {
               // The suffix "X_USED" differs from the field name XUSED. The second pass builds its
               // name from this suffix.
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_USED)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_USED)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.XUSED, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.GUSED != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(G_USED)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(G_USED)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.GUSED, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.VTXUSED != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(VTX_USED)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(VTX_USED)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.VTXUSED, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
@@ -349,337 +349,337 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
               // The suffixes in this group drop the "_CNT" part of the field name. For example,
               // X_FAST_CNT becomes "(X_FAST)" and X_FAST_TC becomes "(X_FASTTC)". The second pass
               // repeats these suffixes exactly.
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_CNT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_TC != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FASTTC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FASTTC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_TC, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_PER != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FASTPER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FASTPER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_PER, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_AVE != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FASTAVE)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FASTAVE)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_AVE, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_TIMER_CNT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_TIMER_CNT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_TIMER_PER != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMERPER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMERPER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_TIMER_PER, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_TIMER_TC != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMERTC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMERTC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_TIMER_TC, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_TIMER_AVE != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMERAVE)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_TIMERAVE)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_TIMER_AVE, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_NIC_CNT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NIC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NIC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_NIC_CNT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_NIC_PER != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NICPER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NICPER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_NIC_PER, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_NIC_TC != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NICTC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NICTC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_NIC_TC, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_NIC_AVE != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NICAVE)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_NICAVE)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_NIC_AVE, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_HBA_CNT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBA)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBA)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_HBA_CNT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_HBA_PER != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBAPER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBAPER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_HBA_PER, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_HBA_TC != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBATC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBATC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_HBA_TC, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_HBA_AVE != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBAAVE)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_HBAAVE)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_HBA_AVE, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_IPI_CNT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPI)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPI)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_IPI_CNT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_IPI_PER != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPIPER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPIPER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_IPI_PER, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_IPI_TC != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPITC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPITC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_IPI_TC, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_IPI_AVE != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPIAVE)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_IPIAVE)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_IPI_AVE, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_WINI_CNT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINI)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINI)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_WINI_CNT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_WINI_PER != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINIPER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINIPER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_WINI_PER, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_WINI_TC != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINITC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINITC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_WINI_TC, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_WINI_AVE != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINIAVE)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_WINIAVE)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_WINI_AVE, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_OTHER_CNT != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_OTHER_CNT, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_OTHER_PER != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHERPER)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHERPER)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_OTHER_PER, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_OTHER_TC != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHERTC)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHERTC)", logCpuDet.LparNo, logCpuDet.LProc);
               if (usedTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_OTHER_TC, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 usedTable.Columns.Add(column);
               }
             }
             if (logCpuDet.X_FAST_OTHER_AVE != "")
             {
-              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHERAVE)", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+              string columnName = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}(X_FAST_OTHERAVE)", logCpuDet.LparNo, logCpuDet.LProc);
               if (avePerTable.Columns.IndexOf(columnName) < 0)
               {
                 if (!double.TryParse(logCpuDet.X_FAST_OTHER_AVE, out fieldValue))
                   continue;
                 System.Data.DataColumn column = new System.Data.DataColumn(columnName, typeof (double));
-                column.DefaultValue = (object) 0;
+                column.DefaultValue = 0;
                 avePerTable.Columns.Add(column);
               }
             }
@@ -697,8 +697,8 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
       // usedRow and avePerRow hold the rows currently being filled, which may be new and not yet
       // added to their tables. They persist across iterations so that consecutive records for the
       // same partition write into one row.
-      System.Data.DataRow usedRow = (System.Data.DataRow) null;
-      System.Data.DataRow avePerRow = (System.Data.DataRow) null;
+      System.Data.DataRow usedRow = null;
+      System.Data.DataRow avePerRow = null;
       // rowPassNoPauseTime is never reassigned here, so the pause below works the same way as in
       // the first pass.
       DateTime rowPassNoPauseTime = DateTime.MaxValue;
@@ -735,8 +735,8 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             }
           }
           string lparNo = logCpuDet.LparNo;
-          System.Data.DataTable usedTable = (System.Data.DataTable) null;
-          System.Data.DataTable avePerTable = (System.Data.DataTable) null;
+          System.Data.DataTable usedTable = null;
+          System.Data.DataTable avePerTable = null;
           // The table lookup repeats the first pass so that a record whose date parses here always
           // has both tables, even if the first pass handled it differently.
           if (this.dicHistUsedFast.ContainsKey(logCpuDet.LparNo))
@@ -788,21 +788,21 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
               }
               // A row that already exists for this time is reused, so a repeated sample time
               // updates that row in place instead of adding a duplicate.
-              if (usedTable.Rows.Find((object) sampleTime) == null)
+              if (usedTable.Rows.Find(sampleTime) == null)
               {
                 usedRow = usedTable.NewRow();
                 // "Time" is the key that Find uses, both later in this method and on later calls.
-                usedRow["Time"] = (object) sampleTime;
+                usedRow["Time"] = sampleTime;
               }
               else
-                usedRow = usedTable.Rows.Find((object) sampleTime);
-              if (avePerTable.Rows.Find((object) sampleTime) == null)
+                usedRow = usedTable.Rows.Find(sampleTime);
+              if (avePerTable.Rows.Find(sampleTime) == null)
               {
                 avePerRow = avePerTable.NewRow();
-                avePerRow["Time"] = (object) sampleTime;
+                avePerRow["Time"] = sampleTime;
               }
               else
-                avePerRow = avePerTable.Rows.Find((object) sampleTime);
+                avePerRow = avePerTable.Rows.Find(sampleTime);
               groupLparNo = lparNo;
               pendingLparNo = lparNo;
               groupTime = sampleTime;
@@ -815,7 +815,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
               continue;
             // This prefix must match the column names from the first pass character for character.
             // For example, LparNo "12" and LProc "7" give "LPAR:12 PROC:7".
-            string columnPrefix = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}", (object) logCpuDet.LparNo, (object) logCpuDet.LProc);
+            string columnPrefix = string.Format("LPAR:{0,0:d2} PROC:{1,0:d2}", logCpuDet.LparNo, logCpuDet.LProc);
             // BeginEdit and EndEdit collect the many assignments below into one edit per row, so
             // each row changes once per record instead of once for each column.
             usedRow.BeginEdit();
@@ -829,97 +829,97 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
               // The string is converted back to double by the double column. ToString("0") rounds
               // to a whole number, so 12.6 is stored as 13 and 12.4 as 12. The string depends on
               // the current culture, and the column converts it back in the same thread.
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.MM2, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_MM2)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.MM3, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_MM3)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.IOP, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_IOP)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.IPI, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_IPI)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXTG, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_EXTG)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXTH, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_EXTH)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.HALT1, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_HALT1)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.HALT2, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_HALT2)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.OTH, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_OTH)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.CPUID, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_CPUID)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXCEPT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_EXCEPT)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXTINT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_EXTINT)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.MSR, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_MSR)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.VMCALL, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_VMCALL)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.VMX, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_VMX)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EPT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_EPT)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.X_FAST_CNT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.X_FAST_TC, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FASTTC)";
-              usedRow[columnName] = (object) fieldValue.ToString("0");
+              usedRow[columnName] = fieldValue.ToString("0");
             }
             // From here on, the count and time fields for timer, NIC, HBA, IPI, WINI and other are
             // stored as the full double without rounding. This differs from X_FAST and X_FASTTC
@@ -927,151 +927,151 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             if (double.TryParse(logCpuDet.X_FAST_TIMER_CNT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_TIMER)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_TIMER_TC, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_TIMERTC)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_CNT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_NIC)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_TC, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_NICTC)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_CNT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_HBA)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_TC, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_HBATC)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_CNT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_IPI)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_TC, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_IPITC)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_CNT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_WINI)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_TC, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_WINITC)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_CNT, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_OTHER)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_TC, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_OTHERTC)";
-              usedRow[columnName] = (object) fieldValue;
+              usedRow[columnName] = fieldValue;
             }
             // The usage values are rounded to two decimals before they are stored. For example,
             // 45.678 is stored as 45.68 and 0.004 as 0.00, which is 0 in the column.
             if (double.TryParse(logCpuDet.XUSED, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_USED)";
-              avePerRow[columnName] = (object) fieldValue.ToString("0.00");
+              avePerRow[columnName] = fieldValue.ToString("0.00");
             }
             if (double.TryParse(logCpuDet.GUSED, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(G_USED)";
-              avePerRow[columnName] = (object) fieldValue.ToString("0.00");
+              avePerRow[columnName] = fieldValue.ToString("0.00");
             }
             if (double.TryParse(logCpuDet.VTXUSED, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(VTX_USED)";
-              avePerRow[columnName] = (object) fieldValue.ToString("0.00");
+              avePerRow[columnName] = fieldValue.ToString("0.00");
             }
             // X_FASTPER is rounded to a whole number, so 7.5 is stored as 8. The other PER and AVE
             // values below are stored unrounded.
             if (double.TryParse(logCpuDet.X_FAST_PER, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FASTPER)";
-              avePerRow[columnName] = (object) fieldValue.ToString("0");
+              avePerRow[columnName] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.X_FAST_AVE, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FASTAVE)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_TIMER_PER, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_TIMERPER)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_TIMER_AVE, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_TIMERAVE)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_PER, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_NICPER)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_AVE, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_NICAVE)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_PER, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_HBAPER)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_AVE, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_HBAAVE)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_PER, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_IPIPER)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_AVE, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_IPIAVE)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_PER, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_WINIPER)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_AVE, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_WINIAVE)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_PER, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_OTHERPER)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_AVE, out fieldValue) && fieldValue != 0.0)
             {
               string columnName = columnPrefix + "(X_FAST_OTHERAVE)";
-              avePerRow[columnName] = (object) fieldValue;
+              avePerRow[columnName] = fieldValue;
             }
             // EndEdit commits the values to a row that is already in its table. For a new row, the
             // values stay in the row and it joins its table only when a later change of LparNo or
