@@ -87,7 +87,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             // checked and then discarded. Column names still use the original strings, so "05" and
             // "5" produce different columns. A continue here still runs the finally block, which
             // ends init and releases the lock.
-            if (!(logCpuDet.LparNo != "0") || !(logCpuDet.LparNo != "0000") || (!int.TryParse(logCpuDet.LparNo, out parsedNumber) || parsedNumber > 60) || !int.TryParse(logCpuDet.LProc, out parsedNumber))
+            if (logCpuDet.LparNo == "0" || logCpuDet.LparNo == "0000" || (!int.TryParse(logCpuDet.LparNo, out parsedNumber) || parsedNumber > 60) || !int.TryParse(logCpuDet.LProc, out parsedNumber))
               continue;
             // Each block below follows the same rule. An empty field adds no column. A field is
             // checked only while its column is missing. If the first value seen does not parse as
@@ -811,7 +811,7 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             // handling, so a rejected record can still start a group and create a row. The
             // continue skips BeginEdit and EndEdit for this record, while the lock is still
             // released in the finally block.
-            if (!(logCpuDet.LparNo != "0") || !(logCpuDet.LparNo != "0000") || (!int.TryParse(logCpuDet.LparNo, out parsedNumber) || parsedNumber > 60) || !int.TryParse(logCpuDet.LProc, out parsedNumber))
+            if (logCpuDet.LparNo == "0" || logCpuDet.LparNo == "0000" || (!int.TryParse(logCpuDet.LparNo, out parsedNumber) || parsedNumber > 60) || !int.TryParse(logCpuDet.LProc, out parsedNumber))
               continue;
             // This prefix must match the column names from the first pass character for character.
             // For example, LparNo "12" and LProc "7" give "LPAR:12 PROC:7".
