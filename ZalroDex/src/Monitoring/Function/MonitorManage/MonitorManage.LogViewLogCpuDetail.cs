@@ -825,253 +825,205 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             // record for the same time does not clear an earlier nonzero value.
             if (double.TryParse(logCpuDet.MM1, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_MM1)";
               // The string is converted back to double by the double column. ToString("0") rounds
               // to a whole number, so 12.6 is stored as 13 and 12.4 as 12. The string depends on
               // the current culture, and the column converts it back in the same thread.
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_MM1)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.MM2, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_MM2)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_MM2)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.MM3, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_MM3)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_MM3)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.IOP, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_IOP)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_IOP)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.IPI, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_IPI)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_IPI)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXTG, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_EXTG)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_EXTG)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXTH, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_EXTH)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_EXTH)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.HALT1, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_HALT1)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_HALT1)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.HALT2, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_HALT2)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_HALT2)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.OTH, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_OTH)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_OTH)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.CPUID, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_CPUID)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_CPUID)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXCEPT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_EXCEPT)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_EXCEPT)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EXTINT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_EXTINT)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_EXTINT)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.MSR, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_MSR)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_MSR)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.VMCALL, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_VMCALL)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_VMCALL)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.VMX, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_VMX)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_VMX)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.EPT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_EPT)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_EPT)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.X_FAST_CNT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_FAST)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.X_FAST_TC, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FASTTC)";
-              usedRow[columnName] = fieldValue.ToString("0");
+              usedRow[columnPrefix + "(X_FASTTC)"] = fieldValue.ToString("0");
             }
             // From here on, the count and time fields for timer, NIC, HBA, IPI, WINI and other are
             // stored as the full double without rounding. This differs from X_FAST and X_FASTTC
             // above, which are rounded to whole numbers.
             if (double.TryParse(logCpuDet.X_FAST_TIMER_CNT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_TIMER)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_TIMER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_TIMER_TC, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_TIMERTC)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_TIMERTC)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_CNT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_NIC)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_NIC)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_TC, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_NICTC)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_NICTC)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_CNT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_HBA)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_HBA)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_TC, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_HBATC)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_HBATC)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_CNT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_IPI)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_IPI)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_TC, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_IPITC)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_IPITC)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_CNT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_WINI)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_WINI)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_TC, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_WINITC)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_WINITC)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_CNT, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_OTHER)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_OTHER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_TC, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_OTHERTC)";
-              usedRow[columnName] = fieldValue;
+              usedRow[columnPrefix + "(X_FAST_OTHERTC)"] = fieldValue;
             }
             // The usage values are rounded to two decimals before they are stored. For example,
             // 45.678 is stored as 45.68 and 0.004 as 0.00, which is 0 in the column.
             if (double.TryParse(logCpuDet.XUSED, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_USED)";
-              avePerRow[columnName] = fieldValue.ToString("0.00");
+              avePerRow[columnPrefix + "(X_USED)"] = fieldValue.ToString("0.00");
             }
             if (double.TryParse(logCpuDet.GUSED, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(G_USED)";
-              avePerRow[columnName] = fieldValue.ToString("0.00");
+              avePerRow[columnPrefix + "(G_USED)"] = fieldValue.ToString("0.00");
             }
             if (double.TryParse(logCpuDet.VTXUSED, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(VTX_USED)";
-              avePerRow[columnName] = fieldValue.ToString("0.00");
+              avePerRow[columnPrefix + "(VTX_USED)"] = fieldValue.ToString("0.00");
             }
             // X_FASTPER is rounded to a whole number, so 7.5 is stored as 8. The other PER and AVE
             // values below are stored unrounded.
             if (double.TryParse(logCpuDet.X_FAST_PER, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FASTPER)";
-              avePerRow[columnName] = fieldValue.ToString("0");
+              avePerRow[columnPrefix + "(X_FASTPER)"] = fieldValue.ToString("0");
             }
             if (double.TryParse(logCpuDet.X_FAST_AVE, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FASTAVE)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FASTAVE)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_TIMER_PER, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_TIMERPER)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_TIMERPER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_TIMER_AVE, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_TIMERAVE)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_TIMERAVE)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_PER, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_NICPER)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_NICPER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_NIC_AVE, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_NICAVE)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_NICAVE)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_PER, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_HBAPER)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_HBAPER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_HBA_AVE, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_HBAAVE)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_HBAAVE)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_PER, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_IPIPER)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_IPIPER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_IPI_AVE, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_IPIAVE)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_IPIAVE)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_PER, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_WINIPER)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_WINIPER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_WINI_AVE, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_WINIAVE)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_WINIAVE)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_PER, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_OTHERPER)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_OTHERPER)"] = fieldValue;
             }
             if (double.TryParse(logCpuDet.X_FAST_OTHER_AVE, out fieldValue) && fieldValue != 0.0)
             {
-              string columnName = columnPrefix + "(X_FAST_OTHERAVE)";
-              avePerRow[columnName] = fieldValue;
+              avePerRow[columnPrefix + "(X_FAST_OTHERAVE)"] = fieldValue;
             }
             // EndEdit commits the values to a row that is already in its table. For a new row, the
             // values stay in the row and it joins its table only when a later change of LparNo or
