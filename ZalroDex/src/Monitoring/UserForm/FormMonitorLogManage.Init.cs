@@ -141,8 +141,7 @@ namespace ZalroDex.Monitoring.UserForm
 			this.cbExportCSVMode.Text = "CPU";
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
-				string text = this.GetHvmNameStr(this.Hvm[index][0], this.Hvm[index][1]);
-				TreeNode node = new TreeNode(text);
+				TreeNode node = new TreeNode(this.GetHvmNameStr(this.Hvm[index][0], this.Hvm[index][1]));
 				this.treeView1.Nodes["Target HVM"].Nodes.Add(node);
 			}
 			this.treeView1.Nodes["Target HVM"].Expand();
@@ -199,22 +198,22 @@ namespace ZalroDex.Monitoring.UserForm
 		}
 		private void initMonitoringMode()
 		{
-			// Indexing array[0] assumes at least one host; an empty host list would throw here and
-			// in the other init methods.
-			string[] array = new string[this.TargetHvmCount];
+			// Indexing monitoringModes[0] assumes at least one host; an empty host list would throw
+			// here and in the other init methods.
+			string[] monitoringModes = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getMonitoringMode(sHvmIp);
+				monitoringModes[index] = this.MyFnc.getMonitoringMode(sHvmIp);
 			}
 			// Only the first host decides the radio state; the loop below clears both buttons if
 			// any other host reports a different mode, so mixed hosts show neither mode selected.
-			if (array[0].Contains("HvmSh"))
+			if (monitoringModes[0].Contains("HvmSh"))
 			{
 				this.rbHvmShMode.Checked = true;
 				this.rbGetPerfMode.Checked = false;
 			}
-			else if (array[0].Contains("GetPerf"))
+			else if (monitoringModes[0].Contains("GetPerf"))
 			{
 				this.rbGetPerfMode.Checked = true;
 				this.rbHvmShMode.Checked = false;
@@ -226,7 +225,7 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index])
+				if (monitoringModes[0] != monitoringModes[index])
 				{
 					this.rbGetPerfMode.Checked = false;
 					this.rbHvmShMode.Checked = false;
@@ -236,7 +235,7 @@ namespace ZalroDex.Monitoring.UserForm
 		}
 		private void initDateCb(string LogPath)
 		{
-			List<string> list = new List<string>();
+			List<string> historyDates = new List<string>();
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
@@ -249,52 +248,51 @@ namespace ZalroDex.Monitoring.UserForm
 					logFolderHvmName = hvmName;
 				}
 				string[] hvmHistoryDate = this.MyFnc.GetHvmHistoryDate(sHvmIp, logFolderHvmName, string.IsNullOrEmpty(LogPath) ? this.MyFnc.GetCurrentLogFolder(sHvmIp) : LogPath);
-				string[] array = hvmHistoryDate;
-				for (int index2 = 0; index2 < array.Length; index2++)
+				for (int dateIndex = 0; dateIndex < hvmHistoryDate.Length; dateIndex++)
 				{
-					string item = array[index2];
-					if (!list.Contains(item))
+					string historyDate = hvmHistoryDate[dateIndex];
+					if (!historyDates.Contains(historyDate))
 					{
-						list.Add(item);
+						historyDates.Add(historyDate);
 					}
 				}
 			}
-			list.Sort();
-			foreach (string current in list)
+			historyDates.Sort();
+			foreach (string historyDate in historyDates)
 			{
 				// History dates are assumed to be "yyyyMMdd" strings, e.g. "20240315" gives year
 				// "2024", month "03", day "15"; a shorter entry would make these Substring calls
 				// throw.
-				string item2 = current.Substring(0, 4);
-				if (!this.cbFromYear.Items.Contains(item2))
+				string year = historyDate.Substring(0, 4);
+				if (!this.cbFromYear.Items.Contains(year))
 				{
-					this.cbFromYear.Items.Add(item2);
+					this.cbFromYear.Items.Add(year);
 				}
-				if (!this.cbToYear.Items.Contains(item2))
+				if (!this.cbToYear.Items.Contains(year))
 				{
-					this.cbToYear.Items.Add(item2);
+					this.cbToYear.Items.Add(year);
 				}
-				if (!this.cbSpeYear.Items.Contains(item2))
+				if (!this.cbSpeYear.Items.Contains(year))
 				{
-					this.cbSpeYear.Items.Add(item2);
+					this.cbSpeYear.Items.Add(year);
 				}
 			}
-			for (int index3 = 1; index3 <= 12; index3++)
+			for (int month = 1; month <= 12; month++)
 			{
-				this.cbFromMonth.Items.Add(string.Format("{0,0:d2}", index3));
-				this.cbToMonth.Items.Add(string.Format("{0,0:d2}", index3));
-				this.cbSpeMonth.Items.Add(string.Format("{0,0:d2}", index3));
+				this.cbFromMonth.Items.Add(string.Format("{0,0:d2}", month));
+				this.cbToMonth.Items.Add(string.Format("{0,0:d2}", month));
+				this.cbSpeMonth.Items.Add(string.Format("{0,0:d2}", month));
 			}
-			for (int index4 = 1; index4 <= 31; index4++)
+			for (int day = 1; day <= 31; day++)
 			{
-				this.cbFromDay.Items.Add(string.Format("{0,0:d2}", index4));
-				this.cbToDay.Items.Add(string.Format("{0,0:d2}", index4));
-				this.cbSpeDay.Items.Add(string.Format("{0,0:d2}", index4));
+				this.cbFromDay.Items.Add(string.Format("{0,0:d2}", day));
+				this.cbToDay.Items.Add(string.Format("{0,0:d2}", day));
+				this.cbSpeDay.Items.Add(string.Format("{0,0:d2}", day));
 			}
-			if (list.Count > 0)
+			if (historyDates.Count > 0)
 			{
-				this.StartDate = list[0];
-				this.LastDate = list[list.Count - 1];
+				this.StartDate = historyDates[0];
+				this.LastDate = historyDates[historyDates.Count - 1];
 			}
 			// With no history found, StartDate and LastDate keep the constructor default
 			// "yyyyMMdd" of today.
@@ -311,16 +309,16 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				return;
 			}
-			string[] array = new string[this.TargetHvmCount];
+			string[] logFolders = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.GetCurrentLogFolder(sHvmIp);
+				logFolders[index] = this.MyFnc.GetCurrentLogFolder(sHvmIp);
 				if (index > 0)
 				{
 					// Hosts with different log folders show "-" and stop comparing; the first
 					// difference is enough.
-					if (array[0] != array[index])
+					if (logFolders[0] != logFolders[index])
 					{
 						this.txtPathSetting.Text = "-";
 						return;
@@ -328,7 +326,7 @@ namespace ZalroDex.Monitoring.UserForm
 				}
 				else
 				{
-					this.txtPathSetting.Text = array[0];
+					this.txtPathSetting.Text = logFolders[0];
 				}
 			}
 		}
