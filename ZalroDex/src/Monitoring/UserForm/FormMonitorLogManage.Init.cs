@@ -336,17 +336,17 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				return;
 			}
-			bool[] array = new bool[this.TargetHvmCount];
-			int[] array2 = new int[this.TargetHvmCount];
-			string[] array3 = new string[this.TargetHvmCount];
+			bool[] autoClearEnables = new bool[this.TargetHvmCount];
+			int[] autoClearIntervals = new int[this.TargetHvmCount];
+			string[] autoClearModes = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getLogAutoClearEnable(sHvmIp);
-				array2[index] = this.MyFnc.getLogAutoClearInterval(sHvmIp);
-				array3[index] = this.MyFnc.getLogAutoClearMode(sHvmIp);
+				autoClearEnables[index] = this.MyFnc.getLogAutoClearEnable(sHvmIp);
+				autoClearIntervals[index] = this.MyFnc.getLogAutoClearInterval(sHvmIp);
+				autoClearModes[index] = this.MyFnc.getLogAutoClearMode(sHvmIp);
 			}
-			if (array[0])
+			if (autoClearEnables[0])
 			{
 				this.cbEnableAutoClear.CheckState = CheckState.Checked;
 			}
@@ -354,8 +354,8 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbEnableAutoClear.CheckState = CheckState.Unchecked;
 			}
-			this.txtAutoClearDays.Text = array2[0].ToString();
-			if (array3[0] == "ALL")
+			this.txtAutoClearDays.Text = autoClearIntervals[0].ToString();
+			if (autoClearModes[0] == "ALL")
 			{
 				this.rbAutoClearAll.Checked = true;
 				this.rbAutoClearInterval.Checked = false;
@@ -365,25 +365,25 @@ namespace ZalroDex.Monitoring.UserForm
 				this.rbAutoClearAll.Checked = false;
 				this.rbAutoClearInterval.Checked = true;
 			}
-			for (int index2 = 1; index2 < this.TargetHvmCount; index2++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index2])
+				if (autoClearEnables[0] != autoClearEnables[index])
 				{
 					this.cbEnableAutoClear.CheckState = CheckState.Indeterminate;
 					break;
 				}
 			}
-			for (int index3 = 1; index3 < this.TargetHvmCount; index3++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array2[0] != array2[index3])
+				if (autoClearIntervals[0] != autoClearIntervals[index])
 				{
 					this.txtAutoClearDays.Text = "-";
 					break;
 				}
 			}
-			for (int index4 = 1; index4 < this.TargetHvmCount; index4++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array3[0] != array3[index4])
+				if (autoClearModes[0] != autoClearModes[index])
 				{
 					this.rbAutoClearAll.Checked = false;
 					this.rbAutoClearInterval.Checked = false;
