@@ -398,22 +398,22 @@ namespace ZalroDex.Monitoring.UserForm
 			this.cmbLogStartMin.Items.Clear();
 			this.cmbTargetHour.Items.Clear();
 			this.cmbTargetMin.Items.Clear();
-			for (int index = 0; index < 24; index++)
+			for (int hour = 0; hour < 24; hour++)
 			{
-				this.cmbAutoBackupStartHour.Items.Add(index.ToString("00"));
-				this.cmbLogStartHour.Items.Add(index.ToString("00"));
-				this.cmbTargetHour.Items.Add(index.ToString("00"));
+				this.cmbAutoBackupStartHour.Items.Add(hour.ToString("00"));
+				this.cmbLogStartHour.Items.Add(hour.ToString("00"));
+				this.cmbTargetHour.Items.Add(hour.ToString("00"));
 			}
 			this.cmbAutoBackupStartHour.SelectedIndex = 0;
 			this.cmbLogStartHour.SelectedIndex = 0;
 			// Target time defaults to the last entry, 23 and 59, so the default window covers the
 			// whole day.
 			this.cmbTargetHour.SelectedIndex = this.cmbTargetHour.Items.Count - 1;
-			for (int index2 = 0; index2 < 60; index2++)
+			for (int minute = 0; minute < 60; minute++)
 			{
-				this.cmbAutoBackupStartMin.Items.Add(index2.ToString("00"));
-				this.cmbLogStartMin.Items.Add(index2.ToString("00"));
-				this.cmbTargetMin.Items.Add(index2.ToString("00"));
+				this.cmbAutoBackupStartMin.Items.Add(minute.ToString("00"));
+				this.cmbLogStartMin.Items.Add(minute.ToString("00"));
+				this.cmbTargetMin.Items.Add(minute.ToString("00"));
 			}
 			this.cmbAutoBackupStartMin.SelectedIndex = 0;
 			this.cmbLogStartMin.SelectedIndex = 0;
@@ -440,41 +440,41 @@ namespace ZalroDex.Monitoring.UserForm
 			this.cbUser.Enabled = false;
 			this.rbFormat1.Enabled = false;
 			this.rbFormat2.Enabled = false;
-			bool[] array = new bool[this.TargetHvmCount];
-			int[] array2 = new int[this.TargetHvmCount];
-			string[] array3 = new string[this.TargetHvmCount];
-			bool[] array4 = new bool[this.TargetHvmCount];
-			MonitorAutoBackupSetting[] array5 = new MonitorAutoBackupSetting[this.TargetHvmCount];
-			for (int index3 = 0; index3 < this.TargetHvmCount; index3++)
+			bool[] autoBackUpEnables = new bool[this.TargetHvmCount];
+			int[] autoBackUpIntervals = new int[this.TargetHvmCount];
+			string[] autoBackUpPaths = new string[this.TargetHvmCount];
+			bool[] autoBackUpAndClearEnables = new bool[this.TargetHvmCount];
+			MonitorAutoBackupSetting[] autoBackupSettings = new MonitorAutoBackupSetting[this.TargetHvmCount];
+			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
-				string sHvmIp = this.Hvm[index3][1];
-				array[index3] = this.MyFnc.getLogAutoBackUpEnable(sHvmIp);
-				array2[index3] = this.MyFnc.getLogAutoBackUpInterval(sHvmIp);
-				array3[index3] = this.MyFnc.getLogAutoBackUpPath(sHvmIp);
-				array4[index3] = this.MyFnc.getLogAutoBackUpAndClearEnable(sHvmIp);
-				this.MyFnc.getLogAutoBackupSetting(sHvmIp, out array5[index3]);
+				string sHvmIp = this.Hvm[index][1];
+				autoBackUpEnables[index] = this.MyFnc.getLogAutoBackUpEnable(sHvmIp);
+				autoBackUpIntervals[index] = this.MyFnc.getLogAutoBackUpInterval(sHvmIp);
+				autoBackUpPaths[index] = this.MyFnc.getLogAutoBackUpPath(sHvmIp);
+				autoBackUpAndClearEnables[index] = this.MyFnc.getLogAutoBackUpAndClearEnable(sHvmIp);
+				this.MyFnc.getLogAutoBackupSetting(sHvmIp, out autoBackupSettings[index]);
 				// A stored interval of 0 is shown as 1 day, so the comparison below treats hosts
 				// storing 0 and 1 as equal.
-				if (array2[index3] == 0)
+				if (autoBackUpIntervals[index] == 0)
 				{
-					array2[index3] = 1;
+					autoBackUpIntervals[index] = 1;
 				}
 			}
-			this.txtAutoBackUpDays.Text = array2[0].ToString();
-			this.txtBackUpPathSetting.Text = array3[0].ToString();
-			string[] source = array5[0].BackupStartTime.Split(new char[]
+			this.txtAutoBackUpDays.Text = autoBackUpIntervals[0].ToString();
+			this.txtBackUpPathSetting.Text = autoBackUpPaths[0].ToString();
+			string[] backupStartTimeParts = autoBackupSettings[0].BackupStartTime.Split(new char[]
 			{
 				':'
 			});
-			string[] source2 = array5[0].LogStartTime.Split(new char[]
+			string[] logStartTimeParts = autoBackupSettings[0].LogStartTime.Split(new char[]
 			{
 				':'
 			});
-			string[] source3 = array5[0].TargetTime.Split(new char[]
+			string[] targetTimeParts = autoBackupSettings[0].TargetTime.Split(new char[]
 			{
 				':'
 			});
-			if (array[0])
+			if (autoBackUpEnables[0])
 			{
 				this.cbEnableAutoBackUp.CheckState = CheckState.Checked;
 			}
@@ -484,30 +484,30 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			// Times are expected as "HH:mm"; anything that does not split into exactly two parts
 			// falls back to the default for that field.
-			if (source.Count<string>() == 2)
+			if (backupStartTimeParts.Count<string>() == 2)
 			{
-				this.cmbAutoBackupStartHour.Text = source[0];
-				this.cmbAutoBackupStartMin.Text = source[1];
+				this.cmbAutoBackupStartHour.Text = backupStartTimeParts[0];
+				this.cmbAutoBackupStartMin.Text = backupStartTimeParts[1];
 			}
 			else
 			{
 				this.cmbAutoBackupStartHour.Text = "00";
 				this.cmbAutoBackupStartMin.Text = "00";
 			}
-			if (source2.Count<string>() == 2)
+			if (logStartTimeParts.Count<string>() == 2)
 			{
-				this.cmbLogStartHour.Text = source2[0];
-				this.cmbLogStartMin.Text = source2[1];
+				this.cmbLogStartHour.Text = logStartTimeParts[0];
+				this.cmbLogStartMin.Text = logStartTimeParts[1];
 			}
 			else
 			{
 				this.cmbLogStartHour.Text = "00";
 				this.cmbLogStartMin.Text = "00";
 			}
-			if (source3.Count<string>() == 2)
+			if (targetTimeParts.Count<string>() == 2)
 			{
-				this.cmbTargetHour.Text = source3[0];
-				this.cmbTargetMin.Text = source3[1];
+				this.cmbTargetHour.Text = targetTimeParts[0];
+				this.cmbTargetMin.Text = targetTimeParts[1];
 			}
 			else
 			{
@@ -516,7 +516,7 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			// Mode is a bit set: 1 CPU, 2 NIC, 4 HBA. LogTarget uses 1 interval, 2 minutes, 4
 			// hour, 8 user. Each bit drives one checkbox.
-			if ((array5[0].Mode & 1) == 1)
+			if ((autoBackupSettings[0].Mode & 1) == 1)
 			{
 				this.cbCpu.CheckState = CheckState.Checked;
 			}
@@ -524,7 +524,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbCpu.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].Mode & 2) == 2)
+			if ((autoBackupSettings[0].Mode & 2) == 2)
 			{
 				this.cbNic.CheckState = CheckState.Checked;
 			}
@@ -532,7 +532,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbNic.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].Mode & 4) == 4)
+			if ((autoBackupSettings[0].Mode & 4) == 4)
 			{
 				this.cbHba.CheckState = CheckState.Checked;
 			}
@@ -540,7 +540,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbHba.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 1) == 1)
+			if ((autoBackupSettings[0].LogTarget & 1) == 1)
 			{
 				this.cbInterval.CheckState = CheckState.Checked;
 			}
@@ -548,7 +548,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbInterval.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 2) == 2)
+			if ((autoBackupSettings[0].LogTarget & 2) == 2)
 			{
 				this.cbMin.CheckState = CheckState.Checked;
 			}
@@ -556,7 +556,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbMin.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 4) == 4)
+			if ((autoBackupSettings[0].LogTarget & 4) == 4)
 			{
 				this.cbHour.CheckState = CheckState.Checked;
 			}
@@ -564,7 +564,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbHour.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 8) == 8)
+			if ((autoBackupSettings[0].LogTarget & 8) == 8)
 			{
 				this.cbUser.CheckState = CheckState.Checked;
 			}
@@ -572,7 +572,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbUser.CheckState = CheckState.Unchecked;
 			}
-			if (array5[0].Format == "Format1")
+			if (autoBackupSettings[0].Format == "Format1")
 			{
 				this.rbFormat1.Checked = true;
 				this.rbFormat2.Checked = false;
@@ -582,7 +582,7 @@ namespace ZalroDex.Monitoring.UserForm
 				this.rbFormat1.Checked = false;
 				this.rbFormat2.Checked = true;
 			}
-			if (array5[0].FileType == "OneFile")
+			if (autoBackupSettings[0].FileType == "OneFile")
 			{
 				this.rbFileTypeOne.Checked = true;
 				this.rbFileTypeDiff.Checked = false;
@@ -592,8 +592,8 @@ namespace ZalroDex.Monitoring.UserForm
 				this.rbFileTypeOne.Checked = false;
 				this.rbFileTypeDiff.Checked = true;
 			}
-			this.txtAdditionName.Text = array5[0].Name;
-			if (array5[0].Second)
+			this.txtAdditionName.Text = autoBackupSettings[0].Name;
+			if (autoBackupSettings[0].Second)
 			{
 				this.cbSecond.CheckState = CheckState.Checked;
 			}
@@ -601,7 +601,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbSecond.CheckState = CheckState.Unchecked;
 			}
-			if (array5[0].Column)
+			if (autoBackupSettings[0].Column)
 			{
 				this.cbColumn.CheckState = CheckState.Checked;
 			}
@@ -609,25 +609,25 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbColumn.CheckState = CheckState.Unchecked;
 			}
-			for (int index4 = 1; index4 < this.TargetHvmCount; index4++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index4])
+				if (autoBackUpEnables[0] != autoBackUpEnables[index])
 				{
 					this.cbEnableAutoBackUp.CheckState = CheckState.Indeterminate;
 					break;
 				}
 			}
-			for (int index5 = 1; index5 < this.TargetHvmCount; index5++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array2[0] != array2[index5])
+				if (autoBackUpIntervals[0] != autoBackUpIntervals[index])
 				{
 					this.txtAutoBackUpDays.Text = "-";
 					break;
 				}
 			}
-			for (int index6 = 1; index6 < this.TargetHvmCount; index6++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array3[0] != array3[index6])
+				if (autoBackUpPaths[0] != autoBackUpPaths[index])
 				{
 					this.txtBackUpPathSetting.Text = "-";
 					break;
@@ -635,92 +635,78 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			// Unlike the loops above there is no break, so every host is compared; a differing
 			// time resets to the default start 00:00 or target 23:59.
-			for (int index7 = 1; index7 < this.TargetHvmCount; index7++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array5[0].BackupStartTime != array5[index7].BackupStartTime)
+				if (autoBackupSettings[0].BackupStartTime != autoBackupSettings[index].BackupStartTime)
 				{
 					this.cmbAutoBackupStartHour.Text = "00";
 					this.cmbAutoBackupStartMin.Text = "00";
 				}
-				if (array5[0].LogStartTime != array5[index7].LogStartTime)
+				if (autoBackupSettings[0].LogStartTime != autoBackupSettings[index].LogStartTime)
 				{
 					this.cmbLogStartHour.Text = "00";
 					this.cmbLogStartMin.Text = "00";
 				}
-				if (array5[0].TargetTime != array5[index7].TargetTime)
+				if (autoBackupSettings[0].TargetTime != autoBackupSettings[index].TargetTime)
 				{
 					this.cmbTargetHour.Text = "23";
 					this.cmbTargetMin.Text = "59";
 				}
 				// Bits are compared one by one so only the checkboxes whose bit differs between
 				// hosts become Indeterminate; matching bits keep the first host's state.
-				if ((int)array5[0].Mode != (int)array5[index7].Mode)
+				if (autoBackupSettings[0].Mode != autoBackupSettings[index].Mode)
 				{
-					int num = (int)(array5[0].Mode & 1);
-					int num2 = (int)(array5[index7].Mode & 1);
-					if (num != num2)
+					if ((autoBackupSettings[0].Mode & 1) != (autoBackupSettings[index].Mode & 1))
 					{
 						this.cbCpu.CheckState = CheckState.Indeterminate;
 					}
-					int num3 = (int)(array5[0].Mode & 2);
-					int num4 = (int)(array5[index7].Mode & 2);
-					if (num3 != num4)
+					if ((autoBackupSettings[0].Mode & 2) != (autoBackupSettings[index].Mode & 2))
 					{
 						this.cbNic.CheckState = CheckState.Indeterminate;
 					}
-					int num5 = (int)(array5[0].Mode & 4);
-					int num6 = (int)(array5[index7].Mode & 4);
-					if (num5 != num6)
+					if ((autoBackupSettings[0].Mode & 4) != (autoBackupSettings[index].Mode & 4))
 					{
 						this.cbHba.CheckState = CheckState.Indeterminate;
 					}
 				}
-				if ((int)array5[0].LogTarget != (int)array5[index7].LogTarget)
+				if (autoBackupSettings[0].LogTarget != autoBackupSettings[index].LogTarget)
 				{
-					int num7 = (int)(array5[0].LogTarget & 1);
-					int num8 = (int)(array5[index7].LogTarget & 1);
-					if (num7 != num8)
+					if ((autoBackupSettings[0].LogTarget & 1) != (autoBackupSettings[index].LogTarget & 1))
 					{
 						this.cbInterval.CheckState = CheckState.Indeterminate;
 					}
-					int num9 = (int)(array5[0].LogTarget & 2);
-					int num10 = (int)(array5[index7].LogTarget & 2);
-					if (num9 != num10)
+					if ((autoBackupSettings[0].LogTarget & 2) != (autoBackupSettings[index].LogTarget & 2))
 					{
 						this.cbMin.CheckState = CheckState.Indeterminate;
 					}
-					int num11 = (int)(array5[0].LogTarget & 4);
-					int num12 = (int)(array5[index7].LogTarget & 4);
-					if (num11 != num12)
+					if ((autoBackupSettings[0].LogTarget & 4) != (autoBackupSettings[index].LogTarget & 4))
 					{
 						this.cbHour.CheckState = CheckState.Indeterminate;
 					}
-					int num13 = (int)(array5[0].LogTarget & 8);
-					int num14 = (int)(array5[index7].LogTarget & 8);
-					if (num13 != num14)
+					if ((autoBackupSettings[0].LogTarget & 8) != (autoBackupSettings[index].LogTarget & 8))
 					{
 						this.cbUser.CheckState = CheckState.Indeterminate;
 					}
 				}
-				if (array5[0].Format != array5[index7].Format)
+				if (autoBackupSettings[0].Format != autoBackupSettings[index].Format)
 				{
 					this.rbFormat1.Checked = false;
 					this.rbFormat2.Checked = false;
 				}
-				if (array5[0].FileType != array5[index7].FileType)
+				if (autoBackupSettings[0].FileType != autoBackupSettings[index].FileType)
 				{
 					this.rbFileTypeOne.Checked = false;
 					this.rbFileTypeDiff.Checked = false;
 				}
-				if (array5[0].Name != array5[index7].Name)
+				if (autoBackupSettings[0].Name != autoBackupSettings[index].Name)
 				{
 					this.txtAdditionName.Text = "-";
 				}
-				if (array5[0].Second != array5[index7].Second)
+				if (autoBackupSettings[0].Second != autoBackupSettings[index].Second)
 				{
 					this.cbSecond.CheckState = CheckState.Indeterminate;
 				}
-				if (array5[0].Column != array5[index7].Column)
+				if (autoBackupSettings[0].Column != autoBackupSettings[index].Column)
 				{
 					this.cbColumn.CheckState = CheckState.Indeterminate;
 				}
