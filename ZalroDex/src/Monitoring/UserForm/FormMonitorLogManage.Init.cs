@@ -774,22 +774,22 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			this.cbEnableAutoAverageLog.Enabled = false;
 			this.cmbBAverageTime.Enabled = false;
-			bool[] array = new bool[this.TargetHvmCount];
-			string[] array2 = new string[this.TargetHvmCount];
+			bool[] autoAverageEnables = new bool[this.TargetHvmCount];
+			string[] autoAverageTimes = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getLogAutoAverageEnable(sHvmIp);
-				array2[index] = this.MyFnc.getLogAutoAverageTime(sHvmIp);
+				autoAverageEnables[index] = this.MyFnc.getLogAutoAverageEnable(sHvmIp);
+				autoAverageTimes[index] = this.MyFnc.getLogAutoAverageTime(sHvmIp);
 				// An empty averaging time is read as "5s", which is also the value shown when
 				// hosts disagree.
-				if (string.IsNullOrEmpty(array2[index]))
+				if (string.IsNullOrEmpty(autoAverageTimes[index]))
 				{
-					array2[index] = "5s";
+					autoAverageTimes[index] = "5s";
 				}
 			}
-			this.cmbBAverageTime.Text = array2[0];
-			if (array[0])
+			this.cmbBAverageTime.Text = autoAverageTimes[0];
+			if (autoAverageEnables[0])
 			{
 				this.cbEnableAutoAverageLog.CheckState = CheckState.Checked;
 			}
@@ -797,17 +797,17 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbEnableAutoAverageLog.CheckState = CheckState.Unchecked;
 			}
-			for (int index2 = 1; index2 < this.TargetHvmCount; index2++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index2])
+				if (autoAverageEnables[0] != autoAverageEnables[index])
 				{
 					this.cbEnableAutoAverageLog.CheckState = CheckState.Indeterminate;
 					break;
 				}
 			}
-			for (int index3 = 1; index3 < this.TargetHvmCount; index3++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array2[0] != array2[index3])
+				if (autoAverageTimes[0] != autoAverageTimes[index])
 				{
 					this.cmbBAverageTime.Text = "5s";
 					break;
@@ -827,13 +827,13 @@ namespace ZalroDex.Monitoring.UserForm
 				return;
 			}
 			this.cbEnablePhysicalCpuLog.Enabled = false;
-			bool[] array = new bool[this.TargetHvmCount];
+			bool[] phyCpuEnables = new bool[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getLogPhyCpuEnable(sHvmIp);
+				phyCpuEnables[index] = this.MyFnc.getLogPhyCpuEnable(sHvmIp);
 			}
-			if (array[0])
+			if (phyCpuEnables[0])
 			{
 				this.cbEnablePhysicalCpuLog.CheckState = CheckState.Checked;
 			}
@@ -841,9 +841,9 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbEnablePhysicalCpuLog.CheckState = CheckState.Unchecked;
 			}
-			for (int index2 = 1; index2 < this.TargetHvmCount; index2++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index2])
+				if (phyCpuEnables[0] != phyCpuEnables[index])
 				{
 					this.cbEnablePhysicalCpuLog.CheckState = CheckState.Indeterminate;
 					break;
