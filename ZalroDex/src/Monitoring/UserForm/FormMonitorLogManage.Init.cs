@@ -878,9 +878,8 @@ namespace ZalroDex.Monitoring.UserForm
 				if (MessageBox.Show(this, "Log Management setting unsaved.\r\nAre you sure ?", "Tab Change", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
 				{
 					VirtLog.OpeTrace(LogLevel.Debug, "Cancel");
-					TabControl tabControl = this.tabctlOperation;
 					// tabPage holds the last accepted tab, so cancelling returns there.
-					tabControl.SelectedTab = this.tabPage;
+					this.tabctlOperation.SelectedTab = this.tabPage;
 					this.TabChangeMsgFlg = true;
 					return;
 				}
@@ -894,7 +893,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				return true;
 			}
-			List<string[]> list = new List<string[]>();
+			List<string[]> hostsNotInStatus = new List<string[]>();
 			// An empty required status always fails, without querying the hosts.
 			if (string.IsNullOrEmpty(MustBe))
 			{
@@ -903,24 +902,24 @@ namespace ZalroDex.Monitoring.UserForm
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				string item = this.Hvm[index][0];
+				string hvmName = this.Hvm[index][0];
 				string monitorStatus = this.MyFnc.GetMonitorStatus(sHvmIp);
 				// Every host not in the required status is collected so the dialog can list all of
 				// them at once.
 				if (monitorStatus != MustBe)
 				{
-					list.Add(new string[]
+					hostsNotInStatus.Add(new string[]
 					{
-						item,
+						hvmName,
 						sHvmIp
 					});
 				}
 			}
-			if (list.Count != 0)
+			if (hostsNotInStatus.Count != 0)
 			{
 				if (messageEnable)
 				{
-					FormOkDialog formOkDialog = new FormOkDialog(list, this);
+					FormOkDialog formOkDialog = new FormOkDialog(hostsNotInStatus, this);
 					formOkDialog.FormBorderStyle = FormBorderStyle.FixedDialog;
 					formOkDialog.Text = Title;
 					formOkDialog.icon = SystemIcons.Error.ToBitmap();
@@ -967,20 +966,20 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			if (this.rdSpan.Checked)
 			{
-				string text = this.cbFromYear.Text + this.cbFromMonth.Text + this.cbFromDay.Text;
-				string text2 = this.cbToYear.Text + this.cbToMonth.Text + this.cbToDay.Text;
+				string spanFrom = this.cbFromYear.Text + this.cbFromMonth.Text + this.cbFromDay.Text;
+				string spanTo = this.cbToYear.Text + this.cbToMonth.Text + this.cbToDay.Text;
 				// Ordinal comparison works because both strings are fixed-width "yyyyMMdd"; the
 				// range is swapped so DateFrom is never later than DateTo, e.g. from "20240310"
 				// and to "20240301" become 20240301..20240310. Equal dates fall through to the
 				// swap and give the same result.
-				if (string.CompareOrdinal(text, text2) < 0)
+				if (string.CompareOrdinal(spanFrom, spanTo) < 0)
 				{
-					DateFrom = text;
-					DateTo = text2;
+					DateFrom = spanFrom;
+					DateTo = spanTo;
 					return;
 				}
-				DateFrom = text2;
-				DateTo = text;
+				DateFrom = spanTo;
+				DateTo = spanFrom;
 			}
 		}
 		private void rdAll_CheckedChanged(object sender, EventArgs e)
