@@ -141,8 +141,7 @@ namespace ZalroDex.Monitoring.UserForm
 			this.cbExportCSVMode.Text = "CPU";
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
-				string text = this.GetHvmNameStr(this.Hvm[index][0], this.Hvm[index][1]);
-				TreeNode node = new TreeNode(text);
+				TreeNode node = new TreeNode(this.GetHvmNameStr(this.Hvm[index][0], this.Hvm[index][1]));
 				this.treeView1.Nodes["Target HVM"].Nodes.Add(node);
 			}
 			this.treeView1.Nodes["Target HVM"].Expand();
@@ -199,22 +198,22 @@ namespace ZalroDex.Monitoring.UserForm
 		}
 		private void initMonitoringMode()
 		{
-			// Indexing array[0] assumes at least one host; an empty host list would throw here and
-			// in the other init methods.
-			string[] array = new string[this.TargetHvmCount];
+			// Indexing monitoringModes[0] assumes at least one host; an empty host list would throw
+			// here and in the other init methods.
+			string[] monitoringModes = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getMonitoringMode(sHvmIp);
+				monitoringModes[index] = this.MyFnc.getMonitoringMode(sHvmIp);
 			}
 			// Only the first host decides the radio state; the loop below clears both buttons if
 			// any other host reports a different mode, so mixed hosts show neither mode selected.
-			if (array[0].Contains("HvmSh"))
+			if (monitoringModes[0].Contains("HvmSh"))
 			{
 				this.rbHvmShMode.Checked = true;
 				this.rbGetPerfMode.Checked = false;
 			}
-			else if (array[0].Contains("GetPerf"))
+			else if (monitoringModes[0].Contains("GetPerf"))
 			{
 				this.rbGetPerfMode.Checked = true;
 				this.rbHvmShMode.Checked = false;
@@ -226,7 +225,7 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index])
+				if (monitoringModes[0] != monitoringModes[index])
 				{
 					this.rbGetPerfMode.Checked = false;
 					this.rbHvmShMode.Checked = false;
@@ -236,7 +235,7 @@ namespace ZalroDex.Monitoring.UserForm
 		}
 		private void initDateCb(string LogPath)
 		{
-			List<string> list = new List<string>();
+			List<string> historyDates = new List<string>();
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
@@ -249,52 +248,51 @@ namespace ZalroDex.Monitoring.UserForm
 					logFolderHvmName = hvmName;
 				}
 				string[] hvmHistoryDate = this.MyFnc.GetHvmHistoryDate(sHvmIp, logFolderHvmName, string.IsNullOrEmpty(LogPath) ? this.MyFnc.GetCurrentLogFolder(sHvmIp) : LogPath);
-				string[] array = hvmHistoryDate;
-				for (int index2 = 0; index2 < array.Length; index2++)
+				for (int dateIndex = 0; dateIndex < hvmHistoryDate.Length; dateIndex++)
 				{
-					string item = array[index2];
-					if (!list.Contains(item))
+					string historyDate = hvmHistoryDate[dateIndex];
+					if (!historyDates.Contains(historyDate))
 					{
-						list.Add(item);
+						historyDates.Add(historyDate);
 					}
 				}
 			}
-			list.Sort();
-			foreach (string current in list)
+			historyDates.Sort();
+			foreach (string historyDate in historyDates)
 			{
 				// History dates are assumed to be "yyyyMMdd" strings, e.g. "20240315" gives year
 				// "2024", month "03", day "15"; a shorter entry would make these Substring calls
 				// throw.
-				string item2 = current.Substring(0, 4);
-				if (!this.cbFromYear.Items.Contains(item2))
+				string year = historyDate.Substring(0, 4);
+				if (!this.cbFromYear.Items.Contains(year))
 				{
-					this.cbFromYear.Items.Add(item2);
+					this.cbFromYear.Items.Add(year);
 				}
-				if (!this.cbToYear.Items.Contains(item2))
+				if (!this.cbToYear.Items.Contains(year))
 				{
-					this.cbToYear.Items.Add(item2);
+					this.cbToYear.Items.Add(year);
 				}
-				if (!this.cbSpeYear.Items.Contains(item2))
+				if (!this.cbSpeYear.Items.Contains(year))
 				{
-					this.cbSpeYear.Items.Add(item2);
+					this.cbSpeYear.Items.Add(year);
 				}
 			}
-			for (int index3 = 1; index3 <= 12; index3++)
+			for (int month = 1; month <= 12; month++)
 			{
-				this.cbFromMonth.Items.Add(string.Format("{0,0:d2}", index3));
-				this.cbToMonth.Items.Add(string.Format("{0,0:d2}", index3));
-				this.cbSpeMonth.Items.Add(string.Format("{0,0:d2}", index3));
+				this.cbFromMonth.Items.Add(string.Format("{0,0:d2}", month));
+				this.cbToMonth.Items.Add(string.Format("{0,0:d2}", month));
+				this.cbSpeMonth.Items.Add(string.Format("{0,0:d2}", month));
 			}
-			for (int index4 = 1; index4 <= 31; index4++)
+			for (int day = 1; day <= 31; day++)
 			{
-				this.cbFromDay.Items.Add(string.Format("{0,0:d2}", index4));
-				this.cbToDay.Items.Add(string.Format("{0,0:d2}", index4));
-				this.cbSpeDay.Items.Add(string.Format("{0,0:d2}", index4));
+				this.cbFromDay.Items.Add(string.Format("{0,0:d2}", day));
+				this.cbToDay.Items.Add(string.Format("{0,0:d2}", day));
+				this.cbSpeDay.Items.Add(string.Format("{0,0:d2}", day));
 			}
-			if (list.Count > 0)
+			if (historyDates.Count > 0)
 			{
-				this.StartDate = list[0];
-				this.LastDate = list[list.Count - 1];
+				this.StartDate = historyDates[0];
+				this.LastDate = historyDates[historyDates.Count - 1];
 			}
 			// With no history found, StartDate and LastDate keep the constructor default
 			// "yyyyMMdd" of today.
@@ -311,16 +309,16 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				return;
 			}
-			string[] array = new string[this.TargetHvmCount];
+			string[] logFolders = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.GetCurrentLogFolder(sHvmIp);
+				logFolders[index] = this.MyFnc.GetCurrentLogFolder(sHvmIp);
 				if (index > 0)
 				{
 					// Hosts with different log folders show "-" and stop comparing; the first
 					// difference is enough.
-					if (array[0] != array[index])
+					if (logFolders[0] != logFolders[index])
 					{
 						this.txtPathSetting.Text = "-";
 						return;
@@ -328,7 +326,7 @@ namespace ZalroDex.Monitoring.UserForm
 				}
 				else
 				{
-					this.txtPathSetting.Text = array[0];
+					this.txtPathSetting.Text = logFolders[0];
 				}
 			}
 		}
@@ -338,17 +336,17 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				return;
 			}
-			bool[] array = new bool[this.TargetHvmCount];
-			int[] array2 = new int[this.TargetHvmCount];
-			string[] array3 = new string[this.TargetHvmCount];
+			bool[] autoClearEnables = new bool[this.TargetHvmCount];
+			int[] autoClearIntervals = new int[this.TargetHvmCount];
+			string[] autoClearModes = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getLogAutoClearEnable(sHvmIp);
-				array2[index] = this.MyFnc.getLogAutoClearInterval(sHvmIp);
-				array3[index] = this.MyFnc.getLogAutoClearMode(sHvmIp);
+				autoClearEnables[index] = this.MyFnc.getLogAutoClearEnable(sHvmIp);
+				autoClearIntervals[index] = this.MyFnc.getLogAutoClearInterval(sHvmIp);
+				autoClearModes[index] = this.MyFnc.getLogAutoClearMode(sHvmIp);
 			}
-			if (array[0])
+			if (autoClearEnables[0])
 			{
 				this.cbEnableAutoClear.CheckState = CheckState.Checked;
 			}
@@ -356,8 +354,8 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbEnableAutoClear.CheckState = CheckState.Unchecked;
 			}
-			this.txtAutoClearDays.Text = array2[0].ToString();
-			if (array3[0] == "ALL")
+			this.txtAutoClearDays.Text = autoClearIntervals[0].ToString();
+			if (autoClearModes[0] == "ALL")
 			{
 				this.rbAutoClearAll.Checked = true;
 				this.rbAutoClearInterval.Checked = false;
@@ -367,25 +365,25 @@ namespace ZalroDex.Monitoring.UserForm
 				this.rbAutoClearAll.Checked = false;
 				this.rbAutoClearInterval.Checked = true;
 			}
-			for (int index2 = 1; index2 < this.TargetHvmCount; index2++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index2])
+				if (autoClearEnables[0] != autoClearEnables[index])
 				{
 					this.cbEnableAutoClear.CheckState = CheckState.Indeterminate;
 					break;
 				}
 			}
-			for (int index3 = 1; index3 < this.TargetHvmCount; index3++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array2[0] != array2[index3])
+				if (autoClearIntervals[0] != autoClearIntervals[index])
 				{
 					this.txtAutoClearDays.Text = "-";
 					break;
 				}
 			}
-			for (int index4 = 1; index4 < this.TargetHvmCount; index4++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array3[0] != array3[index4])
+				if (autoClearModes[0] != autoClearModes[index])
 				{
 					this.rbAutoClearAll.Checked = false;
 					this.rbAutoClearInterval.Checked = false;
@@ -400,22 +398,22 @@ namespace ZalroDex.Monitoring.UserForm
 			this.cmbLogStartMin.Items.Clear();
 			this.cmbTargetHour.Items.Clear();
 			this.cmbTargetMin.Items.Clear();
-			for (int index = 0; index < 24; index++)
+			for (int hour = 0; hour < 24; hour++)
 			{
-				this.cmbAutoBackupStartHour.Items.Add(index.ToString("00"));
-				this.cmbLogStartHour.Items.Add(index.ToString("00"));
-				this.cmbTargetHour.Items.Add(index.ToString("00"));
+				this.cmbAutoBackupStartHour.Items.Add(hour.ToString("00"));
+				this.cmbLogStartHour.Items.Add(hour.ToString("00"));
+				this.cmbTargetHour.Items.Add(hour.ToString("00"));
 			}
 			this.cmbAutoBackupStartHour.SelectedIndex = 0;
 			this.cmbLogStartHour.SelectedIndex = 0;
 			// Target time defaults to the last entry, 23 and 59, so the default window covers the
 			// whole day.
 			this.cmbTargetHour.SelectedIndex = this.cmbTargetHour.Items.Count - 1;
-			for (int index2 = 0; index2 < 60; index2++)
+			for (int minute = 0; minute < 60; minute++)
 			{
-				this.cmbAutoBackupStartMin.Items.Add(index2.ToString("00"));
-				this.cmbLogStartMin.Items.Add(index2.ToString("00"));
-				this.cmbTargetMin.Items.Add(index2.ToString("00"));
+				this.cmbAutoBackupStartMin.Items.Add(minute.ToString("00"));
+				this.cmbLogStartMin.Items.Add(minute.ToString("00"));
+				this.cmbTargetMin.Items.Add(minute.ToString("00"));
 			}
 			this.cmbAutoBackupStartMin.SelectedIndex = 0;
 			this.cmbLogStartMin.SelectedIndex = 0;
@@ -442,41 +440,41 @@ namespace ZalroDex.Monitoring.UserForm
 			this.cbUser.Enabled = false;
 			this.rbFormat1.Enabled = false;
 			this.rbFormat2.Enabled = false;
-			bool[] array = new bool[this.TargetHvmCount];
-			int[] array2 = new int[this.TargetHvmCount];
-			string[] array3 = new string[this.TargetHvmCount];
-			bool[] array4 = new bool[this.TargetHvmCount];
-			MonitorAutoBackupSetting[] array5 = new MonitorAutoBackupSetting[this.TargetHvmCount];
-			for (int index3 = 0; index3 < this.TargetHvmCount; index3++)
+			bool[] autoBackUpEnables = new bool[this.TargetHvmCount];
+			int[] autoBackUpIntervals = new int[this.TargetHvmCount];
+			string[] autoBackUpPaths = new string[this.TargetHvmCount];
+			bool[] autoBackUpAndClearEnables = new bool[this.TargetHvmCount];
+			MonitorAutoBackupSetting[] autoBackupSettings = new MonitorAutoBackupSetting[this.TargetHvmCount];
+			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
-				string sHvmIp = this.Hvm[index3][1];
-				array[index3] = this.MyFnc.getLogAutoBackUpEnable(sHvmIp);
-				array2[index3] = this.MyFnc.getLogAutoBackUpInterval(sHvmIp);
-				array3[index3] = this.MyFnc.getLogAutoBackUpPath(sHvmIp);
-				array4[index3] = this.MyFnc.getLogAutoBackUpAndClearEnable(sHvmIp);
-				this.MyFnc.getLogAutoBackupSetting(sHvmIp, out array5[index3]);
+				string sHvmIp = this.Hvm[index][1];
+				autoBackUpEnables[index] = this.MyFnc.getLogAutoBackUpEnable(sHvmIp);
+				autoBackUpIntervals[index] = this.MyFnc.getLogAutoBackUpInterval(sHvmIp);
+				autoBackUpPaths[index] = this.MyFnc.getLogAutoBackUpPath(sHvmIp);
+				autoBackUpAndClearEnables[index] = this.MyFnc.getLogAutoBackUpAndClearEnable(sHvmIp);
+				this.MyFnc.getLogAutoBackupSetting(sHvmIp, out autoBackupSettings[index]);
 				// A stored interval of 0 is shown as 1 day, so the comparison below treats hosts
 				// storing 0 and 1 as equal.
-				if (array2[index3] == 0)
+				if (autoBackUpIntervals[index] == 0)
 				{
-					array2[index3] = 1;
+					autoBackUpIntervals[index] = 1;
 				}
 			}
-			this.txtAutoBackUpDays.Text = array2[0].ToString();
-			this.txtBackUpPathSetting.Text = array3[0].ToString();
-			string[] source = array5[0].BackupStartTime.Split(new char[]
+			this.txtAutoBackUpDays.Text = autoBackUpIntervals[0].ToString();
+			this.txtBackUpPathSetting.Text = autoBackUpPaths[0].ToString();
+			string[] backupStartTimeParts = autoBackupSettings[0].BackupStartTime.Split(new char[]
 			{
 				':'
 			});
-			string[] source2 = array5[0].LogStartTime.Split(new char[]
+			string[] logStartTimeParts = autoBackupSettings[0].LogStartTime.Split(new char[]
 			{
 				':'
 			});
-			string[] source3 = array5[0].TargetTime.Split(new char[]
+			string[] targetTimeParts = autoBackupSettings[0].TargetTime.Split(new char[]
 			{
 				':'
 			});
-			if (array[0])
+			if (autoBackUpEnables[0])
 			{
 				this.cbEnableAutoBackUp.CheckState = CheckState.Checked;
 			}
@@ -486,30 +484,30 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			// Times are expected as "HH:mm"; anything that does not split into exactly two parts
 			// falls back to the default for that field.
-			if (source.Count<string>() == 2)
+			if (backupStartTimeParts.Count<string>() == 2)
 			{
-				this.cmbAutoBackupStartHour.Text = source[0];
-				this.cmbAutoBackupStartMin.Text = source[1];
+				this.cmbAutoBackupStartHour.Text = backupStartTimeParts[0];
+				this.cmbAutoBackupStartMin.Text = backupStartTimeParts[1];
 			}
 			else
 			{
 				this.cmbAutoBackupStartHour.Text = "00";
 				this.cmbAutoBackupStartMin.Text = "00";
 			}
-			if (source2.Count<string>() == 2)
+			if (logStartTimeParts.Count<string>() == 2)
 			{
-				this.cmbLogStartHour.Text = source2[0];
-				this.cmbLogStartMin.Text = source2[1];
+				this.cmbLogStartHour.Text = logStartTimeParts[0];
+				this.cmbLogStartMin.Text = logStartTimeParts[1];
 			}
 			else
 			{
 				this.cmbLogStartHour.Text = "00";
 				this.cmbLogStartMin.Text = "00";
 			}
-			if (source3.Count<string>() == 2)
+			if (targetTimeParts.Count<string>() == 2)
 			{
-				this.cmbTargetHour.Text = source3[0];
-				this.cmbTargetMin.Text = source3[1];
+				this.cmbTargetHour.Text = targetTimeParts[0];
+				this.cmbTargetMin.Text = targetTimeParts[1];
 			}
 			else
 			{
@@ -518,7 +516,7 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			// Mode is a bit set: 1 CPU, 2 NIC, 4 HBA. LogTarget uses 1 interval, 2 minutes, 4
 			// hour, 8 user. Each bit drives one checkbox.
-			if ((array5[0].Mode & 1) == 1)
+			if ((autoBackupSettings[0].Mode & 1) == 1)
 			{
 				this.cbCpu.CheckState = CheckState.Checked;
 			}
@@ -526,7 +524,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbCpu.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].Mode & 2) == 2)
+			if ((autoBackupSettings[0].Mode & 2) == 2)
 			{
 				this.cbNic.CheckState = CheckState.Checked;
 			}
@@ -534,7 +532,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbNic.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].Mode & 4) == 4)
+			if ((autoBackupSettings[0].Mode & 4) == 4)
 			{
 				this.cbHba.CheckState = CheckState.Checked;
 			}
@@ -542,7 +540,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbHba.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 1) == 1)
+			if ((autoBackupSettings[0].LogTarget & 1) == 1)
 			{
 				this.cbInterval.CheckState = CheckState.Checked;
 			}
@@ -550,7 +548,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbInterval.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 2) == 2)
+			if ((autoBackupSettings[0].LogTarget & 2) == 2)
 			{
 				this.cbMin.CheckState = CheckState.Checked;
 			}
@@ -558,7 +556,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbMin.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 4) == 4)
+			if ((autoBackupSettings[0].LogTarget & 4) == 4)
 			{
 				this.cbHour.CheckState = CheckState.Checked;
 			}
@@ -566,7 +564,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbHour.CheckState = CheckState.Unchecked;
 			}
-			if ((array5[0].LogTarget & 8) == 8)
+			if ((autoBackupSettings[0].LogTarget & 8) == 8)
 			{
 				this.cbUser.CheckState = CheckState.Checked;
 			}
@@ -574,7 +572,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbUser.CheckState = CheckState.Unchecked;
 			}
-			if (array5[0].Format == "Format1")
+			if (autoBackupSettings[0].Format == "Format1")
 			{
 				this.rbFormat1.Checked = true;
 				this.rbFormat2.Checked = false;
@@ -584,7 +582,7 @@ namespace ZalroDex.Monitoring.UserForm
 				this.rbFormat1.Checked = false;
 				this.rbFormat2.Checked = true;
 			}
-			if (array5[0].FileType == "OneFile")
+			if (autoBackupSettings[0].FileType == "OneFile")
 			{
 				this.rbFileTypeOne.Checked = true;
 				this.rbFileTypeDiff.Checked = false;
@@ -594,8 +592,8 @@ namespace ZalroDex.Monitoring.UserForm
 				this.rbFileTypeOne.Checked = false;
 				this.rbFileTypeDiff.Checked = true;
 			}
-			this.txtAdditionName.Text = array5[0].Name;
-			if (array5[0].Second)
+			this.txtAdditionName.Text = autoBackupSettings[0].Name;
+			if (autoBackupSettings[0].Second)
 			{
 				this.cbSecond.CheckState = CheckState.Checked;
 			}
@@ -603,7 +601,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbSecond.CheckState = CheckState.Unchecked;
 			}
-			if (array5[0].Column)
+			if (autoBackupSettings[0].Column)
 			{
 				this.cbColumn.CheckState = CheckState.Checked;
 			}
@@ -611,25 +609,25 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbColumn.CheckState = CheckState.Unchecked;
 			}
-			for (int index4 = 1; index4 < this.TargetHvmCount; index4++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index4])
+				if (autoBackUpEnables[0] != autoBackUpEnables[index])
 				{
 					this.cbEnableAutoBackUp.CheckState = CheckState.Indeterminate;
 					break;
 				}
 			}
-			for (int index5 = 1; index5 < this.TargetHvmCount; index5++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array2[0] != array2[index5])
+				if (autoBackUpIntervals[0] != autoBackUpIntervals[index])
 				{
 					this.txtAutoBackUpDays.Text = "-";
 					break;
 				}
 			}
-			for (int index6 = 1; index6 < this.TargetHvmCount; index6++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array3[0] != array3[index6])
+				if (autoBackUpPaths[0] != autoBackUpPaths[index])
 				{
 					this.txtBackUpPathSetting.Text = "-";
 					break;
@@ -637,92 +635,78 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			// Unlike the loops above there is no break, so every host is compared; a differing
 			// time resets to the default start 00:00 or target 23:59.
-			for (int index7 = 1; index7 < this.TargetHvmCount; index7++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array5[0].BackupStartTime != array5[index7].BackupStartTime)
+				if (autoBackupSettings[0].BackupStartTime != autoBackupSettings[index].BackupStartTime)
 				{
 					this.cmbAutoBackupStartHour.Text = "00";
 					this.cmbAutoBackupStartMin.Text = "00";
 				}
-				if (array5[0].LogStartTime != array5[index7].LogStartTime)
+				if (autoBackupSettings[0].LogStartTime != autoBackupSettings[index].LogStartTime)
 				{
 					this.cmbLogStartHour.Text = "00";
 					this.cmbLogStartMin.Text = "00";
 				}
-				if (array5[0].TargetTime != array5[index7].TargetTime)
+				if (autoBackupSettings[0].TargetTime != autoBackupSettings[index].TargetTime)
 				{
 					this.cmbTargetHour.Text = "23";
 					this.cmbTargetMin.Text = "59";
 				}
 				// Bits are compared one by one so only the checkboxes whose bit differs between
 				// hosts become Indeterminate; matching bits keep the first host's state.
-				if ((int)array5[0].Mode != (int)array5[index7].Mode)
+				if (autoBackupSettings[0].Mode != autoBackupSettings[index].Mode)
 				{
-					int num = (int)(array5[0].Mode & 1);
-					int num2 = (int)(array5[index7].Mode & 1);
-					if (num != num2)
+					if ((autoBackupSettings[0].Mode & 1) != (autoBackupSettings[index].Mode & 1))
 					{
 						this.cbCpu.CheckState = CheckState.Indeterminate;
 					}
-					int num3 = (int)(array5[0].Mode & 2);
-					int num4 = (int)(array5[index7].Mode & 2);
-					if (num3 != num4)
+					if ((autoBackupSettings[0].Mode & 2) != (autoBackupSettings[index].Mode & 2))
 					{
 						this.cbNic.CheckState = CheckState.Indeterminate;
 					}
-					int num5 = (int)(array5[0].Mode & 4);
-					int num6 = (int)(array5[index7].Mode & 4);
-					if (num5 != num6)
+					if ((autoBackupSettings[0].Mode & 4) != (autoBackupSettings[index].Mode & 4))
 					{
 						this.cbHba.CheckState = CheckState.Indeterminate;
 					}
 				}
-				if ((int)array5[0].LogTarget != (int)array5[index7].LogTarget)
+				if (autoBackupSettings[0].LogTarget != autoBackupSettings[index].LogTarget)
 				{
-					int num7 = (int)(array5[0].LogTarget & 1);
-					int num8 = (int)(array5[index7].LogTarget & 1);
-					if (num7 != num8)
+					if ((autoBackupSettings[0].LogTarget & 1) != (autoBackupSettings[index].LogTarget & 1))
 					{
 						this.cbInterval.CheckState = CheckState.Indeterminate;
 					}
-					int num9 = (int)(array5[0].LogTarget & 2);
-					int num10 = (int)(array5[index7].LogTarget & 2);
-					if (num9 != num10)
+					if ((autoBackupSettings[0].LogTarget & 2) != (autoBackupSettings[index].LogTarget & 2))
 					{
 						this.cbMin.CheckState = CheckState.Indeterminate;
 					}
-					int num11 = (int)(array5[0].LogTarget & 4);
-					int num12 = (int)(array5[index7].LogTarget & 4);
-					if (num11 != num12)
+					if ((autoBackupSettings[0].LogTarget & 4) != (autoBackupSettings[index].LogTarget & 4))
 					{
 						this.cbHour.CheckState = CheckState.Indeterminate;
 					}
-					int num13 = (int)(array5[0].LogTarget & 8);
-					int num14 = (int)(array5[index7].LogTarget & 8);
-					if (num13 != num14)
+					if ((autoBackupSettings[0].LogTarget & 8) != (autoBackupSettings[index].LogTarget & 8))
 					{
 						this.cbUser.CheckState = CheckState.Indeterminate;
 					}
 				}
-				if (array5[0].Format != array5[index7].Format)
+				if (autoBackupSettings[0].Format != autoBackupSettings[index].Format)
 				{
 					this.rbFormat1.Checked = false;
 					this.rbFormat2.Checked = false;
 				}
-				if (array5[0].FileType != array5[index7].FileType)
+				if (autoBackupSettings[0].FileType != autoBackupSettings[index].FileType)
 				{
 					this.rbFileTypeOne.Checked = false;
 					this.rbFileTypeDiff.Checked = false;
 				}
-				if (array5[0].Name != array5[index7].Name)
+				if (autoBackupSettings[0].Name != autoBackupSettings[index].Name)
 				{
 					this.txtAdditionName.Text = "-";
 				}
-				if (array5[0].Second != array5[index7].Second)
+				if (autoBackupSettings[0].Second != autoBackupSettings[index].Second)
 				{
 					this.cbSecond.CheckState = CheckState.Indeterminate;
 				}
-				if (array5[0].Column != array5[index7].Column)
+				if (autoBackupSettings[0].Column != autoBackupSettings[index].Column)
 				{
 					this.cbColumn.CheckState = CheckState.Indeterminate;
 				}
@@ -790,22 +774,22 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			this.cbEnableAutoAverageLog.Enabled = false;
 			this.cmbBAverageTime.Enabled = false;
-			bool[] array = new bool[this.TargetHvmCount];
-			string[] array2 = new string[this.TargetHvmCount];
+			bool[] autoAverageEnables = new bool[this.TargetHvmCount];
+			string[] autoAverageTimes = new string[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getLogAutoAverageEnable(sHvmIp);
-				array2[index] = this.MyFnc.getLogAutoAverageTime(sHvmIp);
+				autoAverageEnables[index] = this.MyFnc.getLogAutoAverageEnable(sHvmIp);
+				autoAverageTimes[index] = this.MyFnc.getLogAutoAverageTime(sHvmIp);
 				// An empty averaging time is read as "5s", which is also the value shown when
 				// hosts disagree.
-				if (string.IsNullOrEmpty(array2[index]))
+				if (string.IsNullOrEmpty(autoAverageTimes[index]))
 				{
-					array2[index] = "5s";
+					autoAverageTimes[index] = "5s";
 				}
 			}
-			this.cmbBAverageTime.Text = array2[0];
-			if (array[0])
+			this.cmbBAverageTime.Text = autoAverageTimes[0];
+			if (autoAverageEnables[0])
 			{
 				this.cbEnableAutoAverageLog.CheckState = CheckState.Checked;
 			}
@@ -813,17 +797,17 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbEnableAutoAverageLog.CheckState = CheckState.Unchecked;
 			}
-			for (int index2 = 1; index2 < this.TargetHvmCount; index2++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index2])
+				if (autoAverageEnables[0] != autoAverageEnables[index])
 				{
 					this.cbEnableAutoAverageLog.CheckState = CheckState.Indeterminate;
 					break;
 				}
 			}
-			for (int index3 = 1; index3 < this.TargetHvmCount; index3++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array2[0] != array2[index3])
+				if (autoAverageTimes[0] != autoAverageTimes[index])
 				{
 					this.cmbBAverageTime.Text = "5s";
 					break;
@@ -843,13 +827,13 @@ namespace ZalroDex.Monitoring.UserForm
 				return;
 			}
 			this.cbEnablePhysicalCpuLog.Enabled = false;
-			bool[] array = new bool[this.TargetHvmCount];
+			bool[] phyCpuEnables = new bool[this.TargetHvmCount];
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				array[index] = this.MyFnc.getLogPhyCpuEnable(sHvmIp);
+				phyCpuEnables[index] = this.MyFnc.getLogPhyCpuEnable(sHvmIp);
 			}
-			if (array[0])
+			if (phyCpuEnables[0])
 			{
 				this.cbEnablePhysicalCpuLog.CheckState = CheckState.Checked;
 			}
@@ -857,9 +841,9 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				this.cbEnablePhysicalCpuLog.CheckState = CheckState.Unchecked;
 			}
-			for (int index2 = 1; index2 < this.TargetHvmCount; index2++)
+			for (int index = 1; index < this.TargetHvmCount; index++)
 			{
-				if (array[0] != array[index2])
+				if (phyCpuEnables[0] != phyCpuEnables[index])
 				{
 					this.cbEnablePhysicalCpuLog.CheckState = CheckState.Indeterminate;
 					break;
@@ -894,9 +878,8 @@ namespace ZalroDex.Monitoring.UserForm
 				if (MessageBox.Show(this, "Log Management setting unsaved.\r\nAre you sure ?", "Tab Change", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
 				{
 					VirtLog.OpeTrace(LogLevel.Debug, "Cancel");
-					TabControl tabControl = this.tabctlOperation;
 					// tabPage holds the last accepted tab, so cancelling returns there.
-					tabControl.SelectedTab = this.tabPage;
+					this.tabctlOperation.SelectedTab = this.tabPage;
 					this.TabChangeMsgFlg = true;
 					return;
 				}
@@ -910,7 +893,7 @@ namespace ZalroDex.Monitoring.UserForm
 			{
 				return true;
 			}
-			List<string[]> list = new List<string[]>();
+			List<string[]> hostsNotInStatus = new List<string[]>();
 			// An empty required status always fails, without querying the hosts.
 			if (string.IsNullOrEmpty(MustBe))
 			{
@@ -919,24 +902,24 @@ namespace ZalroDex.Monitoring.UserForm
 			for (int index = 0; index < this.TargetHvmCount; index++)
 			{
 				string sHvmIp = this.Hvm[index][1];
-				string item = this.Hvm[index][0];
+				string hvmName = this.Hvm[index][0];
 				string monitorStatus = this.MyFnc.GetMonitorStatus(sHvmIp);
 				// Every host not in the required status is collected so the dialog can list all of
 				// them at once.
 				if (monitorStatus != MustBe)
 				{
-					list.Add(new string[]
+					hostsNotInStatus.Add(new string[]
 					{
-						item,
+						hvmName,
 						sHvmIp
 					});
 				}
 			}
-			if (list.Count != 0)
+			if (hostsNotInStatus.Count != 0)
 			{
 				if (messageEnable)
 				{
-					FormOkDialog formOkDialog = new FormOkDialog(list, this);
+					FormOkDialog formOkDialog = new FormOkDialog(hostsNotInStatus, this);
 					formOkDialog.FormBorderStyle = FormBorderStyle.FixedDialog;
 					formOkDialog.Text = Title;
 					formOkDialog.icon = SystemIcons.Error.ToBitmap();
@@ -983,20 +966,20 @@ namespace ZalroDex.Monitoring.UserForm
 			}
 			if (this.rdSpan.Checked)
 			{
-				string text = this.cbFromYear.Text + this.cbFromMonth.Text + this.cbFromDay.Text;
-				string text2 = this.cbToYear.Text + this.cbToMonth.Text + this.cbToDay.Text;
+				string spanFrom = this.cbFromYear.Text + this.cbFromMonth.Text + this.cbFromDay.Text;
+				string spanTo = this.cbToYear.Text + this.cbToMonth.Text + this.cbToDay.Text;
 				// Ordinal comparison works because both strings are fixed-width "yyyyMMdd"; the
 				// range is swapped so DateFrom is never later than DateTo, e.g. from "20240310"
 				// and to "20240301" become 20240301..20240310. Equal dates fall through to the
 				// swap and give the same result.
-				if (string.CompareOrdinal(text, text2) < 0)
+				if (string.CompareOrdinal(spanFrom, spanTo) < 0)
 				{
-					DateFrom = text;
-					DateTo = text2;
+					DateFrom = spanFrom;
+					DateTo = spanTo;
 					return;
 				}
-				DateFrom = text2;
-				DateTo = text;
+				DateFrom = spanTo;
+				DateTo = spanFrom;
 			}
 		}
 		private void rdAll_CheckedChanged(object sender, EventArgs e)
