@@ -561,16 +561,16 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                 for (int j = 0; j < instNameList.Count; j++)
                                 {
                                     ServGroup.regSvData(dataType, VirtInputData.DS_NIC_OSTYPE, stockRes.OSType.ToString());
-                                    string str1 = parentstrs[0];
-                                    ServGroup.regSvData(dataType, VirtInputData.DS_XXX_DTALL, str1);
-                                    str1 = instNameList[j];
-                                    ServGroup.regSvData(dataType, VirtInputData.DS_NIC_IFNAME, str1);
+                                    string setValue = parentstrs[0];
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_XXX_DTALL, setValue);
+                                    setValue = instNameList[j];
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_NIC_IFNAME, setValue);
 
                                     for (int k = 0; k < NUMOF_PARMITEMS_NIC; k++)
                                     {
                                         //Data for the main file is the order of the title is different
                                         //Many modifications (003)
-                                        str1 = parentstrs[(k * instNameList.Count) + 1 + j];
+                                        setValue = parentstrs[(k * instNameList.Count) + 1 + j];
                                         switch (k)
                                         {
                                             case 0://Bytes_Sent_per_sec
@@ -590,7 +590,7 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                                 break;
                                         }
 
-                                        ServGroup.regSvData(dataType, colindex, str1);
+                                        ServGroup.regSvData(dataType, colindex, setValue);
                                     }
 
 
@@ -621,9 +621,9 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                 for (int j = 0; j < driveNameList.Count; j++)
                                 {
                                     ServGroup.regSvData(dataType, VirtInputData.DS_DSK_OSTYPE, stockRes.OSType.ToString());
-                                    string str1 = parentstrs[0];
-                                    ServGroup.regSvData(dataType, VirtInputData.DS_XXX_DTALL, str1);
-                                    str1 = driveNameList[j];
+                                    string setValue = parentstrs[0];
+                                    ServGroup.regSvData(dataType, VirtInputData.DS_XXX_DTALL, setValue);
+                                    setValue = driveNameList[j];
 
                                     #region    //Find the Disk Total Capacity of the drive name by referring to the stock resource data.
                                     // DRIVE_NAME and DISK_TOTAL_CAP are set only when the drive
@@ -634,7 +634,7 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                     {
                                         if (driveNameList[j] == stockRes.DiskName[l])
                                         {
-                                            ServGroup.regSvData(dataType, VirtInputData.DS_DSK_DEVNAME, str1);
+                                            ServGroup.regSvData(dataType, VirtInputData.DS_DSK_DEVNAME, setValue);
 
                                             ServGroup.regSvData(dataType, VirtInputData.DS_DSK_CAPACITY, stockRes.DiskCapacity[l]);
 
@@ -647,7 +647,7 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                     {
                                         //Data for the main file is the order of the title is different
                                         //Many modifications (003)
-                                        str1 = parentstrs[(k * (driveNameList.Count + 1)) + j + 1];
+                                        setValue = parentstrs[(k * (driveNameList.Count + 1)) + j + 1];
                                         switch (k)
                                         {
                                             case 0://% Disk Read Time
@@ -676,7 +676,7 @@ namespace ZalroDex.Planning.Function.VirtInputData
                                                 break;
                                         }
 
-                                        ServGroup.regSvData(dataType, colindex, str1);
+                                        ServGroup.regSvData(dataType, colindex, setValue);
                                     }
 
                                     // Save the data one row in the Data Set.
