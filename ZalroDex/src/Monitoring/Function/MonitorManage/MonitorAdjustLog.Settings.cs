@@ -168,41 +168,41 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         {
             this.sNowUserAdjustTime = Time;
             Time = "";
-            int num2;
+            int interval;
             // The unit is matched by substring, and "s" is tested before "min" and "h". A value
             // such as "30s" therefore never reaches the minute branch. A string with none of the
             // units leaves checkLastTimeUser unchanged.
             if (this.sNowUserAdjustTime.Contains("s"))
             {
-                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("s")), out num2);
+                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("s")), out interval);
                 System.DateTime lastUpdateTime = this.LastUpdateTime;
-                // Floors the last update to a multiple of num2 seconds within its minute, then
+                // Floors the last update to a multiple of interval seconds within its minute, then
                 // adds one interval. For example, "20s" with 10:37:42 drops 42 % 20 = 2 seconds to
-                // 10:37:40, so the next log is due at 10:38:00. If the number fails to parse, num2
-                // is 0 and the modulo throws DivideByZeroException.
-                System.DateTime dateTime = lastUpdateTime - new System.TimeSpan(0, 0, lastUpdateTime.Second % num2);
-                this.checkLastTimeUser = dateTime.AddSeconds((double)num2);
+                // 10:37:40, so the next log is due at 10:38:00. If the number fails to parse,
+                // interval is 0 and the modulo throws DivideByZeroException.
+                System.DateTime windowStart = lastUpdateTime - new System.TimeSpan(0, 0, lastUpdateTime.Second % interval);
+                this.checkLastTimeUser = windowStart.AddSeconds(interval);
             }
             else if (this.sNowUserAdjustTime.Contains("min"))
             {
-                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("min")), out num2);
+                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("min")), out interval);
                 System.DateTime lastUpdateTime = this.LastUpdateTime;
                 // Floors the last update to the start of its minute window, then steps one
                 // interval ahead. For example, "15min" with 10:37:42 gives 10:37:42 minus 7:42,
                 // which is 10:30:00, so the next log is due at 10:45:00. Windows count from the
                 // top of the hour, so the value should divide 60 to keep them evenly spaced.
-                System.DateTime dateTime = lastUpdateTime - new System.TimeSpan(0, lastUpdateTime.Minute % num2, lastUpdateTime.Second);
-                this.checkLastTimeUser = dateTime.AddMinutes((double)num2);
+                System.DateTime windowStart = lastUpdateTime - new System.TimeSpan(0, lastUpdateTime.Minute % interval, lastUpdateTime.Second);
+                this.checkLastTimeUser = windowStart.AddMinutes(interval);
             }
             else if (this.sNowUserAdjustTime.Contains("h"))
             {
-                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("h")), out num2);
+                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("h")), out interval);
                 System.DateTime lastUpdateTime = this.LastUpdateTime;
                 // Windows are counted from midnight, so minutes and seconds are dropped along with
                 // the hour remainder. For example, "2h" with 13:37:42 floors to 12:00:00, and the
                 // next log is due at 14:00:00.
-                System.DateTime dateTime = lastUpdateTime - new System.TimeSpan(lastUpdateTime.Hour % num2, lastUpdateTime.Minute, lastUpdateTime.Second);
-                this.checkLastTimeUser = dateTime.AddHours((double)num2);
+                System.DateTime windowStart = lastUpdateTime - new System.TimeSpan(lastUpdateTime.Hour % interval, lastUpdateTime.Minute, lastUpdateTime.Second);
+                this.checkLastTimeUser = windowStart.AddHours(interval);
             }
         }
 
@@ -221,11 +221,11 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             }
             if (this.sNowUserAdjustTime.Contains("min"))
             {
-                int num;
-                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("min")), out num);
+                int minutes;
+                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("min")), out minutes);
                 // For example, "5min" or "10min" give mode 1, while "3min" gives mode 0. A count
                 // that fails to parse becomes 0 and so falls into mode 0.
-                if (num >= 5)
+                if (minutes >= 5)
                 {
                     this.UserDummyLogWriteMode = 1;
                     writeMode = 1;
@@ -253,20 +253,20 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
         private System.DateTime getUserAdjustTime(System.DateTime logTime)
         {
             System.DateTime result;
-            int num;
+            int interval;
             if (this.sNowUserAdjustTime.Contains("s"))
             {
-                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("s")), out num);
+                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("s")), out interval);
                 // Same flooring as setNextUserAdjustTime, applied to this log's own time. For
                 // example, "20s" with 10:38:05 gives 10:38:00.
-                result = logTime - new System.TimeSpan(0, 0, logTime.Second % num);
+                result = logTime - new System.TimeSpan(0, 0, logTime.Second % interval);
                 // If the floored window is already behind the last recorded boundary, it is moved
                 // one interval forward so a log is never dated before that boundary. A later
                 // window becomes the new boundary, so checkLastTimeUser only ever moves forward
                 // here.
                 if (result < this.checkLastTimeUser)
                 {
-                    result = result.AddSeconds((double)num);
+                    result = result.AddSeconds(interval);
                 }
                 else if (result > this.checkLastTimeUser)
                 {
@@ -275,13 +275,13 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             }
             else if (this.sNowUserAdjustTime.Contains("min"))
             {
-                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("min")), out num);
+                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("min")), out interval);
                 // For example, "15min" with 10:52:10 floors to 10:45:00. If that is earlier than
                 // checkLastTimeUser, it is moved forward to 11:00:00.
-                result = logTime - new System.TimeSpan(0, logTime.Minute % num, logTime.Second);
+                result = logTime - new System.TimeSpan(0, logTime.Minute % interval, logTime.Second);
                 if (result < this.checkLastTimeUser)
                 {
-                    result = result.AddMinutes((double)num);
+                    result = result.AddMinutes(interval);
                 }
                 else if (result > this.checkLastTimeUser)
                 {
@@ -290,13 +290,13 @@ namespace ZalroDex.Monitoring.Function.MonitorManage
             }
             else if (this.sNowUserAdjustTime.Contains("h"))
             {
-                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("h")), out num);
+                int.TryParse(this.sNowUserAdjustTime.Substring(0, this.sNowUserAdjustTime.IndexOf("h")), out interval);
                 // The hour is floored from midnight. For example, "2h" with 15:20:00 gives
                 // 14:00:00.
-                result = logTime - new System.TimeSpan(logTime.Hour % num, logTime.Minute, logTime.Second);
+                result = logTime - new System.TimeSpan(logTime.Hour % interval, logTime.Minute, logTime.Second);
                 if (result < this.checkLastTimeUser)
                 {
-                    result = result.AddHours((double)num);
+                    result = result.AddHours(interval);
                 }
                 else if (result > this.checkLastTimeUser)
                 {
