@@ -189,8 +189,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 				}
 				// Keep the saved address selectable even when it is no longer a local address, so
 				// the combo can still show it.
-				bool flag = !this.cbSrcIp.Items.Contains(val);
-				if (flag)
+				if (!this.cbSrcIp.Items.Contains(val))
 				{
 					this.cbSrcIp.Items.Add(val);
 				}
@@ -208,8 +207,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 		{
 			// Only digits and backspace are let through; pasted text can still bring in other
 			// characters, which TextChanged flags.
-			bool flag = (e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b';
-			if (flag)
+			if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b')
 			{
 				e.Handled = true;
 			}
@@ -238,15 +236,13 @@ namespace ZalroDex.Common.UserForm.OptionControl
 		public bool isChanged()
 		{
 			bool result;
-			bool flag = this.txtHvmShTO.Text != this.HvmShTO.ToString();
-			if (flag)
+			if (this.txtHvmShTO.Text != this.HvmShTO.ToString())
 			{
 				result = true;
 			}
 			else
 			{
-				bool flag2 = this.cbSrcIp.Text != this.HvmShSrcIp.ToString();
-				if (flag2)
+				if (this.cbSrcIp.Text != this.HvmShSrcIp.ToString())
 				{
 					result = true;
 				}
@@ -261,8 +257,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 		public bool isCheckOK()
 		{
 			bool result;
-			bool flag = base.InvokeRequired;
-			if (flag)
+			if (base.InvokeRequired)
 			{
 				// Marshal onto the UI thread, since this reads controls and enables the dialog
 				// buttons.
@@ -272,11 +267,9 @@ namespace ZalroDex.Common.UserForm.OptionControl
 			{
 				bool checkOK = true;
 				int val;
-				bool flag2 = int.TryParse(this.txtHvmShTO.Text, out val);
-				if (flag2)
+				if (int.TryParse(this.txtHvmShTO.Text, out val))
 				{
-					bool flag3 = val >= 1 && val <= 3600;
-					if (flag3)
+					if (val >= 1 && val <= 3600)
 					{
 						checkOK = true;
 					}
@@ -290,8 +283,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
 					checkOK = false;
 				}
 				FormUtilityOptions form_UtilOption = base.FindForm() as FormUtilityOptions;
-				bool flag4 = form_UtilOption != null;
-				if (flag4)
+				if (form_UtilOption != null)
 				{
                     form_UtilOption.btEnableControl(checkOK);
 				}
@@ -302,15 +294,13 @@ namespace ZalroDex.Common.UserForm.OptionControl
 
 		public void DoSave()
 		{
-			bool flag = base.InvokeRequired;
-			if (flag)
+			if (base.InvokeRequired)
 			{
 				base.Invoke(new deliOpeVoid(this.DoSave));
 			}
 			else
 			{
-				bool flag2 = this.txtHvmShTO.Text != this.HvmShTO.ToString();
-				if (flag2)
+				if (this.txtHvmShTO.Text != this.HvmShTO.ToString())
 				{
 					// Relies on isCheckOK having allowed saving, so the text is a number within
 					// 1..3600.
@@ -319,8 +309,7 @@ namespace ZalroDex.Common.UserForm.OptionControl
                     MFnc.SetHvmShTO(TO);
 					this.HvmShTO = TO;
 				}
-				bool flag3 = this.cbSrcIp.Text != this.HvmShSrcIp.ToString();
-				if (flag3)
+				if (this.cbSrcIp.Text != this.HvmShSrcIp.ToString())
 				{
 					// The placeholder is saved as an empty string, which the constructor reads
 					// back as "Not set".
