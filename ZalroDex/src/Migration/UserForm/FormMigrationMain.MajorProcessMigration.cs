@@ -657,26 +657,26 @@ namespace ZalroDex.Migration.UserForm
 								// still running.
 								listProgress[i].iStateID = -1;
 								listProgress[i].strState = MigraProcessState.Error.ToString();
-								bool bRet37 = false;
-								bool bRet38 = false;
+								bool bRetSrc = false;
+								bool bRetDst = false;
 
-								int index36 = listProgress.FindIndex(x => x.iMigraProcID == PROCID_MIGRATION_EXPORTHVMINFOAT_SRC);
+								int exportIndex = listProgress.FindIndex(x => x.iMigraProcID == PROCID_MIGRATION_EXPORTHVMINFOAT_SRC);
 								// Only an export step that lies after the failed step is run here;
 								// an export at or before i has already run or been skipped.
-								if (index36 > i)
-									bRet37 = ProcessExportHVMInfoForError(ref fmProgressDisplay, ref listProgress, index36, parameter, "src",
+								if (exportIndex > i)
+									bRetSrc = ProcessExportHVMInfoForError(ref fmProgressDisplay, ref listProgress, exportIndex, parameter, "src",
 										STR_FILEHEAD_AT_CNF_SRC, STR_FILEHEAD_AT_DMP_SRC, AfterMigraTimeoutRetrySetting);
 
-								index36 = listProgress.FindIndex(x => x.iMigraProcID == PROCID_MIGRATION_EXPORTHVMINFOAT_DST);
-								if (index36 > i)
-									bRet38 = ProcessExportHVMInfoForError(ref fmProgressDisplay, ref listProgress, index36, parameter, "dst",
+								exportIndex = listProgress.FindIndex(x => x.iMigraProcID == PROCID_MIGRATION_EXPORTHVMINFOAT_DST);
+								if (exportIndex > i)
+									bRetDst = ProcessExportHVMInfoForError(ref fmProgressDisplay, ref listProgress, exportIndex, parameter, "dst",
 										STR_FILEHEAD_AT_CNF_DST, STR_FILEHEAD_AT_DMP_DST, AfterMigraTimeoutRetrySetting);
 
 								// History is counted as captured only when both the source and the
 								// destination exports succeeded.
-								if (bRet37)
+								if (bRetSrc)
 								{
-									if (bRet38)
+									if (bRetDst)
 									{
 										bHistoryAppend = true;
 									}
@@ -684,9 +684,9 @@ namespace ZalroDex.Migration.UserForm
 
 								// The combined export step overwrites the result of the separate
 								// src/dst exports when it is present after i.
-								index36 = listProgress.FindIndex(x => x.iMigraProcID == PROCID_MIGRATION_EXPORTHVMINFOAT);
-								if (index36 > i)
-									bHistoryAppend = ProcessExportHVMInfo2(fmProgressDisplay, listProgress, index36, parameter,
+								exportIndex = listProgress.FindIndex(x => x.iMigraProcID == PROCID_MIGRATION_EXPORTHVMINFOAT);
+								if (exportIndex > i)
+									bHistoryAppend = ProcessExportHVMInfo2(fmProgressDisplay, listProgress, exportIndex, parameter,
 										STR_FILEHEAD_AT_CNF_SRC, STR_FILEHEAD_AT_DMP_SRC, STR_FILEHEAD_AT_CNF_DST, STR_FILEHEAD_AT_DMP_DST,
 										AfterMigraTimeoutRetrySetting, MigraProcessState.Warning, out strErrMsg);
 							}
