@@ -265,8 +265,7 @@ namespace ZalroDex.Planning.UserForm
 
             var readContents = new MonitoringRecordContents();
             //最後に指定したパスをファイルから復元
-            VirtResult result1 = VirtSaveOperation.ReadValue(out readContents);
-            if (result1 != VirtResult.SUCCESS)
+            if (VirtSaveOperation.ReadValue(out readContents) != VirtResult.SUCCESS)
             {
                 VirtErrInfo errInfo = new VirtErrInfo(0x10002001UL, eErrLevel.err,
                                                new object[0], new object[0]);
@@ -303,15 +302,13 @@ namespace ZalroDex.Planning.UserForm
             // The chosen folder is stored before its format is checked, so even a folder that
             // GetInfoFromPath rejects becomes the next default. A failure to save shows a message
             // and does not stop the view from opening.
-            VirtResult result2 = VirtSaveOperation.WriteValue(readContents);
-            if (result2 != VirtResult.SUCCESS)
+            if (VirtSaveOperation.WriteValue(readContents) != VirtResult.SUCCESS)
             {
                 VirtErrInfo errInfo = new VirtErrInfo(0x10002002UL, eErrLevel.err,
                                                new object[0]);
                 FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
             }
-            VirtResult result3 = VirtSaveOperation.WriteToFile();
-            if (result3 != VirtResult.SUCCESS)
+            if (VirtSaveOperation.WriteToFile() != VirtResult.SUCCESS)
             {
                 VirtErrInfo errInfo = new VirtErrInfo(0x10002004UL, eErrLevel.err, new object[0]);
                 FormMessage.ShowDialog(this, "Failed to save specified folder path.", errInfo);
