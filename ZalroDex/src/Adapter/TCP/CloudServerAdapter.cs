@@ -701,15 +701,15 @@ namespace ZalroDex.Adapter.TCP
                 // parsed from sb, so the real password still reaches the handler. Only the first
                 // Password element is masked, and only when its start tag comes before its end
                 // tag.
-                int num1 = sendLog.IndexOf("<Password>");
-                int num2 = sendLog.IndexOf("</Password>");
-                // If the end tag comes before the start tag, num2 is smaller than num1 and the
-                // second Substring keeps text from before the password, so the logged text repeats
-                // part of the message.
-                if (num1 >= 0 && num2 >= 0)
+                int passwordStart = sendLog.IndexOf("<Password>");
+                int passwordEnd = sendLog.IndexOf("</Password>");
+                // If the end tag comes before the start tag, passwordEnd is smaller than
+                // passwordStart and the second Substring keeps text from before the password, so
+                // the logged text repeats part of the message.
+                if (passwordStart >= 0 && passwordEnd >= 0)
                 {
-                    num1 += "<Password>".Length;
-                    sendLog = sendLog.Substring(0, num1) + "********" + sendLog.Substring(num2, sendLog.Length - num2);
+                    passwordStart += "<Password>".Length;
+                    sendLog = sendLog.Substring(0, passwordStart) + "********" + sendLog.Substring(passwordEnd, sendLog.Length - passwordEnd);
                 }
 
                 XmlDocument doc = new XmlDocument();
