@@ -950,13 +950,13 @@ namespace ZalroDex.Adapter.Http
         /// <summary>
         /// エラー画面用のHTML生成
         /// </summary>
-        /// <param name="str1"></param>
-        /// <param name="str2"></param>
+        /// <param name="errorTitle"></param>
+        /// <param name="errorInfo"></param>
         /// <returns></returns>
-        public static string MakeErrorHtml(string str1, string str2)
+        public static string MakeErrorHtml(string errorTitle, string errorInfo)
         {
             string ret = "";
-            ret = string.Format(ErrorHtmlFormat, str1, str2);
+            ret = string.Format(ErrorHtmlFormat, errorTitle, errorInfo);
             return ret;
         }
 
