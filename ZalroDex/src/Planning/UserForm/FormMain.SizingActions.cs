@@ -489,15 +489,15 @@ namespace ZalroDex.Planning.UserForm
 					// The project is saved before the import so that RegisterImportFile works on a
 					// project that already exists under this name with the current grid,
 					// conditions and results.
-					VirtResult result2 = VirtFunc.RegisterImportFile(FolderPath, sizingActionName, ref dtServerList, condition, dtResult, true);
-					if (result2 != VirtResult.SUCCESS)
+					VirtResult importResult = VirtFunc.RegisterImportFile(FolderPath, sizingActionName, ref dtServerList, condition, dtResult, true);
+					if (importResult != VirtResult.SUCCESS)
 					{
 						this.Cursor = Cursors.Default;
 						dtGrdVwServerGroupList.Cursor = Cursors.Default;
 						dgvDetail.Cursor = Cursors.Default;
 
 						VirtLog.Trace(LogType.Ope, LogLevel.Error,
-							VirtLog._FncLine() + "return Err=(VirtFunc.RegisterImportFile)" + result2.ToString());
+							VirtLog._FncLine() + "return Err=(VirtFunc.RegisterImportFile)" + importResult.ToString());
 
 						MessageBox.Show("Failed Import Server List !",
 							((Button)sender).Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
