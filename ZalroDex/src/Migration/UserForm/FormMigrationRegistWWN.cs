@@ -719,8 +719,8 @@ namespace ZalroDex.Migration.UserForm
 					}
 
 					form = new FormMigrationWWNNickname(datasetting, this, "You can change the nicknames.");
-					DialogResult result1 = form.ShowDialog(this);
-					if (result1 != DialogResult.OK)
+					DialogResult result = form.ShowDialog(this);
+					if (result != DialogResult.OK)
 					{
 						form.Dispose();
 						form = null;
