@@ -243,6 +243,30 @@ namespace ZalroDex.Tests
             VFnc.RemoveSystem(sys);
         }
 
+        // A Save that cannot write the system file leaves the edits unsaved: closing still asks before discarding them.
+        [Fact]
+        public void SystemEdit_FailedSaveStillWarnsOnClose()
+        {
+            CHvmData hvm = AddHvm("127.0.0.44", null);
+            string sys = NewName("fail"), blocker = Path.Combine(CResource.RscFilePath, "sysconf.xml.tmp");
+            using (FormSystemEdit frm = new FormSystemEdit(new CreateObj(), VFnc, "All configuration"))
+            {
+                frm.Show();
+                WaitFor(() => Find<GroupBox>(frm, "groupBox3").Enabled);
+                Answering(() => Find<Button>(frm, "btnNew").PerformClick(), sys);
+                FormMain.ViewCom.FindNodeByNodeName(Find<TreeView>(frm, "treeAllSystem"), hvm.ID).Checked = true;
+                Find<Button>(frm, "btnAdd").PerformClick();
+
+                Directory.CreateDirectory(blocker);
+                List<string> msgs = Answering(() => Find<Button>(frm, "btnSelSystemSave").PerformClick());
+                Directory.Delete(blocker);
+                Assert.Contains(msgs, m => m.StartsWith("Save Error"));
+                msgs = Answering(() => frm.Close());
+                Assert.Contains(msgs, m => m.StartsWith("Confirmation"));
+            }
+            VFnc.RemoveSystem(sys);
+        }
+
         // Job: Config View: FormViewer draws the system's chassis and HVMs through the diagram library.
         [Fact]
         public void ConfigView_DrawsTheSystemsChassisAndHvms()

@@ -803,16 +803,6 @@ namespace ZalroDex.Viewer.UserForm
 
                 VirtLog.OpeTrace(LogLevel.Info, "[" + this.Name + "]Save Click");
 
-                // The saved state is set before the save calls. If either call fails, the form
-                // still counts as saved.
-                if (this.SysSaveF == false)
-                {
-                    this.SysSaveF = true;
-                    this.NewSysF = false;
-                    this.NewSysName = "";
-                    this.btnConfigList.Enabled = true;
-                    this.btnConfigView.Enabled = true;
-                }
                 ZalroDex.Viewer.Common.CSystemData vSystem = new CSystemData();
                 vSystem.SystemName = this.cboAllSystem.Text;
                 vSystem.Note = "";
@@ -827,6 +817,16 @@ namespace ZalroDex.Viewer.UserForm
                 {
                     MessageBox.Show(errmsg, "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
+                }
+                // The saved state is set only after both save calls succeed. If either fails, the
+                // form still counts as unsaved.
+                if (this.SysSaveF == false)
+                {
+                    this.SysSaveF = true;
+                    this.NewSysF = false;
+                    this.NewSysName = "";
+                    this.btnConfigList.Enabled = true;
+                    this.btnConfigView.Enabled = true;
                 }
             }
             catch (Exception ex)
