@@ -970,14 +970,15 @@ namespace ZalroDex.Viewer.UserForm
                 }
                 this.cboAllSystem.Items.Add(fb.InputText);
 
-                //保存状態にします。
-                this.SysSaveF = true;
-                this.NewSysF = false;
                 if (AppMsg.ReturnMsg(FormMain.ViewCom.SaveTree(this.treeSelectedSystem, fb.InputText), out errmsg) != VirtResult.SUCCESS)
                 {
                     MessageBox.Show(errmsg, "Save As Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
+
+                //保存状態にします。
+                this.SysSaveF = true;
+                this.NewSysF = false;
 
                 //ボタンの設定
                 this.btnConfigList.Enabled = true;
