@@ -839,5 +839,14 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.INVALID_DATA, chk.CheckLparMemAssign(act, hvm, MigrationMethod.shutdown, out e));
             Assert.Equal(0x60004401ul, e.ErrCode);
         }
+
+        // A BIOS version with a hyphenated prefix and suffix is judged by the F/G version between them.
+        [Fact]
+        public void BiosVersionBetweenHyphensIsJudgedByItsFgPart()
+        {
+            var bios = new FwVerMngBIOS("A-G15.00.000-B");
+            Assert.True(bios.isSupported());
+            Assert.True(bios.canHvmSetting());
+        }
     }
 }

@@ -856,14 +856,13 @@ namespace ZalroDex.Common
                 this.FmtType = BiosVerFmtType.Unknown;
 
                 string s;
-                // The format check reads the constructor argument, not the trimmed this.FwVer. A
-                // version with a prefix such as "X-F12..-Y" is therefore judged by its first
-                // characters, "X-", and the result is Unknown.
-                if (FwVer.Length >= 3)
+                // The format check reads the trimmed this.FwVer, so "X-F12.34.567-Y" is judged by
+                // "F12.34.567".
+                if (this.FwVer.Length >= 3)
                 {
                     //Type1
-                    s = FwVer.Substring(0, 1);          // F or G
-                    string t = FwVer.Substring(1, 2);   // ##
+                    s = this.FwVer.Substring(0, 1);          // F or G
+                    string t = this.FwVer.Substring(1, 2);   // ##
                     if ((s == "F") || (s == "G"))
                     {
                         int n;
