@@ -198,6 +198,38 @@ namespace ZalroDex.Tests
             Assert.NotEqual(OsConnectResult.Success, lin.getHostName());
         }
 
+        // Job: the OS login check with plink (through cmd): a server whose host key plink has not
+        // cached is not logged in to; once its key is cached, the login succeeds.
+        [Fact]
+        public void Linux_LoginTryRefusesUnknownHostKey()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "zdx-plink-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string plink = Path.Combine(dir, "plink.exe");
+            System.Diagnostics.Process.Start("ln", "-s /usr/bin/plink " + plink).WaitForExit();
+            string oldPath = CResource.option.SshExePath;
+            string oldComSpec = Environment.GetEnvironmentVariable("ComSpec");
+            string oldPuttyDir = Environment.GetEnvironmentVariable("PUTTYDIR");
+            try
+            {
+                CResource.option.SshExePath = plink;
+                Environment.SetEnvironmentVariable("ComSpec", Path.Combine(Path.GetDirectoryName(typeof(DataModelTests).Assembly.Location), "stubs", "cmd", "cmd"));
+                Environment.SetEnvironmentVariable("PUTTYDIR", dir);   // plink's host key cache: empty
+                string err;
+                Assert.NotEqual(OsConnectResult.Success, new Linux().execLinLoginTry(LinuxTarget(SshPass), out err));
+                Assert.Contains("Connection abandoned", err);
+                System.Diagnostics.Process.Start("sh", "-c \"echo y | " + plink + " -pw '" + SshPass + "' " + SshUser + "@127.0.0.1 true >/dev/null 2>&1\"").WaitForExit();
+                Assert.Equal(OsConnectResult.Success, new Linux().execLinLoginTry(LinuxTarget(SshPass), out err));
+            }
+            finally
+            {
+                CResource.option.SshExePath = oldPath;
+                Environment.SetEnvironmentVariable("ComSpec", oldComSpec);
+                Environment.SetEnvironmentVariable("PUTTYDIR", oldPuttyDir);
+                Directory.Delete(dir, true);
+            }
+        }
+
         private static XmlDocument Send(int port, CloudRequest req)
         {
             using (TcpClient c = new TcpClient("127.0.0.1", port))

@@ -128,8 +128,8 @@ namespace ZalroDex.Adapter.OS
             string program = Environment.GetEnvironmentVariable("ComSpec");
             SshExePath = OSAdapter.setDoubleQuotation(SshExePath);
 
-            // plink for normal linux
-            string param = "/C echo n | " + SshExePath + " " + QuoteForCmd(Target.User + "@" + Target.IPAddr) + " -pw " + QuoteForCmd(Target.Pass) + " shutdown -h now";
+            // plink for normal linux; with -batch the piped n answers no prompt: a host key not in plink's cache (unknown or changed) abandons the connection
+            string param = "/C echo n | " + SshExePath + " -batch " + QuoteForCmd(Target.User + "@" + Target.IPAddr) + " -pw " + QuoteForCmd(Target.Pass) + " shutdown -h now";
 
             // execute -> no response
             vp.ExecuteProcessSync(program, param, out Out, out Err, false, null);
@@ -201,8 +201,8 @@ namespace ZalroDex.Adapter.OS
             string program = Environment.GetEnvironmentVariable("ComSpec");
             SshExePath = OSAdapter.setDoubleQuotation(SshExePath);
 
-            // plink for normal linux
-            string param = "/C echo n | " + SshExePath + " " + QuoteForCmd(Target.User + "@" + Target.IPAddr) + " -pw " + QuoteForCmd(Target.Pass) + " ls";
+            // plink for normal linux; with -batch the piped n answers no prompt: a host key not in plink's cache (unknown or changed) abandons the connection
+            string param = "/C echo n | " + SshExePath + " -batch " + QuoteForCmd(Target.User + "@" + Target.IPAddr) + " -pw " + QuoteForCmd(Target.Pass) + " ls";
 
             vp.ExecuteProcessSync(program, param, out Out, out Err, false, null);
 
