@@ -663,6 +663,31 @@ namespace ZalroDex.Tests
             Assert.Equal(new[] { 1.0, 2.0 }, used.Rows.Cast<DataRow>().Select(r => (double)r["LPAR:01 PROC:0(X_MM1)"]).ToArray());
         }
 
+        /// <summary>The LPAR detail line chart draws its total line in the combined fast-path view as in the breakdown view.</summary>
+        [Fact]
+        public void LogicalDetailLineDrawsTheTotalInTheCombinedFastView()
+        {
+            string day = Path.Combine(logDir, "20260102");
+            Directory.CreateDirectory(day);
+            string zeros = string.Concat(Enumerable.Repeat(",0", 16));
+            File.WriteAllText(Path.Combine(day, "LogCpuDet.csv"),
+                "2026/01/02,00:00:01,HVM9,01,00,10,1" + zeros + "\r\n" +
+                "2026/01/02,00:00:02,HVM9,01,00,20,2" + zeros + "\r\n");
+            MM.MonitorManage history = new MM.MonitorManage("127.0.0.9", "HVM9", "HVM9", logDir);
+            history.HistoryViewRun("20260102");
+            using (FormMonitorSubScreen sub = new FormMonitorSubScreen("127.0.0.9", "HVM9", Fnc, 0))
+            {
+                sub.SettingViewMode(VirtComConst.EachCpuMode.LogicalDetail);
+                sub.SettingViewLparNo("LPAR:01");
+                sub.SetDataLogFastUsedDicDt(history.getDtHistoryLogFastUser(), history.getDtHistoryLogFastAve());
+                ((ToolStripMenuItem)sub.MainMenuStrip.Items["LineMode_Main"]).DropDownItems["LineMode_Main_Line"].PerformClick();
+                ((ToolStripMenuItem)sub.MainMenuStrip.Items["FastView_Main"]).DropDownItems["FastView_Main_Normal"].PerformClick();
+                Chart ct = Controls(sub).OfType<Chart>().Single();
+                Assert.Equal(2, ct.Series[FormMonitorSubScreen.FastStr].Points.Count);
+                Assert.Equal(2, ct.Series[FormMonitorSubScreen.AllStr].Points.Count);
+            }
+        }
+
         [Fact]
         public void ThresholdValuesDefaultAndGroupRowsAreCreated()
         {

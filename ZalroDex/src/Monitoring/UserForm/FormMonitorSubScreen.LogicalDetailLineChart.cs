@@ -881,13 +881,13 @@ namespace ZalroDex.Monitoring.UserForm
 							sumFastOther
 						});
 					}
-					if (this.ct.Series[FormMonitorSubScreen.AllStr].IsVisibleInLegend)
+				}
+				if (this.ct.Series[FormMonitorSubScreen.AllStr].IsVisibleInLegend)
+				{
+					this.ct.Series[FormMonitorSubScreen.AllStr].Points.AddXY(dataRow[0], new object[]
 					{
-						this.ct.Series[FormMonitorSubScreen.AllStr].Points.AddXY(dataRow[0], new object[]
-						{
-							sumAll
-						});
-					}
+						sumAll
+					});
 				}
 			}
 			// The bounds come from the time column itself, so they do not depend on the order of
