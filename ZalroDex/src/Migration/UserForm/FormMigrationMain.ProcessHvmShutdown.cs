@@ -96,12 +96,12 @@ namespace ZalroDex.Migration.UserForm
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(1);
                     
-                    // When the form closes, the loop only breaks; Status still holds its NoError
-                    // initial value unless the thread already finished, so the code below can
-                    // report success.
+                    // When the form closes, the step ends as cancelled while the shutdown thread
+                    // may still be running.
                     if (VirtOpeStatus.FormClosed){
                         VirtLog.OpeTrace(LogLevel.Info, "Cancel by form Close");
-                        break;
+                        m_MigraStatus.Status = VirtResult.USER_CANCEL;
+                        return false;
                     }
                     
                     //----スレッドと並行して中断要求の監視
