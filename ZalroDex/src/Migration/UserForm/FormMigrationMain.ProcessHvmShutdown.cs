@@ -239,11 +239,12 @@ namespace ZalroDex.Migration.UserForm
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(1);
 
-                    // A closed form breaks the wait, and with Status still at its NoError initial
-                    // value the reboot is reported as successful.
+                    // A closed form ends the step as cancelled while the reboot thread may still
+                    // be running.
                     if (VirtOpeStatus.FormClosed){
                         VirtLog.OpeTrace(LogLevel.Info, "Cancel by form Close");
-                        break;
+                        m_MigraStatus.Status = VirtResult.USER_CANCEL;
+                        return false;
                     }
                     
                     //----スレッドと並行して中断要求の監視
