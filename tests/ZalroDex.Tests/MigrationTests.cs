@@ -817,6 +817,54 @@ namespace ZalroDex.Tests
             }, true);
         }
 
+        // The simple list's Change Nickname with two selected rows of one vfcWWPN (the LPAR's WWN in a host group of
+        // ports 0A and 0B, its migration WWN registered in both) offers each of the two settings once.
+        [Fact]
+        public void ChangeNicknameOffersEachSettingOfOneWwpnOnce()
+        {
+            string hf = Path.Combine(hvmDir, "hvm_" + SRC + ".txt");
+            File.WriteAllLines(hf, File.ReadAllLines(hf).Select(l => System.Text.RegularExpressions.Regex.Replace(l, @"^(1\t0\t1\t1\t(?:[^\t]*\t){6})\*\t\*", "${1}53000087003410A1\t54000087003410A1")));
+            RegisterHvms();
+            string err, stdout, f = Path.Combine(strgDir, "AMS01.xml");
+            File.WriteAllText(f, "<ArrayState><Name>AMS01</Name><Type>HUS110</Type><Ip0>127.0.0.60</Ip0><Ip1>127.0.0.61</Ip1><Security>None</Security><Ports/></ArrayState>");
+            CResource.option.StoNaviPath = Bin;
+            Assert.Equal(VirtResult.SUCCESS, new VirtMigrationRegistWWNFunction().DoAddUnitInfo("127.0.0.60", out err, out stdout));
+            OnUiThread(() =>
+            {
+                using (var main = new ZalroDex.Planning.UserForm.FormMain())
+                {
+                    main.Show();
+                    Click(Field<Button>(main, "btnRegisterWWN"));
+                    var fw = Field<FormMigrationRegistWWN>(main, "frmRegisterWWN");
+                    Func<TreeNode, IEnumerable<TreeNode>> all = null;
+                    all = n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(all));
+                    TreeNode lpar = Field<TreeView>(fw, "tvTarget").Nodes.Cast<TreeNode>().SelectMany(all)
+                        .First(n => n.Tag is CLparData && ((CLparData)n.Tag).LparNo == 1 && n.Parent.Text == SRC);
+                    CLogHBAPortData hba = ((CLparData)lpar.Tag).ListLHba[0];
+                    string port = "<Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn>" +
+                        "<Wwn><Name>" + hba.MgWWPN + "</Name><Nickname>MIG_1</Nickname></Wwn></Wwns></HostGroup></Groups></Port>";
+                    File.WriteAllText(f, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<Ports ?/>",
+                        "<Ports><Port><Name>0A</Name><Assignable/>" + port + "<Port><Name>0B</Name><Assignable/>" + port + "</Ports>"));
+                    lpar.Checked = true;
+                    Field<List<CStorageData>>(fw, "_lstStorage")[0].Security.SecurityType = ZalroDex.Migration.Function.StorageSecurityType.ManageMode;
+                    Field<RadioButton>(fw, "rbWWNSimple").Checked = true;
+                    Field<Button>(fw, "btnUpdate").PerformClick();
+                    DataGridView dgv = Field<DataGridView>(fw, "dgvWWNList");
+                    List<DataGridViewRow> rows = dgv.Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN).ToList();
+                    Assert.Equal(2, rows.Count);
+                    // the user ticks the first row's select box; the simple list ticks the other row of its vfcWWPN too
+                    dgv.CurrentCell = rows[0].Cells["colSelect"];
+                    dgv.BeginEdit(false);
+                    ((IDataGridViewEditingCell)rows[0].Cells["colSelect"]).EditingCellFormattedValue = true;
+                    fw.GetType().GetMethod("dgvWWNList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fw, new object[] { dgv, new DataGridViewCellEventArgs(0, rows[0].Index) });
+                    Field<Button>(fw, "btnChangeNickname").PerformClick();
+                    Assert.Equal(new[] { "0A", "0B" }, Field<List<ZalroDex.Migration.StorageSettingData>>(fw, "LiNicnameTmp").Select(s => s.port_name).OrderBy(p => p));
+                    fw.Close();
+                    main.Close();
+                }
+            }, true);
+        }
+
         [Fact]
         public void PreMigrationChecksFollowTheLparStateAndMemoryRules()
         {

@@ -644,6 +644,7 @@ namespace ZalroDex.Migration.UserForm
 				{
 					TreeViewExtender.GetTagsOfCheckedNodes<CLparData>(this.tvTarget, out lstChasschisInfo);           // チェックされたLPARツリー
 					TreeViewExtender.GetTagsOfCheckedNodes<CStorageData>(this.tvStorage, out lstSetData);             // チェックされたSTRGツリー
+					List<string> lstWWPN = new List<string>();
 					foreach (DataGridViewRow rows in dgvWWNList.Rows)
 					{
 						if (rows.Cells[COL_NAME_SELECT].Value != null)
@@ -657,8 +658,6 @@ namespace ZalroDex.Migration.UserForm
 								continue;
 							}
 							StorageSettingData tempValue = (StorageSettingData)rows.Tag;
-
-							List<string> lstWWPN = new List<string>();
 
 							if (!lstWWPN.Contains(tempValue.vfcWWPN))
 							{
