@@ -78,6 +78,17 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void HvmAdapter_ConsoleLogRefused_GivesTheHvmMessage()
+        {
+            string ip = StandIns.Hvm(3);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            string log, err;
+            // LPAR 5 is not defined: the HVM refuses the console log request with its message.
+            Assert.Equal(VirtResult.ERROR_RESPONSE, adp.GetLPARConsoleLog(ip, "", 5, out log, out err));
+            Assert.Contains("not defined", err);
+        }
+
+        [Fact]
         public void SvpAdapter_ReadsChassis_PowersPartitionOn()
         {
             using (SVPAdapter svp = new SVPAdapter())

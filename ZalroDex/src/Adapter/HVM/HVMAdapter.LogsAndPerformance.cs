@@ -127,7 +127,7 @@ namespace ZalroDex.Adapter.HVM
         /// <param name="ConLog"></param>
         /// <param name="ErrMsg"></param>
         /// <returns></returns>
-        public C.VirtResult GetLPARConsoleLog(string HvmIp, string SrcIp, int LparNo, out string ConLog, string ErrMsg)
+        public C.VirtResult GetLPARConsoleLog(string HvmIp, string SrcIp, int LparNo, out string ConLog, out string ErrMsg)
         {
             C.VirtResult ret = C.VirtResult.SUCCESS;
             string StdOut, StdErr;
