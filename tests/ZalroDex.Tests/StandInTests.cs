@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -86,6 +87,22 @@ namespace ZalroDex.Tests
             // LPAR 5 is not defined: the HVM refuses the console log request with its message.
             Assert.Equal(VirtResult.ERROR_RESPONSE, adp.GetLPARConsoleLog(ip, "", 5, out log, out err));
             Assert.Contains("not defined", err);
+        }
+
+        [Fact]
+        public void HvmAdapter_ServerCertificate_RenewsTheHvmCertificate()
+        {
+            string ip = StandIns.Hvm(4);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            string err;
+            int accept;
+            Assert.Equal(VirtResult.SUCCESS, adp.OprHvmServerCertificate(ip, "", "", "US", out err, out accept));
+            Assert.Equal(VirtResult.SUCCESS, WaitResult(adp, ip, accept));
+            List<CHvmSecMode> sec;
+            List<CHvmCertificate> cer;
+            List<CHvmShCertificate> shcer;
+            Assert.Equal(VirtResult.SUCCESS, adp.GetHvmSecureCmmConfig(ip, "", out sec, out cer, out shcer, out err));
+            Assert.Equal("US", cer.Single().Country);
         }
 
         [Fact]

@@ -252,7 +252,7 @@ namespace ZalroDex.Adapter.HVM
             SrcIp = AdapterLib.TrimIpZeroExtend(SrcIp);
 
             string stdOut, stdErr;
-            string cmd = Cmd_OprHvmCSR;
+            string cmd = Cmd_OprHvmServerCertificate;
 
             // 各項目入力チェック
             if (!string.IsNullOrEmpty(ParamFile))
