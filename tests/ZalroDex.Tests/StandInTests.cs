@@ -106,6 +106,19 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void HvmAdapter_Csr_WritesTheRequestToTheFileGiven()
+        {
+            string ip = StandIns.Hvm(4);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            string file = Path.Combine(standIns.StateDir, "hvm4.csr");
+            string err;
+            int accept;
+            Assert.Equal(VirtResult.SUCCESS, adp.OprHvmCSR(ip, "", "", "PEM", "JP", file, out err, out accept));
+            Assert.Equal(VirtResult.SUCCESS, WaitResult(adp, ip, accept));
+            Assert.Contains("BEGIN CERTIFICATE REQUEST", File.ReadAllText(file));
+        }
+
+        [Fact]
         public void SvpAdapter_ReadsChassis_PowersPartitionOn()
         {
             using (SVPAdapter svp = new SVPAdapter())

@@ -206,6 +206,14 @@ namespace ZalroDex.Adapter.HVM
             {
                 cmd = cmd.Replace(" Subject_Country=", "");
             }
+            if (!string.IsNullOrEmpty(FileName))
+            {
+                cmd = cmd.Replace("filename=", "filename=" + FileName);
+            }
+            else
+            {
+                cmd = cmd.Replace(" filename=", "");
+            }
 
             ErrMsg = "";
             iAccept = -1;
