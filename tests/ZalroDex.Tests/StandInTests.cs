@@ -163,6 +163,14 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.ERROR_RESPONSE, new RKvmJavaSso(StandIns.SvpIp, StandIns.SvpUser, "wrong") { DebugNoOpenJava = true }.OpenFromSVP(1, out err));
         }
 
+        [Fact]
+        public void SvpXmlRpc_LogoutWithoutLogin_IsNotReportedAsSuccess()
+        {
+            VirtErrInfo err;
+            using (SVPXmlRpc rpc = new SVPXmlRpc(StandIns.SvpIp, StandIns.SvpUser, StandIns.SvpPass))
+                Assert.Equal(VirtResult.EXCEPTION, rpc.logout(out err));
+        }
+
         // KVM single sign-on reads the SVP's partition reply: a member left empty (<value/>) keeps the members after it.
         [Fact]
         public void SvpXmlRpcReply_EmptyMemberValue_KeepsTheMembersAfterIt()

@@ -587,7 +587,7 @@ namespace ZalroDex.Adapter.SVP
             {
                 VirtLog.ExceptionTrace(xmle, "");
                 vErr = VirtErrInfo.InternalError;
-                return VirtResult.SUCCESS;
+                return VirtResult.EXCEPTION;
             }
 
             vErr = VirtErrInfo.Success;
