@@ -749,9 +749,9 @@ namespace ZalroDex.Adapter.Migration
 			// host.
 			MmsPort = info.port;
 
-			// Handlers are added with += and never removed, so every earlier handler receives each
-			// later result too.
-			Evt_GetLparList += handler;
+			// The handler replaces the one of any earlier call, so earlier callers do not receive
+			// this call's result.
+			Evt_GetLparList = handler;
 
 			Execute_ls_lpar(localhost, MmsPort, "");
 			return Virtage.EC_OK;
@@ -766,7 +766,7 @@ namespace ZalroDex.Adapter.Migration
 			mms.GetMmsConfig(out info);
 			MmsPort = info.port;
 
-			Evt_GetLparList += handler;
+			Evt_GetLparList = handler;
 
 			Execute_ls_lpar(localhost, MmsPort, HvmIp);
 			return Virtage.EC_OK;
@@ -781,7 +781,7 @@ namespace ZalroDex.Adapter.Migration
 			mms.GetMmsConfig(out info);
 			MmsPort = info.port;
 
-			Evt_Migration += handler;
+			Evt_Migration = handler;
 
 			Execute_mg_lpar(localhost, MmsPort, req);
 			return Virtage.EC_OK;
@@ -796,7 +796,7 @@ namespace ZalroDex.Adapter.Migration
 			mms.GetMmsConfig(out info);
 			MmsPort = info.port;
 
-			Evt_RecoveryLpar += handler;
+			Evt_RecoveryLpar = handler;
 
 			Execute_recovery_lpar(localhost, MmsPort, HvmIp, LparNo);
 			
