@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -78,6 +79,46 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void HvmAdapter_ConsoleLogRefused_GivesTheHvmMessage()
+        {
+            string ip = StandIns.Hvm(3);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            string log, err;
+            // LPAR 5 is not defined: the HVM refuses the console log request with its message.
+            Assert.Equal(VirtResult.ERROR_RESPONSE, adp.GetLPARConsoleLog(ip, "", 5, out log, out err));
+            Assert.Contains("not defined", err);
+        }
+
+        [Fact]
+        public void HvmAdapter_ServerCertificate_RenewsTheHvmCertificate()
+        {
+            string ip = StandIns.Hvm(4);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            string err;
+            int accept;
+            Assert.Equal(VirtResult.SUCCESS, adp.OprHvmServerCertificate(ip, "", "", "US", out err, out accept));
+            Assert.Equal(VirtResult.SUCCESS, WaitResult(adp, ip, accept));
+            List<CHvmSecMode> sec;
+            List<CHvmCertificate> cer;
+            List<CHvmShCertificate> shcer;
+            Assert.Equal(VirtResult.SUCCESS, adp.GetHvmSecureCmmConfig(ip, "", out sec, out cer, out shcer, out err));
+            Assert.Equal("US", cer.Single().Country);
+        }
+
+        [Fact]
+        public void HvmAdapter_Csr_WritesTheRequestToTheFileGiven()
+        {
+            string ip = StandIns.Hvm(4);
+            HVMAdapter adp = new HVMAdapter(30, "");
+            string file = Path.Combine(standIns.StateDir, "hvm4.csr");
+            string err;
+            int accept;
+            Assert.Equal(VirtResult.SUCCESS, adp.OprHvmCSR(ip, "", "", "PEM", "JP", file, out err, out accept));
+            Assert.Equal(VirtResult.SUCCESS, WaitResult(adp, ip, accept));
+            Assert.Contains("BEGIN CERTIFICATE REQUEST", File.ReadAllText(file));
+        }
+
+        [Fact]
         public void SvpAdapter_ReadsChassis_PowersPartitionOn()
         {
             using (SVPAdapter svp = new SVPAdapter())
@@ -120,6 +161,14 @@ namespace ZalroDex.Tests
             Assert.Equal(VirtResult.NOT_READY, sso.OpenFromSVP(3, out err));
             // A wrong password is refused at svp.login.
             Assert.Equal(VirtResult.ERROR_RESPONSE, new RKvmJavaSso(StandIns.SvpIp, StandIns.SvpUser, "wrong") { DebugNoOpenJava = true }.OpenFromSVP(1, out err));
+        }
+
+        [Fact]
+        public void SvpXmlRpc_LogoutWithoutLogin_IsNotReportedAsSuccess()
+        {
+            VirtErrInfo err;
+            using (SVPXmlRpc rpc = new SVPXmlRpc(StandIns.SvpIp, StandIns.SvpUser, StandIns.SvpPass))
+                Assert.Equal(VirtResult.EXCEPTION, rpc.logout(out err));
         }
 
         // KVM single sign-on reads the SVP's partition reply: a member left empty (<value/>) keeps the members after it.

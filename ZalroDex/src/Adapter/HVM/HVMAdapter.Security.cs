@@ -206,6 +206,14 @@ namespace ZalroDex.Adapter.HVM
             {
                 cmd = cmd.Replace(" Subject_Country=", "");
             }
+            if (!string.IsNullOrEmpty(FileName))
+            {
+                cmd = cmd.Replace("filename=", "filename=" + FileName);
+            }
+            else
+            {
+                cmd = cmd.Replace(" filename=", "");
+            }
 
             ErrMsg = "";
             iAccept = -1;
@@ -252,7 +260,7 @@ namespace ZalroDex.Adapter.HVM
             SrcIp = AdapterLib.TrimIpZeroExtend(SrcIp);
 
             string stdOut, stdErr;
-            string cmd = Cmd_OprHvmCSR;
+            string cmd = Cmd_OprHvmServerCertificate;
 
             // 各項目入力チェック
             if (!string.IsNullOrEmpty(ParamFile))
