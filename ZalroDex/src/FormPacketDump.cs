@@ -33,7 +33,8 @@ namespace ZalroDex
 		private Int32 ExeTime = 0;
 		/// <summary>
 		/// Set before Stop is checked from code, so rBStop_CheckedChanged clears it and returns at
-		/// once instead of sending a stop and downloading for a capture that never started.
+		/// once instead of sending a stop and downloading for a capture that never started or that
+		/// the status poll no longer finds.
 		/// </summary>
 		private bool StartErrFlg = false;
 		
@@ -414,9 +415,9 @@ namespace ZalroDex
 				Dictionary<String, String> dumpInfo = tMgr.GetFileNoInfoData(FileNo, req);
 				if (dumpInfo.Count == 0)
 				{
+					StartErrFlg = true;
 					rBStart.Checked = false;
 					rBStop.Checked = true;
-					StartErrFlg = true;
 					dgvGroupView1.Rows[StatusRowIdx].Cells[1].Value = "Error";
 					dgvGroupView1.Rows[StatusRowIdx].Cells[1].Style.BackColor = Color.Pink;
 					SetText(DumpErrMsg);

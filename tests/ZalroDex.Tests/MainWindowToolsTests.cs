@@ -260,6 +260,37 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void PacketDumpStopsTheNextCaptureAfterAPollFoundNoInfo()
+        {
+            RegisterHvm(Hvm);
+            using (FormPacketDump f = new FormPacketDump(new VirtViewerFunction()))
+            {
+                f.Show();
+                Field<ComboBox>(f, "cBTargetHvmIp").SelectedItem = Hvm;
+                Field<TextBox>(f, "tBPath").Text = tmp;
+                Call(f, "CheckParametor");
+                RadioButton start = Field<RadioButton>(f, "rBStart");
+                RadioButton stop = Field<RadioButton>(f, "rBStop");
+                DgvGroupView status = Field<DgvGroupView>(f, "dgvGroupView1");
+                AnswerOk(() =>
+                {
+                    start.Checked = true;
+                    // The host no longer lists the capture when the first status poll comes.
+                    string req, res;
+                    new ZalroDex.Trouble.TroubleManage().SetPacketDumpRemove(Hvm, Field<string>(f, "FileNo"), out req, out res);
+                    Assert.True(WaitFor(() => stop.Checked, 10000));
+                    Assert.Equal("Error", status.Rows[Field<int>(f, "StatusRowIdx")].Cells[1].Value.ToString());
+                    start.Checked = true;
+                    stop.Checked = true;
+                    Assert.True(WaitFor(() => start.Enabled, 30000));
+                });
+                f.Close();
+            }
+            string run = Directory.GetDirectories(tmp, "Trouble_*").Single();
+            Assert.NotEmpty(Directory.GetFiles(run));
+        }
+
+        [Fact]
         public void DebugWindowRunsAnHvmAdapterCommand()
         {
             using (FormDebug f = new FormDebug())
