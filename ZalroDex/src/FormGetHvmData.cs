@@ -735,20 +735,20 @@ namespace ZalroDex
 
                 // These Parse calls rely on CheckParametor having enabled Start only when the
                 // fields are non-empty. The KeyPress filter keeps typed input to digits.
-                int ExeInterval = System.Int32.Parse(tBInterval.Text);
+                int ExeInterval = System.Int32.Parse((string)this.Invoke(new Func<string>(() => tBInterval.Text)));
                 TimeSpan Interval = new TimeSpan(0, 0, ExeInterval);
-                int CountMax = System.Int32.Parse(tBCount.Text);
+                int CountMax = System.Int32.Parse((string)this.Invoke(new Func<string>(() => tBCount.Text)));
 
-                double LimitSize = System.Int32.Parse(tBLimitSize.Text);
+                double LimitSize = System.Int32.Parse((string)this.Invoke(new Func<string>(() => tBLimitSize.Text)));
                 // Converts GB to bytes in double, so large limits cannot overflow int. 1 becomes
                 // 1073741824.
                 LimitSize = LimitSize * 1024 * 1024 * 1024;
 
                 int i = 0;
                 int AcceptNo;
-                bool DumpFlg = cBHvmDump.Checked;
-                bool PerfMonFlg = cBHvmPerfMon.Checked;
-                bool FileTypeOneFlg = rbFileTypeOne.Checked;
+                bool DumpFlg = (bool)this.Invoke(new Func<bool>(() => cBHvmDump.Checked));
+                bool PerfMonFlg = (bool)this.Invoke(new Func<bool>(() => cBHvmPerfMon.Checked));
+                bool FileTypeOneFlg = (bool)this.Invoke(new Func<bool>(() => rbFileTypeOne.Checked));
                 string BinPath = this.FilePath + "\\" + "Monitor_" + TargetHvmIp + ".bin";
                 string HvmId = dicHvmId[TargetHvmIp];
                 int PerfMonFileNum = 1;
@@ -812,8 +812,7 @@ namespace ZalroDex
                             {
                                 _DoStop = true;
                                 SetText(ErrMsg);
-                                dgvGroupView1.Rows[StatusRowIdx].Cells[1].Value = "Error";
-                                dgvGroupView1.Rows[StatusRowIdx].Cells[1].Style.BackColor = Color.Pink;
+                                SetCell(StatusRowIdx, "Error", Color.Pink);
 
                                 SW.Stop();
                                 break;
@@ -823,8 +822,7 @@ namespace ZalroDex
                             {
                                 _DoStop = true;
                                 SetText(ErrMsg);
-                                dgvGroupView1.Rows[StatusRowIdx].Cells[1].Value = "Error";
-                                dgvGroupView1.Rows[StatusRowIdx].Cells[1].Style.BackColor = Color.Pink;
+                                SetCell(StatusRowIdx, "Error", Color.Pink);
 
                                 SW.Stop();
                                 break;
@@ -900,8 +898,7 @@ namespace ZalroDex
                                 {
                                     _DoStop = true;
                                     SetText(ErrMsg);
-                                    dgvGroupView1.Rows[StatusRowIdx].Cells[1].Value = "Error";
-                                    dgvGroupView1.Rows[StatusRowIdx].Cells[1].Style.BackColor = Color.Pink;
+                                    SetCell(StatusRowIdx, "Error", Color.Pink);
                                     break;
                                 }
                             }
@@ -973,11 +970,11 @@ namespace ZalroDex
                         MaxTime = Span;
                         VirtLog.Trace(LogType.AdpHvm, LogLevel.Info, "MaxTime= " + MaxTime);
                     }
-                    dgvGroupView1.Rows[MaxTimeRowIdx].Cells[1].Value = MaxTime.ToString("0.00");
-                    dgvGroupView1.Rows[NowTimeRowIdx].Cells[1].Value = Span.ToString("0.0000");
-                    dgvGroupView1.Rows[FileSizeRowIdx].Cells[1].Value = ((double)size / 1024 / 1024 / 1024).ToString("0.0000");
+                    SetCell(MaxTimeRowIdx, MaxTime.ToString("0.00"), Color.Empty);
+                    SetCell(NowTimeRowIdx, Span.ToString("0.0000"), Color.Empty);
+                    SetCell(FileSizeRowIdx, ((double)size / 1024 / 1024 / 1024).ToString("0.0000"), Color.Empty);
                     i++;
-                    dgvGroupView1.Rows[CountRowIdx].Cells[1].Value = i;
+                    SetCell(CountRowIdx, i, Color.Empty);
                     // The count is checked after incrementing, so a Count of 0 still runs one
                     // cycle.
                     if (i >= CountMax)
@@ -1057,8 +1054,7 @@ namespace ZalroDex
                 VirtLog.ExceptionTrace(eL, "");
                 _DoStop = true;
                 SetText(eL.Message);
-                dgvGroupView1.Rows[StatusRowIdx].Cells[1].Value = "Error";
-                dgvGroupView1.Rows[StatusRowIdx].Cells[1].Style.BackColor = Color.Pink;
+                SetCell(StatusRowIdx, "Error", Color.Pink);
             }
             finally
             {
@@ -1070,7 +1066,7 @@ namespace ZalroDex
                 {
                     TotalFileSize += File.Length;
                 }
-                dgvGroupView1.Rows[FileSizeRowIdx].Cells[1].Value = ((double)TotalFileSize / 1024 / 1024 / 1024).ToString("0.0000");
+                SetCell(FileSizeRowIdx, ((double)TotalFileSize / 1024 / 1024 / 1024).ToString("0.0000"), Color.Empty);
 
                 #endregion
             }
@@ -1144,9 +1140,37 @@ namespace ZalroDex
                 this.richTextBox1.Text = str;
             }
         }
+        private delegate void CellCheck(int row, object value, Color backColor);
+        /// <summary>
+        /// Sets a status grid cell; calls from the worker are marshalled as SetText's are.
+        /// Color.Empty keeps the cell's colour. A worker aborted at close still runs Run's finally,
+        /// and if the form's handle goes during that Invoke the value is dropped.
+        /// </summary>
+        private void SetCell(int row, object value, Color backColor)
+        {
+            if (this.InvokeRequired)
+            {
+                CellCheck c = new CellCheck(SetCell);
+                try
+                {
+                    this.Invoke(c, new object[] { row, value, backColor });
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+            else
+            {
+                dgvGroupView1.Rows[row].Cells[1].Value = value;
+                if (!backColor.IsEmpty)
+                {
+                    dgvGroupView1.Rows[row].Cells[1].Style.BackColor = backColor;
+                }
+            }
+        }
         /// <summary>
         /// Waits up to 60 s in 500 ms Join slices and calls DoEvents between them. The worker calls
-        /// SetText, which Invokes onto this thread; if this thread blocked without pumping
+        /// SetText and SetCell, which Invoke onto this thread; if this thread blocked without pumping
         /// messages, that Invoke could never complete. A thread still alive after 60 s is aborted,
         /// and Run swallows the ThreadAbortException.
         /// </summary>
