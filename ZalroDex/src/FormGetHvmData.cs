@@ -1143,21 +1143,14 @@ namespace ZalroDex
         private delegate void CellCheck(int row, object value, Color backColor);
         /// <summary>
         /// Sets a status grid cell; calls from the worker are marshalled as SetText's are.
-        /// Color.Empty keeps the cell's colour. A worker aborted at close still runs Run's finally,
-        /// and if the form's handle goes during that Invoke the value is dropped.
+        /// Color.Empty keeps the cell's colour.
         /// </summary>
         private void SetCell(int row, object value, Color backColor)
         {
             if (this.InvokeRequired)
             {
                 CellCheck c = new CellCheck(SetCell);
-                try
-                {
-                    this.Invoke(c, new object[] { row, value, backColor });
-                }
-                catch (InvalidOperationException)
-                {
-                }
+                this.Invoke(c, new object[] { row, value, backColor });
             }
             else
             {
