@@ -41,9 +41,9 @@ namespace HvmShStandIn
             map["opr LPARConsoleLogErase"] = c => { c.State.Lpar(c.Lpar()); c.State.SetSetting("CONSOLE_ERASED_" + c.Lpar(), c.State["SYSTEM_LOG"].Rows.Count.ToString()); c.Accept(); };
             map["get PacketDumpInfo"] = PacketDumpInfo;
             map["set PacketDumpStart"] = PacketDumpStart;
-            map["set PacketDumpStop"] = c => { PacketRow(c)[6] = "Stop"; c.Ok(); };
+            map["set PacketDumpStop"] = c => { PacketRow(c)[6] = "STOP"; c.Ok(); };
             map["get PacketDumpData"] = PacketDumpData;
-            map["set PacketDumpDataEnd"] = c => { PacketRow(c)[6] = "Read"; c.Ok(); };
+            map["set PacketDumpDataEnd"] = c => { PacketRow(c)[6] = "READ"; c.Ok(); };
             map["set PacketDumpRemove"] = c => { c.State["PACKET_DUMP"].Rows.Remove(PacketRow(c)); c.Ok(); };
         }
 
@@ -265,10 +265,10 @@ namespace HvmShStandIn
         private static void PacketDumpStart(Ctx c)
         {
             Table t = c.State["PACKET_DUMP"];
-            if (t.FindAll("STATUS", "Active").Count > 0) throw new HvmShError(HvmShError.BUSY, "A packet dump is already running.");
+            if (t.FindAll("STATUS", "ACTIVE").Count > 0) throw new HvmShError(HvmShError.BUSY, "A packet dump is already running.");
             int no = t.Rows.Count == 0 ? 1 : t.Rows.Max(r => int.Parse(r[0])) + 1;
             t.Add(no.ToString(), c.Cmd.Get("segment") ?? "*", c.Cmd.Get("portid") ?? "*", c.Cmd.Get("lpar") ?? "*", c.Cmd.Get("vnicno") ?? "*",
-                Table.Esc(c.Cmd.Get("filter") ?? "*"), "Active", DateTime.Now.Ticks.ToString());
+                Table.Esc(c.Cmd.Get("filter") ?? "*"), "ACTIVE", DateTime.Now.Ticks.ToString());
             c.Ok();
             c.Line("fileno=" + no);
         }
@@ -290,7 +290,7 @@ namespace HvmShStandIn
             {
                 long sec = (DateTime.Now.Ticks - long.Parse(r[7])) / TimeSpan.TicksPerSecond;
                 c.Line(string.Join("\t", r[0], "pdump" + r[0] + ".pcap", PacketBytes(r).ToString(), r[6], sec.ToString(),
-                    r[6] == "Active" ? "0" : "1", r[6] == "Read" ? "1" : "0"));
+                    r[6] == "ACTIVE" ? "0" : "1", r[6] == "READ" ? "1" : "0"));
             }
             c.Line("End");
         }
@@ -314,7 +314,6 @@ namespace HvmShStandIn
                     w.Write(frame);
                 }
             }
-            r[6] = r[6] == "Active" ? "Active" : "Reading";
             c.Ok();
         }
     }
