@@ -232,6 +232,40 @@ namespace ZalroDex.Tests
         }
 
         [Fact]
+        public void TroubleSingleRunSetsItsStatusRowsThroughTheUiThread()
+        {
+            RegisterHvm(Hvm);
+            // On, as .NET has it under a debugger: touching a control from another thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                using (FormGetHvmData f = new FormGetHvmData(new VirtViewerFunction()))
+                {
+                    f.Show();
+                    Field<ComboBox>(f, "cBTargetHvmIp").SelectedItem = Hvm;
+                    Field<TextBox>(f, "tBPath").Text = tmp;
+                    Field<TextBox>(f, "tBCount").Text = "3";
+                    Field<TextBox>(f, "tBInterval").Text = "1";
+                    Field<TextBox>(f, "tBLimitSize").Text = "1";
+                    Field<CheckBox>(f, "cBHvmPerfMon").Checked = true;
+                    Field<CheckBox>(f, "cBHvmDump").Checked = false;
+                    DgvGroupView status = Field<DgvGroupView>(f, "dgvGroupView1");
+                    DataGridViewCell state = status.Rows[Field<int>(f, "StatusRowIdx")].Cells[1];
+                    AnswerOk(() => Field<RadioButton>(f, "rBStart").Checked = true);
+                    Assert.True(WaitFor(() => status.Rows[Field<int>(f, "CountRowIdx")].Cells[1].Value.ToString() != "0", 30000), "no cycle counted");
+                    Field<RadioButton>(f, "rBStop").Checked = true;     // Stop: the run ends without its closing dialog
+                    Assert.True(WaitFor(() => state.Value.ToString() != "Run", 30000), "run did not end");
+                    Assert.Equal("Stop", state.Value.ToString());
+                    f.Close();
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+        }
+
+        [Fact]
         public void PacketDumpStartsAndStopsAndDownloadsTheCapture()
         {
             RegisterHvm(Hvm);
@@ -253,6 +287,37 @@ namespace ZalroDex.Tests
                 });
                 DgvGroupView status = Field<DgvGroupView>(f, "dgvGroupView1");
                 Assert.NotEqual("Error", status.Rows[Field<int>(f, "StatusRowIdx")].Cells[1].Value.ToString());
+                f.Close();
+            }
+            string run = Directory.GetDirectories(tmp, "Trouble_*").Single();
+            Assert.NotEmpty(Directory.GetFiles(run));
+        }
+
+        [Fact]
+        public void PacketDumpStopsTheNextCaptureAfterAPollFoundNoInfo()
+        {
+            RegisterHvm(Hvm);
+            using (FormPacketDump f = new FormPacketDump(new VirtViewerFunction()))
+            {
+                f.Show();
+                Field<ComboBox>(f, "cBTargetHvmIp").SelectedItem = Hvm;
+                Field<TextBox>(f, "tBPath").Text = tmp;
+                Call(f, "CheckParametor");
+                RadioButton start = Field<RadioButton>(f, "rBStart");
+                RadioButton stop = Field<RadioButton>(f, "rBStop");
+                DgvGroupView status = Field<DgvGroupView>(f, "dgvGroupView1");
+                AnswerOk(() =>
+                {
+                    start.Checked = true;
+                    // The host no longer lists the capture when the first status poll comes.
+                    string req, res;
+                    new ZalroDex.Trouble.TroubleManage().SetPacketDumpRemove(Hvm, Field<string>(f, "FileNo"), out req, out res);
+                    Assert.True(WaitFor(() => stop.Checked, 10000));
+                    Assert.Equal("Error", status.Rows[Field<int>(f, "StatusRowIdx")].Cells[1].Value.ToString());
+                    start.Checked = true;
+                    stop.Checked = true;
+                    Assert.True(WaitFor(() => start.Enabled, 30000));
+                });
                 f.Close();
             }
             string run = Directory.GetDirectories(tmp, "Trouble_*").Single();
