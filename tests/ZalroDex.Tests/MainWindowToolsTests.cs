@@ -235,33 +235,27 @@ namespace ZalroDex.Tests
         public void TroubleSingleRunSetsItsStatusRowsThroughTheUiThread()
         {
             RegisterHvm(Hvm);
-            // On, as .NET has it under a debugger: touching a control from another thread throws.
-            Control.CheckForIllegalCrossThreadCalls = true;
-            try
+            using (FormGetHvmData f = new FormGetHvmData(new VirtViewerFunction()))
             {
-                using (FormGetHvmData f = new FormGetHvmData(new VirtViewerFunction()))
-                {
-                    f.Show();
-                    Field<ComboBox>(f, "cBTargetHvmIp").SelectedItem = Hvm;
-                    Field<TextBox>(f, "tBPath").Text = tmp;
-                    Field<TextBox>(f, "tBCount").Text = "3";
-                    Field<TextBox>(f, "tBInterval").Text = "1";
-                    Field<TextBox>(f, "tBLimitSize").Text = "1";
-                    Field<CheckBox>(f, "cBHvmPerfMon").Checked = true;
-                    Field<CheckBox>(f, "cBHvmDump").Checked = false;
-                    DgvGroupView status = Field<DgvGroupView>(f, "dgvGroupView1");
-                    DataGridViewCell state = status.Rows[Field<int>(f, "StatusRowIdx")].Cells[1];
-                    AnswerOk(() => Field<RadioButton>(f, "rBStart").Checked = true);
-                    Assert.True(WaitFor(() => status.Rows[Field<int>(f, "CountRowIdx")].Cells[1].Value.ToString() != "0", 30000), "no cycle counted");
-                    Field<RadioButton>(f, "rBStop").Checked = true;     // Stop: the run ends without its closing dialog
-                    Assert.True(WaitFor(() => state.Value.ToString() != "Run", 30000), "run did not end");
-                    Assert.Equal("Stop", state.Value.ToString());
-                    f.Close();
-                }
-            }
-            finally
-            {
-                Control.CheckForIllegalCrossThreadCalls = false;
+                f.Show();
+                Field<ComboBox>(f, "cBTargetHvmIp").SelectedItem = Hvm;
+                Field<TextBox>(f, "tBPath").Text = tmp;
+                Field<TextBox>(f, "tBCount").Text = "3";
+                Field<TextBox>(f, "tBInterval").Text = "1";
+                Field<TextBox>(f, "tBLimitSize").Text = "1";
+                Field<CheckBox>(f, "cBHvmPerfMon").Checked = true;
+                Field<CheckBox>(f, "cBHvmDump").Checked = false;
+                DgvGroupView status = Field<DgvGroupView>(f, "dgvGroupView1");
+                DataGridViewCell state = status.Rows[Field<int>(f, "StatusRowIdx")].Cells[1];
+                int ui = Thread.CurrentThread.ManagedThreadId, fromWorker = 0;
+                status.CellValueChanged += (s, e) => { if (Thread.CurrentThread.ManagedThreadId != ui) fromWorker++; };
+                AnswerOk(() => Field<RadioButton>(f, "rBStart").Checked = true);
+                Assert.True(WaitFor(() => status.Rows[Field<int>(f, "CountRowIdx")].Cells[1].Value.ToString() != "0", 30000), "no cycle counted");
+                Field<RadioButton>(f, "rBStop").Checked = true;     // Stop: the run ends without its closing dialog
+                Assert.True(WaitFor(() => state.Value.ToString() != "Run", 30000), "run did not end");
+                Assert.Equal("Stop", state.Value.ToString());
+                Assert.Equal(0, fromWorker);                         // every cell the run wrote went through the form's thread
+                f.Close();
             }
         }
 
