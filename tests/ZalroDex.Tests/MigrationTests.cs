@@ -754,12 +754,11 @@ namespace ZalroDex.Tests
             });
         }
 
-        // Fault 7: the Register WWN window (from the Migration tab's button) lists the array's host group of the
-        // checked LPAR's vfcWWPN, and registers, renames and unregisters the LPAR's migration WWN on the array.
-        [Fact]
-        public void RegisterWwnWindowRegistersRenamesAndUnregistersOnTheArray()
+        // LPAR1's first vfc (PCI 1 port 0 vfc 1) gets its migration WWNs (MG_WWPN, MG_WWNN) and the array AMS01 is
+        // registered; the Register WWN window (from the Migration tab's button) gets the array's ports from ports(vfc),
+        // the LPAR checked and the simple list updated, and runs body(window, vfc, array state file).
+        void InRegisterWwnWindow(Func<CLogHBAPortData, string> ports, Action<FormMigrationRegistWWN, CLogHBAPortData, string> body)
         {
-            // LPAR1's first vfc (PCI 1 port 0 vfc 1) gets its migration WWNs (MG_WWPN, MG_WWNN)
             string hf = Path.Combine(hvmDir, "hvm_" + SRC + ".txt");
             File.WriteAllLines(hf, File.ReadAllLines(hf).Select(l => System.Text.RegularExpressions.Regex.Replace(l, @"^(1\t0\t1\t1\t(?:[^\t]*\t){6})\*\t\*", "${1}53000087003410A1\t54000087003410A1")));
             RegisterHvms();
@@ -779,42 +778,55 @@ namespace ZalroDex.Tests
                     TreeNode lpar = Field<TreeView>(fw, "tvTarget").Nodes.Cast<TreeNode>().SelectMany(all)
                         .First(n => n.Tag is CLparData && ((CLparData)n.Tag).LparNo == 1 && n.Parent.Text == SRC);
                     CLogHBAPortData hba = ((CLparData)lpar.Tag).ListLHba[0];
-                    // the array: the LPAR's vfcWWPN in host group 001 of port 0A, its migration WWPN detected there
-                    File.WriteAllText(f, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<Ports ?/>", "<Ports><Port><Name>0A</Name><Assignable><Wwn><Name>" + hba.MgWWPN + "</Name><Nickname></Nickname></Wwn></Assignable>" +
-                        "<Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn></Wwns></HostGroup></Groups></Port></Ports>"));
+                    File.WriteAllText(f, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<Ports ?/>", "<Ports>" + ports(hba) + "</Ports>"));
                     lpar.Checked = true;
                     Field<List<CStorageData>>(fw, "_lstStorage")[0].Security.SecurityType = ZalroDex.Migration.Function.StorageSecurityType.ManageMode;
                     Field<RadioButton>(fw, "rbWWNSimple").Checked = true;
                     Field<Button>(fw, "btnUpdate").PerformClick();
-                    DataGridView dgv = Field<DataGridView>(fw, "dgvWWNList");
-                    // the user ticks the row's select box
-                    Action<DataGridViewRow> Select = r =>
-                    {
-                        dgv.CurrentCell = r.Cells["colSelect"];
-                        dgv.BeginEdit(false);
-                        ((IDataGridViewEditingCell)r.Cells["colSelect"]).EditingCellFormattedValue = true;
-                        fw.GetType().GetMethod("dgvWWNList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fw, new object[] { dgv, new DataGridViewCellEventArgs(0, r.Index) });
-                    };
-                    DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
-                    Assert.Equal("001", row.Cells["colHostGroupNo"].Value);
-                    Select(row);
-                    Field<Button>(fw, "btnRegister").PerformClick();
-                    Assert.Contains("<Name>" + hba.MgWWPN.ToUpperInvariant() + "</Name>", File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
-                    // the nickname is edited in the list of the multiple mode
-                    Field<RadioButton>(fw, "rbWWNMultiple").Checked = true;
-                    row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
-                    Select(row);
-                    row.Cells["colMigWWNNickname"].Value = "MIG_2";
-                    Field<Button>(fw, "btnChangeNickname").PerformClick();
-                    Assert.Contains("<Nickname>MIG_2</Nickname>", File.ReadAllText(f));
-                    row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
-                    Select(row);
-                    Field<Button>(fw, "btnUnregister").PerformClick();
-                    Assert.DoesNotContain(hba.MgWWPN.ToUpperInvariant(), File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+                    body(fw, hba, f);
                     fw.Close();
                     main.Close();
                 }
             }, true);
+        }
+
+        // The user ticks the row's select box in the Register WWN window's list.
+        static void SelectWwnRow(FormMigrationRegistWWN fw, DataGridViewRow r)
+        {
+            DataGridView dgv = r.DataGridView;
+            dgv.CurrentCell = r.Cells["colSelect"];
+            dgv.BeginEdit(false);
+            ((IDataGridViewEditingCell)r.Cells["colSelect"]).EditingCellFormattedValue = true;
+            fw.GetType().GetMethod("dgvWWNList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fw, new object[] { dgv, new DataGridViewCellEventArgs(0, r.Index) });
+        }
+
+        // Fault 7: the Register WWN window (from the Migration tab's button) lists the array's host group of the
+        // checked LPAR's vfcWWPN, and registers, renames and unregisters the LPAR's migration WWN on the array.
+        [Fact]
+        public void RegisterWwnWindowRegistersRenamesAndUnregistersOnTheArray()
+        {
+            // the array: the LPAR's vfcWWPN in host group 001 of port 0A, its migration WWPN detected there
+            InRegisterWwnWindow(hba => "<Port><Name>0A</Name><Assignable><Wwn><Name>" + hba.MgWWPN + "</Name><Nickname></Nickname></Wwn></Assignable>" +
+                "<Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn></Wwns></HostGroup></Groups></Port>", (fw, hba, f) =>
+            {
+                DataGridView dgv = Field<DataGridView>(fw, "dgvWWNList");
+                DataGridViewRow row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                Assert.Equal("001", row.Cells["colHostGroupNo"].Value);
+                SelectWwnRow(fw, row);
+                Field<Button>(fw, "btnRegister").PerformClick();
+                Assert.Contains("<Name>" + hba.MgWWPN.ToUpperInvariant() + "</Name>", File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+                // the nickname is edited in the list of the multiple mode
+                Field<RadioButton>(fw, "rbWWNMultiple").Checked = true;
+                row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                SelectWwnRow(fw, row);
+                row.Cells["colMigWWNNickname"].Value = "MIG_2";
+                Field<Button>(fw, "btnChangeNickname").PerformClick();
+                Assert.Contains("<Nickname>MIG_2</Nickname>", File.ReadAllText(f));
+                row = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN);
+                SelectWwnRow(fw, row);
+                Field<Button>(fw, "btnUnregister").PerformClick();
+                Assert.DoesNotContain(hba.MgWWPN.ToUpperInvariant(), File.ReadAllText(f).Split(new[] { "<Wwns>" }, StringSplitOptions.None)[1]);
+            });
         }
 
         // The simple list's Change Nickname with two selected rows of one vfcWWPN (the LPAR's WWN in a host group of
@@ -822,47 +834,17 @@ namespace ZalroDex.Tests
         [Fact]
         public void ChangeNicknameOffersEachSettingOfOneWwpnOnce()
         {
-            string hf = Path.Combine(hvmDir, "hvm_" + SRC + ".txt");
-            File.WriteAllLines(hf, File.ReadAllLines(hf).Select(l => System.Text.RegularExpressions.Regex.Replace(l, @"^(1\t0\t1\t1\t(?:[^\t]*\t){6})\*\t\*", "${1}53000087003410A1\t54000087003410A1")));
-            RegisterHvms();
-            string err, stdout, f = Path.Combine(strgDir, "AMS01.xml");
-            File.WriteAllText(f, "<ArrayState><Name>AMS01</Name><Type>HUS110</Type><Ip0>127.0.0.60</Ip0><Ip1>127.0.0.61</Ip1><Security>None</Security><Ports/></ArrayState>");
-            CResource.option.StoNaviPath = Bin;
-            Assert.Equal(VirtResult.SUCCESS, new VirtMigrationRegistWWNFunction().DoAddUnitInfo("127.0.0.60", out err, out stdout));
-            OnUiThread(() =>
+            Func<CLogHBAPortData, string> port = hba => "<Assignable/><Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn>" +
+                "<Wwn><Name>" + hba.MgWWPN + "</Name><Nickname>MIG_1</Nickname></Wwn></Wwns></HostGroup></Groups></Port>";
+            InRegisterWwnWindow(hba => "<Port><Name>0A</Name>" + port(hba) + "<Port><Name>0B</Name>" + port(hba), (fw, hba, f) =>
             {
-                using (var main = new ZalroDex.Planning.UserForm.FormMain())
-                {
-                    main.Show();
-                    Click(Field<Button>(main, "btnRegisterWWN"));
-                    var fw = Field<FormMigrationRegistWWN>(main, "frmRegisterWWN");
-                    Func<TreeNode, IEnumerable<TreeNode>> all = null;
-                    all = n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(all));
-                    TreeNode lpar = Field<TreeView>(fw, "tvTarget").Nodes.Cast<TreeNode>().SelectMany(all)
-                        .First(n => n.Tag is CLparData && ((CLparData)n.Tag).LparNo == 1 && n.Parent.Text == SRC);
-                    CLogHBAPortData hba = ((CLparData)lpar.Tag).ListLHba[0];
-                    string port = "<Groups><HostGroup><No>001</No><Name>G001</Name><Wwns><Wwn><Name>" + hba.WWPN + "</Name><Nickname></Nickname></Wwn>" +
-                        "<Wwn><Name>" + hba.MgWWPN + "</Name><Nickname>MIG_1</Nickname></Wwn></Wwns></HostGroup></Groups></Port>";
-                    File.WriteAllText(f, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(f), "<Ports ?/>",
-                        "<Ports><Port><Name>0A</Name><Assignable/>" + port + "<Port><Name>0B</Name><Assignable/>" + port + "</Ports>"));
-                    lpar.Checked = true;
-                    Field<List<CStorageData>>(fw, "_lstStorage")[0].Security.SecurityType = ZalroDex.Migration.Function.StorageSecurityType.ManageMode;
-                    Field<RadioButton>(fw, "rbWWNSimple").Checked = true;
-                    Field<Button>(fw, "btnUpdate").PerformClick();
-                    DataGridView dgv = Field<DataGridView>(fw, "dgvWWNList");
-                    List<DataGridViewRow> rows = dgv.Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN).ToList();
-                    Assert.Equal(2, rows.Count);
-                    // the user ticks the first row's select box; the simple list ticks the other row of its vfcWWPN too
-                    dgv.CurrentCell = rows[0].Cells["colSelect"];
-                    dgv.BeginEdit(false);
-                    ((IDataGridViewEditingCell)rows[0].Cells["colSelect"]).EditingCellFormattedValue = true;
-                    fw.GetType().GetMethod("dgvWWNList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fw, new object[] { dgv, new DataGridViewCellEventArgs(0, rows[0].Index) });
-                    Field<Button>(fw, "btnChangeNickname").PerformClick();
-                    Assert.Equal(new[] { "0A", "0B" }, Field<List<ZalroDex.Migration.StorageSettingData>>(fw, "LiNicnameTmp").Select(s => s.port_name).OrderBy(p => p));
-                    fw.Close();
-                    main.Close();
-                }
-            }, true);
+                List<DataGridViewRow> rows = Field<DataGridView>(fw, "dgvWWNList").Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["colVfcWWPN"].Value == hba.WWPN).ToList();
+                Assert.Equal(2, rows.Count);
+                // the user ticks the first row's select box; the simple list ticks the other row of its vfcWWPN too
+                SelectWwnRow(fw, rows[0]);
+                Field<Button>(fw, "btnChangeNickname").PerformClick();
+                Assert.Equal(new[] { "0A", "0B" }, Field<List<ZalroDex.Migration.StorageSettingData>>(fw, "LiNicnameTmp").Select(s => s.port_name).OrderBy(p => p));
+            });
         }
 
         [Fact]

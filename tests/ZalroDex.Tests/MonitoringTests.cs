@@ -646,18 +646,25 @@ namespace ZalroDex.Tests
             Assert.Equal(files[12].Length, files[60].Length); // also kept for the hour average
         }
 
-        [Fact]
-        public void LogicalCpuHistoryKeepsEachSampleOfOneLpar()
+        // LPAR 01 with one logical CPU (lproc), sampled twice on 2026/01/02 (23-column layout: date, time, HVM, LPAR, LPROC,
+        // ALL, MM1, ...), read back by the history view.
+        MM.MonitorManage OneLparHistory(string lproc)
         {
-            // one LPAR with one logical CPU, sampled twice (23-column layout: date, time, HVM, LPAR, LPROC, ALL, MM1, ...)
             string day = Path.Combine(logDir, "20260102");
             Directory.CreateDirectory(day);
             string zeros = string.Concat(Enumerable.Repeat(",0", 16));
             File.WriteAllText(Path.Combine(day, "LogCpuDet.csv"),
-                "2026/01/02,00:00:01,HVM9,01,0,10,1" + zeros + "\r\n" +
-                "2026/01/02,00:00:02,HVM9,01,0,20,2" + zeros + "\r\n");
+                "2026/01/02,00:00:01,HVM9,01," + lproc + ",10,1" + zeros + "\r\n" +
+                "2026/01/02,00:00:02,HVM9,01," + lproc + ",20,2" + zeros + "\r\n");
             MM.MonitorManage history = new MM.MonitorManage("127.0.0.9", "HVM9", "HVM9", logDir);
             history.HistoryViewRun("20260102");
+            return history;
+        }
+
+        [Fact]
+        public void LogicalCpuHistoryKeepsEachSampleOfOneLpar()
+        {
+            MM.MonitorManage history = OneLparHistory("0");
             Assert.Equal("", history.ErrMsg);
             DataTable used = history.getDtHistoryLogFastUser()["01"];
             Assert.Equal(new[] { 1.0, 2.0 }, used.Rows.Cast<DataRow>().Select(r => (double)r["LPAR:01 PROC:0(X_MM1)"]).ToArray());
@@ -667,14 +674,7 @@ namespace ZalroDex.Tests
         [Fact]
         public void LogicalDetailLineDrawsTheTotalInTheCombinedFastView()
         {
-            string day = Path.Combine(logDir, "20260102");
-            Directory.CreateDirectory(day);
-            string zeros = string.Concat(Enumerable.Repeat(",0", 16));
-            File.WriteAllText(Path.Combine(day, "LogCpuDet.csv"),
-                "2026/01/02,00:00:01,HVM9,01,00,10,1" + zeros + "\r\n" +
-                "2026/01/02,00:00:02,HVM9,01,00,20,2" + zeros + "\r\n");
-            MM.MonitorManage history = new MM.MonitorManage("127.0.0.9", "HVM9", "HVM9", logDir);
-            history.HistoryViewRun("20260102");
+            MM.MonitorManage history = OneLparHistory("00");
             using (FormMonitorSubScreen sub = new FormMonitorSubScreen("127.0.0.9", "HVM9", Fnc, 0))
             {
                 sub.SettingViewMode(VirtComConst.EachCpuMode.LogicalDetail);
